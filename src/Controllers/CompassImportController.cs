@@ -1,0 +1,139 @@
+using System;
+using System.Collections.Generic;
+using System.Web;
+using System.Web.Mvc;
+using bravator.Helpers;
+using bravator.Json;
+using bravator.Models;
+#nullable disable
+namespace bravator.Controllers;
+
+[AllowedModes(ModuleType.METTeam, ModuleType.METTeamExpress)]
+public class CompassImportController : AsyncController
+{
+  [HttpGet]
+  public ActionResult CompassImport(Guid nCallSheetUID, double utcOffsetInHours)
+  {
+    CallSheetResultImportModel sheetResultImportModel = new CallSheetResultImportModel();
+    sheetResultImportModel.nCallSheetUID = nCallSheetUID;
+    sheetResultImportModel.utcOffsetInHours = utcOffsetInHours;
+    return this.View((object) sheetResultImportModel);
+  }
+
+  [HttpPost]
+  [ValidateAntiForgeryToken]
+  public JsonResult CompassImport(FormCollection submitted)
+  {
+    CallSheetResultImportModel model = new CallSheetResultImportModel();
+    this.UpdateModel<CallSheetResultImportModel>(model, (IValueProvider) submitted);
+    if (!CompassImportController.IsPlainFileName(model.cFileName))
+      return this.Json((object) new
+      {
+        Success = false,
+        message = L.__("INVALID_FILE_NAME_DETECTED")
+      });
+    HttpContext httpsession = HttpContext.Current;
+    NorbetraUser currentUser = NorbetraUser.CurrentUser;
+    CompassHelper compassHelper = new CompassHelper(model.utcOffsetInHours);
+    HttpContext.Current.Application[string.Format("{0}_helper", (object) model.nCallSheetUID)] = (object) compassHelper;
+    HttpApplicationState application = HttpContext.Current.Application;
+    System.Globalization.CultureInfo userCulture = bravator.Localization.LocalizationService.GetUserCulture();
+    System.Threading.Tasks.Task.Factory.StartNew((Action<object>) (obj =>
+    {
+      CompassImportThreadObject importObject = obj as CompassImportThreadObject;
+      System.Threading.Thread.CurrentPrincipal = (System.Security.Principal.IPrincipal) new PrincipalWrapper(importObject.user, userCulture, application);
+      CompassHelper helper = importObject.helper;
+      helper.Import(model.cFileName, model.nCallSheetUID, httpsession);
+    }), (object) new CompassImportThreadObject()
+    {
+      user = currentUser,
+      helper = compassHelper
+    });
+    return this.Json((object) new
+    {
+      Success = true,
+      CallSheetReult = model.nCallSheetUID
+    });
+  }
+
+  [HttpPost]
+  [ValidateAntiForgeryToken]
+  public void CompassImportUpload(HttpPostedFileWrapper iFile)
+  {
+    using (System.IO.StreamReader streamReader = new System.IO.StreamReader(iFile.InputStream, System.Text.Encoding.Default, true))
+    {
+      string end = streamReader.ReadToEnd();
+      if (end.Length > 0)
+      {
+        string valueAppendPath = SystemDefaultHelper.GetValue("Import - Data Directory");
+        if (!valueAppendPath.EndsWith("\\")) valueAppendPath += "\\";
+        if (!System.IO.Directory.Exists(valueAppendPath))
+          System.IO.Directory.CreateDirectory(valueAppendPath);
+        System.IO.FileInfo fileInfo = new System.IO.FileInfo(iFile.FileName);
+        using (System.IO.StreamWriter streamWriter = new System.IO.StreamWriter(valueAppendPath + fileInfo.Name, false, streamReader.CurrentEncoding, end.Length))
+          streamWriter.Write(end);
+      }
+      else
+        throw new ApplicationException(L.__("DATA_FILE_IS_EMPTY"));
+      this.Response.Write("{ \"success\": true, \"message\": \"\" }");
+      this.Response.End();
+    }
+  }
+
+  public JsonResult GetCurrentImportState(Guid nCallSheetUID)
+  {
+    object application = this.HttpContext.Application[string.Format("nCallSheetUID_{0}", (object) nCallSheetUID)];
+    if (application == null)
+      return (JsonResult) null;
+    CallSheetResultImportState sheetResultImportState = application as CallSheetResultImportState;
+    if (sheetResultImportState == null)
+      return (JsonResult) null;
+    if (sheetResultImportState.Percentage == 100)
+    {
+      this.HttpContext.Application.Remove(string.Format("nCallSheetUID_{0}", (object) nCallSheetUID));
+      this.HttpContext.Application.Remove(string.Format("{0}_helper", (object) nCallSheetUID));
+    }
+    return this.Json((object) sheetResultImportState);
+  }
+
+  [HttpPost]
+  [ValidateAntiForgeryToken]
+  public JsonResult CancelImport(Guid nCallSheetUID)
+  {
+    CompassHelper application = (CompassHelper) this.HttpContext.Application[string.Format("{0}_helper", (object) nCallSheetUID)];
+    application?.CancelImport();
+    this.HttpContext.Application.Remove(string.Format("{0}_helper", (object) nCallSheetUID));
+    return this.Json((object) new SimpleAjaxResult(true, ""));
+  }
+
+  [HttpPost]
+  [ValidateAntiForgeryToken]
+  public JsonResult VerifyCompassImportFile(string cFileName, Guid nCallSheetUID)
+  {
+    if (String.IsNullOrWhiteSpace(cFileName))
+      return this.Json((object) new {
+        success = false,
+        message = L.__("INVALID_FILE_NAME_DETECTED")
+      });
+    if (!CompassImportController.IsPlainFileName(cFileName))
+      return this.Json((object) new {
+        success = false,
+        message = L.__("INVALID_FILE_NAME_DETECTED")
+      });
+    string errorMessage;
+    bool flag = CompassHelper.ValidateImportFile(cFileName, nCallSheetUID, out errorMessage);
+    return this.Json((object) new
+    {
+      success = flag,
+      message = errorMessage
+    });
+  }
+
+  private static bool IsPlainFileName(string fileName)
+  {
+    return !string.IsNullOrWhiteSpace(fileName)
+      && fileName.IndexOfAny(System.IO.Path.GetInvalidFileNameChars()) < 0
+      && fileName != "."
+      && fileName != "..";
+  }
+}

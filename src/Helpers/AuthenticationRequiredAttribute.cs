@@ -1,0 +1,36 @@
+using System.Security.Principal;
+using System.Web.Mvc;
+using System.Web;
+using System.Web.Security;
+
+namespace bravator.Helpers
+{
+    public class AuthenticationRequiredAttribute : ActionFilterAttribute
+    {
+        private readonly bool _authorize;
+        public AuthenticationRequiredAttribute() { _authorize = true; }
+        public AuthenticationRequiredAttribute(bool authorize) { _authorize = authorize; }
+
+        public override void OnActionExecuting(ActionExecutingContext filterContext)
+        {
+            object[] authRequired = filterContext.ActionDescriptor.GetCustomAttributes(typeof(AuthenticationRequiredAttribute), false);
+            // An action marked with this attribute set to false opts out, overriding a
+            // controller-level attribute that requires sign-in.
+            if (authRequired.Length > 0 && authRequired[0] is AuthenticationRequiredAttribute && !((AuthenticationRequiredAttribute)authRequired[0])._authorize)
+                return;
+
+            if (_authorize)
+            {
+                if (!filterContext.HttpContext.User.Identity.IsAuthenticated)
+                {
+                    string absolutePath = filterContext.HttpContext.Request.Url.AbsolutePath;
+                    // Only the query string is given, so the redirect goes to the current page
+                    // with RedirectUrl set to its own path.
+                    string _specialUrl = string.Format("?RedirectUrl={0}", absolutePath);
+                    // Passing true ends the response immediately, so the action never runs.
+                    filterContext.HttpContext.Response.Redirect(_specialUrl, true);
+                }
+            }
+        }
+    }
+}

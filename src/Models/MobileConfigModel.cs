@@ -1,0 +1,13 @@
+using Newtonsoft.Json.Linq;
+using bravator.Helpers;
+using METTEAM.Shared.Enums;
+
+namespace bravator.Models
+{
+    /// <summary>
+    /// Has no members, so Newtonsoft.Json serializes it as an empty object.
+    /// </summary>
+    public class MobileConfigModel
+    {
+    }
+}
