@@ -546,7 +546,7 @@ namespace bravator.Controllers
 			if (result.success)
 			{
 				Guid fileID = s.nFileUID;
-				File f = File.Retrieve(fileID);
+				File f = Models.File.Retrieve(fileID);
 				if (f != null && f.Delete() == 0)
 					result = new SimpleAjaxResult(true, L.__("FILE_REMOVED_AND_DELETED"));
 			}
@@ -561,7 +561,7 @@ namespace bravator.Controllers
 			if (a == null)
 				return Json(new SimpleAjaxResult(false, L.__("RECORD_DOES_NOT_EXIST_MSG")));
 
-			File f = File.Retrieve(fileID);
+			File f = Models.File.Retrieve(fileID);
 			if (f == null)
 				return Json(new SimpleAjaxResult(false, L.__("FILE_DOES_NOT_EXIST_MSG")));
 

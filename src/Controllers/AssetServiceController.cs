@@ -70,7 +70,7 @@ namespace bravator.Controllers
 					  }
 					  catch (Exception ex)
 					  {
-							ControllerBase.LogError(ex);
+							LogError(ex);
 							return Json(new ExtValidationError());
 						}
 
@@ -85,7 +85,7 @@ namespace bravator.Controllers
 				 }
             catch (Exception ex)
             {
-					 ControllerBase.LogError(ex);
+					 LogError(ex);
                 return Json(new SimpleAjaxResult(false, L.__("AN_ERROR_OCCURED_MSG") + ex.Message));
             }
         }
@@ -123,7 +123,7 @@ namespace bravator.Controllers
 				}
 				catch (Exception ex)
 				{
-						ControllerBase.LogError(ex);
+						LogError(ex);
 						return Json(new SimpleAjaxResult(false, L.__("AN_ERROR_OCCURED_MSG")));
 				}
 
@@ -145,7 +145,7 @@ namespace bravator.Controllers
                 }
                 catch (Exception ex)
                 {
-						 ControllerBase.LogError(ex);
+						 LogError(ex);
 						 return Json(new SimpleAjaxResult(false, L.__("AN_ERROR_SAVING_THE_DAT_MSG")));
                 }
         }

@@ -1,4 +1,5 @@
 using System;
+using Type = System.Type;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Linq.Mapping;

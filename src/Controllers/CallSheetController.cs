@@ -808,7 +808,7 @@ namespace bravator.Controllers
                     .Select(Guid.Parse)
                     .ToArray();
 
-            callsheet?.AddStandards(nAssetUIDDs);
+            callsheet?.AddStandards(nAssetUIDDs, null);
 
             return Json(new SimpleAjaxResult(true, string.Empty));
         }
@@ -1471,7 +1471,7 @@ namespace bravator.Controllers
                         try
                         {
                             // Create FIRST Customer, THEN Internal...
-                            model.CreateCertFiles(createCustomer: true, createInternal: customerCert);
+                            model.CreateCertFiles(lockedState: true, makePrivate: customerCert);
                         }
                         catch
                         {
@@ -1548,7 +1548,7 @@ namespace bravator.Controllers
             var idlist = string.Join(",", ids);
 
             var grid = HtmlGridHelper.RenderGrid("FillgrdCallSheetBatch",
-                config: new {AjaxPaging = 150000, IncludeInactive = false}, args: new[] {idlist});
+                config: new {AjaxPaging = 150000, IncludeInactive = false}, strReplace: new[] {idlist});
 
             return Json(grid.Store.Data);
         }
@@ -1579,8 +1579,8 @@ namespace bravator.Controllers
             var addChildNote =
                 Convert.ToBoolean(Convert.ToInt32(submitted["lAddChildLogNotes"] ?? "0"));
 
-            var item = new ExtLabel("Asset", "cBarcode").Text;
-            var workOrder = new ExtLabel("CallSheet", "cCallSheetNumber").Text;
+            var item = new ExtLabel("Asset", "cBarcode", null).Text;
+            var workOrder = new ExtLabel("CallSheet", "cCallSheetNumber", null).Text;
 
             using (var db = new CymeToDataContext())
             {
@@ -2135,7 +2135,7 @@ namespace bravator.Controllers
             }
 
             var config2 = (object) config;
-            var ID = ConfigHelper.GetPropertyValueByName<string>(config2, nameof(ID),
+            var ID = ConfigHelper.GetPropertyValueByName<string>(config2, "ID",
                 "grid_" + Guid.Empty.ToString().Replace("-", string.Empty));
             var store = $"{ID}_store";
             //Define store...
@@ -2473,7 +2473,7 @@ namespace bravator.Controllers
                     {
                         MTLogger.Log("SaveCertFilesOnUnlock: calling CreateCertFiles ");
                         // Create FIRST Customer, THEN Internal...
-                        callsheet.CreateCertFiles(createCustomer: true, createInternal: customerCert);
+                        callsheet.CreateCertFiles(lockedState: true, makePrivate: customerCert);
                     }
                     catch (Exception ex)
                     {

@@ -62,7 +62,7 @@ namespace bravator.Controllers
                 CompassHelper.UpdateContext(nCallSheetResultUID);
 
             var ts = DateTime.Now; //DEBUG
-            var grid = HtmlGridHelper.RenderGridEd(cContext, editor: editor, filters: new string[] { nCallSheetResultUID.ToString() }, orderBy: orderBy);
+            var grid = HtmlGridHelper.RenderGridEd(cContext, editor: editor, strReplace: new string[] { nCallSheetResultUID.ToString() }, sortField: orderBy);
             MTLogger.Log(String.Format("Points viewer for {0}: {1}s", cContext, (DateTime.Now - ts).TotalSeconds)); //DEBUG
 
             return grid == null ? null : grid.ToJSON();

@@ -53,7 +53,7 @@ namespace bravator.Controllers
                 }
                 catch (Exception ex)
                 {
-                    ControllerBase.LogError(ex);
+                    LogError(ex);
                     return Json(new SimpleAjaxResult(false, bravator.Helpers.L.__("AN_ERROR_SAVING_THE_DAT_MSG")));
                 }
 

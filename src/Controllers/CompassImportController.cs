@@ -32,11 +32,11 @@ public class CompassImportController : AsyncController
         Success = false,
         message = L.__("INVALID_FILE_NAME_DETECTED")
       });
-    HttpContext httpsession = HttpContext.Current;
+    HttpContext httpsession = System.Web.HttpContext.Current;
     NorbetraUser currentUser = NorbetraUser.CurrentUser;
     CompassHelper compassHelper = new CompassHelper(model.utcOffsetInHours);
-    HttpContext.Current.Application[string.Format("{0}_helper", (object) model.nCallSheetUID)] = (object) compassHelper;
-    HttpApplicationState application = HttpContext.Current.Application;
+    System.Web.HttpContext.Current.Application[string.Format("{0}_helper", (object) model.nCallSheetUID)] = (object) compassHelper;
+    HttpApplicationState application = System.Web.HttpContext.Current.Application;
     System.Globalization.CultureInfo userCulture = bravator.Localization.LocalizationService.GetUserCulture();
     System.Threading.Tasks.Task.Factory.StartNew((Action<object>) (obj =>
     {

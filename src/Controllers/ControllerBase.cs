@@ -1,4 +1,5 @@
 using System;
+using Type = System.Type;
 using System.Collections.Generic;
 using System.Data.Linq.Mapping;
 using System.Diagnostics;
@@ -43,7 +44,7 @@ namespace bravator.Controllers
         protected void LockScreen()
         {
             ViewData[ "locked" ] = true;
-            HttpContext.Current.Items[ "locked" ] = true;
+            System.Web.HttpContext.Current.Items[ "locked" ] = true;
         }
 
         /// <summary>
@@ -269,12 +270,12 @@ namespace bravator.Controllers
         protected virtual void LogError( Exception ex, string additional = "" )
         {
 			System.Diagnostics.Debug.WriteLine(ex.ToString());
-			MTLogger.Log( ex, HttpContext.Current, RouteData, additional );
+			MTLogger.Log( ex, System.Web.HttpContext.Current, RouteData, additional );
         }
 
         protected virtual void LogMessage( LogMessageVerbosity verbosity, string message )
         {
-            MTLogger.Log( HttpContext.Current, RouteData, message, verbosity );
+            MTLogger.Log( System.Web.HttpContext.Current, RouteData, message, verbosity );
         }
 
         #region private helpers

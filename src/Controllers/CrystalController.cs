@@ -422,7 +422,7 @@ namespace bravator.Controllers
 
             string fullname = Path.Combine(path, name);
 
-            if (File.Exists(fullname))
+            if (System.IO.File.Exists(fullname))
                 ds.ReadXmlSchema(fullname);
 
             SqlConnectionStringBuilder cs = new SqlConnectionStringBuilder(WebConfigurationManager.ConnectionStrings["MetTrack_Dev"].ConnectionString);
@@ -448,7 +448,7 @@ namespace bravator.Controllers
 
             string fullname = Path.Combine(path, name);
 
-            if (!File.Exists(fullname))
+            if (!System.IO.File.Exists(fullname))
             {
 
                 StreamWriter sw = new StreamWriter(fullname, false);

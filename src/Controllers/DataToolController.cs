@@ -103,7 +103,7 @@ namespace bravator.Controllers {
 
 			// Progress of the background cleanup is shared across the whole application, not per
 			// user, so only one run's state is visible at a time.
-			var state = HttpContext.Current.Application["DataToolProcessState"];
+			var state = System.Web.HttpContext.Current.Application["DataToolProcessState"];
 			var unknown = new Models.DataToolState { failed = false, finished = false, percentage = 0 };
 
 			if (state == null) return Json(unknown);
@@ -113,7 +113,7 @@ namespace bravator.Controllers {
 
 			// A finished run's state is dropped on the first poll that sees 100 percent, so a
 			// second poll afterwards gets the default unknown state again.
-			if (completed.percentage == 100) HttpContext.Current.Application.Remove("DataToolProcessState");
+			if (completed.percentage == 100) System.Web.HttpContext.Current.Application.Remove("DataToolProcessState");
 
 			return Json(completed);
 		}
@@ -207,9 +207,9 @@ namespace bravator.Controllers {
 		[ValidateAntiForgeryToken]
 		public JsonResult ProcessReduce(string table, double? endDate, double? startDate) {
 
-			var httpsession = HttpContext.Current;
+			var httpsession = System.Web.HttpContext.Current;
 			var user = Models.NorbetraUser.CurrentUser;
-			var application = HttpContext.Current.Application;
+			var application = System.Web.HttpContext.Current.Application;
 			var cultureInfo = LocalizationService.GetUserCulture();
 
 			// The work runs after this request has returned, so the user, culture and application
@@ -247,9 +247,9 @@ namespace bravator.Controllers {
 		[ValidateAntiForgeryToken]
 		public JsonResult ProcessDeleted() {
 
-			var httpsession = HttpContext.Current;
+			var httpsession = System.Web.HttpContext.Current;
 			var user = Models.NorbetraUser.CurrentUser;
-			var application = HttpContext.Current.Application;
+			var application = System.Web.HttpContext.Current.Application;
 			var cultureInfo = LocalizationService.GetUserCulture();
 
 			Task.Factory.StartNew(obj => {
@@ -275,9 +275,9 @@ namespace bravator.Controllers {
 		[ValidateAntiForgeryToken]
 		public JsonResult ProcessDuplicates() {
 
-			var httpsession = HttpContext.Current;
+			var httpsession = System.Web.HttpContext.Current;
 			var user = Models.NorbetraUser.CurrentUser;
-			var application = HttpContext.Current.Application;
+			var application = System.Web.HttpContext.Current.Application;
 			var cultureInfo = LocalizationService.GetUserCulture();
 
 			Task.Factory.StartNew(obj => {

@@ -163,7 +163,7 @@ namespace bravator.Controllers
                 else
                 {
                     CallSheetRate = Funding.GetCallSheetRate(null, nFacilityUID, NorbetraUser.CurrentUser.ActiveFacility);
-                    Funding.GetEstimate(nTypeUID, nFacilityUID, NorbetraUser.CurrentUser.ActiveFacility, "Calibration", CallSheetRate, out RetailNew, out RetailCAL, tEstimateDate, out nPricingUID, true, nTypeProcedureDefaultUID, ISOCert);
+                    Funding.GetEstimate(nTypeUID, nFacilityUID, NorbetraUser.CurrentUser.ActiveFacility, "Calibration", CallSheetRate, ref RetailNew, ref RetailCAL, tEstimateDate, ref nPricingUID, true, nTypeProcedureDefaultUID, ISOCert);
                 }
             }
 

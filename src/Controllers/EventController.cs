@@ -104,7 +104,7 @@ namespace bravator.Controllers
         {
             if (NorbetraUser.CurrentUser != null)
             {
-                MTLogger.Log(null, null, String.Format(L.__("INITIATED_SYSTEM_WIDE_BROADCAST_MSG"), NorbetraUser.CurrentUser.cUsername, message));
+                MTLogger.Log(null, null, String.Format(L.__("INITIATED_SYSTEM_WIDE_BROADCAST_MSG"), NorbetraUser.CurrentUser.cUsername, message), LogMessageVerbosity.Information);
             }
 
             SystemEvent evt = new SystemEvent()

@@ -7,6 +7,7 @@ using System.Reflection;
 using bravator.Helpers;
 using bravator.Json;
 using System;
+using Type = System.Type;
 using System.Data.Linq.Mapping;
 using Newtonsoft.Json;
 using GuidHelper;

@@ -128,7 +128,7 @@ namespace bravator.Controllers
             if (jobNumber == null)
                 return Json(new SimpleAjaxResult(false, L.__("RECORD_DOES_NOT_EXIST_MSG")));
 
-            File file = File.Retrieve(fileID);
+            File file = Models.File.Retrieve(fileID);
 
             if (file == null)
                 return Json(new SimpleAjaxResult(false, L.__("FILE_DOES_NOT_EXIST_MSG")));
@@ -162,7 +162,7 @@ namespace bravator.Controllers
             {
                 var jobNumberFileNUID = jnf.nFileUID;
 
-                File file = File.Retrieve(jobNumberFileNUID);
+                File file = Models.File.Retrieve(jobNumberFileNUID);
 
                 int filesDeleted = file.Delete();
 

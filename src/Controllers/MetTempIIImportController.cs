@@ -42,12 +42,12 @@ namespace bravator.Controllers
             if (!IsPlainFileName(model.cFileName))
                 return Json(new SimpleAjaxResult<bool, string>(false, L.__("INVALID_FILE_NAME_DETECTED")));
 
-            HttpContext httpsession = HttpContext.Current;
+            HttpContext httpsession = System.Web.HttpContext.Current;
 
             NorbetraUser user = NorbetraUser.CurrentUser;
             var helper = new MetTempIIHelper(model.utcOffsetInHours);
-            HttpContext.Current.Application[string.Format("{0}_helper", model.nCallSheetUID)] = helper;
-            System.Web.HttpApplicationState application = HttpContext.Current.Application;
+            System.Web.HttpContext.Current.Application[string.Format("{0}_helper", model.nCallSheetUID)] = helper;
+            System.Web.HttpApplicationState application = System.Web.HttpContext.Current.Application;
             CultureInfo userCulture = bravator.Localization.LocalizationService.GetUserCulture();
 
             Task t1 = Task.Factory.StartNew(obj =>

@@ -199,7 +199,7 @@ namespace bravator.Controllers
             if (oProcedure == null)
                 return Json(new SimpleAjaxResult(false, L.__("RECORD_DOES_NOT_EXIST_MSG")));
 
-            var oFile = File.Retrieve(FileID);
+            var oFile = Models.File.Retrieve(FileID);
             if (oFile == null)
                 return Json(new SimpleAjaxResult(false, L.__("FILE_DOES_NOT_EXIST_MSG")));
 
@@ -224,7 +224,7 @@ namespace bravator.Controllers
             if (result.success == true)
             {
                 var nFileUID = oProcedureFile.nFileUID;
-                var oFile = File.Retrieve(nFileUID);
+                var oFile = Models.File.Retrieve(nFileUID);
                 // The file itself is removed only after the link is gone; a Delete result of 0
                 // counts as success, and any other code keeps the earlier result.
                 if (oFile.Delete() == 0)

@@ -400,7 +400,7 @@ namespace bravator.Controllers
                 CrystalController crystalController = new CrystalController();
 
                 IReportDocument reportDocument = crystalController.RenderSQLReport(tableName, databaseSchema,
-                    new[] { string.Empty, orderBy }, headerParams, sections: null, score: true, response: Response, parameters: additionalParameters.ToArray());
+                    new[] { string.Empty, orderBy }, headerParams, response: Response, jsonFilters: additionalParameters.ToArray());
 
                 var fileName = string.Format("recall_{0:yyyyMMddHHmmss}", DateTime.UtcNow);
                 CrystalHelper.RenderToOutputStream(System.Web.HttpContext.Current.Response, reportDocument, reportType, false, fileName);
@@ -517,14 +517,14 @@ namespace bravator.Controllers
 
                 if (!flat)
                     reportDocument = crystalController.RenderShapedSQLReport(tableName, databaseParent, databaseChild,
-                       headerParams, new[] { filters.ToString() }, new[] { string.Empty, filterCodes.ToString() }, sections: null, score: true, response: Response);
+                       headerParams, new[] { filters.ToString() }, new[] { string.Empty, filterCodes.ToString() }, response: Response);
                 else
                 {
                     //flat set some new filters
                     filters.Append(" " + orderBy);
 
                     reportDocument = crystalController.RenderSQLReport(tableName, databaseSchema,
-                        new[] { string.Empty, filters.ToString() }, headerParams, sections: null, score: true, response: Response, parameters: null);
+                        new[] { string.Empty, filters.ToString() }, headerParams, response: Response, jsonFilters: null);
                 }
 
                 var fileName = string.Format("recall_{0:yyyyMMddHHmmss}", DateTime.UtcNow);

@@ -1,4 +1,5 @@
 using System;
+using Type = System.Type;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
@@ -152,7 +153,7 @@ namespace bravator.Controllers
                           catch (Exception ex1)
                           {
                               MobileLogger.Log("Unable to uncompress the database", LogMessageVerbosity.Base);
-                              MobileLogger.Log(ex1, includeStackTrace: true);
+                              MobileLogger.Log(ex1, logStackTrace: true);
                               packageImport.nPackageType = (byte)PackageType.FailedDecompress;
                               packageImport.cSourceName = "Failed to uncompress mobile database.";
                               packageImport.Update(ctx);
@@ -203,7 +204,7 @@ namespace bravator.Controllers
                       }
                       catch (Exception ex)
                       {
-                          MobileLogger.Log(ex, includeStackTrace: true);
+                          MobileLogger.Log(ex, logStackTrace: true);
                           packageImport.nPackageType = (byte)PackageType.Unexpected;
                           packageImport.cSourceName = "Unexpected error during Check In.";
                           packageImport.Update(ctx);

@@ -140,7 +140,7 @@ namespace bravator.Controllers
         {
             StringBuilder sb = new StringBuilder();
             sb.Append("[");
-            string[] files = Directory.GetFiles((isRelativePath) ? HttpContext.Current.Request.MapPath(path) : path);
+            string[] files = Directory.GetFiles((isRelativePath) ? System.Web.HttpContext.Current.Request.MapPath(path) : path);
 
             StringBuilder sbXsdsToSkip = new StringBuilder();
             foreach (string file in files)
@@ -191,7 +191,7 @@ namespace bravator.Controllers
             bool useDefaultSystemPath = systemFolder.Trim().Length == 0;
 
             List<SimpleComboValue> combo = new List<SimpleComboValue>();
-            string[] userFiles = Directory.GetFiles((useDefaultPath) ? HttpContext.Current.Request.MapPath("~/Reporting/Reports") : customFolder, filterByName.Trim().Length==0?"*.rpt":"*"+filterByName+"*.rpt");
+            string[] userFiles = Directory.GetFiles((useDefaultPath) ? System.Web.HttpContext.Current.Request.MapPath("~/Reporting/Reports") : customFolder, filterByName.Trim().Length==0?"*.rpt":"*"+filterByName+"*.rpt");
 
             for (int i=0;i< userFiles.Length;i++)
             {
@@ -203,7 +203,7 @@ namespace bravator.Controllers
 
             if (includeSystemReports)
             {
-                string[] systemFiles = Directory.GetFiles((useDefaultSystemPath) ? HttpContext.Current.Request.MapPath("~/Reporting/System") : systemFolder,filterByName.Trim().Length==0?"*.rpt":"*"+filterByName+"*.rpt");
+                string[] systemFiles = Directory.GetFiles((useDefaultSystemPath) ? System.Web.HttpContext.Current.Request.MapPath("~/Reporting/System") : systemFolder,filterByName.Trim().Length==0?"*.rpt":"*"+filterByName+"*.rpt");
 
                 for (int i = 0; i < systemFiles.Length; i++)
                 {

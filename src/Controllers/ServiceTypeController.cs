@@ -120,7 +120,7 @@ namespace bravator.Controllers
 				throw MTLogger.LogAndThrow(L.__("COULD_NOT_LOAD_GRID_DATA_ERRORMSG"));
 
 			var showInactiveString = showInactive ? "1" : "0";
-			UserPreference.SaveUserPreference(frm: "frmServiceTypesSelect", section: "ID_ShowInactive", property: "State", value: showInactiveString, defaultValue: showInactiveString);
+			UserPreference.SaveUserPreference("frmServiceTypesSelect", "ID_ShowInactive", "State", showInactiveString, showInactiveString);
 
 			return Json(gridData.Store.Data);
 		}

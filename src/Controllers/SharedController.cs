@@ -4,6 +4,7 @@ using Fluke.Calibration.Logger;
 using System.Web.Mvc;
 using bravator.Models;
 using bravator.Helpers;
+using bravator.Json;
 using Newtonsoft.Json;
 using System.Linq.Expressions;
 using Microsoft.Data.SqlClient;

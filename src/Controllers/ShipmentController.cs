@@ -76,7 +76,7 @@ namespace bravator.Controllers
 		public JsonResult GetGridData(Guid id)
 		{
 			if (id.IsNewRecord()) return null;
-			var gridData = HtmlGridHelper.RenderGrid("FillgrdShipmentItems", arguments: new[] { id.ToString() });
+			var gridData = HtmlGridHelper.RenderGrid("FillgrdShipmentItems", strReplace: new[] { id.ToString() });
 			return Json(gridData.Store.Data);
 		}
 		#endregion

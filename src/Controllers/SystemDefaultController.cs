@@ -104,7 +104,7 @@ namespace bravator.Controllers
       var store = grid.Store;
       if (store != null)
       {
-        var storeData = store.Data;
+        dynamic storeData = store.Data;
         if (storeData != null)
         {
           try

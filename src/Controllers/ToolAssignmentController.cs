@@ -71,7 +71,7 @@ namespace bravator.Controllers
             var doc = ctl.RenderSQLReport(reportName, "fillGrdAssignments", new[] { parameters.ToString() },
                 null, null, false, Response, null);
 
-            CrystalHelper.RenderToOutputStream(HttpContext.Current.Response, doc, reportType, false, null);
+            CrystalHelper.RenderToOutputStream(System.Web.HttpContext.Current.Response, doc, reportType, false, null);
 
             return null;
         }

@@ -1,7 +1,9 @@
 using System;
+using Type = System.Type;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using File = System.IO.File;
 using System.Linq;
 using Jurassic;
 using Jurassic.Library;

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Web;
 using System.Text;
 using System.Data.Linq;
+using bravator.Models;
 
 namespace bravator.Helpers
 {

@@ -283,7 +283,7 @@ namespace bravator.Helpers
 
 			foreach (var Configuration in securityConfig)
 			{
-				if (!Configuration.GetPropertyValueByName<bool>(propertyName))
+				if (!Configuration.GetPropertyValueByName<bool>(propertyName, false))
 					continue;
 
 				GroupsExistForThisProperty = true;
@@ -355,7 +355,7 @@ namespace bravator.Helpers
 
 			foreach (var Configuration in securityConfig)
 			{
-				if (!Configuration.GetPropertyValueByName<bool>(propertyName))
+				if (!Configuration.GetPropertyValueByName<bool>(propertyName, false))
 					continue;
 
 				GroupsExistForThisProperty = true;

@@ -552,7 +552,7 @@ namespace bravator.Helpers
             // Each dry run (insert false) that fails with a dependent table adds that table to the
             // definitions and tries again. Its error is kept for the result, so the method only
             // returns true if the first dry run passes.
-            while (!InsertLine(null, null, importDefinitions: importDefinitions, nImportUID: nImportUID, lineNumber: 0, filesDirectory: filesDirectory, sbLogVerbose: ref sbLog, sbLogError: ref sbLog, insert: false, session: session, impSetup: impSetup, error: out err, error_E: out err_E, dependentTable: out dependentTable, context: context))
+            while (!InsertLine(null, null, importDefinitions: importDefinitions, nImportUID: nImportUID, percentComplete: 0, filesDirectory: filesDirectory, sbLog: ref sbLog, sbLogVerbose: ref sbLog, lUseInCalStandardsOnly: false, session: session, impSetup: impSetup, err: out err, err_E: out err_E, missingTableField: out dependentTable, context: context))
             {
                 if (dependentTable.Trim().Length > 0)
                 {

@@ -7,7 +7,7 @@ namespace bravator.Helpers
     /// Parses an imported field-definition file into an ordered list of column tokens, one per
     /// field in the file. The method is static and keeps no state between calls.
     /// </summary>
-    public class ImportHelper
+    public partial class ImportHelper
     {
         /// <summary>
         /// Returns the field list and sets isDefFile to whether the header was recognised. A null

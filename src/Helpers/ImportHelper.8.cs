@@ -31,7 +31,7 @@ namespace bravator.Helpers
 
             // A null row returns before the lookup, so no record is created or logged for it.
             if (data == null) return null;
-            CallSheetEx cse = FindOrMakeCallSheetEx(cs.nCallSheetUID, db, nImportUID, ref sbLog);
+            CallSheetEx cse = FindOrMakeCallSheetEx(cs.nCallSheetUID, db, nImportUID, ref sbLog, false);
             // FindOrMakeCallSheetEx is expected to return either the stored record or a new one. A
             // null here stops the row instead of writing fields into nothing.
             if (cse == null) throw new ApplicationException(L.__("CALL_SHEET_EX_NOT_DEFINED_ERROR_MSG", context));

@@ -4,6 +4,7 @@ using System.Data.Linq.Mapping;
 using System.Data.OleDb;
 using System.Data.SqlClient;
 using System.IO;
+using File = System.IO.File;
 using System.Linq;
 using System.Text;
 using bravator.Models;

@@ -1,4 +1,5 @@
 using System;
+using Type = System.Type;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;

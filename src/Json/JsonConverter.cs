@@ -3,6 +3,7 @@ using Newtonsoft.Json.Converters;
 using bravator.Helpers;
 using bravator.Models;
 using System;
+using Type = System.Type;
 using System.Reflection;
 
 namespace bravator.Json

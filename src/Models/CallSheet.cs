@@ -524,7 +524,7 @@ namespace bravator.Models
             // An offset of exactly 0 cannot be told apart from "not supplied", so a user truly at
             // UTC+0 also goes through the lookup. The lookup returns that user's own offset.
             if (utcOffset == 0.0)
-                utcOffset = Licensing.GetCurrentUserBaseOffsetMins(doIt : false);
+                utcOffset = Licensing.GetCurrentUserBaseOffsetMins(dst: false);
 
             // The interval is added in the user's local time, so that month and year steps and the
             // facility rules fall on local calendar days. The same offset is subtracted again at
