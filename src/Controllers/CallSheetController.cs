@@ -2150,7 +2150,7 @@ namespace bravator.Controllers
             //Define columns...
             var styles = string.Empty;
             var handlers = string.Empty;
-            GridMethods.ParseStyle((int) ExtGridColumnRenderStyleType.ImageCheckBoxTrueFalse, ref styles, ref handlers);
+            GridMethods.ParseStyle((int) ExtGridColumn.ColumnType.CheckBox, ref styles, ref handlers);
 
             var moduleGrid = new ExtGridPanel
             {
@@ -2176,7 +2176,7 @@ namespace bravator.Controllers
                             Hidden = false,
                             Header = L.__("Field"),
                             Tooltip = L.__("Field"),
-                            RenderStyle = (byte) ExtGridColumnRenderStyleType.String,
+                            RenderStyle = (byte) ExtGridColumn.ColumnType.DefaultString,
                             Sortable = true
                         },
                         new ExtGridColumn
@@ -2187,7 +2187,7 @@ namespace bravator.Controllers
                             Hidden = false,
                             Header = L.__("COPY"),
                             Tooltip = L.__("COPY"),
-                            RenderStyle = (byte) ExtGridColumnRenderStyleType.ImageCheckBoxTrueFalse,
+                            RenderStyle = (byte) ExtGridColumn.ColumnType.CheckBox,
                             Sortable = true,
                             Renderer = styles
                         },
@@ -2198,7 +2198,7 @@ namespace bravator.Controllers
                             Width = 0,
                             Hidden = true,
                             Header = "cField",
-                            RenderStyle = (byte) ExtGridColumnRenderStyleType.String
+                            RenderStyle = (byte) ExtGridColumn.ColumnType.DefaultString
                         }
                     }
                 },

@@ -282,7 +282,7 @@ namespace bravator.Controllers
                         MTLogger.Log("CSV output - Appending row...", LogMessageVerbosity.Low);
                         foreach (var col in Columns)
                         {
-                            if (col.RenderStyle == ColumnRenderType.DateTime || col.RenderStyle == ColumnRenderType.Time)
+                            if (col.RenderStyle == ExtGridColumn.ColumnType.DateTime || col.RenderStyle == ExtGridColumn.ColumnType.Time)
                             {
                                 MTLogger.Log(string.Format("Adjusting date/time value (original): {0}", row[col.Header]), LogMessageVerbosity.Low);
                                 
@@ -545,7 +545,7 @@ namespace bravator.Controllers
 					if (col.Hidden == true)
 						continue;
 
-					if (col.RenderStyle == ColumnRenderType.DateTime || col.RenderStyle == ColumnRenderType.Time)
+					if (col.RenderStyle == ExtGridColumn.ColumnType.DateTime || col.RenderStyle == ExtGridColumn.ColumnType.Time)
 					{
 						DateTime myDate;
 						if (DateTime.TryParse(string.Format("{0}", row[col.Header]), out myDate))

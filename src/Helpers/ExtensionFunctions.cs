@@ -813,5 +813,20 @@ namespace bravator.Helpers
             // matching the output branch.
             return formula.nInputMax - formula.nInputMin;
         }
+
+        /// <summary>
+        /// Allowed error at a nominal: the reading part (of the nominal) and the full-scale part (of
+        /// the full scale, or of the span when the full scale is zero), each in percent or ppm,
+        /// added or the greater of the two, plus the floor. Null when none of the three is set.
+        /// </summary>
+        public static double? CalculateError(ManualTemplateRowTolerance formula, double nominal)
+        {
+            if (!formula.nReadingErrorPercent.HasValue && !formula.nFullScaleErrorPercent.HasValue && !formula.nFloor.HasValue)
+                return null;
+            double scale = (formula.FullScaleErrorUseSpan() ? formula.SpanValue() : formula.FullScaleValue()).GetValueOrDefault();
+            double reading = System.Math.Abs(nominal) * formula.nReadingErrorPercent.GetValueOrDefault() / (formula.lReadingErrorIsPpm != 0 ? 1e6 : 100);
+            double full = System.Math.Abs(scale) * formula.nFullScaleErrorPercent.GetValueOrDefault() / (formula.lFullScaleErrorIsPpm != 0 ? 1e6 : 100);
+            return (formula.lUseGreaterOfReadingFullScale != 0 ? System.Math.Max(reading, full) : reading + full) + formula.nFloor.GetValueOrDefault();
+        }
     }
 }

@@ -442,6 +442,14 @@ namespace bravator.Helpers
         /// </summary>
         public int RenderStyle { get; set; }
 
+        /// <summary>
+        /// RenderStyle values (the nStyle numbers GridMethods.ParseStyle renders).
+        /// </summary>
+        public static class ColumnType
+        {
+            public const int DefaultString = 1, IntegerNumber = 2, CheckBox = 3, VisualStatus = 4, AccountBalance = 5, SoftDueDate = 6, DateTime = 8, Time = 10, FloatNumber = 11;
+        }
+
 
         /// <summary>
         /// Gets or sets the CSS class that is added to each cell in this column.

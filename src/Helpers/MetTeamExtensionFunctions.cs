@@ -1478,6 +1478,22 @@ namespace bravator.Helpers
 		}
 
 		/// <summary>
+		/// The active points of a call sheet result with their string, numeric, tolerance and
+		/// uncertainty rows; a missing row is taken as a new, empty one.
+		/// </summary>
+		public static List<PointExtendedDto> GeneratePointExtendedDtoListForMt( CymeToDataContext context, Guid nCallSheetResultUID )
+		{
+			List<PointExtendedDto> result = new List<PointExtendedDto>();
+			foreach ( Point point in context.Points.Where( p => p.lActive != 0 && p.lDeleted == 0 && p.nCallSheetResultUID == nCallSheetResultUID ).OrderBy( p => p.nPointOrdinal ).ToList() )
+				result.Add( ToPointExtendedDtoForMt( point,
+					context.PointExStrings.FirstOrDefault( x => x.lActive != 0 && x.lDeleted == 0 && x.nPointUID == point.nPointUID ) ?? new PointExString { nPointUID = point.nPointUID },
+					context.PointExNumerics.FirstOrDefault( x => x.lActive != 0 && x.lDeleted == 0 && x.nPointUID == point.nPointUID ) ?? new PointExNumeric { nPointUID = point.nPointUID },
+					context.PointTolerances.FirstOrDefault( x => x.lActive != 0 && x.lDeleted == 0 && x.nPointUID == point.nPointUID ) ?? new PointTolerance { nPointUID = point.nPointUID },
+					context.PointUncertainties.FirstOrDefault( x => x.lActive != 0 && x.lDeleted == 0 && x.nPointUID == point.nPointUID ) ?? new PointUncertainty { nPointUID = point.nPointUID } ) );
+			return result;
+		}
+
+		/// <summary>
 		/// Convert bravator.Models.ManualTemplateCalibration object to Fluke.Calibration.DataTransfer.TestDataDto object.
 		/// </summary>
 		/// <param name="manualTemplateCalibration">bravator.Models.ManualTemplateCalibration object to convert.</param>

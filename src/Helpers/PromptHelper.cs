@@ -63,5 +63,22 @@ namespace bravator.Helpers
                 return String.Format("{0}", prompt.nPromptUID);
             }
         }
+
+        /// <summary>
+        /// Returns "type;text;max;min;options": the prompt type's value, the prompt name, empty
+        /// limits (prompts hold none) and the field variables in ordinal order. Empty when not found.
+        /// </summary>
+        public static string GetPrompt(string promptUid)
+        {
+            if (!Guid.TryParse(promptUid, out Guid uid)) return string.Empty;
+            using (CymeToDataContext ctx = new CymeToDataContext())
+            {
+                Prompt prompt = Prompt.Retrieve(uid, ctx);
+                if (prompt == null) return string.Empty;
+                PromptType type = PromptType.Retrieve(prompt.nPromptTypeUID, ctx);
+                var options = PromptField.GetList(f => f.nPromptUID == uid).OrderBy(f => f.nOrdinal).Select(f => f.cVariable);
+                return string.Join(";", new[] { String.Format("{0}", type?.nPromptValue), prompt.cPromptName, string.Empty, string.Empty }.Concat(options));
+            }
+        }
     }
 }

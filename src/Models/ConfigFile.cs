@@ -897,5 +897,16 @@ namespace bravator.Models
         #endregion // Settings
 
         #endregion // Extensibility
+
+        /// <summary>
+        /// Runs this record's validation outside a form post; true when it reports no errors.
+        /// </summary>
+        public bool IsValid()
+        {
+            var state = new System.Web.Mvc.ModelStateDictionary();
+            using (var db = new CymeToDataContext())
+                Validate(db, state);
+            return state.IsValid;
+        }
     }
 }

@@ -785,5 +785,16 @@ namespace bravator.Models
             // passed the file checks still get the attribute-driven rules.
             Validate(state, formData);
         }
+
+        /// <summary>
+        /// Runs this record's validation outside a form post; true when it reports no errors.
+        /// </summary>
+        public bool IsValid()
+        {
+            var state = new System.Web.Mvc.ModelStateDictionary();
+            using (var db = new CymeToDataContext())
+                Validate(db, state);
+            return state.IsValid;
+        }
     }
 }
