@@ -257,7 +257,7 @@ namespace bravator.Helpers
                     // facility is compared as GuidNewRecord instead of null.
                     var comboDataFacilityFound = context.ComboData
                         .Where(cmbData => cmbData.cModel == table && cmbData.cField == id &&
-                                        (cmbData.nFacilityUID ?? GuidHandler.KnownGuids.GuidNewRecord) == activeFacilityUid &&
+                                        (cmbData.nFacilityUID ?? KnownGuids.GuidNewRecord) == activeFacilityUid &&
                                         cmbData.lActive != 0 && cmbData.lDeleted == 0)
                         .Select(cmbData => cmbData.nFacilityUID)
                         .ToList();
