@@ -1,4 +1,3 @@
-using MetTeamShared.Helpers;
 using bravator.Controllers;
 using bravator.Helpers;
 using bravator.Localization;

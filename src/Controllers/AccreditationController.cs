@@ -8,7 +8,6 @@ using bravator.Models;
 using System.Web.UI.WebControls;
 using System.Data.Linq.Mapping;
 using bravator.Json;
-using bravator.Authentication;
 using System.Data.Linq;
 
 namespace bravator.Controllers

@@ -7,9 +7,8 @@ using bravator.Json;
 using System.Collections.Generic;
 using GuidHelper;
 using bravator.Helpers;
-using bravator.Utility;
 using System.Dynamic;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using Fluke.Calibration.Logger;
 
 namespace bravator.Controllers

@@ -13,7 +13,6 @@ using System.Linq.Expressions;
 using bravator.Json;
 using bravator.Helpers;
 using bravator.Models;
-using bravator.Utility;
 
 namespace bravator.Controllers
 {

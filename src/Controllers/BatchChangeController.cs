@@ -12,7 +12,6 @@ using System.Text;
 using System.ComponentModel.DataAnnotations;
 using bravator.Helpers;
 using bravator.Models;
-using bravator.Utility;
 using bravator.Json;
 
 namespace bravator.Controllers

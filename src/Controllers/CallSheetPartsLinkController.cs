@@ -1,5 +1,5 @@
 using System;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using System.Web.Mvc;
 using bravator.Helpers;
 using bravator.Json;

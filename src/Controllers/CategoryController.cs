@@ -1,12 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using System.Web.Mvc;
 using bravator.Helpers;
 using bravator.Json;
 using bravator.Models;
-using bravator.Utility;
 using System.Data.Linq.Mapping;
 using GuidHelper;
 

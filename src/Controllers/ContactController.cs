@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.Linq.Mapping;
 using System.Web;
 using System.Web.Mvc;
-using MetTeamShared.Controllers;
 using Newtonsoft.Json;
 using bravator.Json;
 using bravator.Helpers;

@@ -15,7 +15,6 @@ using bravator.Json;
 using bravator.Localization;
 using bravator.Models;
 using GuidHelper;
-using MetTeamShared.Controllers;
 using Newtonsoft.Json;
 
 namespace bravator.Controllers

@@ -15,7 +15,6 @@ using Microsoft.Data.SqlClient;
 using Fluke.Calibration.Logger;
 using System.Web.Configuration;
 using CrystalDecisions.Shared;
-using EvoPdfMerge;
 
 namespace bravator.Controllers
 {

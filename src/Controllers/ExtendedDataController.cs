@@ -50,7 +50,7 @@ namespace bravator.Controllers
             }
 
             var settings = new JsonSerializerSettings();
-            settings.Converters.Add(new JsonDateConverter());
+            settings.Converters.Add(new ExtJsonDateConverter());
             settings.NullValueHandling = NullValueHandling.Ignore;
 
             if (Response != null)

@@ -7,7 +7,6 @@ using System.Web.Mvc;
 using System.Diagnostics;
 using System.Text;
 
-using bravator.Filters;
 using bravator.Models;
 using bravator.Helpers;
 using bravator.Json;

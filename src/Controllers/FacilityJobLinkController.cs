@@ -4,7 +4,6 @@ using System.Data.Linq.Mapping;
 using System.Web;
 using System.Web.Mvc;
 
-using bravator.Filters;
 using bravator.Models;
 using bravator.Helpers;
 using bravator.Json;

@@ -9,10 +9,8 @@ using System.Data.Linq.Mapping;
 using System.Data;
 using System.Linq.Expressions;
 using bravator.Json;
-using Fluke.Calibration.DataTransfer.MetWeb;
 using GuidHelper;
 using bravator.Models;
-using TagMap;
 using System.Web.Mvc;
 using bravator.Helpers;
 

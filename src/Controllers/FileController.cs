@@ -4,7 +4,6 @@ using System.Web;
 using System.IO;
 using System.Data.Linq;
 using System.Data.Linq.Mapping;
-using Fluke.Calibration.DataTransfer.MetWeb;
 using bravator.Helpers;
 using bravator.Json;
 using System.Web.Mvc;

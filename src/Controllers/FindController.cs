@@ -9,14 +9,12 @@ using System.Web.Mvc;
 using System.Xml.Linq;
 using GuidHelper;
 using MetTeamShared;
-using MetTeamShared.Utilities;
 using bravator.Models;
 using bravator.Helpers;
 using bravator.Json;
 using Newtonsoft.Json;
 using Environment = System.Environment;
 using Trace;
-using TagMap;
 
 namespace bravator.Controllers
 {

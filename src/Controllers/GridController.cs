@@ -18,7 +18,6 @@ using System.IO;
 using GuidHelper;
 using Fluke.Calibration.Logger;
 using System.Web;
-using MET.Controllers;
 
 namespace bravator.Controllers
 {

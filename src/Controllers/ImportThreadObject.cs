@@ -14,7 +14,6 @@ using Jurassic.Library;
 using Microsoft.Data.SqlClient;
 using Fluke.Calibration.Encryption;
 
-using MetTeam.Models;
 using Newtonsoft.Json;
 using bravator.Helpers;
 using bravator.Json;

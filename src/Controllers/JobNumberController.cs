@@ -3,15 +3,11 @@ using System.Data.Linq.Mapping;
 using bravator.Json;
 using bravator.Helpers;
 using System.Web.Mvc;
-using bravator.Helpers.Navigation;
 using System.Collections.Generic;
 using System.Data.Linq;
 using bravator.Models;
-using bravator.Data.DataLayer.Enums;
 using System.Web;
-using bravator.Models.Database;
 using GuidHelper;
-using bravator.Services.AppData;
 using System.Web.Hosting;
 
 namespace bravator.Controllers

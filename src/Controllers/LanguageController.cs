@@ -1,7 +1,5 @@
 using bravator.Helpers;
 using bravator.Json;
-using MetTeamShared.BravatorForm;
-using bravator.Models.Database;
 using bravator.Models;
 using Ionic.Zip;
 using System.Web;

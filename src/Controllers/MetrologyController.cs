@@ -7,7 +7,6 @@ using System.Web.Mvc;
 using System.IO.Compression;
 using Jurassic.Library;
 using bravator.Helpers;
-using MetTeamShared.DAO;
 using MetTeamShared.Models;
 using Error = System.Exception;
 using Fluke.Calibration.Logger;

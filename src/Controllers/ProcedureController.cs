@@ -10,8 +10,6 @@ using bravator.Json;
 using GuidHelper;
 using TableAttribute = System.Data.Linq.Mapping.TableAttribute;
 using System.ComponentModel.DataAnnotations;
-using METTEMPIITestData.Calculators;
-using METTEMPIITestData.Interfaces.CalculatedPointInterfaces;
 
 namespace bravator.Controllers
 {

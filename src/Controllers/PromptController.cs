@@ -10,7 +10,6 @@ using System.Web.UI;
 using bravator.Helpers;
 using System.Data.Linq.Mapping;
 
-using bravator.Utility;
 
 using GuidHelper;
 

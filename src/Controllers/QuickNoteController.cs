@@ -5,9 +5,8 @@ using System.Linq;
 using System.Web.Mvc;
 using bravator.Json;
 using bravator.Models;
-using bravator.Utility;
 
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using bravator.Helpers;
 using System.Data.Linq.Mapping;
 using GuidHelper;

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Web.Mvc;
 using bravator.Json;
 using bravator.Models;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 
 using System.Data.Linq.Mapping;
 

@@ -15,7 +15,6 @@ namespace bravator.Controllers
     using System.Reflection;
     using System.Web.Configuration;
     using System.Web.Mvc;
-    using WCFEntities;
     using System.Web;
     using System.IO;
     using System.Data.SqlClient;

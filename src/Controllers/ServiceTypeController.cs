@@ -10,7 +10,6 @@ using bravator.Helpers;
 using bravator.Json;
 using bravator.Models;
 using GuidHelper;
-using bravator.Filters;
 
 namespace bravator.Controllers
 {

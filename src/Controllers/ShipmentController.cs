@@ -8,7 +8,6 @@ using bravator.Helpers;
 using bravator.Json;
 using bravator.Models;
 using GuidHelper;
-using bravator.Filters;
 
 namespace bravator.Controllers
 {

@@ -8,7 +8,6 @@ using bravator.Helpers;
 using bravator.Json;
 using bravator.Models;
 using GuidHelper;
-using bravator.Filters;
 using Fluke.Calibration.Logger;
 
 namespace bravator.Controllers

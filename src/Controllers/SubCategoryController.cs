@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using System.Web;
 using System.Web.UI;
 using System.Web.Mvc;
@@ -11,7 +11,6 @@ using GuidHelper;
 using bravator.Helpers;
 using bravator.Models;
 using bravator.Json;
-using bravator.Utility;
 
 namespace bravator.Controllers
 {

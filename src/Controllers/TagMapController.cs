@@ -1,4 +1,3 @@
-using Metcal.ProcedureSplitter;
 using bravator.Models;
 using bravator.Json;
 using System;

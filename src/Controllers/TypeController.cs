@@ -13,7 +13,6 @@ using GuidHelper;
 using Newtonsoft.Json.Linq;
 using System.Data.Linq;
 using System.Data.Linq.Mapping;
-using MetTeamShared.Classes;
 
 
 

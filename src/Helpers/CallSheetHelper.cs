@@ -5,7 +5,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using bravator.Controllers;
 using bravator.Models;
-using bravator.WebAPI.Controllers;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Web;
 using Microsoft.VisualBasic;
 using bravator.Models;
-using L = MetTeam.Localization.Localizer;
+using L = bravator.Helpers.L;
 
 #endregion
 

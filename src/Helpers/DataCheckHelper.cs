@@ -101,7 +101,7 @@ namespace bravator.Helpers {
 				bool success = false;
 				bool isValid = false;
 
-				ScriptEngine engine = new ScriptEngine() { CompatibilityMode = CompatibilityMode.ECMAScript5 };
+				ScriptEngine engine = new ScriptEngine() { CompatibilityMode = CompatibilityMode.Latest };
 				engine.ExecuteFile(HttpContext.Current.Request.MapPath("~/Scripts/CymeTo.DataCheck.js"));
 				engine.Global["Model"] = "[" + model + "]";
 				engine.Global["DataCheck"] = engine.Global;

@@ -6,7 +6,6 @@ using MetTeamShared.Models;
 using System.Text;
 using bravator.Controllers;
 using GuidHelper;
-using bravator.Data;
 using System.Linq.Expressions;
 using System.Data.Linq;
 using System.Data.Linq.SqlClient;

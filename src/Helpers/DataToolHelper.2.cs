@@ -1,9 +1,6 @@
 using Fluke.Calibration.Logger;
 using MetTeamShared;
-using MetTraceabilityTool.Models;
-using MetTraceabilityTool.Helpers;
 using bravator.Models;
-using Subs.Archivist;
 using System;
 using System.Data.Linq.SqlClient;
 using System.Data.SqlClient;

@@ -1,6 +1,5 @@
 using bravator.Helpers;
 using bravator.Models;
-using bravator.Models.Common;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

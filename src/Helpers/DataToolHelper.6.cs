@@ -3,7 +3,6 @@ using MetTeamShared;
 using Microsoft.Data.SqlClient;
 using Microsoft.VisualBasic.ApplicationServices;
 using bravator.Models;
-using bravator.Security;
 using System;
 using System.Linq;
 using System.Text;

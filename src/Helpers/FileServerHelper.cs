@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using System.Web.Management;
-using bravator.Library;
-using MetTeamShared.Library;
 
 namespace bravator.Helpers
 {

@@ -5,7 +5,6 @@ namespace bravator.Helpers
     using System.Linq;
     using System.Web;
     using bravator.Models;
-    using bravator.Constants;
 
     public class Funding
     {

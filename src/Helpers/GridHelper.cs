@@ -1,7 +1,6 @@
 namespace bravator.Helpers
 {
     using global::Microsoft.Data.SqlClient;
-    using MetTeam;
     using bravator.Models;
     using Fluke.Calibration.Logger;
     using System;

@@ -25,9 +25,9 @@ namespace bravator.Helpers
         {
 			var _serializer = new JsonSerializer();
 
-            // Dates go through JsonDateConverter so the client renderers receive the format they
+            // Dates go through ExtJsonDateConverter so the client renderers receive the format they
             // parse.
-            _serializer.Converters.Add(new JsonDateConverter());
+            _serializer.Converters.Add(new bravator.Json.ExtJsonDateConverter());
             _serializer.NullValueHandling = NullValueHandling.Ignore;
 
             StringBuilder sb = new StringBuilder();

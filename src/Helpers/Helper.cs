@@ -6,7 +6,6 @@ using System.Threading;
 using Microsoft.Data.SqlClient;
 using System.Text;
 using bravator.Models;
-using bravator.Reporting;
 using bravator.Json;
 using bravator.Localization;
 using Fluke.Calibration.Logger;

@@ -1,7 +1,5 @@
 using GuidHelper;
 using bravator.Models;
-using bravatorShared;
-using bravatorShared.Tools.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Linq;

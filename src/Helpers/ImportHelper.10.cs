@@ -1,9 +1,7 @@
 using Fluke.Calibration.Logger;
 using Newtonsoft.Json.Linq;
-using bravator.Code;
 using bravator.Helpers;
 using bravator.Models;
-using bravator.Models.Shared;
 using System;
 using System.Data.SqlClient;
 using System.IO.Compression;

@@ -5,7 +5,6 @@ using System.Text;
 using System.Web;
 using bravator.Models;
 using Fluke.Calibration.Logger;
-using EvoPdf;
 using Trace;
 
 namespace bravator.Helpers

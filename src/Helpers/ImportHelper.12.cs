@@ -5,8 +5,6 @@ using System.Text;
 using System.Web;
 using Fluke.Calibration.Logger.Core;
 using bravator.Models;
-using MetTeamShared.Helpers;
-using SharedDTO;
 using Fluke.Calibration.DataTransfer;
 using static Fluke.Calibration.Logger.Core.MetTeamTrace;
 using METTEMPIITestData;

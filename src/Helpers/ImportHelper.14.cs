@@ -4,14 +4,12 @@ using bravator.Models;
 using System;
 using System.Linq;
 using System.Text;
-using bravator.ViewModels;
 using System.Web;
 using System.Web.Mvc;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using Newtonsoft.Json;
 using bravator.Controllers;
-using bravator.Security;
 
 
 namespace bravator.Helpers

@@ -5,12 +5,8 @@ using System.Web.UI;
 using System.Xml.Xsl;
 using Microsoft.SqlServer.Server;
 using bravator.Controllers;
-using bravator.CurrentUserServiceReference;
-using bravator.Extensions;
 using bravator.Localization;
 using bravator.Models;
-using bravator.Models.METTEAM;
-using bravator.PublicFunctionsServiceReference;
 using Environment = System.Environment;
 
 namespace bravator.Helpers

@@ -2,21 +2,13 @@ using System;
 using System.Data.Linq;
 using System.Web;
 using System.Web.Mvc;
-using bravator.Encryption;
 using bravator.Models;
-using bravator.Objects;
-using bravator.UnitsOfMeasure;
 using bravator.Localization;
 using System.Text;
 using System.Data.SqlClient;
-using MigrationFunctions;
 using System.DirectoryServices;
 using MetTeamShared;
-using bravator.Helpers.GroupMaintenance;
-using bravator.NORBETRAAgent.Security;
 using Fluke.Calibration;
-using bravator.NORBETRAAgent;
-using bravator.NORBETRAAgent.Services.GroupMaintenance;
 
 namespace bravator.Helpers
 {

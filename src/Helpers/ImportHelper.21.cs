@@ -1,5 +1,4 @@
 using bravator.Helpers;
-using bravator.libs;
 using bravator.Models;
 using System;
 using System.ComponentModel;

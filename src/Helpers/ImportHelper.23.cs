@@ -3,7 +3,6 @@ using System.Text;
 using System;
 using System.Linq;
 using bravator.Models;
-using MetObject;
 
 namespace bravator.Helpers
 {

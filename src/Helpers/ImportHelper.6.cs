@@ -4,7 +4,6 @@ using System.Web;
 using System.Data.Linq;
 using bravator.Models;
 using Fluke.Calibration.Encryption;
-using bravator.MetAuthPortal.Statics;
 using System.Web.Caching;
 using Newtonsoft.Json;
 using System.Security.Cryptography;

@@ -6,7 +6,6 @@ using bravator.Models;
 using System.Data.Linq;
 using System.Data.Linq.Mapping;
 using System.Text;
-using ReadWriteCsv;
 using System.Data;
 using System.Data.SqlTypes;
 using System.Net.Mail;
@@ -15,9 +14,7 @@ using System.Data.Services.Client;
 using Fluke.Calibration.Logger;
 using Fluke.Calibration.DataTransfer;
 using GuidHelper;
-using bravator.Utilities;
 using Microsoft.Data.SqlClient;
-using Sustainsys.Saml2.Metadata;
 
 
 namespace bravator.Helpers

@@ -1,6 +1,5 @@
 namespace bravator.Helpers
 {
-   using MetTeam;
    using System;
    using System.IO;
    using System.Text;

@@ -3,7 +3,6 @@ using Fluke.Calibration.METTEMPIITestData;
 using Fluke.Calibration.MigrationFunctions;
 using GuidHelper;
 using bravator.Models;
-using ServerState.Helpers.CallSheets;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -6,7 +6,7 @@ namespace bravator.Helpers
     {
         /// <summary>
         /// Null gives an empty string rather than "null"; null properties are omitted and dates use
-        /// JsonDateConverter.
+        /// ExtJsonDateConverter.
         /// </summary>
         public static string ToJSON(this object value)
         {
@@ -18,7 +18,7 @@ namespace bravator.Helpers
             {
                 NullValueHandling = NullValueHandling.Ignore
             };
-            settings.Converters.Add(new JsonDateConverter());
+            settings.Converters.Add(new ExtJsonDateConverter());
             return JsonConvert.SerializeObject(value, Formatting.Indented, settings);
         }
     }

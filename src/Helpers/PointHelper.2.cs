@@ -5,7 +5,6 @@ using Fluke.Calibration.DataTransfer;
 using Fluke.Calibration.Logger;
 using System.Web.Mvc;
 using System.Security.Cryptography;
-using MetTeam.Controllers;
 
 
 namespace bravator.Helpers

@@ -2,7 +2,6 @@ using System;
 using Fluke.Calibration.DataTransfer;
 using Fluke.Calibration.Logger;
 using MetTeamShared;
-using MetTeamShared.Classes;
 using Microsoft.Data.SqlClient;
 
 namespace bravator.Helpers

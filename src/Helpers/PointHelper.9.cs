@@ -1,7 +1,6 @@
 using Fluke.Calibration.DataTransfer;
 using Fluke.Calibration.Logger;
 using MetTeamShared;
-using MetTeam_Mobile_Common;
 using bravator.Models;
 using System;
 using System.Collections.Generic;

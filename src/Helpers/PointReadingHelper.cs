@@ -1,4 +1,3 @@
-using Fluke.Calibration.Enumstype;
 using System;
 using System.Collections.Generic;
 using System.Linq;

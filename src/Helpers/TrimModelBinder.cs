@@ -4,7 +4,6 @@ using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using MetTeamShared;
-using Fluke.Calibration.RepMgmt;
 using bravator.Localization;
 
 namespace bravator.Helpers

@@ -9,7 +9,6 @@ using System.ComponentModel.DataAnnotations;
 using GuidHelper;
 
 using bravator.Json;
-using ExtModels;
 using bravator.Models;
 using System.Linq;
 

@@ -14,4 +14,16 @@ namespace bravator.Json
       this.message = message;
     }
   }
+
+  public class SimpleAjaxResult<T1, T2>
+  {
+    public T1 success { get; set; }
+    public T2 message { get; set; }
+
+    public SimpleAjaxResult(T1 success, T2 message)
+    {
+      this.success = success;
+      this.message = message;
+    }
+  }
 }

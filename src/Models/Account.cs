@@ -1,4 +1,3 @@
-using bravator.Common.Constants;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;

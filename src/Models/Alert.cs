@@ -1,4 +1,3 @@
-using Demo.Web.JQGridHelpers;
 using GuidHelper;
 using Newtonsoft.Json;
 using bravator.Helpers;

@@ -1,6 +1,5 @@
 using System;
 using System.Web;
-using bravator.METCALServiceReference;
 using bravator.Helpers;
 using System.ComponentModel.DataAnnotations;
 

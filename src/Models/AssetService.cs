@@ -11,7 +11,6 @@ using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Collections.Generic;
-using bravator.Models.MetaData;
 using bravator.Helpers;
 using System.Web.Script.Serialization;
 

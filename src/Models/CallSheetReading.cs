@@ -12,7 +12,6 @@ using System.Web.Script.Serialization;
 
 using Newtonsoft.Json;
 
-using MetTrack.Models;
 using bravator.Helpers;
 
 namespace bravator.Models

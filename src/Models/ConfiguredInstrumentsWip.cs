@@ -1,7 +1,6 @@
 namespace bravator.Models
 {
     using bravator.Helpers;
-    using MetTeamShared.Helpers.Controller;
     using System;
     using System.Data.Linq;
     using System.Data.Linq.Mapping;

@@ -13,7 +13,6 @@ using System.ComponentModel;
 using System.Web.Script.Serialization;
 using Newtonsoft.Json;
 using bravator.Helpers;
-using bravator.Application;
 using System.ComponentModel.DataAnnotations;
 
 namespace bravator.Models

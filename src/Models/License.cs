@@ -1,4 +1,3 @@
-using bravator.Models.Metadata;
 using System;
 using System.Data.Linq;
 using System.Data.Linq.Mapping;

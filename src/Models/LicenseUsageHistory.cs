@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using MetTrack.SiteLogon;
 using System.Data.Linq.Mapping;
 using System.ComponentModel.DataAnnotations;
 using System.Web.Script.Serialization;
-using CannedQuery;
 
 namespace bravator.Models
 {

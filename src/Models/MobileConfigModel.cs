@@ -1,6 +1,5 @@
 using Newtonsoft.Json.Linq;
 using bravator.Helpers;
-using METTEAM.Shared.Enums;
 
 namespace bravator.Models
 {

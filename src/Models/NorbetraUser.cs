@@ -7,7 +7,6 @@ using System.Web.Mvc;
 using bravator.Helpers;
 using GuidHelper;
 using System.Web.Script.Serialization;
-using MetTeam.Code;
 
 namespace bravator.Models
 {

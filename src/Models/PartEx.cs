@@ -9,7 +9,6 @@ using System.ComponentModel.DataAnnotations;        // This is here so I can use
 using System.Web.Script.Serialization;
 using System.ComponentModel;
 using Newtonsoft.Json;
-using METTEMPIITestData.Common.Part;
 
 namespace bravator.Models
 {

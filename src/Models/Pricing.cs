@@ -10,7 +10,6 @@ using System.Data.Linq.Mapping;
 using System.Data.Services.Common;
 using System.ComponentModel.DataAnnotations;
 using Newtonsoft.Json;
-using bravator.Controllers.Api;
 
 namespace bravator.Models
 {

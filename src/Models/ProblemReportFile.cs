@@ -11,10 +11,8 @@ using System.Linq.Expressions;
 using System.Web;
 using System.Web.DynamicData;
 using System.Web.Script.Serialization;
-using MetTeam.Models;
 using Newtonsoft.Json;
 using bravator.Helpers;
-using bravator.Trace;
 
 namespace bravator.Models
 {

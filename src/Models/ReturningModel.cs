@@ -1,5 +1,3 @@
-using Fluke.Calibration.ApplicationFramework.HelperClasses;
-using Fluke.Calibration.Web.Config;
 using System;
 using System.Collections.Generic;
 using System.Linq;

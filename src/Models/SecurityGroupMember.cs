@@ -7,7 +7,6 @@ using System.Data.Services.Common;
 using Newtonsoft.Json;
 using Microsoft.Data.SqlClient;
 
-using bravator.BusinessLayer;
 using bravator.Helpers;
 
 namespace bravator.Models

@@ -9,7 +9,6 @@ using System.ComponentModel.DataAnnotations;
 using System.Data.Services.Common;
 using System.Collections.Generic;
 using System.Web.Mvc;
-using bravator.Utils;
 using GuidHelper;
 using bravator.Helpers;
 using System.Security.Cryptography;

@@ -4,17 +4,13 @@ using System.Text;
 using System.Collections.Generic;
 using System.Web;
 using MCILogger = Fluke.Calibration.Logger.Logger;
-using Metcal.Utilities.MCIEncryption;
-using Metcal.Utilities.MCISQLString;
 using System.Security.Cryptography.X509Certificates;
 using SAML2 = Sustainsys.Saml2;
 using SAML2Config = Sustainsys.Saml2.Configuration;
 using System.Security.Authentication;
-using bravator.Services;
 using System.Security.Claims;
 using Microsoft.Data.SqlClient;
 using SQLPurifier = Metcal.Utilities.SQLPurifier.SQLPurifier;
-using Metcal.ProcedureSplitter;
 
 namespace bravator.Models
 {

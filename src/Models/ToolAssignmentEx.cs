@@ -8,7 +8,6 @@ using System.Linq.Expressions;
 using System.ComponentModel;
 using System.Collections;
 using bravator.Helpers;
-using bravator.Models.ComponentModel;
 using System.Data.Services.Common;
 using System.ComponentModel.DataAnnotations;
 

@@ -6,13 +6,12 @@ namespace bravator.Models
     using System.Data.Linq;
     using System.Data.Linq.Mapping;
     using Newtonsoft.Json;
-    using bravator.Extensions;
     using MetTeamShared;
     using System.Collections.Generic;
     using System.Data.Services.Common;
   using System.Linq;
     using System.Web.Script.Serialization;
-    using System.Linq.Dynamic;
+    using System.Linq.Dynamic.Core;
     using System.Linq.Expressions;
 
     /// <summary>

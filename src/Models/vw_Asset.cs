@@ -3,7 +3,6 @@ using System.Data.Linq;
 using System.Data.Linq.Mapping;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
-using bravator.Resources;
 
 
 namespace bravator.Models

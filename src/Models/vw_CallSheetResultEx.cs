@@ -4,7 +4,6 @@ using System.Data.Linq.Mapping;
 using System.Data;
 using System.Linq.Expressions;
 using System.ComponentModel;
-using MetTrackSharedLibrary;
 using System.ComponentModel.DataAnnotations;
 
 namespace bravator.Models
