@@ -176,7 +176,7 @@ namespace bravator.Models
         internal override System.Guid Insert(CymeToDataContext db)
         {
             //Update time stamps
-            this.UpdateControlFields(db, bravator.Models.StampType.AddStamp);
+            this.UpdateControlFields(db, StampType.AddStamp);
             // The insert procedure overwrites this ref parameter with the key it stored; it is
             // seeded with the new-record marker so the call has a non-null input, and the object
             // takes the returned key so later Update and Delete calls address the inserted row.
@@ -195,7 +195,7 @@ namespace bravator.Models
         internal override bool Update(CymeToDataContext db)
         {
             //Update time stamps
-            this.UpdateControlFields(db, bravator.Models.StampType.UpdateStamp);
+            this.UpdateControlFields(db, StampType.UpdateStamp);
             // tUpdateTime, tAddTime and tMobileTime are not sent, so changing them on this object
             // has no effect on the stored row through this call; only the fields listed here are
             // written.

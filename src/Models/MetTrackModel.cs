@@ -1,0 +1,122 @@
+using System;
+using System.ComponentModel;
+using System.ComponentModel.DataAnnotations;
+using System.Linq;
+using System.Web.Mvc;
+using System.Web.Script.Serialization;
+using Newtonsoft.Json;
+using bravator.Helpers;
+
+namespace bravator.Models
+{
+    /// <summary>
+    /// Base of the LINQ to SQL entities: audit columns, change notification, stamping and the
+    /// save and delete entry points that open their own context.
+    /// </summary>
+    public class MetTrackModel : INotifyPropertyChanging, INotifyPropertyChanged
+    {
+        public enum StampType { AddStamp, UpdateStamp }
+
+        private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
+
+        public event PropertyChangingEventHandler PropertyChanging;
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        public virtual int lActive { get; set; }
+        public virtual int lDeleted { get; set; }
+        public virtual int lApproved { get; set; }
+        public virtual int lAdded { get; set; }
+        public virtual Guid nAddFacilityUID { get; set; }
+        public virtual Guid nAddUserUID { get; set; }
+        public virtual DateTime tAddTime { get; set; }
+        public virtual Guid nUpdateFacilityUID { get; set; }
+        public virtual Guid nUpdateUserUID { get; set; }
+        public virtual DateTime tUpdateTime { get; set; }
+        public virtual DateTime tMobileTime { get; set; }
+        public virtual DateTime? tSystemUpdateTime { get; set; }
+
+        [JsonIgnore, ScriptIgnore]
+        public virtual string TableName { get; }
+        [JsonIgnore, ScriptIgnore]
+        public virtual string PrimaryKeyName { get; }
+        [JsonIgnore, ScriptIgnore]
+        public virtual Guid PrimaryKey { get; }
+
+        protected virtual void SendPropertyChanging()
+        {
+            if (this.PropertyChanging != null)
+                this.PropertyChanging(this, emptyChangingEventArgs);
+        }
+
+        protected virtual void SendPropertyChanged(String propertyName)
+        {
+            if (this.PropertyChanged != null)
+                this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        /// <summary>
+        /// The add stamp also sets the update fields, so a new row starts with both.
+        /// </summary>
+        public void UpdateControlFields(CymeToDataContext db, StampType stampType)
+        {
+            var user = NorbetraUser.CurrentUser;
+            if (stampType == StampType.AddStamp)
+            {
+                nAddUserUID = user.nUserUID;
+                nAddFacilityUID = user.ActiveFacility;
+                tAddTime = DateTime.UtcNow;
+            }
+            nUpdateUserUID = user.nUserUID;
+            nUpdateFacilityUID = user.ActiveFacility;
+            tUpdateTime = DateTime.UtcNow;
+        }
+
+        internal virtual Guid Insert(CymeToDataContext db) { throw new NotSupportedException(); }
+        internal virtual bool Update(CymeToDataContext db) { throw new NotSupportedException(); }
+        internal virtual byte Delete(CymeToDataContext db) { throw new NotSupportedException(); }
+
+        public Guid Insert()
+        {
+            using (var db = new CymeToDataContext())
+                return Insert(db);
+        }
+
+        public bool Update()
+        {
+            using (var db = new CymeToDataContext())
+                return Update(db);
+        }
+
+        /// <summary>
+        /// 0 is success; the caller stamps the update user and facility first.
+        /// </summary>
+        public byte Delete()
+        {
+            using (var db = new CymeToDataContext())
+                return Delete(db);
+        }
+
+        /// <summary>
+        /// Checks the validation attributes (those of the registered metadata class too) and adds an
+        /// error for each failing field that has none yet.
+        /// </summary>
+        public void Validate(ModelStateDictionary state, IValueProvider formData = null)
+        {
+            foreach (PropertyDescriptor p in TypeDescriptor.GetProperties(this))
+                foreach (var a in p.Attributes.OfType<ValidationAttribute>())
+                    if (state.IsValidField(p.Name) && !a.IsValid(p.GetValue(this)))
+                        state.AddModelError(p.Name, a.FormatErrorMessage(p.DisplayName));
+        }
+
+        public virtual void Validate(CymeToDataContext db, ModelStateDictionary state, IValueProvider formData = null)
+        {
+            Validate(state, formData);
+        }
+
+        public string ToFullJSON()
+        {
+            return JsonConvert.SerializeObject(this, new JsonDateConverter());
+        }
+    }
+}
