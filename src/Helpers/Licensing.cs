@@ -242,7 +242,7 @@ namespace bravator.Helpers
         }
 
         internal static void ReleaseLicense(ModuleType LicenseType, string accessToken,
-            bool cleanupWorkstation, bool forceRelease = false)
+            bool cleanupWorkstation = false, bool forceRelease = false)
         {
             MTLogger.Log($"ReleaseLicense: Type: {LicenseType} Token: {maskToken(accessToken)} ForceRelease: {forceRelease}", LogMessageVerbosity.Verbose);
 
