@@ -1,0 +1,1 @@
+<%@ Application Inherits="bravator.MvcApplication" Language="C#" %>

@@ -1,0 +1,47 @@
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using Xunit;
+
+namespace Tests
+{
+    public static class Site
+    {
+        public static readonly string Root = FindRoot();
+
+        static string FindRoot()
+        {
+            var dir = new FileInfo(new System.Uri(typeof(Site).Assembly.CodeBase).LocalPath).Directory;
+            while (!File.Exists(Path.Combine(dir.FullName, "start.sh")))
+                dir = dir.Parent;
+            return dir.FullName;
+        }
+
+        /// <summary>Starts the program as the README does (start.sh), once.</summary>
+        public static void Start()
+        {
+            var p = Process.Start(new ProcessStartInfo("bash", Path.Combine(Root, "start.sh")) { UseShellExecute = false });
+            p.WaitForExit();
+            Assert.Equal(0, p.ExitCode);
+        }
+
+        public static HttpWebResponse Get(string path)
+        {
+            var request = (HttpWebRequest)WebRequest.Create("http://127.0.0.1:8080" + path);
+            request.Timeout = 120000;
+            try { return (HttpWebResponse)request.GetResponse(); }
+            catch (WebException e) when (e.Response != null) { return (HttpWebResponse)e.Response; }
+        }
+    }
+
+    public class SiteTests
+    {
+        [Fact]
+        public void StartedSiteAnswersOnItsAddress()
+        {
+            Site.Start();
+            using (var response = Site.Get("/"))
+                Assert.NotNull(response.Headers["Content-Type"]);
+        }
+    }
+}
