@@ -16,7 +16,6 @@ using METTEMPIITestData;
 using COMPASSTestData;
 using Newtonsoft.Json.Linq;
 using System.Data.Linq;
-using CFL = Define.Constants.CommonFormValues;
 using Newtonsoft.Json;
 using System.Net.Http.Headers;
 

@@ -8,7 +8,6 @@ using System.Linq;
 using System.Text;
 using System.Web;
 using System.Web.Routing;
-using static bravator.Helpers.DataToolHelper.ModifyStatuses;
 
 namespace bravator.Helpers
 {

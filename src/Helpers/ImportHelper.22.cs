@@ -6,7 +6,6 @@ using System.Web;
 using System.Data.Linq.Mapping;
 using Newtonsoft.Json;
 using Fluke.Calibration.Encryption;
-using static bravator.Helpers.FacilityHelper;
 using Fluke.Calibration.DataTransfer;
 
 namespace bravator.Helpers

@@ -2,7 +2,6 @@ using Fluke.Calibration.DataTransfer;
 using Fluke.Calibration.Logger;
 using Microsoft.Data.SqlClient;
 using System;
-using static MetTeamData.MetTeamData;
 
 namespace bravator.Helpers
 {
