@@ -10,6 +10,7 @@ using System.Data.Linq;
 using System.Data.Linq.Mapping;
 using System.Data;
 using System.Linq.Expressions;
+using System.Linq.Dynamic.Core;
 using bravator.Json;
 using bravator.Helpers;
 using bravator.Models;

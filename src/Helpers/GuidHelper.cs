@@ -20,12 +20,22 @@ namespace GuidHelper
 
     public static class GuidHandler
     {
-        public static bool IsNewRecord(Guid? id)
+        public static bool IsNewRecord(this Guid id)
         {
-            return !id.HasValue || id.Value == KnownGuids.GuidNewRecord;
+            return id == KnownGuids.GuidNewRecord;
         }
 
-        public static bool IsExistingRecord(Guid? id)
+        public static bool IsNewRecord(this Guid? id)
+        {
+            return !id.HasValue || IsNewRecord(id.Value);
+        }
+
+        public static bool IsExistingRecord(this Guid id)
+        {
+            return !IsNewRecord(id);
+        }
+
+        public static bool IsExistingRecord(this Guid? id)
         {
             return !IsNewRecord(id);
         }
