@@ -55,7 +55,8 @@ namespace bravator.Helpers
                     return col + " LIKE " + Quote(Value + "%");
                 case "IN":
                 case "NOT IN":
-                    return col + " " + op + " (" + FormatValueIn(Value) + ")";
+                    var items = Items(Value).Select(v => Quote(v)).ToList();
+                    return col + " " + op + " (" + (items.Count == 0 ? "NULL" : string.Join(",", items)) + ")";
                 case "ISRELATED":
                     return Value != null && related.IsMatch(Value) ? col + "(" + Value + ") = 1" : "1 = 0";
                 case "=":
@@ -74,28 +75,31 @@ namespace bravator.Helpers
             }
             if (Value == null && (op == "=" || op == "<>" || op == "!="))
                 return col + (op == "=" ? " IS NULL" : " IS NOT NULL");
-            return col + " " + op + " " + FormatValue(Value, Quoted, false);
+            return col + " " + op + " " + (Quoted || !number.IsMatch(Value ?? string.Empty) ? Quote(Value ?? string.Empty) : Value);
         }
 
         /// <summary>
-        /// A SQL literal: numbers as they are unless quoted is set, anything else in quotes.
+        /// A value for a token the SQL already holds inside quotes ('strReplace1'); quoted set, a
+        /// whole literal.
         /// </summary>
         public static string FormatValue(string value, bool quoted, bool unicode)
         {
             if (value == null)
-                return "NULL";
-            if (!quoted && number.IsMatch(value))
-                return value;
-            return Quote(value, unicode);
+                return quoted ? "NULL" : string.Empty;
+            return quoted ? Quote(value, unicode) : value.Replace("'", "''");
         }
 
         /// <summary>
-        /// A comma-separated list (items optionally in quotes) as a list of quoted SQL literals.
+        /// A comma-separated list for a token the SQL holds as IN ('strReplaceIn1'): a','b.
         /// </summary>
         public static string FormatValueIn(string value)
         {
-            var items = (value ?? string.Empty).Split(',').Select(v => v.Trim().Trim('\'')).Where(v => v.Length > 0).Select(v => Quote(v)).ToList();
-            return items.Count == 0 ? "NULL" : string.Join(",", items);
+            return string.Join("','", Items(value).Select(v => v.Replace("'", "''")));
+        }
+
+        private static IEnumerable<string> Items(string value)
+        {
+            return (value ?? string.Empty).Split(',').Select(v => v.Trim().Trim('\'')).Where(v => v.Length > 0);
         }
 
         private static string Quote(string value, bool unicode = false)
