@@ -121,7 +121,7 @@ namespace bravator.Models
 
             // For a new record there is no stored row, so an empty Alert stands in; the name
             // comparison below is skipped for new records by the short-circuit.
-            Alert dbModel = GuidHandler.IsExistingRecord(this.nAlertUID) ? this.Retrieve(this.nAlertUID, db) : new Alert();
+            Alert dbModel = GuidHandler.IsExistingRecord(this.nAlertUID) ? Retrieve(this.nAlertUID, db) : new Alert();
             // A new record is always checked. An existing record is checked only when the posted
             // name differs from the stored one ignoring case, so changing only the case of a name
             // never triggers the lookup.

@@ -1261,7 +1261,7 @@ namespace bravator.Models
 
             // This records the audit reason for the CallSheetFiles changes. It runs even when no
             // file was made because the setting did not call for one.
-            MetTeamShared.AuditModel.UpdateReason(null, NorbetraUser.CurrentUser.nUserUID, "CallSheetFiles");
+            AuditModel.UpdateReason(null, NorbetraUser.CurrentUser.nUserUID, "CallSheetFiles");
         }
 
         #endregion

@@ -341,7 +341,7 @@ namespace bravator.Models
             }
         }
 
-        [ForeignKey(relatedTable: "CallSheet", relatedTablePluralName: "CallSheets", relatedField: "nCallSheetUID")]
+        [ForeignKey("CallSheet", "CallSheets", "nCallSheetUID")]
         [Required]
         [Column(Storage = "_nCallSheetUID", DbType = "UniqueIdentifier NOT NULL", CanBeNull = false)]
         public System.Guid nCallSheetUID
@@ -364,7 +364,7 @@ namespace bravator.Models
 
 
 
-        [ForeignKey(relatedTable: "Part", relatedTablePluralName: "Parts", relatedField: "nPartUID")]
+        [ForeignKey("Part", "Parts", "nPartUID")]
         [Required]
         [Column(Storage = "_nPartUID", DbType = "UniqueIdentifier NOT NULL", CanBeNull = false)]
         public System.Guid nPartUID
@@ -387,7 +387,7 @@ namespace bravator.Models
 
 
 
-        [ForeignKey(relatedTable: "JobNumber", relatedTablePluralName: "JobNumbers", relatedField: "nJobNumberUID")]
+        [ForeignKey("JobNumber", "JobNumbers", "nJobNumberUID")]
         [Column(Storage = "_nJobNumberUID", DbType = "UniqueIdentifier", CanBeNull = true)]
         public System.Nullable<System.Guid> nJobNumberUID
         {

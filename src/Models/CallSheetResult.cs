@@ -175,7 +175,7 @@ namespace bravator.Models
             }
             catch (Exception ex)
             {
-                SL.MTLogger.Log(ex);
+                MTLogger.Log(ex);
                 return false;
             }
             return true;
@@ -260,7 +260,7 @@ namespace bravator.Models
         {
             // A new instance starts with the known new-record key. Insert replaces it with the key
             // the INSERT procedure returns.
-            this.nCallSheetResultUID = SL.GuidHelper.KnownGuids.GuidNewRecord;
+            this.nCallSheetResultUID = GuidHelper.KnownGuids.GuidNewRecord;
         }
 
         [Newtonsoft.Json.JsonIgnoreAttribute]
@@ -357,7 +357,7 @@ namespace bravator.Models
             UpdateControlFields(db, StampType.AddStamp);
             // The key is passed by ref and overwritten by the procedure. nNewKey.Value throws if
             // the procedure sets it to null.
-            System.Guid? nNewKey = Helpers.GuidHelper.KnownGuids.GuidNewRecord;
+            System.Guid? nNewKey = GuidHelper.KnownGuids.GuidNewRecord;
             db.spl_CallSheetResults_INSERT(this.nCallSheetUID, this.nProcedureUID, this.nTechnicianUID, this.nRunAtFacilityUID, this.nAttTemplateUID, this.nCallSheetResultOrdinal, this.cWorkstationName, this.cDescription, this.cStatus, this.cDataOrigin, this.cCallSheetResultType, this.tStartTime, this.tEndTime, this.mNotes, this.lRun, this.lActive, this.lDeleted, this.lApproved, this.lAdded, this.nAddFacilityUID, this.nAddUserUID, this.nImportUID, ref nNewKey);
             // Storing the returned key makes later Update and Delete calls on this same instance
             // target the new row.

@@ -74,7 +74,7 @@ namespace bravator.Models
         {
             // A new instance starts with the known new-record key rather than an empty Guid.
             // Insert replaces it with the key the insert procedure returns.
-            nLinkUID = bravator.Helpers.GuidHelper.KnownGuids.GuidNewRecord;
+            nLinkUID = GuidHelper.KnownGuids.GuidNewRecord;
 
         }
 
@@ -200,7 +200,7 @@ namespace bravator.Models
             UpdateControlFields(db, StampType.AddStamp);
             // The output parameter is seeded with the new-record key. It is read back as the
             // stored key, and .Value throws if the procedure sets it to null.
-            Guid? newID = bravator.Helpers.GuidHelper.KnownGuids.GuidNewRecord;
+            Guid? newID = GuidHelper.KnownGuids.GuidNewRecord;
             // The procedure is given no key, add time or mobile time; only the listed columns are
             // passed. The key comes back through newID.
             db.spl_ComboDataLink_INSERT(this.cModel, this.cField, this.cLinkModel, this.cLinkField, this.lActive, this.lDeleted, this.lApproved, this.lAdded, this.nAddFacilityUID, this.nAddUserUID, this.nImportUID, ref newID);

@@ -72,7 +72,7 @@ namespace bravator.Models
         {
             // A new instance starts with the known new-record key. Insert overwrites it with the
             // key the procedure assigns.
-            nConfigTableColumnUID = bravator.Helpers.GuidHelper.KnownGuids.GuidNewRecord;
+            nConfigTableColumnUID = GuidHelper.KnownGuids.GuidNewRecord;
 
         }
 
@@ -194,7 +194,7 @@ namespace bravator.Models
             UpdateControlFields(db, StampType.AddStamp);
             // The output key is seeded with the new-record key. A null output would make .Value
             // throw.
-            Guid? newID = bravator.Helpers.GuidHelper.KnownGuids.GuidNewRecord;
+            Guid? newID = GuidHelper.KnownGuids.GuidNewRecord;
             // nOrder is stored exactly as given. Nothing here checks for duplicate or gapped
             // positions, so two rows may share one order value.
             db.spl_ConfigTableColumns_INSERT(this.nAvailableConfigTableColumnUID, this.nOrder, this.lActive, this.lDeleted, this.lApproved, this.lAdded, this.nAddFacilityUID, this.nAddUserUID, this.nImportUID, ref newID);

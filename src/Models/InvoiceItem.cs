@@ -243,7 +243,7 @@ namespace bravator.Models
 			}
 		}
 
-		[bravator.Helpers.ForeignKey("Invoice", "Invoices", "nInvoiceUID", false)]
+		[bravator.Helpers.ForeignKey("Invoice", "Invoices", "nInvoiceUID")]
 		[Required()]
 		[Column(Storage="_nInvoiceUID", DbType="UniqueIdentifier NOT NULL", CanBeNull=false)]
 		public System.Guid nInvoiceUID
@@ -263,7 +263,7 @@ namespace bravator.Models
 			}
 		}
 
-		[bravator.Helpers.ForeignKey("CallSheet", "CallSheets", "nCallSheetUID", false)]
+		[bravator.Helpers.ForeignKey("CallSheet", "CallSheets", "nCallSheetUID")]
 		[Column(Storage="_nCallSheetUID", DbType="UniqueIdentifier", CanBeNull=true)]
 		public System.Nullable<System.Guid> nCallSheetUID
 		{
@@ -282,7 +282,7 @@ namespace bravator.Models
 			}
 		}
 
-		[bravator.Helpers.ForeignKey("Part", "Parts", "nPartUID", false)]
+		[bravator.Helpers.ForeignKey("Part", "Parts", "nPartUID")]
 		[Column(Storage="_nPartUID", DbType="UniqueIdentifier", CanBeNull=true)]
 		public System.Nullable<System.Guid> nPartUID
 		{
@@ -301,7 +301,7 @@ namespace bravator.Models
 			}
 		}
 
-		[bravator.Helpers.ForeignKey("Labor", "Labor", "nLaborUID", false)]
+		[bravator.Helpers.ForeignKey("Labor", "Labor", "nLaborUID")]
 		[Column(Storage="_nLaborUID", DbType="UniqueIdentifier", CanBeNull=true)]
 		public System.Nullable<System.Guid> nLaborUID
 		{
@@ -320,7 +320,7 @@ namespace bravator.Models
 			}
 		}
 
-		[bravator.Helpers.ForeignKey("JobNumber", "JobNumbers", "nJobNumberUID", false)]
+		[bravator.Helpers.ForeignKey("JobNumber", "JobNumbers", "nJobNumberUID")]
 		[Column(Storage="_nJobNumberUID", DbType="UniqueIdentifier", CanBeNull=true)]
 		public System.Nullable<System.Guid> nJobNumberUID
 		{
@@ -339,7 +339,7 @@ namespace bravator.Models
 			}
 		}
 
-		[bravator.Helpers.ForeignKey("User", "Users", "nUserUID", false)]
+		[bravator.Helpers.ForeignKey("User", "Users", "nUserUID")]
 		[Column(Storage="_nAdjustedByUID", DbType="UniqueIdentifier", CanBeNull=true)]
 		public System.Nullable<System.Guid> nAdjustedByUID
 		{

@@ -83,7 +83,7 @@ namespace bravator.Models
             // A new instance starts with the shared new-record sentinel key instead of a real key.
             // Insert overwrites it with the key the database returns, so code can compare against
             // the sentinel to tell an unsaved record from a stored one.
-            nProcedureExUID = bravator.Helpers.GuidHelper.KnownGuids.GuidNewRecord;
+            nProcedureExUID = GuidHelper.KnownGuids.GuidNewRecord;
         }
 
         /// <summary>
