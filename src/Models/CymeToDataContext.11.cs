@@ -8,7 +8,6 @@ using System.Reflection;
 
 namespace bravator.Models
 {
-	[global::System.Data.Linq.Mapping.DatabaseAttribute(Name="metteam")]
 	public partial class CymeToDataContext : System.Data.Linq.DataContext
 	{
         /// <summary>

@@ -9,16 +9,8 @@ namespace bravator.Models
 	using System.Linq.Expressions;
 	using System;
 
-	[global::System.Data.Linq.Mapping.DatabaseAttribute(Name="metteam")]
 	public partial class CymeToDataContext : System.Data.Linq.DataContext
 	{
-		public System.Data.Linq.Table<ToolAssignmentEx> ToolAssignmentEx
-		{
-			  get
-			  {
-				 return this.GetTable<ToolAssignmentEx>();
-			  }
-		}
 		[global::System.Data.Linq.Mapping.FunctionAttribute(Name="dbo.spl_SystemDefaults_UPDATE")]
 		public int? spl_SystemDefaults_UPDATE([global::System.Data.Linq.Mapping.ParameterAttribute(Name="nSystemDefaultUID", DbType="UniqueIdentifier")] System.Nullable<System.Guid> nSystemDefaultUID, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="cAuthority", DbType="NVarChar(50)")] string cAuthority, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="cProperty", DbType="NVarChar(50)")] string cProperty, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="cValue", DbType="NVarChar(150)")] string cValue, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="nOrder", DbType="Int")] System.Nullable<int> nOrder, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="cAction", DbType="NVarChar(200)")] string cAction, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="cGraphic", DbType="NVarChar(50)")] string cGraphic, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="mNotes", DbType="NVarChar(MAX)")] string mNotes, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="lLocal", DbType="Int")] System.Nullable<int> lLocal, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="lSystemic", DbType="Int")] System.Nullable<int> lSystemic, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="lWarehouse", DbType="Int")] System.Nullable<int> lWarehouse, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="lActive", DbType="Int")] System.Nullable<int> lActive, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="lDeleted", DbType="Int")] System.Nullable<int> lDeleted, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="lApproved", DbType="Int")] System.Nullable<int> lApproved, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="lAdded", DbType="Int")] System.Nullable<int> lAdded, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="nUpdateFacilityUID", DbType="UniqueIdentifier")] System.Nullable<System.Guid> nUpdateFacilityUID, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="nUpdateUserUID", DbType="UniqueIdentifier")] System.Nullable<System.Guid> nUpdateUserUID, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="nImportUID", DbType="UniqueIdentifier")] System.Nullable<System.Guid> nImportUID)
 		{

@@ -9,13 +9,6 @@ namespace bravator.Models
 	
 	public partial class CymeToDataContext : System.Data.Linq.DataContext
 	{
-		public System.Data.Linq.Table<TypesEx> TypesEx
-		{
-			get
-			{
-				return this.GetTable<TypesEx>();
-			}
-		}
 		
 		[global::System.Data.Linq.Mapping.FunctionAttribute(Name="dbo.spl_TypeFiles_UPDATE")]
 		public System.Nullable<int> spl_TypeFiles_UPDATE([global::System.Data.Linq.Mapping.ParameterAttribute(Name="nTypeFileUID", DbType="UniqueIdentifier")] System.Nullable<System.Guid> nTypeFileUID, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="nTypeUID", DbType="UniqueIdentifier")] System.Nullable<System.Guid> nTypeUID, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="nFileUID", DbType="UniqueIdentifier")] System.Nullable<System.Guid> nFileUID, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="lPrivate", DbType="Int")] System.Nullable<int> lPrivate, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="lActive", DbType="Int")] System.Nullable<int> lActive, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="lDeleted", DbType="Int")] System.Nullable<int> lDeleted, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="lApproved", DbType="Int")] System.Nullable<int> lApproved, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="lAdded", DbType="Int")] System.Nullable<int> lAdded, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="nUpdateFacilityUID", DbType="UniqueIdentifier")] System.Nullable<System.Guid> nUpdateFacilityUID, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="nUpdateUserUID", DbType="UniqueIdentifier")] System.Nullable<System.Guid> nUpdateUserUID, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="nImportUID", DbType="UniqueIdentifier")] System.Nullable<System.Guid> nImportUID)

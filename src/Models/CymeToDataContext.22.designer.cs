@@ -34,14 +34,6 @@ namespace bravator.Models
             return ((ISingleResult<TypePartsLink>)(result.ReturnValue));
         }
 
-        public System.Data.Linq.Table<TypePartsLink> TypePartsLink
-        {
-            get
-            {
-                return this.GetTable<TypePartsLink>();
-            }
-        }
-
         [global::System.Data.Linq.Mapping.FunctionAttribute(Name="dbo.spl_Types_DELETE")]
         public System.Nullable<int> spl_Types_DELETE([global::System.Data.Linq.Mapping.ParameterAttribute(Name="nTypeUID", DbType="UniqueIdentifier")] System.Nullable<System.Guid> nTypeUID, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="nUpdateUserUID", DbType="UniqueIdentifier")] System.Nullable<System.Guid> nUpdateUserUID, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="nUpdateFacilityUID", DbType="UniqueIdentifier")] System.Nullable<System.Guid> nUpdateFacilityUID, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="retMsg", DbType="TinyInt")] ref System.Nullable<byte> retMsg)
         {

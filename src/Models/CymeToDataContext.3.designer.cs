@@ -5,7 +5,6 @@ namespace bravator.Models
 	using System;
 
 	
-	[global::System.Data.Linq.Mapping.DatabaseAttribute(Name="metteam")]
 	public partial class CymeToDataContext : System.Data.Linq.DataContext
 	{
 

@@ -9,17 +9,8 @@ namespace bravator.Models
 	using System.Linq.Expressions;
 	using System;
 
-	[global::System.Data.Linq.Mapping.DatabaseAttribute(Name="metteam")]
 	public partial class CymeToDataContext : System.Data.Linq.DataContext
 	{
-
-		public System.Data.Linq.Table<PartEx> PartEx
-		{
-			get
-			{
-				return this.GetTable<PartEx>();
-			}
-		}
 
 		[global::System.Data.Linq.Mapping.FunctionAttribute(Name="dbo.spl_PackageTables_DELETE")]
 		public int? spl_PackageTables_DELETE([global::System.Data.Linq.Mapping.ParameterAttribute(Name="nPackageTableUID", DbType="UniqueIdentifier")] System.Nullable<System.Guid> nPackageTableUID, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="nUpdateUserUID", DbType="UniqueIdentifier")] System.Nullable<System.Guid> nUpdateUserUID, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="nUpdateFacilityUID", DbType="UniqueIdentifier")] System.Nullable<System.Guid> nUpdateFacilityUID, [global::System.Data.Linq.Mapping.ParameterAttribute(Name="retMsg", DbType="TinyInt")] ref System.Nullable<byte> retMsg)

@@ -7,8 +7,6 @@ using System.Data.Services;
 using System.Data.Services.Common;
 namespace bravator.Models
 {
-    [DataServiceKey("nPointExNumericUID")]
-    [Table(Name = "dbo.PointExNumerics")]
     public partial class PointExNumeric : MetTrackModel
     {
 

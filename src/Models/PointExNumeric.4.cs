@@ -12,10 +12,103 @@ namespace bravator.Models
 	using global::System.ComponentModel;
 	using global::System;
 
-	[global::System.Data.Services.Common.DataServiceKey("nPointExNumericUID")]
-	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.PointExNumerics")]
 	public partial class PointExNumeric : MetTrackModel
 	{
+		#region Extensibility Method Definitions
+		partial void OnnField050Changing(double? value);
+		partial void OnnField050Changed();
+		partial void OnnField050UnitUIDChanging(Guid? value);
+		partial void OnnField050UnitUIDChanged();
+		partial void OnnField050FormatUIDChanging(Guid? value);
+		partial void OnnField050FormatUIDChanged();
+		partial void OnnField051Changing(double? value);
+		partial void OnnField051Changed();
+		partial void OnnField051UnitUIDChanging(Guid? value);
+		partial void OnnField051UnitUIDChanged();
+		partial void OnnField051FormatUIDChanging(Guid? value);
+		partial void OnnField051FormatUIDChanged();
+		partial void OnnField052Changing(double? value);
+		partial void OnnField052Changed();
+		partial void OnnField052UnitUIDChanging(Guid? value);
+		partial void OnnField052UnitUIDChanged();
+		partial void OnnField052FormatUIDChanging(Guid? value);
+		partial void OnnField052FormatUIDChanged();
+		partial void OnnField053Changing(double? value);
+		partial void OnnField053Changed();
+		partial void OnnField053UnitUIDChanging(Guid? value);
+		partial void OnnField053UnitUIDChanged();
+		partial void OnnField053FormatUIDChanging(Guid? value);
+		partial void OnnField053FormatUIDChanged();
+		partial void OnnField054Changing(double? value);
+		partial void OnnField054Changed();
+		partial void OnnField054UnitUIDChanging(Guid? value);
+		partial void OnnField054UnitUIDChanged();
+		partial void OnnField054FormatUIDChanging(Guid? value);
+		partial void OnnField054FormatUIDChanged();
+		partial void OnnField055Changing(double? value);
+		partial void OnnField055Changed();
+		partial void OnnField055UnitUIDChanging(Guid? value);
+		partial void OnnField055UnitUIDChanged();
+		partial void OnnField055FormatUIDChanging(Guid? value);
+		partial void OnnField055FormatUIDChanged();
+		partial void OnnField056Changing(double? value);
+		partial void OnnField056Changed();
+		partial void OnnField056UnitUIDChanging(Guid? value);
+		partial void OnnField056UnitUIDChanged();
+		partial void OnnField056FormatUIDChanging(Guid? value);
+		partial void OnnField056FormatUIDChanged();
+		partial void OnnField057Changing(double? value);
+		partial void OnnField057Changed();
+		partial void OnnField057UnitUIDChanging(Guid? value);
+		partial void OnnField057UnitUIDChanged();
+		partial void OnnField057FormatUIDChanging(Guid? value);
+		partial void OnnField057FormatUIDChanged();
+		partial void OnnField058Changing(double? value);
+		partial void OnnField058Changed();
+		partial void OnnField058UnitUIDChanging(Guid? value);
+		partial void OnnField058UnitUIDChanged();
+		partial void OnnField058FormatUIDChanging(Guid? value);
+		partial void OnnField058FormatUIDChanged();
+		partial void OnnField059Changing(double? value);
+		partial void OnnField059Changed();
+		partial void OnnField059UnitUIDChanging(Guid? value);
+		partial void OnnField059UnitUIDChanged();
+		partial void OnnField059FormatUIDChanging(Guid? value);
+		partial void OnnField059FormatUIDChanged();
+		partial void OnnField060Changing(double? value);
+		partial void OnnField060Changed();
+		partial void OnnField060UnitUIDChanging(Guid? value);
+		partial void OnnField060UnitUIDChanged();
+		partial void OnnField060FormatUIDChanging(Guid? value);
+		partial void OnnField060FormatUIDChanged();
+		partial void OnlActiveChanging(int value);
+		partial void OnlActiveChanged();
+		partial void OnlDeletedChanging(int value);
+		partial void OnlDeletedChanged();
+		partial void OnlApprovedChanging(int value);
+		partial void OnlApprovedChanged();
+		partial void OnlAddedChanging(int value);
+		partial void OnlAddedChanged();
+		partial void OnnAddFacilityUIDChanging(Guid value);
+		partial void OnnAddFacilityUIDChanged();
+		partial void OnnAddUserUIDChanging(Guid value);
+		partial void OnnAddUserUIDChanged();
+		partial void OntAddTimeChanging(DateTime value);
+		partial void OntAddTimeChanged();
+		partial void OnnUpdateFacilityUIDChanging(Guid value);
+		partial void OnnUpdateFacilityUIDChanged();
+		partial void OnnUpdateUserUIDChanging(Guid value);
+		partial void OnnUpdateUserUIDChanged();
+		partial void OntUpdateTimeChanging(DateTime value);
+		partial void OntUpdateTimeChanged();
+		partial void OntMobileTimeChanging(DateTime value);
+		partial void OntMobileTimeChanged();
+		partial void OntSystemUpdateTimeChanging(DateTime? value);
+		partial void OntSystemUpdateTimeChanged();
+		partial void OnnImportUIDChanging(Guid? value);
+		partial void OnnImportUIDChanged();
+		#endregion
+		
 		
 		/// <summary>
 		/// Each reading from 050 to 060 is a triple of a nullable float value, a nullable unit key
