@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Microsoft.Data.SqlClient;
-using bravator.Helpers;
 
 namespace bravator.Models
 {
@@ -26,7 +25,7 @@ namespace bravator.Models
 
         public static string GetConnectionString()
         {
-            return SqlHelper.ConnectionString;
+            return CymeToDataContext.ConnectionString;
         }
 
         public static void UpdateReason(string reason, Guid userUID, string table, string app = "MET/TEAM")

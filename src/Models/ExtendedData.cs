@@ -65,7 +65,9 @@ namespace bravator.Models
 
         static string ParentKey(string type)
         {
-            return "n" + GetExtendedDataTableName(type).Replace("sEx", "Ex").Replace("Ex", "UID");
+            var name = GetExtendedDataTableName(type);
+            name = name.Substring(0, name.Length - 2);
+            return name == "Types" ? "nTypeUID" : name == "ProblemReport" ? "nProblemReportsUID" : "n" + name + "UID";
         }
 
         /// <summary>
@@ -92,8 +94,8 @@ namespace bravator.Models
                 }
                 foreach (var value in values)
                 {
-                    var text = value.Value == null || value.Value.Type == JTokenType.Null ? null : value.Value.ToString();
-                    record.SetPropertyByName(value.Key, string.IsNullOrEmpty(text) ? null : text);
+                    var raw = (value.Value as JValue)?.Value;
+                    record.SetPropertyByName(value.Key, raw as string == string.Empty ? null : raw);
                 }
                 if (isNew)
                     record.Insert(db);
