@@ -50,10 +50,6 @@ namespace bravator.Models
         /// </summary>
         public CymeToDataContext(string connection, MappingSource mappingSource) : base(connection, mappingSource) { }
         public CymeToDataContext(IDbConnection connection, MappingSource mappingSource) : base(connection, mappingSource) { }
-        /// <summary>
-        /// The stored combo text that table.column holds for the shown (maybe translated) text.
-        /// </summary>
-        public string GetDropdownKey(string table, string column, string text) { return bravator.Helpers.LocaleHelper.GetDropdownKey(this, table, column, text); }
         #region Data lookups
 
         /// <summary>
