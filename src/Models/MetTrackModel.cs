@@ -5,7 +5,7 @@ using System.Linq;
 using System.Web.Mvc;
 using System.Web.Script.Serialization;
 using Newtonsoft.Json;
-using bravator.Helpers;
+using bravator.Json;
 
 namespace bravator.Models
 {
@@ -116,7 +116,7 @@ namespace bravator.Models
 
         public string ToFullJSON()
         {
-            return JsonConvert.SerializeObject(this, new JsonDateConverter());
+            return JsonConvert.SerializeObject(this, new ExtJsonDateConverter());
         }
     }
 }
