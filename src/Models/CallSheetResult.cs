@@ -175,7 +175,7 @@ namespace bravator.Models
             }
             catch (Exception ex)
             {
-                SL.MTLogger.Log(ex);
+                MTLogger.Log(ex);
                 return false;
             }
             return true;
