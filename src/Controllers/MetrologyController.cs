@@ -12,7 +12,7 @@ using MetTeamShared.Models;
 using Error = System.Exception;
 using Fluke.Calibration.Logger;
 using GuidHelper;
-using Type = MetTeamShared.Models.Type;
+using Type = bravator.Models.Type;
 using METTEMPIITestData;
 
 namespace bravator.Controllers

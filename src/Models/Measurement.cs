@@ -1,7 +1,7 @@
 using System;
 using System.Web;
 using MetTeamShared.Models;
-using Type = MetTeamShared.Models.Type;
+using Type = bravator.Models.Type;
 
 namespace bravator.Models
 {

@@ -1,0 +1,6 @@
+namespace bravator.Models {
+    
+    public class GetGridHeadersResult
+    {
+    }
+}
