@@ -14,6 +14,7 @@ using bravator.Helpers;
 using bravator.Json;
 using bravator.Localization;
 using bravator.Models;
+using Type = System.Type;
 using GuidHelper;
 using MetTeamShared.Controllers;
 using Newtonsoft.Json;

@@ -7,6 +7,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using bravator.Models;
+using File = System.IO.File;
 using Microsoft.VisualBasic.FileIO;
 using System.Web;
 

@@ -2,6 +2,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using bravator.Helpers;
 using bravator.Models;
+using Type = System.Type;
 using System;
 using System.Reflection;
 

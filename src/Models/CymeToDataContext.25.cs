@@ -173,7 +173,7 @@ namespace bravator.Models
             // without an assembly only resolves types in the calling assembly and mscorlib. The
             // lowercase "bravator.Models" prefix must match the namespace exactly as declared, or
             // every lookup fails.
-            Type objtype = Type.GetType("bravator.Models." + model, false, true);
+            System.Type objtype = System.Type.GetType("bravator.Models." + model, false, true);
 
             // The message is the localized text with the model name appended directly, so the
             // localized string needs its own trailing separator if one is wanted.

@@ -9,7 +9,7 @@ namespace bravator.Models
 {
     public class CustomModelMetadataProvider : DataAnnotationsModelMetadataProvider
     {
-        protected override System.Web.Mvc.ModelMetadata CreateMetadata(IEnumerable<System.Attribute> attributes, Type containerType, Func<object> modelAccessor, Type modelType, String propertyName)
+        protected override System.Web.Mvc.ModelMetadata CreateMetadata(IEnumerable<System.Attribute> attributes, System.Type containerType, Func<object> modelAccessor, System.Type modelType, String propertyName)
         {
             var metadata = base.CreateMetadata(attributes, containerType, modelAccessor, modelType, propertyName);
 
