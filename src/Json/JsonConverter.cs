@@ -4,6 +4,7 @@ using bravator.Helpers;
 using bravator.Models;
 using Type = System.Type;
 using System;
+using Type = System.Type;
 using System.Reflection;
 
 namespace bravator.Json
