@@ -10,7 +10,6 @@ using System.Web.Mvc;
 using bravator.Helpers;
 using bravator.Json;
 using bravator.Models;
-using Type = System.Type;
 
 namespace bravator.Controllers
 {

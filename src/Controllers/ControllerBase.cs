@@ -15,7 +15,6 @@ using bravator.Helpers;
 using bravator.Json;
 using bravator.Localization;
 using bravator.Models;
-using Type = System.Type;
 using GuidHelper;
 using MetTeamShared.Controllers;
 using Newtonsoft.Json;

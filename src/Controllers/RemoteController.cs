@@ -8,7 +8,6 @@ using System.Web;
 using System.Web.Mvc;
 using System.IO;
 using bravator.Models;
-using Type = System.Type;
 using bravator.Helpers;
 using System.Diagnostics;
 using Fluke.Calibration.Logger;

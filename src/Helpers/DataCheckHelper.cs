@@ -10,8 +10,6 @@ using Jurassic.Library;
 using Newtonsoft.Json;
 using bravator.Json;
 using bravator.Models;
-using File = System.IO.File;
-using Type = System.Type;
 using GuidHelper;
 using Fluke.Calibration.Logger;
 using System.Web;

@@ -8,7 +8,6 @@ using File = System.IO.File;
 using System.Linq;
 using System.Text;
 using bravator.Models;
-using File = System.IO.File;
 using Microsoft.VisualBasic.FileIO;
 using System.Web;
 

@@ -8,7 +8,6 @@ using System.Reflection;
 using Fluke.Calibration.DataTransfer;
 using Fluke.Calibration.Logger;
 using bravator.Models;
-using Type = System.Type;
 
 namespace bravator.Helpers
 {

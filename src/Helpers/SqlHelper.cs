@@ -10,7 +10,6 @@ using GuidHelper;
 using Fluke.Calibration.Logger;
 using System.Data.Linq;
 using bravator.Models;
-using Type = System.Type;
 
 namespace bravator.Helpers {
     sealed class SqlHelper {

@@ -2,7 +2,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using bravator.Helpers;
 using bravator.Models;
-using Type = System.Type;
 using System;
 using Type = System.Type;
 using System.Reflection;
