@@ -12,7 +12,6 @@ using bravator.Json;
 using Fluke.Calibration.DataTransfer.MetWeb;
 using GuidHelper;
 using bravator.Models;
-using TagMap;
 using System.Web.Mvc;
 using bravator.Helpers;
 

@@ -16,7 +16,6 @@ using bravator.Json;
 using Newtonsoft.Json;
 using Environment = System.Environment;
 using Trace;
-using TagMap;
 
 namespace bravator.Controllers
 {

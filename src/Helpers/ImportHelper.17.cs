@@ -16,7 +16,6 @@ using System.Web.Script.Serialization;
 using System.Web.Security;
 using System.Xml.Serialization;
 using Trace;
-using Tag;
 using evopdfmerge;
 using LogInfo = MetTeam3.Models.LogInfo;
 using CalibrationAPI = Fluke.Calibration.Logger.CalibrationAPI;

@@ -10,7 +10,6 @@ using System.Web.Script.Serialization;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using COMPASSTestData;
-using TagMap;
 
 namespace bravator.Models
 {

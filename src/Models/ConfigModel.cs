@@ -4,7 +4,6 @@ using System.Web;
 using System.Web.Configuration;
 using COMPASSTestData;
 using bravator.Helpers;
-using TagMap;
 
 namespace bravator.Models
 {
