@@ -3,6 +3,7 @@ using Microsoft.Data.SqlClient;
 using System;
 using System.IO;
 using System.Linq;
+using File = System.IO.File;
 
 namespace bravator.Helpers
 {
