@@ -11,7 +11,7 @@ using L = MetTeam.Localization.Localizer;
 
 namespace bravator.Helpers
 {
-    using MetTeam = Selmetra.Calibration.MigrationFunctions.MetTeam;
+    using MetTeam = Fluke.Calibration.MigrationFunctions.MetTeam;
 
     public class CompassHelper
     {

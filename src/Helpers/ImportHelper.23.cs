@@ -1,4 +1,4 @@
-using Selmetra.Calibration.MigrationFunctions;
+using Fluke.Calibration.MigrationFunctions;
 using System.Text;
 using System;
 using System.Linq;
