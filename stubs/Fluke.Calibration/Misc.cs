@@ -2,9 +2,10 @@
 // (ManualTemplateClass), and types only imported by alias (Metcal SQLPurifier, MetTeam3 LogInfo).
 namespace ManualTemplateClass
 {
+  // ManualTemplateRows.nRowType values: Checkbox is t_RowType.Checkbox; the display-only and dropdown kinds follow t_RowType's 0-12.
   public enum ManualRowType
   {
-    Text = 4, Checkbox = 7, Dropdown = 13, Image = 14, File = 15
+    Checkbox = 7, Text = 13, Dropdown = 14, Image = 15, File = 16
   }
 }
 
