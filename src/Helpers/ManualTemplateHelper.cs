@@ -66,9 +66,9 @@ namespace bravator.Helpers
                     // The first point alone decides between insert and update for the whole bulk
                     // payload: if it is in the new-point list, the entire set is inserted.
                     if (newPointUIDs.Contains(ped.Points[0].Point.nPointUID))
-                        ped.InsertBulkData();
+                        PointHelper.InsertBulkData(ped);
                     else
-                        ped.UpdateBulkData(true);
+                        PointHelper.UpdateBulkData(ped, true);
                     MTLogger.Log($"Insert / Update Bulk Data complete: {sw.ElapsedMilliseconds}ms");
                     sw.Stop();
 
