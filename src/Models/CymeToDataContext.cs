@@ -33,12 +33,12 @@ namespace bravator.Models
         /// Uses the static ConnectionString, so the config lookup can throw from here when no
         /// connection has been set or configured.
         /// </summary>
-        public CymeToDataContext() : base(ConnectionString, mappingSource) { }
+        public CymeToDataContext() : base(new Microsoft.Data.SqlClient.SqlConnection(ConnectionString), mappingSource) { }
         /// <summary>
         /// Takes a connection string directly and skips the shared static value. It still uses the
         /// class's mapping source.
         /// </summary>
-        public CymeToDataContext(string connection) : base(connection, mappingSource) { }
+        public CymeToDataContext(string connection) : base(new Microsoft.Data.SqlClient.SqlConnection(connection), mappingSource) { }
         /// <summary>
         /// The context works on the caller's connection. The caller keeps ownership of its lifetime
         /// and of any open transaction on it.
@@ -48,7 +48,7 @@ namespace bravator.Models
         /// Takes a caller-supplied mapping source instead of the class's own attribute mappings.
         /// Table and function mappings then come from that source.
         /// </summary>
-        public CymeToDataContext(string connection, MappingSource mappingSource) : base(connection, mappingSource) { }
+        public CymeToDataContext(string connection, MappingSource mappingSource) : base(new Microsoft.Data.SqlClient.SqlConnection(connection), mappingSource) { }
         public CymeToDataContext(IDbConnection connection, MappingSource mappingSource) : base(connection, mappingSource) { }
         #region Data lookups
 
