@@ -1,0 +1,33 @@
+-- The rows the program needs to start and sign in. First user: admin / admin (cPassword = Encryption.HashPassword("admin", nUserUID)).
+SET @f = 'a0000000-0000-4000-8000-000000000002', @u = 'a0000000-0000-4000-8000-000000000001', @now = NOW(3);
+INSERT INTO Version (nVersionUID, cVersion, lActive, tUpdateTime) VALUES (UUID(), '0.0.0', -1, @now);
+INSERT INTO Facilities (nFacilityUID, cFacilityName, cFacilityType, cFacilityNumber, lLab, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, tAddTime, nUpdateFacilityUID, nUpdateUserUID, tUpdateTime, tMobileTime)
+  VALUES (@f, 'Main Laboratory', 'Lab', '1', -1, -1, 0, -1, 0, @f, @u, @now, @f, @u, @now, @now);
+INSERT INTO Users (nUserUID, cFirstName, cLastName, cInitials, cUsername, cPassword, lInspectionRate, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, tAddTime, nUpdateFacilityUID, nUpdateUserUID, tUpdateTime, tMobileTime)
+  VALUES (@u, 'System', 'Administrator', 'SA', 'admin', '5E093D37F6021D1E1B1BF5E879B745B11A427775', 0, -1, 0, -1, 0, @f, @u, @now, @f, @u, @now, @now);
+INSERT INTO FacilityUserLink (nFacilityUserLinkUID, nFacilityUID, nUserUID, lDefault, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, tAddTime, nUpdateFacilityUID, nUpdateUserUID, tUpdateTime, tMobileTime)
+  VALUES (UUID(), @f, @u, -1, -1, 0, -1, 0, @f, @u, @now, @f, @u, @now, @now);
+INSERT INTO SecurityGroups (nSecurityGroupUID, cGroupName, lSystemGroup, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, tAddTime, nUpdateFacilityUID, nUpdateUserUID, tUpdateTime, tMobileTime)
+  VALUES ('a0000000-0000-4000-8000-000000000003', 'Administrator', -1, -1, 0, -1, 0, @f, @u, @now, @f, @u, @now, @now),
+         ('a0000000-0000-4000-8000-000000000004', 'Configuration', -1, -1, 0, -1, 0, @f, @u, @now, @f, @u, @now, @now);
+INSERT INTO SecurityGroupMembers (nSecurityGroupMemberUID, nSecurityGroupUID, nUserUID, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, tAddTime, nUpdateFacilityUID, nUpdateUserUID, tUpdateTime, tMobileTime)
+  SELECT UUID(), g.nSecurityGroupUID, @u, -1, 0, -1, 0, @f, @u, @now, @f, @u, @now, @now FROM SecurityGroups g;
+INSERT INTO Servers (nServerUID, nServerNumber, cServerName, cStatus, cCompanyName, cContactName, cTelephone, cMailingAddress, cCountry, cZip, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, tAddTime, nUpdateFacilityUID, nUpdateUserUID, tUpdateTime, tMobileTime)
+  VALUES (UUID(), 1, 'Server 1', 'Active', '', '', '', '', '', '', -1, 0, -1, 0, @f, @u, @now, @f, @u, @now, @now);
+INSERT INTO SystemDefaults (nSystemDefaultUID, cProperty, cValue, nOrder, lLocal, lSystemic, lWarehouse, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, tAddTime, nUpdateFacilityUID, nUpdateUserUID, tUpdateTime, tMobileTime)
+  VALUES (UUID(), 'Auditing', '0', 1, 0, -1, 0, 0, 0, -1, 0, @f, @u, @now, @f, @u, @now, @now);
+INSERT INTO Translations (nTranslationUID, nLineNumber, cLocale, cKey, mValue, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, tAddTime, nUpdateFacilityUID, nUpdateUserUID, tUpdateTime, tMobileTime)
+  SELECT UUID(), k.n, 'EN', k.k, k.v, -1, 0, -1, 0, @f, @u, @now, @f, @u, @now, @now FROM (
+    SELECT 1 n, 'INVALID_USER_NAME_OR_PASSWORD_MSG' k, 'The user name or password is not valid.' v UNION ALL
+    SELECT 2, 'THE_USER_NAME_OR_PASSWORD_PROVIDED_IS_INCORRECT_MSG', 'The user name or password provided is incorrect.' UNION ALL
+    SELECT 3, 'INCORRECT_PASSWORD_MSG', 'The password is incorrect.' UNION ALL
+    SELECT 4, 'INVALID_LOGIN_INFORMATION_MSG', 'The log-on information is not valid.' UNION ALL
+    SELECT 5, 'INVALID_USER_ACCOUNT_MSG', 'This user account is not valid.' UNION ALL
+    SELECT 6, 'LOGIN_DATABASE_MISMATCH', 'The database version does not match the application version.' UNION ALL
+    SELECT 7, 'ACCESS_DENIED_INVALID_SECURITY_GROUPS', 'Access denied: the user belongs to no valid security group.' UNION ALL
+    SELECT 8, 'FAILED_TO_RESERVE_LICENSE_MSG', 'No licence could be reserved for this connection.' UNION ALL
+    SELECT 9, 'ALL_USER_LICENSES_ARE_CURRENTLY_IN_USE_MSG', 'All user licences are in use.' UNION ALL
+    SELECT 10, 'VALID_APPLICATION_LICENSE_COULD_NOT_BE_FOUND_MSG', 'No valid application licence was found.' UNION ALL
+    SELECT 11, 'APPLICATION_LICENSE_EXPIRED_MSG', 'The application licence has expired.' UNION ALL
+    SELECT 12, 'WORKSTATION_NAME_MISSING_MSG', 'The workstation name is missing.' UNION ALL
+    SELECT 13, 'INVALID_PASSWORD_FORMAT_MSG', 'The password format is not valid.') k;

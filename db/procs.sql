@@ -33,6 +33,7 @@ ELSEIF EXISTS (SELECT 1 FROM Addresses r WHERE r.nFacilityUID = nFacilityUID AND
   OR EXISTS (SELECT 1 FROM FacilityEX r WHERE r.nFacilityUID = nFacilityUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM FacilityFiles r WHERE r.nFacilityUID = nFacilityUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM FacilityJobLink r WHERE r.nFacilityUID = nFacilityUID AND r.lDeleted = 0)
+  OR EXISTS (SELECT 1 FROM FacilityUserLink r WHERE r.nFacilityUID = nFacilityUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Invoices r WHERE r.nFacilityUID = nFacilityUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Pricing r WHERE r.nFacilityUID = nFacilityUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM ProblemReports r WHERE r.nFacilityUID = nFacilityUID AND r.lDeleted = 0) THEN SET retMsg = 1;
@@ -469,6 +470,8 @@ ELSEIF EXISTS (SELECT 1 FROM Accounts r WHERE r.nImportUID = nImportUID AND r.lD
   OR EXISTS (SELECT 1 FROM Accreditations r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Addresses r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM AlertEngineConfig r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
+  OR EXISTS (SELECT 1 FROM AlertEvents r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
+  OR EXISTS (SELECT 1 FROM AlertParameters r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM AlertParameterSheet r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM AlertRecipients r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Alerts r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
@@ -477,6 +480,7 @@ ELSEIF EXISTS (SELECT 1 FROM Accounts r WHERE r.nImportUID = nImportUID AND r.lD
   OR EXISTS (SELECT 1 FROM AssetFiles r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Assets r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM AssetServices r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
+  OR EXISTS (SELECT 1 FROM AvailableComboData r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM AvailableConfigTableColumns r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Calendar r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM CallSheetAccreditationLink r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
@@ -492,6 +496,7 @@ ELSEIF EXISTS (SELECT 1 FROM Accounts r WHERE r.nImportUID = nImportUID AND r.lD
   OR EXISTS (SELECT 1 FROM Category r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM ComboData r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM ComboDataLink r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
+  OR EXISTS (SELECT 1 FROM ConfigFiles r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM ConfigTableColumns r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM ConfigTables r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Contacts r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
@@ -549,22 +554,27 @@ ELSEIF EXISTS (SELECT 1 FROM Accounts r WHERE r.nImportUID = nImportUID AND r.lD
   OR EXISTS (SELECT 1 FROM ProcedureFiles r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM ProcedurePartDefaults r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Procedures r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
+  OR EXISTS (SELECT 1 FROM ProcedureStandards r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM PromptColumns r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM PromptFields r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Prompts r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM PromptTables r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM PromptTypes r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
+  OR EXISTS (SELECT 1 FROM QuickNotes r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Security r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM SecurityGroupFieldLinks r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM SecurityGroupMembers r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM SecurityGroups r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Servers r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM ServiceTypes r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
+  OR EXISTS (SELECT 1 FROM ShipmentItems r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
+  OR EXISTS (SELECT 1 FROM Shipments r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM SubCategory r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM SystemCounters r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM SystemDefaults r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM TemplateItems r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM ToolAssignmentEx r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
+  OR EXISTS (SELECT 1 FROM ToolAssignmentFiles r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM ToolAssignments r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Translations r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM TypeFiles r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
@@ -729,7 +739,7 @@ CREATE PROCEDURE spl_CallSheetAttributes_INSERT(IN nFileUID CHAR(36), IN cFileTy
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nCallSheetAttributeUID = UUID();
-INSERT INTO CallSheetAttributes (nCallSheetAttributeUID, nFileUID, cFileType, cFileName, cFilePath, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nCallSheetAttributeUID, nFileUID, cFileType, cFileName, cFilePath, lActive, IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO CallSheetAttributes (nCallSheetAttributeUID, nFileUID, cFileType, cFileName, cFilePath, iFile, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nCallSheetAttributeUID, nFileUID, cFileType, cFileName, cFilePath, iFile, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
 END$$
 CREATE PROCEDURE spl_CallSheetAttributes_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -744,7 +754,7 @@ END$$
 CREATE PROCEDURE spl_CallSheetAttributes_UPDATE(IN nCallSheetAttributeUID CHAR(36), IN nFileUID CHAR(36), IN cFileType VARCHAR(50), IN cFileName VARCHAR(50), IN cFilePath VARCHAR(50), IN iFile LONGBLOB, IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nUpdateFacilityUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-UPDATE CallSheetAttributes t SET t.nFileUID = nFileUID, t.cFileType = cFileType, t.cFileName = cFileName, t.cFilePath = cFilePath, t.lActive = lActive, t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nCallSheetAttributeUID = nCallSheetAttributeUID;
+UPDATE CallSheetAttributes t SET t.nFileUID = nFileUID, t.cFileType = cFileType, t.cFileName = cFileName, t.cFilePath = cFilePath, t.iFile = iFile, t.lActive = IFNULL(lActive, t.lActive), t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nCallSheetAttributeUID = nCallSheetAttributeUID;
 END$$
 CREATE PROCEDURE spl_CallSheetEx_DELETE(IN nCallSheetExUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nUpdateFacilityUID CHAR(36), INOUT retMsg TINYINT UNSIGNED, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -976,6 +986,7 @@ ELSEIF EXISTS (SELECT 1 FROM AssetFiles r WHERE r.nAssetUID = nAssetUID AND r.lD
   OR EXISTS (SELECT 1 FROM PointReadings r WHERE r.nAssetUID = nAssetUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM PointStandardReadings r WHERE r.nAssetUID = nAssetUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM PointStandards r WHERE r.nAssetUID = nAssetUID AND r.lDeleted = 0)
+  OR EXISTS (SELECT 1 FROM ShipmentItems r WHERE r.nAssetUID = nAssetUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM ToolAssignments r WHERE r.nAssetUID = nAssetUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
   UPDATE Assets t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nAssetUID = nAssetUID;
@@ -1015,7 +1026,7 @@ END$$
 CREATE PROCEDURE spl_PointExLogicals_UPDATE(IN nPointExLogicalUID CHAR(36), IN nPointUID CHAR(36), IN lField001 INT, IN lField002 INT, IN lField003 INT, IN lField004 INT, IN lField005 INT, IN lField006 INT, IN lField007 INT, IN lField008 INT, IN lField009 INT, IN lField010 INT, IN lField011 INT, IN lField012 INT, IN lField013 INT, IN lField014 INT, IN lField015 INT, IN lField016 INT, IN lField017 INT, IN lField018 INT, IN lField019 INT, IN lField020 INT, IN lField021 INT, IN lField022 INT, IN lField023 INT, IN lField024 INT, IN lField025 INT, IN lField026 INT, IN lField027 INT, IN lField028 INT, IN lField029 INT, IN lField030 INT, IN lField031 INT, IN lField032 INT, IN lField033 INT, IN lField034 INT, IN lField035 INT, IN lField036 INT, IN lField037 INT, IN lField038 INT, IN lField039 INT, IN lField040 INT, IN lField041 INT, IN lField042 INT, IN lField043 INT, IN lField044 INT, IN lField045 INT, IN lField046 INT, IN lField047 INT, IN lField048 INT, IN lField049 INT, IN lField050 INT, IN lField051 INT, IN lField052 INT, IN lField053 INT, IN lField054 INT, IN lField055 INT, IN lField056 INT, IN lField057 INT, IN lField058 INT, IN lField059 INT, IN lField060 INT, IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nUpdateFacilityUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-UPDATE PointExLogicals t SET t.nPointUID = nPointUID, t.lField001 = lField001, t.lField002 = lField002, t.lField003 = lField003, t.lField004 = lField004, t.lField005 = lField005, t.lField006 = lField006, t.lField007 = lField007, t.lField008 = lField008, t.lField009 = lField009, t.lField010 = lField010, t.lField011 = lField011, t.lField012 = lField012, t.lField013 = lField013, t.lField014 = lField014, t.lField015 = lField015, t.lField016 = lField016, t.lField017 = lField017, t.lField018 = lField018, t.lField019 = lField019, t.lField020 = lField020, t.lField021 = lField021, t.lField022 = lField022, t.lField023 = lField023, t.lField024 = lField024, t.lField025 = lField025, t.lField026 = lField026, t.lField027 = lField027, t.lField028 = lField028, t.lField029 = lField029, t.lField030 = lField030, t.lField031 = lField031, t.lField032 = lField032, t.lField033 = lField033, t.lField034 = lField034, t.lField035 = lField035, t.lField036 = lField036, t.lField037 = lField037, t.lField038 = lField038, t.lField039 = lField039, t.lField040 = lField040, t.lField041 = lField041, t.lField042 = lField042, t.lField043 = lField043, t.lField044 = lField044, t.lField045 = lField045, t.lField046 = lField046, t.lField047 = lField047, t.lField048 = lField048, t.lField049 = lField049, t.lField050 = lField050, t.lField051 = lField051, t.lField052 = lField052, t.lField053 = lField053, t.lField054 = lField054, t.lField055 = lField055, t.lField056 = lField056, t.lField057 = lField057, t.lField058 = lField058, t.lField059 = lField059, t.lField060 = lField060, t.lActive = lActive, t.lDeleted = lDeleted, t.lApproved = lApproved, t.lAdded = lAdded, t.nUpdateFacilityUID = nUpdateFacilityUID, t.nUpdateUserUID = nUpdateUserUID, t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nPointExLogicalUID = nPointExLogicalUID;
+UPDATE PointExLogicals t SET t.nPointUID = IFNULL(nPointUID, t.nPointUID), t.lField001 = lField001, t.lField002 = lField002, t.lField003 = lField003, t.lField004 = lField004, t.lField005 = lField005, t.lField006 = lField006, t.lField007 = lField007, t.lField008 = lField008, t.lField009 = lField009, t.lField010 = lField010, t.lField011 = lField011, t.lField012 = lField012, t.lField013 = lField013, t.lField014 = lField014, t.lField015 = lField015, t.lField016 = lField016, t.lField017 = lField017, t.lField018 = lField018, t.lField019 = lField019, t.lField020 = lField020, t.lField021 = lField021, t.lField022 = lField022, t.lField023 = lField023, t.lField024 = lField024, t.lField025 = lField025, t.lField026 = lField026, t.lField027 = lField027, t.lField028 = lField028, t.lField029 = lField029, t.lField030 = lField030, t.lField031 = lField031, t.lField032 = lField032, t.lField033 = lField033, t.lField034 = lField034, t.lField035 = lField035, t.lField036 = lField036, t.lField037 = lField037, t.lField038 = lField038, t.lField039 = lField039, t.lField040 = lField040, t.lField041 = lField041, t.lField042 = lField042, t.lField043 = lField043, t.lField044 = lField044, t.lField045 = lField045, t.lField046 = lField046, t.lField047 = lField047, t.lField048 = lField048, t.lField049 = lField049, t.lField050 = lField050, t.lField051 = lField051, t.lField052 = lField052, t.lField053 = lField053, t.lField054 = lField054, t.lField055 = lField055, t.lField056 = lField056, t.lField057 = lField057, t.lField058 = lField058, t.lField059 = lField059, t.lField060 = lField060, t.lActive = IFNULL(lActive, t.lActive), t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nPointExLogicalUID = nPointExLogicalUID;
 END$$
 CREATE PROCEDURE spl_PointExNumerics_DELETE(IN nPointExNumericUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nUpdateFacilityUID CHAR(36), INOUT retMsg TINYINT UNSIGNED, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -1029,7 +1040,7 @@ END$$
 CREATE PROCEDURE spl_Shipments_UPDATE(IN nShipmentUID CHAR(36), IN nFromUID CHAR(36), IN nToUID CHAR(36), IN nMarkForUID CHAR(36), IN nSheets INT, IN mFromAddress VARCHAR(700), IN mToAddress VARCHAR(700), IN mMarkFor VARCHAR(700), IN mNotes LONGTEXT, IN tReceivedDate DATETIME(3), IN tRequisitionDate DATETIME(3), IN tRequiredDate DATETIME(3), IN tShippedDate DATETIME(3), IN cLocation VARCHAR(50), IN cShipFromLocation VARCHAR(50), IN cShipToLocation VARCHAR(50), IN cShipmentName VARCHAR(50), IN cShipmentType VARCHAR(50), IN cAppropriationData VARCHAR(50), IN cRequisitionNumber VARCHAR(50), IN cPriority VARCHAR(50), IN cAuthority VARCHAR(50), IN cShipMode VARCHAR(50), IN cDesignator VARCHAR(50), IN cIssuedBy VARCHAR(50), IN cReceivedBy VARCHAR(50), IN cTotalContainers1 VARCHAR(50), IN cTotalContainers2 VARCHAR(50), IN cTotalContainers3 VARCHAR(50), IN cTotalContainers4 VARCHAR(50), IN cTotalContainers5 VARCHAR(50), IN cTypeContainers1 VARCHAR(50), IN cTypeContainers2 VARCHAR(50), IN cTypeContainers3 VARCHAR(50), IN cTypeContainers4 VARCHAR(50), IN cTypeContainers5 VARCHAR(50), IN cContainerDesc1 VARCHAR(50), IN cContainerDesc2 VARCHAR(50), IN cContainerDesc3 VARCHAR(50), IN cContainerDesc4 VARCHAR(50), IN cContainerDesc5 VARCHAR(50), IN cTotalWeight1 VARCHAR(50), IN cTotalWeight2 VARCHAR(50), IN cTotalWeight3 VARCHAR(50), IN cTotalWeight4 VARCHAR(50), IN cTotalWeight5 VARCHAR(50), IN cTotalCube1 VARCHAR(50), IN cTotalCube2 VARCHAR(50), IN cTotalCube3 VARCHAR(50), IN cTotalCube4 VARCHAR(50), IN cTotalCube5 VARCHAR(50), IN lShipped INT, IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nUpdateFacilityUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-UPDATE Shipments t SET t.mFromAddress = mFromAddress, t.mToAddress = mToAddress, t.mMarkFor = mMarkFor, t.mNotes = mNotes, t.cLocation = cLocation, t.cShipFromLocation = cShipFromLocation, t.cShipToLocation = cShipToLocation, t.cShipmentName = cShipmentName, t.cShipmentType = cShipmentType, t.cAppropriationData = cAppropriationData, t.cRequisitionNumber = cRequisitionNumber, t.cPriority = cPriority, t.cAuthority = cAuthority, t.cShipMode = cShipMode, t.cDesignator = cDesignator, t.cIssuedBy = cIssuedBy, t.cReceivedBy = cReceivedBy, t.cTotalContainers1 = cTotalContainers1, t.cTotalContainers2 = cTotalContainers2, t.cTotalContainers3 = cTotalContainers3, t.cTotalContainers4 = cTotalContainers4, t.cTotalContainers5 = cTotalContainers5, t.cTypeContainers1 = cTypeContainers1, t.cTypeContainers2 = cTypeContainers2, t.cTypeContainers3 = cTypeContainers3, t.cTypeContainers4 = cTypeContainers4, t.cTypeContainers5 = cTypeContainers5, t.cContainerDesc1 = cContainerDesc1, t.cContainerDesc2 = cContainerDesc2, t.cContainerDesc3 = cContainerDesc3, t.cContainerDesc4 = cContainerDesc4, t.cContainerDesc5 = cContainerDesc5, t.cTotalWeight1 = cTotalWeight1, t.cTotalWeight2 = cTotalWeight2, t.cTotalWeight3 = cTotalWeight3, t.cTotalWeight4 = cTotalWeight4, t.cTotalWeight5 = cTotalWeight5, t.cTotalCube1 = cTotalCube1, t.cTotalCube2 = cTotalCube2, t.cTotalCube3 = cTotalCube3, t.cTotalCube4 = cTotalCube4, t.cTotalCube5 = cTotalCube5, t.lShipped = IFNULL(lShipped, t.lShipped), t.lActive = IFNULL(lActive, t.lActive), t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded) WHERE t.nShipmentUID = nShipmentUID;
+UPDATE Shipments t SET t.nFromUID = IFNULL(nFromUID, t.nFromUID), t.nToUID = IFNULL(nToUID, t.nToUID), t.nMarkForUID = nMarkForUID, t.nSheets = nSheets, t.mFromAddress = mFromAddress, t.mToAddress = mToAddress, t.mMarkFor = mMarkFor, t.mNotes = mNotes, t.tReceivedDate = tReceivedDate, t.tRequisitionDate = tRequisitionDate, t.tRequiredDate = tRequiredDate, t.tShippedDate = tShippedDate, t.cLocation = cLocation, t.cShipFromLocation = cShipFromLocation, t.cShipToLocation = cShipToLocation, t.cShipmentName = cShipmentName, t.cShipmentType = cShipmentType, t.cAppropriationData = cAppropriationData, t.cRequisitionNumber = cRequisitionNumber, t.cPriority = cPriority, t.cAuthority = cAuthority, t.cShipMode = cShipMode, t.cDesignator = cDesignator, t.cIssuedBy = cIssuedBy, t.cReceivedBy = cReceivedBy, t.cTotalContainers1 = cTotalContainers1, t.cTotalContainers2 = cTotalContainers2, t.cTotalContainers3 = cTotalContainers3, t.cTotalContainers4 = cTotalContainers4, t.cTotalContainers5 = cTotalContainers5, t.cTypeContainers1 = cTypeContainers1, t.cTypeContainers2 = cTypeContainers2, t.cTypeContainers3 = cTypeContainers3, t.cTypeContainers4 = cTypeContainers4, t.cTypeContainers5 = cTypeContainers5, t.cContainerDesc1 = cContainerDesc1, t.cContainerDesc2 = cContainerDesc2, t.cContainerDesc3 = cContainerDesc3, t.cContainerDesc4 = cContainerDesc4, t.cContainerDesc5 = cContainerDesc5, t.cTotalWeight1 = cTotalWeight1, t.cTotalWeight2 = cTotalWeight2, t.cTotalWeight3 = cTotalWeight3, t.cTotalWeight4 = cTotalWeight4, t.cTotalWeight5 = cTotalWeight5, t.cTotalCube1 = cTotalCube1, t.cTotalCube2 = cTotalCube2, t.cTotalCube3 = cTotalCube3, t.cTotalCube4 = cTotalCube4, t.cTotalCube5 = cTotalCube5, t.lShipped = IFNULL(lShipped, t.lShipped), t.lActive = IFNULL(lActive, t.lActive), t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nShipmentUID = nShipmentUID;
 END$$
 CREATE PROCEDURE spl_SubCategory_DELETE(IN nSubCategoryUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nUpdateFacilityUID CHAR(36), INOUT retMsg TINYINT UNSIGNED, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -1186,6 +1197,7 @@ ELSEIF EXISTS (SELECT 1 FROM Accreditations r WHERE r.nFileUID = nFileUID AND r.
   OR EXISTS (SELECT 1 FROM ProblemReportFiles r WHERE r.nFileUID = nFileUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM ProcedureFiles r WHERE r.nFileUID = nFileUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM TemplateItems r WHERE r.nFileUID = nFileUID AND r.lDeleted = 0)
+  OR EXISTS (SELECT 1 FROM ToolAssignmentFiles r WHERE r.nFileUID = nFileUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM TypeFiles r WHERE r.nFileUID = nFileUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
   UPDATE Files t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nFileUID = nFileUID;
@@ -1647,7 +1659,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM AlertEvents t WHERE t.nAlertEventUID = nAlertEventUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE AlertEvents t SET t.lDeleted = -1 WHERE t.nAlertEventUID = nAlertEventUID;
+  UPDATE AlertEvents t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nAlertEventUID = nAlertEventUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -1655,7 +1667,7 @@ CREATE PROCEDURE spl_AlertEvents_INSERT(IN nAlertUID CHAR(36), IN nIntervalType 
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nAlertEventUID = UUID();
-INSERT INTO AlertEvents (nAlertEventUID, nIntervalType, cDayOfWeek, lActive, lDeleted, lApproved, lAdded) VALUES (nAlertEventUID, IFNULL(nIntervalType, ''), cDayOfWeek, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0));
+INSERT INTO AlertEvents (nAlertEventUID, nAlertUID, nIntervalType, nIntervalTarget, tDeliveryTime, tPriorRunTime, tNextRunTime, cDayOfWeek, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nAlertEventUID, IFNULL(nAlertUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nIntervalType, ''), nIntervalTarget, IFNULL(tDeliveryTime, NOW(3)), tPriorRunTime, IFNULL(tNextRunTime, NOW(3)), cDayOfWeek, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
 END$$
 CREATE PROCEDURE spl_AlertEvents_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -1670,14 +1682,14 @@ END$$
 CREATE PROCEDURE spl_AlertEvents_UPDATE(IN nAlertEventUID CHAR(36), IN nAlertUID CHAR(36), IN nIntervalType VARCHAR(10), IN nIntervalTarget INT, IN tDeliveryTime DATETIME(3), IN tPriorRunTime DATETIME(3), IN tNextRunTime DATETIME(3), IN cDayOfWeek VARCHAR(7), IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nUpdateFacilityUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-UPDATE AlertEvents t SET t.nIntervalType = IFNULL(nIntervalType, t.nIntervalType), t.cDayOfWeek = cDayOfWeek, t.lActive = IFNULL(lActive, t.lActive), t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded) WHERE t.nAlertEventUID = nAlertEventUID;
+UPDATE AlertEvents t SET t.nAlertUID = IFNULL(nAlertUID, t.nAlertUID), t.nIntervalType = IFNULL(nIntervalType, t.nIntervalType), t.nIntervalTarget = nIntervalTarget, t.tDeliveryTime = IFNULL(tDeliveryTime, t.tDeliveryTime), t.tPriorRunTime = tPriorRunTime, t.tNextRunTime = IFNULL(tNextRunTime, t.tNextRunTime), t.cDayOfWeek = cDayOfWeek, t.lActive = IFNULL(lActive, t.lActive), t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nAlertEventUID = nAlertEventUID;
 END$$
 CREATE PROCEDURE spl_AlertParameters_DELETE(IN nAlertParameterUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nUpdateFacilityUID CHAR(36), INOUT retMsg TINYINT UNSIGNED, OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM AlertParameters t WHERE t.nAlertParameterUID = nAlertParameterUID) THEN SET retMsg = 2;
 ELSE
-  DELETE t FROM AlertParameters t WHERE t.nAlertParameterUID = nAlertParameterUID;
+  UPDATE AlertParameters t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nAlertParameterUID = nAlertParameterUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -1691,7 +1703,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM ToolAssignmentFiles t WHERE t.nToolAssignmentFileUID = nToolAssignmentFileUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE ToolAssignmentFiles t SET t.lDeleted = -1, t.tUpdateTime = NOW(3) WHERE t.nToolAssignmentFileUID = nToolAssignmentFileUID;
+  UPDATE ToolAssignmentFiles t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nToolAssignmentFileUID = nToolAssignmentFileUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -1699,7 +1711,7 @@ CREATE PROCEDURE spl_ToolAssignmentFiles_INSERT(IN nToolAssignmentUID CHAR(36), 
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nToolAssignmentFileUID = UUID();
-INSERT INTO ToolAssignmentFiles (nToolAssignmentFileUID, lPrivate, lActive, lDeleted, lApproved, lAdded, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime) VALUES (nToolAssignmentFileUID, IFNULL(lPrivate, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), NOW(3), NOW(3), NOW(3), NOW(3));
+INSERT INTO ToolAssignmentFiles (nToolAssignmentFileUID, nToolAssignmentUID, nFileUID, lPrivate, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nToolAssignmentFileUID, IFNULL(nToolAssignmentUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nFileUID, '00000000-0000-0000-0000-000000000000'), IFNULL(lPrivate, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
 END$$
 CREATE PROCEDURE spl_ToolAssignmentFiles_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -1714,12 +1726,13 @@ END$$
 CREATE PROCEDURE spl_ToolAssignmentFiles_UPDATE(IN nToolAssignmentFileUID CHAR(36), IN nToolAssignmentUID CHAR(36), IN nFileUID CHAR(36), IN lPrivate INT, IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nUpdateFacilityUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-UPDATE ToolAssignmentFiles t SET t.lPrivate = IFNULL(lPrivate, t.lPrivate), t.lActive = IFNULL(lActive, t.lActive), t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded), t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nToolAssignmentFileUID = nToolAssignmentFileUID;
+UPDATE ToolAssignmentFiles t SET t.nToolAssignmentUID = IFNULL(nToolAssignmentUID, t.nToolAssignmentUID), t.nFileUID = IFNULL(nFileUID, t.nFileUID), t.lPrivate = IFNULL(lPrivate, t.lPrivate), t.lActive = IFNULL(lActive, t.lActive), t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nToolAssignmentFileUID = nToolAssignmentFileUID;
 END$$
 CREATE PROCEDURE spl_ToolAssignments_DELETE(IN nToolAssignmentUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nUpdateFacilityUID CHAR(36), INOUT retMsg TINYINT UNSIGNED, OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM ToolAssignments t WHERE t.nToolAssignmentUID = nToolAssignmentUID) THEN SET retMsg = 2;
+ELSEIF EXISTS (SELECT 1 FROM ToolAssignmentFiles r WHERE r.nToolAssignmentUID = nToolAssignmentUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
   UPDATE ToolAssignments t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nToolAssignmentUID = nToolAssignmentUID;
   SET retMsg = 0;
@@ -2248,7 +2261,7 @@ CREATE PROCEDURE spl_AuditLink_INSERT(IN cColumnName VARCHAR(50), IN cTableName 
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nAuditLinkUID = UUID();
-INSERT INTO AuditLink (nAuditLinkUID, cColumnName, cTableName, cReturnValue, mCustomSelect, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, tAddTime, tUpdateTime, tMobileTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nAuditLinkUID, IFNULL(cColumnName, ''), IFNULL(cTableName, ''), IFNULL(cReturnValue, ''), mCustomSelect, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO AuditLink (nAuditLinkUID, cColumnName, cTableName, cReturnValue, mCustomSelect, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nAuditLinkUID, IFNULL(cColumnName, ''), IFNULL(cTableName, ''), IFNULL(cReturnValue, ''), mCustomSelect, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
 END$$
 CREATE PROCEDURE spl_AuditLink_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2263,7 +2276,7 @@ END$$
 CREATE PROCEDURE spl_AuditLink_UPDATE(IN nAuditLinkUID CHAR(36), IN cColumnName VARCHAR(50), IN cTableName VARCHAR(50), IN cReturnValue VARCHAR(50), IN mCustomSelect LONGTEXT, IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nUpdateFacilityUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-UPDATE AuditLink t SET t.cColumnName = IFNULL(cColumnName, t.cColumnName), t.cTableName = IFNULL(cTableName, t.cTableName), t.cReturnValue = IFNULL(cReturnValue, t.cReturnValue), t.mCustomSelect = mCustomSelect, t.lActive = IFNULL(lActive, t.lActive), t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.tUpdateTime = NOW(3) WHERE t.nAuditLinkUID = nAuditLinkUID;
+UPDATE AuditLink t SET t.cColumnName = IFNULL(cColumnName, t.cColumnName), t.cTableName = IFNULL(cTableName, t.cTableName), t.cReturnValue = IFNULL(cReturnValue, t.cReturnValue), t.mCustomSelect = mCustomSelect, t.lActive = IFNULL(lActive, t.lActive), t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nAuditLinkUID = nAuditLinkUID;
 END$$
 CREATE PROCEDURE spl_AvailableComboData_DELETE(IN nAvailableComboDataUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nUpdateFacilityUID CHAR(36), INOUT retMsg TINYINT UNSIGNED, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2279,7 +2292,7 @@ CREATE PROCEDURE spl_AvailableComboData_INSERT(IN cText VARCHAR(50), IN cItemDat
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nAvailableComboDataUID = UUID();
-INSERT INTO AvailableComboData (nAvailableComboDataUID, cText, cItemData, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, tAddTime, tUpdateTime, tMobileTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nAvailableComboDataUID, IFNULL(cText, ''), cItemData, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO AvailableComboData (nAvailableComboDataUID, cText, cItemData, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nAvailableComboDataUID, IFNULL(cText, ''), cItemData, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
 END$$
 CREATE PROCEDURE spl_AvailableComboData_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2294,7 +2307,7 @@ END$$
 CREATE PROCEDURE spl_AvailableComboData_UPDATE(IN nAvailableComboDataUID CHAR(36), IN cText VARCHAR(50), IN cItemData VARCHAR(50), IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nUpdateFacilityUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-UPDATE AvailableComboData t SET t.cText = IFNULL(cText, t.cText), t.cItemData = cItemData, t.lActive = IFNULL(lActive, t.lActive), t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.tUpdateTime = NOW(3) WHERE t.nAvailableComboDataUID = nAvailableComboDataUID;
+UPDATE AvailableComboData t SET t.cText = IFNULL(cText, t.cText), t.cItemData = cItemData, t.lActive = IFNULL(lActive, t.lActive), t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nAvailableComboDataUID = nAvailableComboDataUID;
 END$$
 CREATE PROCEDURE spl_AvailableConfigTableColumns_DELETE(IN nAvailableConfigTableColumnUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nUpdateFacilityUID CHAR(36), INOUT retMsg TINYINT UNSIGNED, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2449,9 +2462,10 @@ CREATE PROCEDURE spl_Shipments_DELETE(IN nShipmentUID CHAR(36), IN nUpdateUserUI
 BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM Shipments t WHERE t.nShipmentUID = nShipmentUID) THEN SET retMsg = 2;
-ELSEIF EXISTS (SELECT 1 FROM Invoices r WHERE r.nShipmentUID = nShipmentUID AND r.lDeleted = 0) THEN SET retMsg = 1;
+ELSEIF EXISTS (SELECT 1 FROM Invoices r WHERE r.nShipmentUID = nShipmentUID AND r.lDeleted = 0)
+  OR EXISTS (SELECT 1 FROM ShipmentItems r WHERE r.nShipmentUID = nShipmentUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
-  UPDATE Shipments t SET t.lDeleted = -1 WHERE t.nShipmentUID = nShipmentUID;
+  UPDATE Shipments t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nShipmentUID = nShipmentUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -2459,7 +2473,7 @@ CREATE PROCEDURE spl_Shipments_INSERT(IN nFromUID CHAR(36), IN nToUID CHAR(36), 
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nShipmentUID = UUID();
-INSERT INTO Shipments (nShipmentUID, mFromAddress, mToAddress, mMarkFor, mNotes, cLocation, cShipFromLocation, cShipToLocation, cShipmentName, cShipmentType, cAppropriationData, cRequisitionNumber, cPriority, cAuthority, cShipMode, cDesignator, cIssuedBy, cReceivedBy, cTotalContainers1, cTotalContainers2, cTotalContainers3, cTotalContainers4, cTotalContainers5, cTypeContainers1, cTypeContainers2, cTypeContainers3, cTypeContainers4, cTypeContainers5, cContainerDesc1, cContainerDesc2, cContainerDesc3, cContainerDesc4, cContainerDesc5, cTotalWeight1, cTotalWeight2, cTotalWeight3, cTotalWeight4, cTotalWeight5, cTotalCube1, cTotalCube2, cTotalCube3, cTotalCube4, cTotalCube5, lShipped, lActive, lDeleted, lApproved, lAdded) VALUES (nShipmentUID, mFromAddress, mToAddress, mMarkFor, mNotes, cLocation, cShipFromLocation, cShipToLocation, cShipmentName, cShipmentType, cAppropriationData, cRequisitionNumber, cPriority, cAuthority, cShipMode, cDesignator, cIssuedBy, cReceivedBy, cTotalContainers1, cTotalContainers2, cTotalContainers3, cTotalContainers4, cTotalContainers5, cTypeContainers1, cTypeContainers2, cTypeContainers3, cTypeContainers4, cTypeContainers5, cContainerDesc1, cContainerDesc2, cContainerDesc3, cContainerDesc4, cContainerDesc5, cTotalWeight1, cTotalWeight2, cTotalWeight3, cTotalWeight4, cTotalWeight5, cTotalCube1, cTotalCube2, cTotalCube3, cTotalCube4, cTotalCube5, IFNULL(lShipped, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0));
+INSERT INTO Shipments (nShipmentUID, nFromUID, nToUID, nMarkForUID, nSheets, mFromAddress, mToAddress, mMarkFor, mNotes, tReceivedDate, tRequisitionDate, tRequiredDate, tShippedDate, cLocation, cShipFromLocation, cShipToLocation, cShipmentName, cShipmentType, cAppropriationData, cRequisitionNumber, cPriority, cAuthority, cShipMode, cDesignator, cIssuedBy, cReceivedBy, cTotalContainers1, cTotalContainers2, cTotalContainers3, cTotalContainers4, cTotalContainers5, cTypeContainers1, cTypeContainers2, cTypeContainers3, cTypeContainers4, cTypeContainers5, cContainerDesc1, cContainerDesc2, cContainerDesc3, cContainerDesc4, cContainerDesc5, cTotalWeight1, cTotalWeight2, cTotalWeight3, cTotalWeight4, cTotalWeight5, cTotalCube1, cTotalCube2, cTotalCube3, cTotalCube4, cTotalCube5, lShipped, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nShipmentUID, IFNULL(nFromUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nToUID, '00000000-0000-0000-0000-000000000000'), nMarkForUID, nSheets, mFromAddress, mToAddress, mMarkFor, mNotes, tReceivedDate, tRequisitionDate, tRequiredDate, tShippedDate, cLocation, cShipFromLocation, cShipToLocation, cShipmentName, cShipmentType, cAppropriationData, cRequisitionNumber, cPriority, cAuthority, cShipMode, cDesignator, cIssuedBy, cReceivedBy, cTotalContainers1, cTotalContainers2, cTotalContainers3, cTotalContainers4, cTotalContainers5, cTypeContainers1, cTypeContainers2, cTypeContainers3, cTypeContainers4, cTypeContainers5, cContainerDesc1, cContainerDesc2, cContainerDesc3, cContainerDesc4, cContainerDesc5, cTotalWeight1, cTotalWeight2, cTotalWeight3, cTotalWeight4, cTotalWeight5, cTotalCube1, cTotalCube2, cTotalCube3, cTotalCube4, cTotalCube5, IFNULL(lShipped, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
 END$$
 CREATE PROCEDURE spl_Shipments_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2569,24 +2583,24 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 SELECT t.* FROM PointUncertainties t WHERE t.nPointUncertaintyUID = nPointUncertaintyUID;
 END$$
-CREATE FUNCTION mvcGetUID(TableName VARCHAR(128)) RETURNS LONGTEXT READS SQL DATA
+CREATE FUNCTION mvcGetUID(TableName VARCHAR(50), Location VARCHAR(50), ShortNumber TINYINT(1), RecordID DECIMAL(18,0)) RETURNS LONGTEXT READS SQL DATA
 RETURN NULL$$
 CREATE PROCEDURE GetSearchColumnsForTable(IN TableName VARCHAR(128), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
 DO 0;
 END$$
-CREATE PROCEDURE sp_CheckAndDelete(IN TableName VARCHAR(128), OUT `RETURN_VALUE` INT)
+CREATE PROCEDURE sp_CheckAndDelete(IN MarkDeleted TINYINT(1), IN TableName VARCHAR(50), IN PrimaryKeyValue VARCHAR(50), IN IsPrimaryKeyString TINYINT(1), IN TableExceptions VARCHAR(200), IN ExceptDeletions TINYINT(1), IN FacilityUID VARCHAR(50), IN UpdateUserUID VARCHAR(50), IN UpdateTime VARCHAR(50), INOUT RetMsg TINYINT UNSIGNED, OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
 DO 0;
 END$$
-CREATE PROCEDURE sp_Export_Or_import_Table(IN TableName VARCHAR(128), OUT `RETURN_VALUE` INT)
+CREATE PROCEDURE sp_Export_Or_import_Table(IN dbName VARCHAR(30), IN tbName VARCHAR(30), IN filePath VARCHAR(80), IN cmode VARCHAR(6), IN sep VARCHAR(1), IN usr VARCHAR(30), IN pwd VARCHAR(30), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
 DO 0;
 END$$
-CREATE PROCEDURE sp_Generate_Excel_With_Columns(IN TableName VARCHAR(128), OUT `RETURN_VALUE` INT)
+CREATE PROCEDURE sp_Generate_Excel_With_Columns(IN db_name VARCHAR(100), IN table_name VARCHAR(100), IN file_name VARCHAR(100), IN connection_info VARCHAR(100), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
 DO 0;
@@ -2596,7 +2610,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 DO 0;
 END$$
-CREATE PROCEDURE spl_NextUID(IN TypeUID DECIMAL(18,2), OUT `RETURN_VALUE` INT)
+CREATE PROCEDURE spl_NextUID(IN TableName VARCHAR(50), IN LocationID VARCHAR(50), IN ShortNumber TINYINT(1), INOUT RetUID VARCHAR(50), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
 DO 0;
@@ -2645,7 +2659,7 @@ CREATE PROCEDURE spl_ShipmentItems_INSERT(IN nShipmentUID CHAR(36), IN nAssetUID
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nShipmentItemUID = UUID();
-INSERT INTO ShipmentItems (nShipmentItemUID, cNomenclature, cModelNumber, cSerialNumber, cBarcode, cNSN, cUnitofIssue, cSupplyAction, cTypeContainer, cContainerNumber, nUnitPrice, nTotalCost, nQuantity, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, tAddTime, tUpdateTime, tMobileTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nShipmentItemUID, cNomenclature, cModelNumber, cSerialNumber, cBarcode, cNSN, cUnitofIssue, cSupplyAction, cTypeContainer, cContainerNumber, IFNULL(nUnitPrice, 0), IFNULL(nTotalCost, 0), IFNULL(nQuantity, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO ShipmentItems (nShipmentItemUID, nShipmentUID, nAssetUID, cNomenclature, cModelNumber, cSerialNumber, cBarcode, cNSN, cUnitofIssue, cSupplyAction, cTypeContainer, cContainerNumber, nUnitPrice, nTotalCost, nQuantity, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nShipmentItemUID, nShipmentUID, nAssetUID, cNomenclature, cModelNumber, cSerialNumber, cBarcode, cNSN, cUnitofIssue, cSupplyAction, cTypeContainer, cContainerNumber, IFNULL(nUnitPrice, 0), IFNULL(nTotalCost, 0), IFNULL(nQuantity, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
 END$$
 CREATE PROCEDURE spl_ShipmentItems_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2660,7 +2674,7 @@ END$$
 CREATE PROCEDURE spl_ShipmentItems_UPDATE(IN nShipmentItemUID CHAR(36), IN nShipmentUID CHAR(36), IN nAssetUID CHAR(36), IN cNomenclature VARCHAR(50), IN cModelNumber VARCHAR(50), IN cSerialNumber VARCHAR(50), IN cBarcode VARCHAR(50), IN cNSN VARCHAR(50), IN cUnitofIssue VARCHAR(50), IN cSupplyAction VARCHAR(50), IN cTypeContainer VARCHAR(50), IN cContainerNumber VARCHAR(50), IN nUnitPrice DECIMAL(18,2), IN nTotalCost DECIMAL(18,2), IN nQuantity INT, IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nUpdateFacilityUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-UPDATE ShipmentItems t SET t.cNomenclature = cNomenclature, t.cModelNumber = cModelNumber, t.cSerialNumber = cSerialNumber, t.cBarcode = cBarcode, t.cNSN = cNSN, t.cUnitofIssue = cUnitofIssue, t.cSupplyAction = cSupplyAction, t.cTypeContainer = cTypeContainer, t.cContainerNumber = cContainerNumber, t.nUnitPrice = IFNULL(nUnitPrice, t.nUnitPrice), t.nTotalCost = IFNULL(nTotalCost, t.nTotalCost), t.nQuantity = IFNULL(nQuantity, t.nQuantity), t.lActive = IFNULL(lActive, t.lActive), t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.tUpdateTime = NOW(3) WHERE t.nShipmentItemUID = nShipmentItemUID;
+UPDATE ShipmentItems t SET t.nShipmentUID = nShipmentUID, t.nAssetUID = nAssetUID, t.cNomenclature = cNomenclature, t.cModelNumber = cModelNumber, t.cSerialNumber = cSerialNumber, t.cBarcode = cBarcode, t.cNSN = cNSN, t.cUnitofIssue = cUnitofIssue, t.cSupplyAction = cSupplyAction, t.cTypeContainer = cTypeContainer, t.cContainerNumber = cContainerNumber, t.nUnitPrice = IFNULL(nUnitPrice, t.nUnitPrice), t.nTotalCost = IFNULL(nTotalCost, t.nTotalCost), t.nQuantity = IFNULL(nQuantity, t.nQuantity), t.lActive = IFNULL(lActive, t.lActive), t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nShipmentItemUID = nShipmentItemUID;
 END$$
 CREATE PROCEDURE spl_Types_INSERT(IN nCategoryUID CHAR(36), IN nSubCategoryUID CHAR(36), IN nImageUID CHAR(36), IN nManufacturerUID CHAR(36), IN nItemCost DECIMAL(18,2), IN nReplacementCost DECIMAL(18,2), IN cModelNumber VARCHAR(50), IN cDescription VARCHAR(100), IN cPartNumber VARCHAR(50), IN cStockNumber VARCHAR(50), IN cAuthority VARCHAR(50), IN cClass VARCHAR(50), IN cFamily VARCHAR(50), IN cWeight VARCHAR(50), IN cWeightUOM VARCHAR(50), IN cDimension VARCHAR(50), IN cArea VARCHAR(50), IN mAccuracy LONGTEXT, IN mUncertaintyNotes LONGTEXT, IN mReceivingNotes LONGTEXT, IN mNotes LONGTEXT, IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nAddFacilityUID CHAR(36), IN nAddUserUID CHAR(36), IN nImportUID CHAR(36), INOUT nTypeUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2777,6 +2791,7 @@ SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM Users t WHERE t.nUserUID = nUserUID) THEN SET retMsg = 2;
 ELSEIF EXISTS (SELECT 1 FROM ApiTokens r WHERE r.nUserUID = nUserUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Contacts r WHERE r.nUserUID = nUserUID AND r.lDeleted = 0)
+  OR EXISTS (SELECT 1 FROM FacilityUserLink r WHERE r.nUserUID = nUserUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Labor r WHERE r.nUserUID = nUserUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM SecurityGroupMembers r WHERE r.nUserUID = nUserUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM UserPreferences r WHERE r.nUserUID = nUserUID AND r.lDeleted = 0) THEN SET retMsg = 1;
@@ -2874,7 +2889,7 @@ CREATE PROCEDURE spl_PointExLogicals_INSERT(IN nPointUID CHAR(36), IN lField001 
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nPointExLogicalUID = UUID();
-INSERT INTO PointExLogicals (nPointExLogicalUID, nPointUID, lField001, lField002, lField003, lField004, lField005, lField006, lField007, lField008, lField009, lField010, lField011, lField012, lField013, lField014, lField015, lField016, lField017, lField018, lField019, lField020, lField021, lField022, lField023, lField024, lField025, lField026, lField027, lField028, lField029, lField030, lField031, lField032, lField033, lField034, lField035, lField036, lField037, lField038, lField039, lField040, lField041, lField042, lField043, lField044, lField045, lField046, lField047, lField048, lField049, lField050, lField051, lField052, lField053, lField054, lField055, lField056, lField057, lField058, lField059, lField060, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPointExLogicalUID, nPointUID, lField001, lField002, lField003, lField004, lField005, lField006, lField007, lField008, lField009, lField010, lField011, lField012, lField013, lField014, lField015, lField016, lField017, lField018, lField019, lField020, lField021, lField022, lField023, lField024, lField025, lField026, lField027, lField028, lField029, lField030, lField031, lField032, lField033, lField034, lField035, lField036, lField037, lField038, lField039, lField040, lField041, lField042, lField043, lField044, lField045, lField046, lField047, lField048, lField049, lField050, lField051, lField052, lField053, lField054, lField055, lField056, lField057, lField058, lField059, lField060, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO PointExLogicals (nPointExLogicalUID, nPointUID, lField001, lField002, lField003, lField004, lField005, lField006, lField007, lField008, lField009, lField010, lField011, lField012, lField013, lField014, lField015, lField016, lField017, lField018, lField019, lField020, lField021, lField022, lField023, lField024, lField025, lField026, lField027, lField028, lField029, lField030, lField031, lField032, lField033, lField034, lField035, lField036, lField037, lField038, lField039, lField040, lField041, lField042, lField043, lField044, lField045, lField046, lField047, lField048, lField049, lField050, lField051, lField052, lField053, lField054, lField055, lField056, lField057, lField058, lField059, lField060, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPointExLogicalUID, IFNULL(nPointUID, '00000000-0000-0000-0000-000000000000'), lField001, lField002, lField003, lField004, lField005, lField006, lField007, lField008, lField009, lField010, lField011, lField012, lField013, lField014, lField015, lField016, lField017, lField018, lField019, lField020, lField021, lField022, lField023, lField024, lField025, lField026, lField027, lField028, lField029, lField030, lField031, lField032, lField033, lField034, lField035, lField036, lField037, lField038, lField039, lField040, lField041, lField042, lField043, lField044, lField045, lField046, lField047, lField048, lField049, lField050, lField051, lField052, lField053, lField054, lField055, lField056, lField057, lField058, lField059, lField060, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
 END$$
 CREATE PROCEDURE spl_PointExLogicals_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2914,6 +2929,7 @@ IF NOT EXISTS (SELECT 1 FROM Types t WHERE t.nTypeUID = nTypeUID) THEN SET retMs
 ELSEIF EXISTS (SELECT 1 FROM Assets r WHERE r.nTypeUID = nTypeUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM EstimateItems r WHERE r.nTypeUID = nTypeUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM ProblemReports r WHERE r.nTypeUID = nTypeUID AND r.lDeleted = 0)
+  OR EXISTS (SELECT 1 FROM ProcedureStandards r WHERE r.nTypeUID = nTypeUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM TypeFiles r WHERE r.nTypeUID = nTypeUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM TypePartsLink r WHERE r.nTypeUID = nTypeUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM TypeProcedureDefaults r WHERE r.nTypeUID = nTypeUID AND r.lDeleted = 0)
@@ -3029,12 +3045,12 @@ CREATE PROCEDURE spl_ProcedureStandards_INSERT(IN nProcedureUID CHAR(36), IN nTy
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nProcedureStandardUID = UUID();
-INSERT INTO ProcedureStandards (nProcedureStandardUID, nProcedureUID, nTypeUID, nImportUID, tSystemUpdateTime) VALUES (nProcedureStandardUID, nProcedureUID, nTypeUID, nImportUID, NOW(3));
+INSERT INTO ProcedureStandards (nProcedureStandardUID, nProcedureUID, nTypeUID, lAlternate, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nProcedureStandardUID, nProcedureUID, nTypeUID, IFNULL(lAlternate, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
 END$$
 CREATE PROCEDURE spl_ProcedureStandards_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-SELECT t.* FROM ProcedureStandards t;
+SELECT t.* FROM ProcedureStandards t WHERE IFNULL(includeInactive, 0) <> 0 OR (t.lActive <> 0 AND t.lDeleted = 0);
 END$$
 CREATE PROCEDURE spl_ProcedureStandards_RETRIEVE(IN nProcedureStandardUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
@@ -3044,14 +3060,14 @@ END$$
 CREATE PROCEDURE spl_ProcedureStandards_UPDATE(IN nProcedureStandardUID CHAR(36), IN nProcedureUID CHAR(36), IN nTypeUID CHAR(36), IN lAlternate INT, IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nUpdateFacilityUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-UPDATE ProcedureStandards t SET t.nProcedureUID = nProcedureUID, t.nTypeUID = nTypeUID, t.nImportUID = nImportUID, t.tSystemUpdateTime = NOW(3) WHERE t.nProcedureStandardUID = nProcedureStandardUID;
+UPDATE ProcedureStandards t SET t.nProcedureUID = nProcedureUID, t.nTypeUID = nTypeUID, t.lAlternate = IFNULL(lAlternate, t.lAlternate), t.lActive = IFNULL(lActive, t.lActive), t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nProcedureStandardUID = nProcedureStandardUID;
 END$$
 CREATE PROCEDURE spl_QuickNotes_DELETE(IN nQuickNoteUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nUpdateFacilityUID CHAR(36), INOUT retMsg TINYINT UNSIGNED, OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM QuickNotes t WHERE t.nQuickNoteUID = nQuickNoteUID) THEN SET retMsg = 2;
 ELSE
-  DELETE t FROM QuickNotes t WHERE t.nQuickNoteUID = nQuickNoteUID;
+  UPDATE QuickNotes t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nQuickNoteUID = nQuickNoteUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -3059,12 +3075,12 @@ CREATE PROCEDURE spl_QuickNotes_INSERT(IN cControl VARCHAR(100), IN cNoteName VA
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nQuickNoteUID = UUID();
-INSERT INTO QuickNotes (nQuickNoteUID, cControl, cNoteName, mNote, nImportUID, tSystemUpdateTime) VALUES (nQuickNoteUID, IFNULL(cControl, ''), IFNULL(cNoteName, ''), IFNULL(mNote, ''), nImportUID, NOW(3));
+INSERT INTO QuickNotes (nQuickNoteUID, cControl, cNoteName, mNote, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nQuickNoteUID, IFNULL(cControl, ''), IFNULL(cNoteName, ''), IFNULL(mNote, ''), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
 END$$
 CREATE PROCEDURE spl_QuickNotes_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-SELECT t.* FROM QuickNotes t;
+SELECT t.* FROM QuickNotes t WHERE IFNULL(includeInactive, 0) <> 0 OR (t.lActive <> 0 AND t.lDeleted = 0);
 END$$
 CREATE PROCEDURE spl_QuickNotes_RETRIEVE(IN nQuickNoteUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
@@ -3074,7 +3090,7 @@ END$$
 CREATE PROCEDURE spl_QuickNotes_UPDATE(IN nQuickNoteUID CHAR(36), IN cControl VARCHAR(100), IN cNoteName VARCHAR(100), IN mNote LONGTEXT, IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nUpdateFacilityUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-UPDATE QuickNotes t SET t.cControl = IFNULL(cControl, t.cControl), t.cNoteName = IFNULL(cNoteName, t.cNoteName), t.mNote = IFNULL(mNote, t.mNote), t.nImportUID = nImportUID, t.tSystemUpdateTime = NOW(3) WHERE t.nQuickNoteUID = nQuickNoteUID;
+UPDATE QuickNotes t SET t.cControl = IFNULL(cControl, t.cControl), t.cNoteName = IFNULL(cNoteName, t.cNoteName), t.mNote = IFNULL(mNote, t.mNote), t.lActive = IFNULL(lActive, t.lActive), t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nQuickNoteUID = nQuickNoteUID;
 END$$
 CREATE PROCEDURE spl_Security_DELETE(IN nSecurityUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nUpdateFacilityUID CHAR(36), INOUT retMsg TINYINT UNSIGNED, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -3160,12 +3176,12 @@ CREATE PROCEDURE spl_AlertParameters_INSERT(IN nAlertUID CHAR(36), IN nAlertReci
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nAlertParameterUID = UUID();
-INSERT INTO AlertParameters (nAlertParameterUID, nImportUID, tSystemUpdateTime) VALUES (nAlertParameterUID, nImportUID, NOW(3));
+INSERT INTO AlertParameters (nAlertParameterUID, nAlertUID, nAlertRecipientUID, nAlertParameterSheetUID, cName, cValue, cType, lAcceptsMultipleValues, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nAlertParameterUID, nAlertUID, nAlertRecipientUID, nAlertParameterSheetUID, IFNULL(cName, ''), IFNULL(cValue, ''), IFNULL(cType, ''), IFNULL(lAcceptsMultipleValues, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
 END$$
 CREATE PROCEDURE spl_AlertParameters_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-SELECT t.* FROM AlertParameters t;
+SELECT t.* FROM AlertParameters t WHERE IFNULL(includeInactive, 0) <> 0 OR (t.lActive <> 0 AND t.lDeleted = 0);
 END$$
 CREATE PROCEDURE spl_AlertParameters_RETRIEVE(IN nAlertParameterUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
@@ -3175,13 +3191,14 @@ END$$
 CREATE PROCEDURE spl_AlertParameters_UPDATE(IN nAlertParameterUID CHAR(36), IN nAlertUID CHAR(36), IN nAlertRecipientUID CHAR(36), IN nAlertParameterSheetUID CHAR(36), IN cName VARCHAR(50), IN cValue VARCHAR(50), IN cType VARCHAR(50), IN lAcceptsMultipleValues INT, IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nUpdateFacilityUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-UPDATE AlertParameters t SET t.nImportUID = nImportUID, t.tSystemUpdateTime = NOW(3) WHERE t.nAlertParameterUID = nAlertParameterUID;
+UPDATE AlertParameters t SET t.nAlertUID = nAlertUID, t.nAlertRecipientUID = nAlertRecipientUID, t.nAlertParameterSheetUID = nAlertParameterSheetUID, t.cName = IFNULL(cName, t.cName), t.cValue = IFNULL(cValue, t.cValue), t.cType = IFNULL(cType, t.cType), t.lAcceptsMultipleValues = IFNULL(lAcceptsMultipleValues, t.lAcceptsMultipleValues), t.lActive = IFNULL(lActive, t.lActive), t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nAlertParameterUID = nAlertParameterUID;
 END$$
 CREATE PROCEDURE spl_AlertParameterSheet_DELETE(IN nAlertParameterSheetUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nUpdateFacilityUID CHAR(36), INOUT retMsg TINYINT UNSIGNED, OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM AlertParameterSheet t WHERE t.nAlertParameterSheetUID = nAlertParameterSheetUID) THEN SET retMsg = 2;
-ELSEIF EXISTS (SELECT 1 FROM Alerts r WHERE r.nAlertParameterSheetUID = nAlertParameterSheetUID AND r.lDeleted = 0) THEN SET retMsg = 1;
+ELSEIF EXISTS (SELECT 1 FROM AlertParameters r WHERE r.nAlertParameterSheetUID = nAlertParameterSheetUID AND r.lDeleted = 0)
+  OR EXISTS (SELECT 1 FROM Alerts r WHERE r.nAlertParameterSheetUID = nAlertParameterSheetUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
   UPDATE AlertParameterSheet t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nAlertParameterSheetUID = nAlertParameterSheetUID;
   SET retMsg = 0;
@@ -3212,6 +3229,7 @@ CREATE PROCEDURE spl_AlertRecipients_DELETE(IN nAlertRecipientUID CHAR(36), IN n
 BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM AlertRecipients t WHERE t.nAlertRecipientUID = nAlertRecipientUID) THEN SET retMsg = 2;
+ELSEIF EXISTS (SELECT 1 FROM AlertParameters r WHERE r.nAlertRecipientUID = nAlertRecipientUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
   UPDATE AlertRecipients t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nAlertRecipientUID = nAlertRecipientUID;
   SET retMsg = 0;
@@ -3242,7 +3260,9 @@ CREATE PROCEDURE spl_Alerts_DELETE(IN nAlertUID CHAR(36), IN nUpdateUserUID CHAR
 BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM Alerts t WHERE t.nAlertUID = nAlertUID) THEN SET retMsg = 2;
-ELSEIF EXISTS (SELECT 1 FROM AlertRecipients r WHERE r.nAlertUID = nAlertUID AND r.lDeleted = 0) THEN SET retMsg = 1;
+ELSEIF EXISTS (SELECT 1 FROM AlertEvents r WHERE r.nAlertUID = nAlertUID AND r.lDeleted = 0)
+  OR EXISTS (SELECT 1 FROM AlertParameters r WHERE r.nAlertUID = nAlertUID AND r.lDeleted = 0)
+  OR EXISTS (SELECT 1 FROM AlertRecipients r WHERE r.nAlertUID = nAlertUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
   UPDATE Alerts t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nAlertUID = nAlertUID;
   SET retMsg = 0;
@@ -3365,7 +3385,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM ProcedureStandards t WHERE t.nProcedureStandardUID = nProcedureStandardUID) THEN SET retMsg = 2;
 ELSE
-  DELETE t FROM ProcedureStandards t WHERE t.nProcedureStandardUID = nProcedureStandardUID;
+  UPDATE ProcedureStandards t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nProcedureStandardUID = nProcedureStandardUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -3608,7 +3628,7 @@ CREATE PROCEDURE spl_ConfigFiles_INSERT(IN iFile LONGBLOB, IN cMd5 VARCHAR(32), 
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nConfigFileUID = UUID();
-INSERT INTO ConfigFiles (nConfigFileUID, cMd5, cFileType, cFileName, cComputerName, cWorkstationName, mNotes, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nConfigFileUID, cMd5, cFileType, IFNULL(cFileName, ''), IFNULL(cComputerName, ''), IFNULL(cWorkstationName, ''), mNotes, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO ConfigFiles (nConfigFileUID, iFile, cMd5, cFileType, cFileName, cComputerName, cWorkstationName, mNotes, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nConfigFileUID, iFile, cMd5, cFileType, IFNULL(cFileName, ''), IFNULL(cComputerName, ''), IFNULL(cWorkstationName, ''), mNotes, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
 END$$
 CREATE PROCEDURE spl_ConfigFiles_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -3623,7 +3643,7 @@ END$$
 CREATE PROCEDURE spl_ConfigFiles_UPDATE(IN nConfigFileUID CHAR(36), IN iFile LONGBLOB, IN cMd5 VARCHAR(32), IN cFileType VARCHAR(50), IN cFileName VARCHAR(150), IN cComputerName VARCHAR(50), IN cWorkstationName VARCHAR(50), IN mNotes LONGTEXT, IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nUpdateFacilityUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-UPDATE ConfigFiles t SET t.cMd5 = cMd5, t.cFileType = cFileType, t.cFileName = IFNULL(cFileName, t.cFileName), t.cComputerName = IFNULL(cComputerName, t.cComputerName), t.cWorkstationName = IFNULL(cWorkstationName, t.cWorkstationName), t.mNotes = mNotes, t.lActive = IFNULL(lActive, t.lActive), t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nConfigFileUID = nConfigFileUID;
+UPDATE ConfigFiles t SET t.iFile = iFile, t.cMd5 = cMd5, t.cFileType = cFileType, t.cFileName = IFNULL(cFileName, t.cFileName), t.cComputerName = IFNULL(cComputerName, t.cComputerName), t.cWorkstationName = IFNULL(cWorkstationName, t.cWorkstationName), t.mNotes = mNotes, t.lActive = IFNULL(lActive, t.lActive), t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nConfigFileUID = nConfigFileUID;
 END$$
 CREATE PROCEDURE spl_Translations_DELETE(IN nTranslationUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nUpdateFacilityUID CHAR(36), INOUT retMsg TINYINT UNSIGNED, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -3853,7 +3873,7 @@ CREATE PROCEDURE spl_FacilityUserLink_INSERT(IN nFacilityUID CHAR(36), IN nUserU
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nFacilityUserLinkUID = UUID();
-INSERT INTO FacilityUserLink (nFacilityUserLinkUID, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nFacilityUserLinkUID, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO FacilityUserLink (nFacilityUserLinkUID, nFacilityUID, nUserUID, lDefault, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nFacilityUserLinkUID, IFNULL(nFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(lDefault, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
 END$$
 CREATE PROCEDURE spl_FacilityUserLink_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -3868,7 +3888,7 @@ END$$
 CREATE PROCEDURE spl_FacilityUserLink_UPDATE(IN nFacilityUserLinkUID CHAR(36), IN nFacilityUID CHAR(36), IN nUserUID CHAR(36), IN lDefault INT, IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nUpdateFacilityUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-UPDATE FacilityUserLink t SET t.lActive = IFNULL(lActive, t.lActive), t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nFacilityUserLinkUID = nFacilityUserLinkUID;
+UPDATE FacilityUserLink t SET t.nFacilityUID = IFNULL(nFacilityUID, t.nFacilityUID), t.nUserUID = IFNULL(nUserUID, t.nUserUID), t.lDefault = IFNULL(lDefault, t.lDefault), t.lActive = IFNULL(lActive, t.lActive), t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nFacilityUserLinkUID = nFacilityUserLinkUID;
 END$$
 CREATE PROCEDURE spl_Formats_DELETE(IN nFormatUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nUpdateFacilityUID CHAR(36), INOUT retMsg TINYINT UNSIGNED, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -3883,7 +3903,7 @@ CREATE PROCEDURE spl_Formats_INSERT(IN cFormatUI VARCHAR(50), IN nScale INT, IN 
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nFormatUID = UUID();
-INSERT INTO Formats (nFormatUID, nScale, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nFormatUID, IFNULL(nScale, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO Formats (nFormatUID, cFormatUI, nScale, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nFormatUID, IFNULL(cFormatUI, ''), IFNULL(nScale, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
 END$$
 CREATE PROCEDURE spl_Formats_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -3898,7 +3918,7 @@ END$$
 CREATE PROCEDURE spl_Formats_UPDATE(IN nFormatUID CHAR(36), IN cFormatUI VARCHAR(50), IN nScale INT, IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nUpdateFacilityUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-UPDATE Formats t SET t.nScale = IFNULL(nScale, t.nScale), t.lActive = IFNULL(lActive, t.lActive), t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nFormatUID = nFormatUID;
+UPDATE Formats t SET t.cFormatUI = IFNULL(cFormatUI, t.cFormatUI), t.nScale = IFNULL(nScale, t.nScale), t.lActive = IFNULL(lActive, t.lActive), t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nFormatUID = nFormatUID;
 END$$
 CREATE PROCEDURE spl_Help_DELETE(IN nHelpUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nUpdateFacilityUID CHAR(36), INOUT retMsg TINYINT UNSIGNED, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -4075,6 +4095,7 @@ ELSEIF EXISTS (SELECT 1 FROM CallSheetResults r WHERE r.nProcedureUID = nProcedu
   OR EXISTS (SELECT 1 FROM ProblemReports r WHERE r.nProcedureUID = nProcedureUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM ProcedureFiles r WHERE r.nProcedureUID = nProcedureUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM ProcedurePartDefaults r WHERE r.nProcedureUID = nProcedureUID AND r.lDeleted = 0)
+  OR EXISTS (SELECT 1 FROM ProcedureStandards r WHERE r.nProcedureUID = nProcedureUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM TypeProcedureDefaults r WHERE r.nProcedureUID = nProcedureUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
   UPDATE Procedures t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nProcedureUID = nProcedureUID;

@@ -107,16 +107,52 @@ CREATE TABLE AlertEngineConfig (
   PRIMARY KEY (nAlertEngineConfigUID)
 ) ENGINE=InnoDB ROW_FORMAT=DYNAMIC;
 CREATE TABLE AlertEvents (
+  nAlertEventUID CHAR(36) NOT NULL,
+  nAlertUID CHAR(36) NOT NULL,
   nIntervalType VARCHAR(10) NOT NULL,
+  nIntervalTarget INT NULL,
+  tDeliveryTime DATETIME(3) NOT NULL,
+  tPriorRunTime DATETIME(3) NULL,
+  tNextRunTime DATETIME(3) NOT NULL,
   cDayOfWeek VARCHAR(7) NULL,
   lActive INT NOT NULL,
   lDeleted INT NOT NULL,
   lApproved INT NOT NULL,
-  lAdded INT NOT NULL
+  lAdded INT NOT NULL,
+  nAddFacilityUID CHAR(36) NOT NULL,
+  nAddUserUID CHAR(36) NOT NULL,
+  tAddTime DATETIME(3) NOT NULL,
+  nUpdateFacilityUID CHAR(36) NOT NULL,
+  nUpdateUserUID CHAR(36) NOT NULL,
+  tUpdateTime DATETIME(3) NOT NULL,
+  tMobileTime DATETIME(3) NOT NULL,
+  tSystemUpdateTime DATETIME(3) NULL,
+  nImportUID CHAR(36) NULL,
+  PRIMARY KEY (nAlertEventUID)
 ) ENGINE=InnoDB ROW_FORMAT=DYNAMIC;
 CREATE TABLE AlertParameters (
+  nAlertParameterUID CHAR(36) NOT NULL,
+  nAlertUID CHAR(36) NULL,
+  nAlertRecipientUID CHAR(36) NULL,
+  nAlertParameterSheetUID CHAR(36) NULL,
+  cName VARCHAR(50) NOT NULL,
+  cValue VARCHAR(50) NOT NULL,
+  cType VARCHAR(50) NOT NULL,
+  lAcceptsMultipleValues INT NOT NULL,
+  lActive INT NOT NULL,
+  lDeleted INT NOT NULL,
+  lApproved INT NOT NULL,
+  lAdded INT NOT NULL,
+  nAddFacilityUID CHAR(36) NOT NULL,
+  nAddUserUID CHAR(36) NOT NULL,
+  tAddTime DATETIME(3) NOT NULL,
+  nUpdateFacilityUID CHAR(36) NOT NULL,
+  nUpdateUserUID CHAR(36) NOT NULL,
+  tUpdateTime DATETIME(3) NOT NULL,
+  tMobileTime DATETIME(3) NOT NULL,
   tSystemUpdateTime DATETIME(3) NULL,
-  nImportUID CHAR(36) NULL
+  nImportUID CHAR(36) NULL,
+  PRIMARY KEY (nAlertParameterUID)
 ) ENGINE=InnoDB ROW_FORMAT=DYNAMIC;
 CREATE TABLE AlertParameterSheet (
   nAlertParameterSheetUID CHAR(36) NOT NULL,
@@ -430,6 +466,7 @@ CREATE TABLE AssetServices (
   PRIMARY KEY (nAssetServiceUID)
 ) ENGINE=InnoDB ROW_FORMAT=DYNAMIC;
 CREATE TABLE AuditLink (
+  nAuditLinkUID CHAR(36) NOT NULL,
   cColumnName VARCHAR(50) NOT NULL,
   cTableName VARCHAR(50) NOT NULL,
   cReturnValue VARCHAR(50) NOT NULL,
@@ -444,9 +481,13 @@ CREATE TABLE AuditLink (
   nUpdateFacilityUID CHAR(36) NOT NULL,
   nUpdateUserUID CHAR(36) NOT NULL,
   tUpdateTime DATETIME(3) NOT NULL,
-  tMobileTime DATETIME(3) NOT NULL
+  tMobileTime DATETIME(3) NOT NULL,
+  tSystemUpdateTime DATETIME(3) NULL,
+  nImportUID CHAR(36) NULL,
+  PRIMARY KEY (nAuditLinkUID)
 ) ENGINE=InnoDB ROW_FORMAT=DYNAMIC;
 CREATE TABLE AvailableComboData (
+  nAvailableComboDataUID CHAR(36) NOT NULL,
   cText VARCHAR(50) NOT NULL,
   cItemData VARCHAR(50) NULL,
   lActive INT NOT NULL,
@@ -459,7 +500,10 @@ CREATE TABLE AvailableComboData (
   nUpdateFacilityUID CHAR(36) NOT NULL,
   nUpdateUserUID CHAR(36) NOT NULL,
   tUpdateTime DATETIME(3) NOT NULL,
-  tMobileTime DATETIME(3) NOT NULL
+  tMobileTime DATETIME(3) NOT NULL,
+  tSystemUpdateTime DATETIME(3) NULL,
+  nImportUID CHAR(36) NULL,
+  PRIMARY KEY (nAvailableComboDataUID)
 ) ENGINE=InnoDB ROW_FORMAT=DYNAMIC;
 CREATE TABLE AvailableConfigTableColumns (
   nAvailableConfigTableColumnUID CHAR(36) NOT NULL,
@@ -528,7 +572,8 @@ CREATE TABLE CallSheetAttributes (
   cFileType VARCHAR(50) NULL,
   cFileName VARCHAR(50) NULL,
   cFilePath VARCHAR(50) NULL,
-  lActive LONGBLOB NULL,
+  iFile LONGBLOB NULL,
+  lActive INT NOT NULL,
   lDeleted INT NOT NULL,
   lApproved INT NOT NULL,
   lAdded INT NOT NULL,
@@ -1086,6 +1131,7 @@ CREATE TABLE ComboDataLink (
 ) ENGINE=InnoDB ROW_FORMAT=DYNAMIC;
 CREATE TABLE ConfigFiles (
   nConfigFileUID CHAR(36) NOT NULL,
+  iFile LONGBLOB NULL,
   cMd5 VARCHAR(32) NULL,
   cFileType VARCHAR(50) NULL,
   cFileName VARCHAR(150) NOT NULL,
@@ -1104,6 +1150,7 @@ CREATE TABLE ConfigFiles (
   tUpdateTime DATETIME(3) NOT NULL,
   tMobileTime DATETIME(3) NOT NULL,
   tSystemUpdateTime DATETIME(3) NULL,
+  nImportUID CHAR(36) NULL,
   PRIMARY KEY (nConfigFileUID)
 ) ENGINE=InnoDB ROW_FORMAT=DYNAMIC;
 CREATE TABLE ConfigTableColumns (
@@ -1574,6 +1621,10 @@ CREATE TABLE FacilityJobLink (
   PRIMARY KEY (nFacilityJobLinkUID)
 ) ENGINE=InnoDB ROW_FORMAT=DYNAMIC;
 CREATE TABLE FacilityUserLink (
+  nFacilityUserLinkUID CHAR(36) NOT NULL,
+  nFacilityUID CHAR(36) NOT NULL,
+  nUserUID CHAR(36) NOT NULL,
+  lDefault INT NOT NULL,
   lActive INT NOT NULL,
   lDeleted INT NOT NULL,
   lApproved INT NOT NULL,
@@ -1586,7 +1637,8 @@ CREATE TABLE FacilityUserLink (
   tUpdateTime DATETIME(3) NOT NULL,
   tMobileTime DATETIME(3) NOT NULL,
   tSystemUpdateTime DATETIME(3) NULL,
-  nImportUID CHAR(36) NULL
+  nImportUID CHAR(36) NULL,
+  PRIMARY KEY (nFacilityUserLinkUID)
 ) ENGINE=InnoDB ROW_FORMAT=DYNAMIC;
 CREATE TABLE Files (
   nFileUID CHAR(36) NOT NULL,
@@ -1618,6 +1670,8 @@ CREATE TABLE Files (
   PRIMARY KEY (nFileUID)
 ) ENGINE=InnoDB ROW_FORMAT=DYNAMIC;
 CREATE TABLE Formats (
+  nFormatUID CHAR(36) NOT NULL,
+  cFormatUI VARCHAR(50) NOT NULL,
   nScale INT NOT NULL,
   lActive INT NOT NULL,
   lDeleted INT NOT NULL,
@@ -1631,7 +1685,8 @@ CREATE TABLE Formats (
   tUpdateTime DATETIME(3) NOT NULL,
   tMobileTime DATETIME(3) NOT NULL,
   tSystemUpdateTime DATETIME(3) NULL,
-  nImportUID CHAR(36) NULL
+  nImportUID CHAR(36) NULL,
+  PRIMARY KEY (nFormatUID)
 ) ENGINE=InnoDB ROW_FORMAT=DYNAMIC;
 CREATE TABLE Help (
   nHelpUID CHAR(36) NOT NULL,
@@ -2355,7 +2410,7 @@ CREATE TABLE PointAmbients (
 ) ENGINE=InnoDB ROW_FORMAT=DYNAMIC;
 CREATE TABLE PointExLogicals (
   nPointExLogicalUID CHAR(36) NOT NULL,
-  nPointUID CHAR(36) NULL,
+  nPointUID CHAR(36) NOT NULL,
   lField001 INT NULL,
   lField002 INT NULL,
   lField003 INT NULL,
@@ -2416,33 +2471,55 @@ CREATE TABLE PointExLogicals (
   lField058 INT NULL,
   lField059 INT NULL,
   lField060 INT NULL,
-  lActive INT NULL,
-  lDeleted INT NULL,
-  lApproved INT NULL,
-  lAdded INT NULL,
-  nUpdateFacilityUID CHAR(36) NULL,
-  nUpdateUserUID CHAR(36) NULL,
-  nImportUID CHAR(36) NULL,
-  nAddFacilityUID CHAR(36) NULL,
-  nAddUserUID CHAR(36) NULL,
-  tAddTime DATETIME(3) NULL,
-  tUpdateTime DATETIME(3) NULL,
-  tMobileTime DATETIME(3) NULL,
+  lActive INT NOT NULL,
+  lDeleted INT NOT NULL,
+  lApproved INT NOT NULL,
+  lAdded INT NOT NULL,
+  nAddFacilityUID CHAR(36) NOT NULL,
+  nAddUserUID CHAR(36) NOT NULL,
+  tAddTime DATETIME(3) NOT NULL,
+  nUpdateFacilityUID CHAR(36) NOT NULL,
+  nUpdateUserUID CHAR(36) NOT NULL,
+  tUpdateTime DATETIME(3) NOT NULL,
+  tMobileTime DATETIME(3) NOT NULL,
   tSystemUpdateTime DATETIME(3) NULL,
+  nImportUID CHAR(36) NULL,
   PRIMARY KEY (nPointExLogicalUID)
 ) ENGINE=InnoDB ROW_FORMAT=DYNAMIC;
 CREATE TABLE PointExNumerics (
   nField050 DOUBLE NULL,
+  nField050UnitUID CHAR(36) NULL,
+  nField050FormatUID CHAR(36) NULL,
   nField051 DOUBLE NULL,
+  nField051UnitUID CHAR(36) NULL,
+  nField051FormatUID CHAR(36) NULL,
   nField052 DOUBLE NULL,
+  nField052UnitUID CHAR(36) NULL,
+  nField052FormatUID CHAR(36) NULL,
   nField053 DOUBLE NULL,
+  nField053UnitUID CHAR(36) NULL,
+  nField053FormatUID CHAR(36) NULL,
   nField054 DOUBLE NULL,
+  nField054UnitUID CHAR(36) NULL,
+  nField054FormatUID CHAR(36) NULL,
   nField055 DOUBLE NULL,
+  nField055UnitUID CHAR(36) NULL,
+  nField055FormatUID CHAR(36) NULL,
   nField056 DOUBLE NULL,
+  nField056UnitUID CHAR(36) NULL,
+  nField056FormatUID CHAR(36) NULL,
   nField057 DOUBLE NULL,
+  nField057UnitUID CHAR(36) NULL,
+  nField057FormatUID CHAR(36) NULL,
   nField058 DOUBLE NULL,
+  nField058UnitUID CHAR(36) NULL,
+  nField058FormatUID CHAR(36) NULL,
   nField059 DOUBLE NULL,
+  nField059UnitUID CHAR(36) NULL,
+  nField059FormatUID CHAR(36) NULL,
   nField060 DOUBLE NULL,
+  nField060UnitUID CHAR(36) NULL,
+  nField060FormatUID CHAR(36) NULL,
   lActive INT NOT NULL,
   lDeleted INT NOT NULL,
   lApproved INT NOT NULL,
@@ -2511,21 +2588,53 @@ CREATE TABLE PointExNumerics (
   nField002 DOUBLE NULL,
   nField002UnitUID CHAR(36) NULL,
   nField002FormatUID CHAR(36) NULL,
+  nField034UnitUID CHAR(36) NULL,
+  nField034FormatUID CHAR(36) NULL,
   nField035 DOUBLE NULL,
+  nField035UnitUID CHAR(36) NULL,
+  nField035FormatUID CHAR(36) NULL,
   nField036 DOUBLE NULL,
+  nField036UnitUID CHAR(36) NULL,
+  nField036FormatUID CHAR(36) NULL,
   nField037 DOUBLE NULL,
+  nField037UnitUID CHAR(36) NULL,
+  nField037FormatUID CHAR(36) NULL,
   nField038 DOUBLE NULL,
+  nField038UnitUID CHAR(36) NULL,
+  nField038FormatUID CHAR(36) NULL,
   nField039 DOUBLE NULL,
+  nField039UnitUID CHAR(36) NULL,
+  nField039FormatUID CHAR(36) NULL,
   nField040 DOUBLE NULL,
+  nField040UnitUID CHAR(36) NULL,
+  nField040FormatUID CHAR(36) NULL,
   nField041 DOUBLE NULL,
+  nField041UnitUID CHAR(36) NULL,
+  nField041FormatUID CHAR(36) NULL,
   nField042 DOUBLE NULL,
+  nField042UnitUID CHAR(36) NULL,
+  nField042FormatUID CHAR(36) NULL,
   nField043 DOUBLE NULL,
+  nField043UnitUID CHAR(36) NULL,
+  nField043FormatUID CHAR(36) NULL,
   nField044 DOUBLE NULL,
+  nField044UnitUID CHAR(36) NULL,
+  nField044FormatUID CHAR(36) NULL,
   nField045 DOUBLE NULL,
+  nField045UnitUID CHAR(36) NULL,
+  nField045FormatUID CHAR(36) NULL,
   nField046 DOUBLE NULL,
+  nField046UnitUID CHAR(36) NULL,
+  nField046FormatUID CHAR(36) NULL,
   nField047 DOUBLE NULL,
+  nField047UnitUID CHAR(36) NULL,
+  nField047FormatUID CHAR(36) NULL,
   nField048 DOUBLE NULL,
+  nField048UnitUID CHAR(36) NULL,
+  nField048FormatUID CHAR(36) NULL,
   nField049 DOUBLE NULL,
+  nField049UnitUID CHAR(36) NULL,
+  nField049FormatUID CHAR(36) NULL,
   nField003 DOUBLE NULL,
   nField003UnitUID CHAR(36) NULL,
   nField003FormatUID CHAR(36) NULL,
@@ -3287,10 +3396,24 @@ CREATE TABLE Procedures (
   PRIMARY KEY (nProcedureUID)
 ) ENGINE=InnoDB ROW_FORMAT=DYNAMIC;
 CREATE TABLE ProcedureStandards (
+  nProcedureStandardUID CHAR(36) NOT NULL,
   nProcedureUID CHAR(36) NULL,
   nTypeUID CHAR(36) NULL,
+  lAlternate INT NOT NULL,
+  lActive INT NOT NULL,
+  lDeleted INT NOT NULL,
+  lApproved INT NOT NULL,
+  lAdded INT NOT NULL,
+  nAddFacilityUID CHAR(36) NOT NULL,
+  nAddUserUID CHAR(36) NOT NULL,
+  tAddTime DATETIME(3) NOT NULL,
+  nUpdateFacilityUID CHAR(36) NOT NULL,
+  nUpdateUserUID CHAR(36) NOT NULL,
+  tUpdateTime DATETIME(3) NOT NULL,
+  tMobileTime DATETIME(3) NOT NULL,
   tSystemUpdateTime DATETIME(3) NULL,
-  nImportUID CHAR(36) NULL
+  nImportUID CHAR(36) NULL,
+  PRIMARY KEY (nProcedureStandardUID)
 ) ENGINE=InnoDB ROW_FORMAT=DYNAMIC;
 CREATE TABLE PromptColumns (
   nPromptColumnUID CHAR(36) NOT NULL,
@@ -3393,11 +3516,24 @@ CREATE TABLE PromptTypes (
   PRIMARY KEY (nPromptTypeUID)
 ) ENGINE=InnoDB ROW_FORMAT=DYNAMIC;
 CREATE TABLE QuickNotes (
+  nQuickNoteUID CHAR(36) NOT NULL,
   cControl VARCHAR(100) NOT NULL,
   cNoteName VARCHAR(100) NOT NULL,
   mNote LONGTEXT NOT NULL,
+  lActive INT NOT NULL,
+  lDeleted INT NOT NULL,
+  lApproved INT NOT NULL,
+  lAdded INT NOT NULL,
+  nAddFacilityUID CHAR(36) NOT NULL,
+  nAddUserUID CHAR(36) NOT NULL,
+  tAddTime DATETIME(3) NOT NULL,
+  nUpdateFacilityUID CHAR(36) NOT NULL,
+  nUpdateUserUID CHAR(36) NOT NULL,
+  tUpdateTime DATETIME(3) NOT NULL,
+  tMobileTime DATETIME(3) NOT NULL,
   tSystemUpdateTime DATETIME(3) NULL,
-  nImportUID CHAR(36) NULL
+  nImportUID CHAR(36) NULL,
+  PRIMARY KEY (nQuickNoteUID)
 ) ENGINE=InnoDB ROW_FORMAT=DYNAMIC;
 CREATE TABLE Security (
   nSecurityUID CHAR(36) NOT NULL,
@@ -3439,6 +3575,7 @@ CREATE TABLE SecurityGroupFieldLinks (
   PRIMARY KEY (nSecurityGroupFieldLinkUID)
 ) ENGINE=InnoDB ROW_FORMAT=DYNAMIC;
 CREATE TABLE SecurityGroupMembers (
+  nSecurityGroupMemberUID CHAR(36) NOT NULL,
   nSecurityGroupUID CHAR(36) NOT NULL,
   nUserUID CHAR(36) NOT NULL,
   lActive INT NOT NULL,
@@ -3453,7 +3590,8 @@ CREATE TABLE SecurityGroupMembers (
   tUpdateTime DATETIME(3) NOT NULL,
   tMobileTime DATETIME(3) NOT NULL,
   tSystemUpdateTime DATETIME(3) NULL,
-  nImportUID CHAR(36) NULL
+  nImportUID CHAR(36) NULL,
+  PRIMARY KEY (nSecurityGroupMemberUID)
 ) ENGINE=InnoDB ROW_FORMAT=DYNAMIC;
 CREATE TABLE SecurityGroups (
   nSecurityGroupUID CHAR(36) NOT NULL,
@@ -3534,6 +3672,8 @@ CREATE TABLE ServiceTypes (
 ) ENGINE=InnoDB ROW_FORMAT=DYNAMIC;
 CREATE TABLE ShipmentItems (
   nShipmentItemUID CHAR(36) NOT NULL,
+  nShipmentUID CHAR(36) NULL,
+  nAssetUID CHAR(36) NULL,
   cNomenclature VARCHAR(50) NULL,
   cModelNumber VARCHAR(100) NULL,
   cSerialNumber VARCHAR(50) NULL,
@@ -3557,13 +3697,24 @@ CREATE TABLE ShipmentItems (
   nUpdateUserUID CHAR(36) NOT NULL,
   tUpdateTime DATETIME(3) NOT NULL,
   tMobileTime DATETIME(3) NOT NULL,
+  tSystemUpdateTime DATETIME(3) NULL,
+  nImportUID CHAR(36) NULL,
   PRIMARY KEY (nShipmentItemUID)
 ) ENGINE=InnoDB ROW_FORMAT=DYNAMIC;
 CREATE TABLE Shipments (
+  nShipmentUID CHAR(36) NOT NULL,
+  nFromUID CHAR(36) NOT NULL,
+  nToUID CHAR(36) NOT NULL,
+  nMarkForUID CHAR(36) NULL,
+  nSheets INT NULL,
   mFromAddress VARCHAR(700) NULL,
   mToAddress VARCHAR(700) NULL,
   mMarkFor VARCHAR(700) NULL,
   mNotes LONGTEXT NULL,
+  tReceivedDate DATETIME(3) NULL,
+  tRequisitionDate DATETIME(3) NULL,
+  tRequiredDate DATETIME(3) NULL,
+  tShippedDate DATETIME(3) NULL,
   cLocation VARCHAR(50) NULL,
   cShipFromLocation VARCHAR(50) NULL,
   cShipToLocation VARCHAR(50) NULL,
@@ -3606,7 +3757,17 @@ CREATE TABLE Shipments (
   lActive INT NOT NULL,
   lDeleted INT NOT NULL,
   lApproved INT NOT NULL,
-  lAdded INT NOT NULL
+  lAdded INT NOT NULL,
+  nAddFacilityUID CHAR(36) NOT NULL,
+  nAddUserUID CHAR(36) NOT NULL,
+  tAddTime DATETIME(3) NOT NULL,
+  nUpdateFacilityUID CHAR(36) NOT NULL,
+  nUpdateUserUID CHAR(36) NOT NULL,
+  tUpdateTime DATETIME(3) NOT NULL,
+  tMobileTime DATETIME(3) NOT NULL,
+  tSystemUpdateTime DATETIME(3) NULL,
+  nImportUID CHAR(36) NULL,
+  PRIMARY KEY (nShipmentUID)
 ) ENGINE=InnoDB ROW_FORMAT=DYNAMIC;
 CREATE TABLE SubCategory (
   nSubCategoryUID CHAR(36) NOT NULL,
@@ -3777,15 +3938,24 @@ CREATE TABLE ToolAssignmentEx (
   PRIMARY KEY (nToolAssignmentExUID)
 ) ENGINE=InnoDB ROW_FORMAT=DYNAMIC;
 CREATE TABLE ToolAssignmentFiles (
+  nToolAssignmentFileUID CHAR(36) NOT NULL,
+  nToolAssignmentUID CHAR(36) NOT NULL,
+  nFileUID CHAR(36) NOT NULL,
   lPrivate INT NOT NULL,
   lActive INT NOT NULL,
   lDeleted INT NOT NULL,
   lApproved INT NOT NULL,
   lAdded INT NOT NULL,
+  nAddFacilityUID CHAR(36) NOT NULL,
+  nAddUserUID CHAR(36) NOT NULL,
   tAddTime DATETIME(3) NOT NULL,
+  nUpdateFacilityUID CHAR(36) NOT NULL,
+  nUpdateUserUID CHAR(36) NOT NULL,
   tUpdateTime DATETIME(3) NOT NULL,
   tMobileTime DATETIME(3) NOT NULL,
-  tSystemUpdateTime DATETIME(3) NULL
+  tSystemUpdateTime DATETIME(3) NULL,
+  nImportUID CHAR(36) NULL,
+  PRIMARY KEY (nToolAssignmentFileUID)
 ) ENGINE=InnoDB ROW_FORMAT=DYNAMIC;
 CREATE TABLE ToolAssignments (
   nToolAssignmentUID CHAR(36) NOT NULL,
@@ -4162,11 +4332,11 @@ CREATE TABLE Workstations (
   PRIMARY KEY (nWorkstationUID)
 ) ENGINE=InnoDB ROW_FORMAT=DYNAMIC;
 CREATE VIEW vw_ApiTokens AS SELECT t.nApiTokenUID, t.cTokenName, t.nUserUID, CAST(NULL AS CHAR(101)) AS cUserName, CAST(NULL AS CHAR(100)) AS cFacilityName, t.tAddTime, t.tLastAccessed FROM ApiTokens t;
-CREATE VIEW vw_AssetsWithServices AS SELECT t.cBarcode, t.cID, t.cSerialNumber, t.cModelNumber, t.cPartNumber, t.cStockNumber, t.cStatus, t.cDisposition, t.cAssignedGroup, t.cClass, t.cGroup, t.cFamily, t.cStandardType, t.cDescription, t.cPhysicalLocation, t.cWeightUOM, t.cWeight, t.cDimension, t.mWarrantyInfo, t.mAccuracy, t.mUncertaintyNotes, t.mNotes, t.lActive, t.lDeleted, t.lApproved, t.lAdded, CAST(NULL AS DATETIME(3)) AS cShipmentStatus, CAST(NULL AS CHAR(100)) AS cFacilityName, CAST(NULL AS CHAR(50)) AS cFacilityNumber, CAST(NULL AS CHAR(100)) AS cDepartment, CAST(NULL AS CHAR(50)) AS cDepartmentNumber, CAST(NULL AS CHAR(100)) AS cManufacturer, CAST(NULL AS CHAR(80)) AS cCategory, CAST(NULL AS CHAR(50)) AS cSubCategory, CAST(NULL AS CHAR(101)) AS cInventoryBy, CAST(NULL AS CHAR(100)) AS cParentBarcode, CAST(NULL AS CHAR(100)) AS ParentID, CAST(NULL AS CHAR(100)) AS cMaintenanceFacName, CAST(NULL AS CHAR(50)) AS cMaintenanceFacNumber, CAST(NULL AS CHAR(100)) AS cAssignedFacName, CAST(NULL AS CHAR(50)) AS cAssignedFacNumber, CAST(NULL AS CHAR(100)) AS cAuthorizedFacName, CAST(NULL AS CHAR(50)) AS cAuthorizedFacNumber, CAST(NULL AS DECIMAL(18,2)) AS cTyModelNumber, CAST(NULL AS CHAR(100)) AS cTyDescription, CAST(NULL AS CHAR(50)) AS cTyPartNumber, CAST(NULL AS CHAR(50)) AS cTyStockNumber, CAST(NULL AS CHAR(50)) AS cTyAuthority, CAST(NULL AS CHAR(50)) AS cTyClass, CAST(NULL AS CHAR(50)) AS cTyFamily, CAST(NULL AS CHAR(50)) AS cTyWeight, CAST(NULL AS CHAR(50)) AS cTyWeightUOM, CAST(NULL AS CHAR(50)) AS cTyDimension, CAST(NULL AS CHAR(50)) AS cTyArea, CAST(NULL AS CHAR) AS mTyAccuracy, CAST(NULL AS CHAR) AS mTyUncertaintyNotes, CAST(NULL AS CHAR) AS mTyReceivingNotes, CAST(NULL AS CHAR) AS mTyNotes, CAST(NULL AS DATETIME(3)) AS cTyCategory, CAST(NULL AS CHAR(50)) AS cTySubCategory, CAST(NULL AS CHAR(100)) AS cTyManufacturer, CAST(NULL AS CHAR) AS mTyAccuracyText, CAST(NULL AS CHAR) AS mTyUncertaintyNotesText, CAST(NULL AS CHAR) AS mTyReceivingNotesText, CAST(NULL AS CHAR) AS mTyNotesText, CAST(NULL AS DATETIME(3)) AS cInterval, CAST(NULL AS CHAR(50)) AS cIntervalUOM, CAST(NULL AS CHAR(36)) AS cServiceName, CAST(NULL AS CHAR(50)) AS cServiceType FROM Assets t;
+CREATE VIEW vw_AssetsWithServices AS SELECT t.nAssetUID, t.nFacilityUID, t.nDepartmentUID, t.nTypeUID, t.nManufacturerUID, t.nCategoryUID, t.nSubCategoryUID, t.nInventoryByUID, t.nParentUID, t.nMaintenanceFacUID, t.nAssignedFacUID, t.nAuthorizedFacUID, t.cBarcode, t.cID, t.cSerialNumber, t.cModelNumber, t.cPartNumber, t.cStockNumber, t.cStatus, t.cDisposition, t.cAssignedGroup, t.cClass, t.cGroup, t.cFamily, t.cStandardType, t.cDescription, t.cPhysicalLocation, t.cWeightUOM, t.cWeight, t.cDimension, t.nReplacementCost, t.nItemCost, t.tInventoryDate, t.tInServiceDate, t.tStatusDate, t.tPurchaseDate, t.tAssignedGroupDate, t.tWarrantyDate, t.mWarrantyInfo, t.mAccuracy, t.mUncertaintyNotes, t.mNotes, t.lStandard, t.lRecallMaintenanceType, t.lInAbeyance, t.nAbeyanceInterval, t.nUseCount, t.nQuantity, t.lOnSite, t.lNonTracked, t.lActive, t.lDeleted, t.lApproved, t.lAdded, t.nAddFacilityUID, t.nAddUserUID, t.tAddTime, t.nUpdateFacilityUID, t.nUpdateUserUID, t.tUpdateTime, t.tMobileTime, t.tSystemUpdateTime, CAST(NULL AS CHAR(4)) AS cShipmentStatus, CAST(NULL AS CHAR(100)) AS cFacilityName, CAST(NULL AS CHAR(50)) AS cFacilityNumber, CAST(NULL AS CHAR(100)) AS cDepartment, CAST(NULL AS CHAR(50)) AS cDepartmentNumber, CAST(NULL AS CHAR(100)) AS cManufacturer, CAST(NULL AS CHAR(80)) AS cCategory, CAST(NULL AS CHAR(50)) AS cSubCategory, CAST(NULL AS CHAR(101)) AS cInventoryBy, CAST(NULL AS CHAR(100)) AS cParentBarcode, CAST(NULL AS CHAR(100)) AS ParentID, CAST(NULL AS CHAR(100)) AS cMaintenanceFacName, CAST(NULL AS CHAR(50)) AS cMaintenanceFacNumber, CAST(NULL AS CHAR(100)) AS cAssignedFacName, CAST(NULL AS CHAR(50)) AS cAssignedFacNumber, CAST(NULL AS CHAR(100)) AS cAuthorizedFacName, CAST(NULL AS CHAR(50)) AS cAuthorizedFacNumber, CAST(NULL AS CHAR(36)) AS nTyTypeUID, CAST(NULL AS CHAR(36)) AS nTyCategoryUID, CAST(NULL AS CHAR(36)) AS nTySubCategoryUID, CAST(NULL AS CHAR(36)) AS nTyImageUID, CAST(NULL AS CHAR(36)) AS nTyManufacturerUID, CAST(NULL AS DECIMAL(18,2)) AS nTyItemCost, CAST(NULL AS DECIMAL(18,2)) AS nTyReplacementCost, CAST(NULL AS CHAR(50)) AS cTyModelNumber, CAST(NULL AS CHAR(100)) AS cTyDescription, CAST(NULL AS CHAR(50)) AS cTyPartNumber, CAST(NULL AS CHAR(50)) AS cTyStockNumber, CAST(NULL AS CHAR(50)) AS cTyAuthority, CAST(NULL AS CHAR(50)) AS cTyClass, CAST(NULL AS CHAR(50)) AS cTyFamily, CAST(NULL AS CHAR(50)) AS cTyWeight, CAST(NULL AS CHAR(50)) AS cTyWeightUOM, CAST(NULL AS CHAR(50)) AS cTyDimension, CAST(NULL AS CHAR(50)) AS cTyArea, CAST(NULL AS CHAR) AS mTyAccuracy, CAST(NULL AS CHAR) AS mTyUncertaintyNotes, CAST(NULL AS CHAR) AS mTyReceivingNotes, CAST(NULL AS CHAR) AS mTyNotes, CAST(NULL AS SIGNED) AS lTyActive, CAST(NULL AS SIGNED) AS lTyDeleted, CAST(NULL AS SIGNED) AS lTyApproved, CAST(NULL AS SIGNED) AS lTyAdded, CAST(NULL AS CHAR(36)) AS nTyAddFacilityUID, CAST(NULL AS CHAR(36)) AS nTyAddUserUID, CAST(NULL AS DATETIME(3)) AS tTyAddTime, CAST(NULL AS CHAR(36)) AS nTyUpdateFacilityUID, CAST(NULL AS CHAR(36)) AS nTyUpdateUserUID, CAST(NULL AS DATETIME(3)) AS tTyUpdateTime, CAST(NULL AS CHAR(80)) AS cTyCategory, CAST(NULL AS CHAR(50)) AS cTySubCategory, CAST(NULL AS CHAR(100)) AS cTyManufacturer, CAST(NULL AS CHAR) AS mTyAccuracyText, CAST(NULL AS CHAR) AS mTyUncertaintyNotesText, CAST(NULL AS CHAR) AS mTyReceivingNotesText, CAST(NULL AS CHAR) AS mTyNotesText, CAST(NULL AS CHAR(36)) AS nAssetServiceUID, CAST(NULL AS DATETIME(3)) AS tMaintDate, CAST(NULL AS DATETIME(3)) AS tNextMaintDate, CAST(NULL AS CHAR(50)) AS cInterval, CAST(NULL AS CHAR(50)) AS cIntervalUOM, CAST(NULL AS SIGNED) AS ASV_lActive, CAST(NULL AS CHAR(36)) AS nServiceTypeUID, CAST(NULL AS CHAR(50)) AS cServiceName, CAST(NULL AS CHAR(50)) AS cServiceType, CAST(NULL AS SIGNED) AS lRecalled, CAST(NULL AS SIGNED) AS ST_lActive FROM Assets t;
 CREATE VIEW vw_CallSheetReadings AS SELECT t.nCallSheetReadingUID, t.nCallSheetUID, t.nTemplateItemUID, t.cReadingName, t.cStepNumber, t.cMinimum, t.cMaximum, t.cNominal, t.cAsFound, t.cAsLeft, t.cItemNote, t.cMeasurementType, t.cMinimumAdj, t.cMaximumAdj, t.nOrder, t.cFoundInTolerance, t.cLeftInTolerance, t.lHeader, t.tAddTime, CAST(NULL AS CHAR(36)) AS nCallSheetResultUID, CAST(NULL AS CHAR(36)) AS nPointUID, CAST(NULL AS CHAR(36)) AS nPointStatisticUID, CAST(NULL AS CHAR(36)) AS nPointToleranceUID FROM CallSheetReadings t;
 CREATE VIEW vw_CallSheetResultEx AS SELECT t.nCallSheetResultExUID, t.nCallSheetResultUID, t.nField001, t.nField002, t.nField003, t.nField004, t.nField005, t.nField006, t.nField007, t.nField008, t.nField009, t.nField010, t.nField011, t.nField012, t.nField013, t.nField014, t.nField015, t.nField016, t.nField017, t.nField018, t.nField019, t.nField020, t.nField021, t.nField022, t.nField023, t.nField024, t.nField025, t.nField026, t.nField027, t.nField028, t.nField029, t.nField030, t.cField001, t.cField002, t.cField003, t.cField004, t.cField005, t.cField006, t.cField007, t.cField008, t.cField009, t.cField010, t.cField011, t.cField012, t.cField013, t.cField014, t.cField015, t.cField016, t.cField017, t.cField018, t.cField019, t.cField020, t.cField021, t.cField022, t.cField023, t.cField024, t.cField025, t.cField026, t.cField027, t.cField028, t.cField029, t.cField030, t.cField031, t.cField032, t.cField033, t.cField034, t.cField035, t.cField036, t.cField037, t.cField038, t.cField039, t.cField040, t.cField041, t.cField042, t.cField043, t.cField044, t.cField045, t.cField046, t.cField047, t.cField048, t.cField049, t.cField050, t.lField001, t.lField002, t.lField003, t.lField004, t.lField005, t.tField001, t.tField002, t.tField003, t.tField004, t.tField005, t.mField001, t.mField002, t.mField003, t.lActive, t.lDeleted, t.lApproved, t.lAdded, t.nAddFacilityUID, t.nAddUserUID, t.tAddTime, t.nUpdateFacilityUID, t.nUpdateUserUID, t.tUpdateTime, t.tMobileTime, t.tSystemUpdateTime FROM CallSheetResultEx t;
 CREATE VIEW vw_CallSheets AS SELECT CAST(NULL AS CHAR(36)) AS nCallSheetUID, CAST(NULL AS CHAR(36)) AS nGroupUID, CAST(NULL AS CHAR(36)) AS nAssetUID, CAST(NULL AS CHAR(36)) AS nTypeUID, CAST(NULL AS CHAR(36)) AS nFacilityUID, CAST(NULL AS CHAR(36)) AS nDepartmentUID, CAST(NULL AS CHAR(36)) AS nWorkingFacilityUID, CAST(NULL AS CHAR(36)) AS nOwningLabUID, CAST(NULL AS CHAR(36)) AS nCategoryUID, CAST(NULL AS CHAR(36)) AS nSubCategoryUID, CAST(NULL AS CHAR(36)) AS nProcedureUID, CAST(NULL AS CHAR(36)) AS nTypeProcedureDefaultUID, CAST(NULL AS CHAR(36)) AS nAssignedTechUID, CAST(NULL AS CHAR(36)) AS nTechnicianUID, t.nQCApprovedByUID, t.nTechnicianApprovedByUID, CAST(NULL AS CHAR(36)) AS nReturnedByUID, t.nSubContractorUID, CAST(NULL AS CHAR(36)) AS nJobNumberUID, CAST(NULL AS CHAR(36)) AS nCalendarUID, CAST(NULL AS CHAR(36)) AS nInvoiceUID, CAST(NULL AS CHAR(36)) AS nCallSheetAttributeUID, CAST(NULL AS DECIMAL(18,2)) AS nSubContHours, CAST(NULL AS DECIMAL(18,2)) AS nSubContCost, CAST(NULL AS DECIMAL(18,2)) AS nSubContLabCost, CAST(NULL AS DECIMAL(18,2)) AS nCost, CAST(NULL AS DECIMAL(18,2)) AS nAllocated, CAST(NULL AS DECIMAL(18,2)) AS nAllocatedParts, CAST(NULL AS CHAR(50)) AS cContactInfo, CAST(NULL AS CHAR(50)) AS cInitialCondition, CAST(NULL AS CHAR(50)) AS cServiceReason, CAST(NULL AS CHAR(50)) AS cCallSheetType, CAST(NULL AS CHAR(50)) AS cStickerType, CAST(NULL AS CHAR(50)) AS cCallSheetStatus, CAST(NULL AS CHAR(50)) AS cCallSheetNumber, CAST(NULL AS CHAR(50)) AS cCertificationNumber, CAST(NULL AS CHAR(50)) AS cInterval, CAST(NULL AS CHAR(50)) AS cIntervalUOM, CAST(NULL AS CHAR(50)) AS cTemperature, CAST(NULL AS CHAR(50)) AS cTemperatureUOM, CAST(NULL AS CHAR(50)) AS cHumidity, CAST(NULL AS CHAR(50)) AS cHumidityUOM, CAST(NULL AS CHAR(50)) AS cPressure, CAST(NULL AS CHAR(50)) AS cPressureUOM, t.cLocation, CAST(NULL AS CHAR(50)) AS cArea, CAST(NULL AS CHAR(50)) AS cCertFormat, CAST(NULL AS CHAR(50)) AS cWorkOrderResults, CAST(NULL AS CHAR(150)) AS cReturnedTo, CAST(NULL AS DATETIME(3)) AS tOpenDate, t.tRequiredDate, t.tDelayDate, CAST(NULL AS DATETIME(3)) AS tMaintDate, CAST(NULL AS DATETIME(3)) AS tMaintNextDate, t.tQCApprovedDate, t.tTechnicianApprovedDate, CAST(NULL AS DATETIME(3)) AS tClosedDate, CAST(NULL AS DATETIME(3)) AS tReturnedDate, CAST(NULL AS SIGNED) AS nQuantity, t.nPriority, CAST(NULL AS SIGNED) AS nTechnicianPriority, CAST(NULL AS SIGNED) AS nRevision, t.lExpedite, t.lISOCert, t.lOnSite, t.lReturnNoMaint, t.lSubContracted, CAST(NULL AS SIGNED) AS lOOT, CAST(NULL AS SIGNED) AS lClosed, t.lDelayed, t.lCancelled, CAST(NULL AS SIGNED) AS lOptional1, CAST(NULL AS SIGNED) AS lOptional2, CAST(NULL AS CHAR) AS mCallSheetNotes, CAST(NULL AS CHAR) AS mAccuracyNotes, CAST(NULL AS CHAR) AS mUncertaintyNotes, t.mSubContractorNotes, CAST(NULL AS CHAR) AS mOOTNotes, CAST(NULL AS CHAR) AS mStickerNotes, CAST(NULL AS SIGNED) AS lActive, CAST(NULL AS SIGNED) AS lDeleted, CAST(NULL AS SIGNED) AS lApproved, CAST(NULL AS SIGNED) AS lAdded, CAST(NULL AS CHAR(36)) AS nAddFacilityUID, CAST(NULL AS CHAR(36)) AS nAddUserUID, CAST(NULL AS DATETIME(3)) AS tAddTime, CAST(NULL AS CHAR(36)) AS nUpdateFacilityUID, CAST(NULL AS CHAR(36)) AS nUpdateUserUID, CAST(NULL AS DATETIME(3)) AS tUpdateTime, CAST(NULL AS DATETIME(3)) AS tMobileTime, CAST(NULL AS DATETIME(3)) AS tSystemUpdateTime, CAST(NULL AS CHAR(36)) AS nImportUID, CAST(NULL AS CHAR(100)) AS cID, CAST(NULL AS CHAR(100)) AS cBarcode, CAST(NULL AS CHAR(100)) AS cModelNumber, CAST(NULL AS CHAR(50)) AS cSerialNumber, CAST(NULL AS CHAR(100)) AS cDescription, CAST(NULL AS CHAR(50)) AS cPhysicalLocation, CAST(NULL AS SIGNED) AS nAssetQuantity, CAST(NULL AS DATETIME(3)) AS tAssetNextMaintDate, CAST(NULL AS CHAR(50)) AS cNextMaintType, CAST(NULL AS CHAR(50)) AS cAssetInterval, CAST(NULL AS CHAR(50)) AS cAssetIntervalUOM, CAST(NULL AS CHAR(36)) AS nAssetTypeUID, CAST(NULL AS CHAR(50)) AS cAssetPartNumber, CAST(NULL AS CHAR(100)) AS cParentID, CAST(NULL AS CHAR(100)) AS cParentBarcode, CAST(NULL AS CHAR(100)) AS cManufacturer, CAST(NULL AS CHAR(100)) AS cTyDescription, CAST(NULL AS CHAR(50)) AS cTyAuthority, CAST(NULL AS CHAR(100)) AS cFacilityName, CAST(NULL AS CHAR(100)) AS cFacilityNumber, CAST(NULL AS CHAR(50)) AS RecallRule, CAST(NULL AS CHAR(100)) AS cDepartment, CAST(NULL AS CHAR(100)) AS cDepartmentNumber, CAST(NULL AS CHAR(100)) AS cWorkingFacility, CAST(NULL AS CHAR(100)) AS cWorkingFacilityNumber, CAST(NULL AS CHAR(100)) AS cOwningLab, CAST(NULL AS CHAR(100)) AS cOwningLabNumber, CAST(NULL AS CHAR(80)) AS cCategory, CAST(NULL AS CHAR(50)) AS cSubCategory, CAST(NULL AS CHAR(150)) AS cProcedureName, CAST(NULL AS CHAR(50)) AS cProcedureNumber, CAST(NULL AS CHAR(50)) AS cAuthority, CAST(NULL AS CHAR(50)) AS cTypeInterval, CAST(NULL AS CHAR(50)) AS cTypeIntervalUOM, CAST(NULL AS CHAR(50)) AS cMaintenanceType, CAST(NULL AS DECIMAL(18,2)) AS nStandardTime, CAST(NULL AS DECIMAL(18,2)) AS nStandardPrice, CAST(NULL AS CHAR(36)) AS TPDnProcedureUID, CAST(NULL AS CHAR(101)) AS cAssignedTech, CAST(NULL AS CHAR(101)) AS cTechnician, CAST(NULL AS CHAR(101)) AS cQCApprovedBy, CAST(NULL AS CHAR(101)) AS cTechnicianApprovedBy, CAST(NULL AS CHAR(101)) AS cReturnedBy, CAST(NULL AS CHAR(100)) AS cSubContractor, CAST(NULL AS CHAR(100)) AS cSubContractorNumber, CAST(NULL AS CHAR(50)) AS cJobOrderNumber, CAST(NULL AS SIGNED) AS lLevelOfEffort, CAST(NULL AS DATETIME(3)) AS tTaskDueDate, CAST(NULL AS CHAR(50)) AS cFileName, CAST(NULL AS CHAR(50)) AS cInvoiceNo, CAST(NULL AS DATETIME(3)) AS tInvoicedate, CAST(NULL AS CHAR) AS mCallSheetNotesText, CAST(NULL AS CHAR) AS mAccuracyNotesText, CAST(NULL AS CHAR) AS mUncertaintyNotesText, CAST(NULL AS CHAR) AS mSubContractorNotesText, CAST(NULL AS CHAR) AS mOOTNotesText, CAST(NULL AS CHAR) AS mStickerNotesText, CAST(NULL AS CHAR(36)) AS nManufacturerUID FROM CallSheets t;
-CREATE VIEW vw_ConfigTableColumns AS SELECT t.nOrder, t.lActive, t.lDeleted, t.lApproved, t.lAdded, CAST(NULL AS CHAR(36)) AS cTableColumnName, CAST(NULL AS CHAR(150)) AS cModel, CAST(NULL AS CHAR(50)) AS cField, CAST(NULL AS CHAR(50)) AS cProperty, CAST(NULL AS CHAR(150)) AS cValue FROM ConfigTableColumns t;
+CREATE VIEW vw_ConfigTableColumns AS SELECT t.nConfigTableColumnUID, t.nAvailableConfigTableColumnUID, t.nOrder, t.lActive, t.lDeleted, t.lApproved, t.lAdded, t.nAddFacilityUID, t.nAddUserUID, t.tAddTime, t.nUpdateFacilityUID, t.nUpdateUserUID, t.tUpdateTime, t.tMobileTime, t.tSystemUpdateTime, t.nImportUID, CAST(NULL AS CHAR(36)) AS nConfigTableUID, CAST(NULL AS CHAR(36)) AS nUCIDataUID, CAST(NULL AS CHAR(128)) AS cTableColumnName, CAST(NULL AS CHAR(150)) AS cModel, CAST(NULL AS CHAR(50)) AS cField, CAST(NULL AS CHAR(50)) AS cProperty, CAST(NULL AS CHAR(150)) AS cValue FROM ConfigTableColumns t;
 CREATE TABLE DataToolDelWIP (
   TableName VARCHAR(128) NULL,
   UIDColumn VARCHAR(128) NULL,

@@ -138,25 +138,26 @@ namespace Microsoft.Data.SqlClient
             foreach (var kv in outputs)
             {
                 var p = kv.Value;
-                Type t = p.Value != null && !(p.Value is DBNull) ? p.Value.GetType() : ClrType(p.DbType);
+                Type t = p.Value != null && !(p.Value is DBNull) ? p.Value.GetType() : ClrType(p.SqlDbType);
                 p.Value = kv.Key.Value == null || kv.Key.Value is DBNull ? DBNull.Value : SqlDataReader.Convert(kv.Key.Value, t);
             }
             outputs = null;
         }
 
-        static Type ClrType(DbType t)
+        static Type ClrType(SqlDbType t)
         {
             switch (t)
             {
-                case DbType.Guid: return typeof(Guid);
-                case DbType.Int32: return typeof(int);
-                case DbType.Int16: return typeof(short);
-                case DbType.Int64: return typeof(long);
-                case DbType.Byte: return typeof(byte);
-                case DbType.Boolean: return typeof(bool);
-                case DbType.Decimal: case DbType.Currency: return typeof(decimal);
-                case DbType.Double: return typeof(double);
-                case DbType.DateTime: case DbType.DateTime2: case DbType.Date: return typeof(DateTime);
+                case SqlDbType.UniqueIdentifier: return typeof(Guid);
+                case SqlDbType.Int: return typeof(int);
+                case SqlDbType.SmallInt: return typeof(short);
+                case SqlDbType.BigInt: return typeof(long);
+                case SqlDbType.TinyInt: return typeof(byte);
+                case SqlDbType.Bit: return typeof(bool);
+                case SqlDbType.Decimal: case SqlDbType.Money: return typeof(decimal);
+                case SqlDbType.Float: return typeof(double);
+                case SqlDbType.DateTime: case SqlDbType.DateTime2: case SqlDbType.Date: case SqlDbType.SmallDateTime: return typeof(DateTime);
+                case SqlDbType.NVarChar: case SqlDbType.VarChar: case SqlDbType.NChar: case SqlDbType.Char: case SqlDbType.NText: return typeof(string);
                 default: return typeof(object);
             }
         }

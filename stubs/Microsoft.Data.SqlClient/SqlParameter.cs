@@ -14,7 +14,7 @@ namespace Microsoft.Data.SqlClient
 
         public override DbType DbType { get; set; } = DbType.String;
         // LINQ to SQL sets this by reflection.
-        public SqlDbType SqlDbType { get; set; } = SqlDbType.NVarChar;
+        public SqlDbType SqlDbType { get; set; } = SqlDbType.Variant;
         public override ParameterDirection Direction { get; set; } = ParameterDirection.Input;
         public override bool IsNullable { get; set; }
         public override string ParameterName { get; set; }
