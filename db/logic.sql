@@ -236,3 +236,21 @@ CREATE TABLE AuditDisplayCache (nRecordUID CHAR(36) NOT NULL PRIMARY KEY, cTable
 CREATE TABLE IF NOT EXISTS DataToolDelWIP (TableName VARCHAR(128), TableNameDisplay VARCHAR(128), UIDColumn VARCHAR(128), nCount INT, UIDs LONGTEXT, nOrder INT);
 CREATE TABLE IF NOT EXISTS DataToolDupsWIP (TableName VARCHAR(128), TableNameDisplay VARCHAR(128), MD5 VARCHAR(32), nCount INT, UIDs LONGTEXT, Winner CHAR(36));
 CREATE TABLE IF NOT EXISTS Version (nVersionUID CHAR(36) NOT NULL PRIMARY KEY, cVersion VARCHAR(50), lActive INT NOT NULL, tUpdateTime DATETIME(3));
+
+-- What the helpers' T-SQL reads from SQL Server's catalogue
+CREATE TABLE DatabaseInfo (service_broker_guid CHAR(36) NOT NULL);
+INSERT INTO DatabaseInfo VALUES (UUID());
+CREATE FUNCTION DB_NAME() RETURNS VARCHAR(64) RETURN DATABASE();
+CREATE FUNCTION OBJECT_ID(n VARCHAR(255)) RETURNS VARCHAR(255) RETURN LOWER(REPLACE(REPLACE(REPLACE(IF(n LIKE '%.%', SUBSTRING_INDEX(n, '.', -1), n), '[', ''), ']', ''), '`', ''));
+CREATE FUNCTION OBJECT_NAME(n VARCHAR(255)) RETURNS VARCHAR(255) RETURN n;
+CREATE FUNCTION HashBytes(a VARCHAR(20), s LONGTEXT) RETURNS CHAR(32) RETURN UPPER(MD5(s));
+CREATE VIEW sysobjects AS SELECT LOWER(t.TABLE_NAME) AS id, t.TABLE_NAME AS name FROM information_schema.TABLES t WHERE t.TABLE_SCHEMA = 'dbo';
+CREATE VIEW syscolumns AS SELECT LOWER(c.TABLE_NAME) AS id, c.COLUMN_NAME AS name, c.COLUMN_TYPE AS xtype, c.ORDINAL_POSITION AS colid FROM information_schema.COLUMNS c WHERE c.TABLE_SCHEMA = 'dbo';
+CREATE VIEW systypes AS SELECT DISTINCT c.COLUMN_TYPE AS xtype, CASE c.COLUMN_TYPE WHEN 'char(36)' THEN 'uniqueidentifier' WHEN 'longtext' THEN 'ntext' WHEN 'double' THEN 'float'
+  WHEN 'datetime(3)' THEN 'datetime' WHEN 'tinyint(1)' THEN 'bit' WHEN 'tinyint(3) unsigned' THEN 'tinyint' WHEN 'longblob' THEN 'varbinary' WHEN 'int(11)' THEN 'int'
+  ELSE IF(c.DATA_TYPE = 'varchar', 'nvarchar', c.DATA_TYPE) END AS name FROM information_schema.COLUMNS c WHERE c.TABLE_SCHEMA = 'dbo';
+CREATE VIEW syscomments AS SELECT r.ROUTINE_NAME AS id, r.ROUTINE_DEFINITION AS text, 1 AS colid FROM information_schema.ROUTINES r WHERE r.ROUTINE_SCHEMA = 'dbo';
+CREATE OR REPLACE VIEW sys.tables AS SELECT LOWER(t.TABLE_NAME) AS object_id, t.TABLE_NAME AS name FROM information_schema.TABLES t WHERE t.TABLE_SCHEMA = 'dbo' AND t.TABLE_TYPE = 'BASE TABLE';
+CREATE OR REPLACE VIEW sys.columns AS SELECT LOWER(c.TABLE_NAME) AS object_id, c.COLUMN_NAME AS name, c.ORDINAL_POSITION AS column_id FROM information_schema.COLUMNS c WHERE c.TABLE_SCHEMA = 'dbo';
+CREATE OR REPLACE VIEW sys.databases AS SELECT s.SCHEMA_NAME AS name, 'Latin1_General_CI_AS' AS collation_name, i.service_broker_guid FROM information_schema.SCHEMATA s JOIN dbo.DatabaseInfo i;
+CREATE OR REPLACE VIEW sys.database_files AS SELECT 0 AS type, 'dbo' AS physical_name;

@@ -83,7 +83,8 @@ namespace Microsoft.Data.SqlClient
             switch (b)
             {
                 case "int": case "integer": case "smallint": case "tinyint": case "bigint": case "bit": return "SIGNED";
-                case "nvarchar": case "varchar": case "nchar": case "char": case "ntext": case "text": case "sysname": return "CHAR";
+                case "nvarchar": case "varchar": case "nchar": case "char": return Regex.IsMatch(t, @"\(\s*\d") ? "CHAR" + t.Substring(t.IndexOf('(')) : "CHAR";
+                case "ntext": case "text": case "sysname": return "CHAR";
                 case "uniqueidentifier": return "CHAR(36)";
                 case "decimal": case "numeric": return Regex.IsMatch(t, @"\(") ? "DECIMAL" + t.Substring(t.IndexOf('(')) : "DECIMAL(18,0)";
                 case "money": case "smallmoney": return "DECIMAL(19,4)";
@@ -157,6 +158,7 @@ namespace Microsoft.Data.SqlClient
             // string concatenation: + beside a string literal or a string parameter
             s = Regex.Replace(s, Close + @"\s*\+", Close + " ||");
             s = Regex.Replace(s, @"\+\s*" + Open, "|| " + Open);
+            s = Regex.Replace(s, @"(\bAS CHAR(?:\(\d+\))?\))\s*\+", "$1 ||");
             if (parameters != null)
                 foreach (var p in parameters.All.Where(p => p.Value is string))
                 {
