@@ -230,6 +230,73 @@ END$$
 CREATE OR REPLACE FUNCTION udf_get_nformatuidfromscale(x INT) RETURNS CHAR(36) READS SQL DATA
 RETURN (SELECT f.nFormatUID FROM Formats f WHERE f.nScale = x AND f.lDeleted = 0 LIMIT 1)$$
 
+CREATE OR REPLACE PROCEDURE GetTableColumnInfo(IN tableName VARCHAR(128), OUT RETURN_VALUE INT)
+BEGIN
+  SET RETURN_VALUE = 0;
+  SELECT c.COLUMN_NAME AS `key`,
+    CASE WHEN c.COLUMN_TYPE = 'char(36)' THEN 'uniqueidentifier' WHEN c.DATA_TYPE IN ('varchar', 'longtext', 'text') THEN 'varchar' WHEN c.DATA_TYPE = 'double' THEN 'float'
+      WHEN c.COLUMN_TYPE = 'tinyint(1)' THEN 'bit' ELSE c.DATA_TYPE END AS `type`,
+    CAST(LEAST(IFNULL(c.CHARACTER_MAXIMUM_LENGTH, c.NUMERIC_PRECISION), 2147483647) AS SIGNED) AS `length`, c.COLUMN_NAME AS label,
+    CAST(LEAST(IFNULL(c.CHARACTER_MAXIMUM_LENGTH, c.NUMERIC_PRECISION), 2147483647) AS SIGNED) AS prec
+  FROM information_schema.COLUMNS c WHERE c.TABLE_SCHEMA = DATABASE() AND c.TABLE_NAME = REPLACE(tableName, 'dbo.', '') ORDER BY c.ORDINAL_POSITION;
+END$$
+
+CREATE OR REPLACE PROCEDURE GetTableIdField(IN tableName VARCHAR(128), OUT RETURN_VALUE INT)
+BEGIN
+  SET RETURN_VALUE = 0;
+  SELECT c.COLUMN_NAME AS name FROM information_schema.COLUMNS c
+  WHERE c.TABLE_SCHEMA = DATABASE() AND c.TABLE_NAME = REPLACE(tableName, 'dbo.', '') AND c.COLUMN_KEY = 'PRI' ORDER BY c.ORDINAL_POSITION;
+END$$
+
+CREATE OR REPLACE PROCEDURE GetGridHeaders(IN TableName VARCHAR(128), OUT RETURN_VALUE INT)
+BEGIN
+  SET RETURN_VALUE = 0;
+  SELECT c.COLUMN_NAME AS name FROM information_schema.COLUMNS c
+  WHERE c.TABLE_SCHEMA = DATABASE() AND c.TABLE_NAME = REPLACE(TableName, 'dbo.', '') ORDER BY c.ORDINAL_POSITION;
+END$$
+
+-- the soft-deleted rows up to EndDate, per table; tables that others refer to come last
+CREATE OR REPLACE PROCEDURE spl_Find_Deleted(IN EndDate DATETIME(3), OUT RETURN_VALUE INT)
+BEGIN
+  DECLARE done INT DEFAULT 0;
+  DECLARE t, k VARCHAR(128);
+  DECLARE n INT;
+  DECLARE c CURSOR FOR
+    SELECT p.TABLE_NAME, p.COLUMN_NAME, (SELECT COUNT(*) FROM information_schema.COLUMNS r WHERE r.TABLE_SCHEMA = p.TABLE_SCHEMA AND r.COLUMN_NAME = p.COLUMN_NAME AND r.TABLE_NAME <> p.TABLE_NAME)
+    FROM information_schema.COLUMNS p
+    JOIN information_schema.TABLES b ON b.TABLE_SCHEMA = p.TABLE_SCHEMA AND b.TABLE_NAME = p.TABLE_NAME AND b.TABLE_TYPE = 'BASE TABLE'
+    WHERE p.TABLE_SCHEMA = DATABASE() AND p.COLUMN_KEY = 'PRI'
+      AND EXISTS (SELECT 1 FROM information_schema.COLUMNS d WHERE d.TABLE_SCHEMA = p.TABLE_SCHEMA AND d.TABLE_NAME = p.TABLE_NAME AND d.COLUMN_NAME = 'lDeleted')
+      AND EXISTS (SELECT 1 FROM information_schema.COLUMNS d WHERE d.TABLE_SCHEMA = p.TABLE_SCHEMA AND d.TABLE_NAME = p.TABLE_NAME AND d.COLUMN_NAME = 'tUpdateTime');
+  DECLARE CONTINUE HANDLER FOR NOT FOUND SET done = 1;
+  SET RETURN_VALUE = 0;
+  DELETE FROM DataToolDelWIP;
+  OPEN c;
+  l: LOOP
+    FETCH c INTO t, k, n;
+    IF done THEN LEAVE l; END IF;
+    SET @sql = CONCAT('INSERT INTO DataToolDelWIP (TableName, UIDColumn, nCount, UIDs, nOrder) SELECT ?, ?, COUNT(*), GROUP_CONCAT(x.`', k, '`), ? FROM `', t, '` x WHERE x.lDeleted <> 0 AND x.tUpdateTime <= ? HAVING COUNT(*) > 0');
+    SET @t = t, @k = k, @n = n, @e = EndDate;
+    PREPARE s FROM @sql;
+    EXECUTE s USING @t, @k, @n, @e;
+    DEALLOCATE PREPARE s;
+  END LOOP;
+  CLOSE c;
+END$$
+
+-- each listed asset's service interval, from its type's first default procedure, kept per user in ConfiguredInstrumentsWip
+CREATE OR REPLACE PROCEDURE GetAssetIntervals(IN assets LONGTEXT, IN cUserUID VARCHAR(36), OUT RETURN_VALUE INT)
+BEGIN
+  SET RETURN_VALUE = 0;
+  DELETE w FROM ConfiguredInstrumentsWip w WHERE w.cUserUID = cUserUID;
+  INSERT INTO ConfiguredInstrumentsWip (nConfiguredInstrumentsWipUID, cUserUID, nAssetUID, cBarcode, cInterval, cIntervalUOM)
+  SELECT UUID(), cUserUID, a.nAssetUID, a.cBarcode,
+    (SELECT d.cInterval FROM TypeProcedureDefaults d WHERE d.nTypeUID = a.nTypeUID AND d.lActive <> 0 AND d.lDeleted = 0 ORDER BY d.nOrder LIMIT 1),
+    (SELECT d.cIntervalUOM FROM TypeProcedureDefaults d WHERE d.nTypeUID = a.nTypeUID AND d.lActive <> 0 AND d.lDeleted = 0 ORDER BY d.nOrder LIMIT 1)
+  FROM Assets a WHERE FIND_IN_SET(a.nAssetUID, REPLACE(REPLACE(assets, ' ', ''), ';', ',')) > 0;
+  SELECT w.* FROM ConfiguredInstrumentsWip w WHERE w.cUserUID = cUserUID;
+END$$
+
 DELIMITER ;
 
 CREATE TABLE AuditDisplayCache (nRecordUID CHAR(36) NOT NULL PRIMARY KEY, cTableName VARCHAR(128), cDisplay VARCHAR(255));
