@@ -27,6 +27,7 @@ namespace Microsoft.Data.SqlClient
                 b.AllowUserVariables = true;
                 b.GuidFormat = MySqlGuidFormat.Char36;
                 b.IgnoreCommandTransaction = true;
+                b.ConvertZeroDateTime = true;
                 if (b.ConnectionTimeout > 60) b.ConnectionTimeout = 60;
                 Inner.ConnectionString = b.ConnectionString;
             }
