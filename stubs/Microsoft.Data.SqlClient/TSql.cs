@@ -155,18 +155,79 @@ namespace Microsoft.Data.SqlClient
                 string name = tvf.Groups[1].Value;
                 s = "CALL dbo." + name + s.Substring(open, close - open + 1) + ";\n" + s.Substring(0, tvf.Index) + "FROM `" + name + "`" + s.Substring(close + 1);
             }
-            // string concatenation: + beside a string literal or a string parameter
-            s = Regex.Replace(s, Close + @"\s*\+", Close + " ||");
-            s = Regex.Replace(s, @"\+\s*" + Open, "|| " + Open);
-            s = Regex.Replace(s, @"(\bAS CHAR(?:\(\d+\))?\))\s*\+", "$1 ||");
-            if (parameters != null)
-                foreach (var p in parameters.All.Where(p => p.Value is string))
-                {
-                    s = Regex.Replace(s, "@" + Regex.Escape(p.Key) + @"\b\s*\+", "@" + p.Key + " ||");
-                    s = Regex.Replace(s, @"\+\s*@" + Regex.Escape(p.Key) + @"\b", "|| @" + p.Key);
-                }
+            s = Concat(s, parameters);
             s = Tops(s);
             return Restore(s, literals);
+        }
+
+        // + joins strings when an operand is text: a literal, a string parameter, a c/m-named column, a CAST to CHAR or a group that joins strings
+        static string Concat(string s, SqlParameterCollection parameters)
+        {
+            var text = new HashSet<string>(parameters == null ? new string[0] : parameters.All.Where(p => p.Value is string).Select(p => "@" + p.Key.ToLowerInvariant()));
+            for (int pass = 0; pass < 4; pass++)
+            {
+                var sb = new StringBuilder(s);
+                bool changed = false;
+                for (int i = 0; i < s.Length; i++)
+                {
+                    if (s[i] != '+' || !(IsText(s, Left(s, i), i, text) || IsText(s, i + 1, Right(s, i), text))) continue;
+                    sb[i] = '|';
+                    sb.Insert(i, '|');
+                    s = sb.ToString();
+                    changed = true;
+                    break;
+                }
+                if (!changed) break;
+                pass = -1;
+            }
+            return s;
+        }
+
+        static int Left(string s, int i)
+        {
+            int j = i - 1;
+            while (j >= 0 && char.IsWhiteSpace(s[j])) j--;
+            if (j < 0) return 0;
+            if (s[j] == ')')
+            {
+                int d = 0;
+                for (; j >= 0; j--) { if (s[j] == ')') d++; else if (s[j] == '(' && --d == 0) break; }
+                while (j > 0 && (char.IsLetterOrDigit(s[j - 1]) || s[j - 1] == '_')) j--;
+                return Math.Max(j, 0);
+            }
+            while (j > 0 && !char.IsWhiteSpace(s[j - 1]) && "(,=+-*/<>|".IndexOf(s[j - 1]) < 0) j--;
+            return j;
+        }
+
+        static int Right(string s, int i)
+        {
+            int j = i + 1;
+            while (j < s.Length && char.IsWhiteSpace(s[j])) j++;
+            int k = j;
+            while (k < s.Length && (char.IsLetterOrDigit(s[k]) || "_@`.".IndexOf(s[k]) >= 0 || s[k] == Open || s[k] == Close)) k++;
+            if (k < s.Length && s[k] == '(') k = Matching(s, k) + 1;
+            return k;
+        }
+
+        static bool IsText(string s, int from, int to, HashSet<string> text)
+        {
+            string o = s.Substring(from, Math.Max(0, to - from)).Trim();
+            if (o.Length == 0) return false;
+            if (o[0] == Open || text.Contains(o.ToLowerInvariant())) return true;
+            if (Regex.IsMatch(o, @"^(?:`?\w+`?\.)?`?[cm][A-Z]\w*`?$")) return true;
+            if (Regex.IsMatch(o, @"^CAST\(.*\bAS CHAR(\(\d+\))?\)$", RegexOptions.Singleline)) return true;
+            if (o[0] == '(' && o[o.Length - 1] == ')')
+            {
+                int d = 0;
+                for (int i = 0; i < o.Length - 1; i++)
+                {
+                    if (o[i] == '(') d++;
+                    else if (o[i] == ')') d--;
+                    else if (d == 1 && o[i] == '|' && o[i + 1] == '|') return true;
+                    else if (d == 1 && o[i] == '+' && IsText(o, Left(o, i), i, text)) return true;
+                }
+            }
+            return false;
         }
 
         static readonly Regex topRe = new Regex(@"\bSELECT(\s+DISTINCT)?\s+TOP\s*(?:\(\s*([^)]+?)\s*\)|(\d+))(\s+PERCENT)?", I);
