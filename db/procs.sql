@@ -29,11 +29,6 @@ ELSEIF EXISTS (SELECT 1 FROM Addresses r WHERE r.nFacilityUID = nFacilityUID AND
   OR EXISTS (SELECT 1 FROM Assets r WHERE r.nFacilityUID = nFacilityUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM ComboData r WHERE r.nFacilityUID = nFacilityUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Estimates r WHERE r.nFacilityUID = nFacilityUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM FacilityContactLink r WHERE r.nFacilityUID = nFacilityUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM FacilityEX r WHERE r.nFacilityUID = nFacilityUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM FacilityFiles r WHERE r.nFacilityUID = nFacilityUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM FacilityJobLink r WHERE r.nFacilityUID = nFacilityUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM FacilityUserLink r WHERE r.nFacilityUID = nFacilityUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Invoices r WHERE r.nFacilityUID = nFacilityUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Pricing r WHERE r.nFacilityUID = nFacilityUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM ProblemReports r WHERE r.nFacilityUID = nFacilityUID AND r.lDeleted = 0) THEN SET retMsg = 1;
@@ -162,7 +157,6 @@ ELSEIF EXISTS (SELECT 1 FROM CallSheetPartsLink r WHERE r.nJobNumberUID = nJobNu
   OR EXISTS (SELECT 1 FROM FacilityJobLink r WHERE r.nJobNumberUID = nJobNumberUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM InvoiceItems r WHERE r.nJobNumberUID = nJobNumberUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Invoices r WHERE r.nJobNumberUID = nJobNumberUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM JobNumberFiles r WHERE r.nJobNumberUID = nJobNumberUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Labor r WHERE r.nJobNumberUID = nJobNumberUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
   UPDATE JobNumbers t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nJobNumberUID = nJobNumberUID;
@@ -264,12 +258,6 @@ CREATE PROCEDURE spl_Points_DELETE(IN nPointUID CHAR(36), IN nUpdateUserUID CHAR
 BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM Points t WHERE t.nPointUID = nPointUID) THEN SET retMsg = 2;
-ELSEIF EXISTS (SELECT 1 FROM PointAmbients r WHERE r.nPointUID = nPointUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM PointReadings r WHERE r.nPointUID = nPointUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM PointStandards r WHERE r.nPointUID = nPointUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM PointStatistics r WHERE r.nPointUID = nPointUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM PointTolerances r WHERE r.nPointUID = nPointUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM PointUncertainties r WHERE r.nPointUID = nPointUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
   UPDATE Points t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nPointUID = nPointUID;
   SET retMsg = 0;
@@ -330,7 +318,6 @@ CREATE PROCEDURE spl_PointStandards_DELETE(IN nPointStandardUID CHAR(36), IN nUp
 BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM PointStandards t WHERE t.nPointStandardUID = nPointStandardUID) THEN SET retMsg = 2;
-ELSEIF EXISTS (SELECT 1 FROM PointStandardReadings r WHERE r.nPointStandardUID = nPointStandardUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
   UPDATE PointStandards t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nPointStandardUID = nPointStandardUID;
   SET retMsg = 0;
@@ -517,10 +504,6 @@ ELSEIF EXISTS (SELECT 1 FROM Accounts r WHERE r.nImportUID = nImportUID AND r.lD
   OR EXISTS (SELECT 1 FROM Formats r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Help r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM HelpNode r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM ImportDefaults r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM ImportDefinitionFields r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM ImportDefinitions r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM ImportSetups r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM InvoiceItemDetails r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM InvoiceItems r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Invoices r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
@@ -790,7 +773,6 @@ CREATE PROCEDURE spl_Estimates_DELETE(IN nEstimateUID CHAR(36), IN nUpdateUserUI
 BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM Estimates t WHERE t.nEstimateUID = nEstimateUID) THEN SET retMsg = 2;
-ELSEIF EXISTS (SELECT 1 FROM EstimateItems r WHERE r.nEstimateUID = nEstimateUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
   UPDATE Estimates t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nEstimateUID = nEstimateUID;
   SET retMsg = 0;
@@ -902,8 +884,7 @@ CREATE PROCEDURE spl_ManualTemplates_DELETE(IN nManualTemplateUID CHAR(36), IN n
 BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM ManualTemplates t WHERE t.nManualTemplateUID = nManualTemplateUID) THEN SET retMsg = 2;
-ELSEIF EXISTS (SELECT 1 FROM Files r WHERE r.nManualTemplateUID = nManualTemplateUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM ManualTemplateRows r WHERE r.nManualTemplateUID = nManualTemplateUID AND r.lDeleted = 0) THEN SET retMsg = 1;
+ELSEIF EXISTS (SELECT 1 FROM Files r WHERE r.nManualTemplateUID = nManualTemplateUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
   UPDATE ManualTemplates t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nManualTemplateUID = nManualTemplateUID;
   SET retMsg = 0;
@@ -980,9 +961,7 @@ CREATE PROCEDURE spl_Assets_DELETE(IN nAssetUID CHAR(36), IN nUpdateUserUID CHAR
 BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM Assets t WHERE t.nAssetUID = nAssetUID) THEN SET retMsg = 2;
-ELSEIF EXISTS (SELECT 1 FROM AssetFiles r WHERE r.nAssetUID = nAssetUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM AssetServices r WHERE r.nAssetUID = nAssetUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM CallSheetStandardLink r WHERE r.nAssetUID = nAssetUID AND r.lDeleted = 0)
+ELSEIF EXISTS (SELECT 1 FROM CallSheetStandardLink r WHERE r.nAssetUID = nAssetUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM PointReadings r WHERE r.nAssetUID = nAssetUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM PointStandardReadings r WHERE r.nAssetUID = nAssetUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM PointStandards r WHERE r.nAssetUID = nAssetUID AND r.lDeleted = 0)
@@ -1249,7 +1228,6 @@ CREATE PROCEDURE spl_CallSheetResults_DELETE(IN nCallSheetResultUID CHAR(36), IN
 BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM CallSheetResults t WHERE t.nCallSheetResultUID = nCallSheetResultUID) THEN SET retMsg = 2;
-ELSEIF EXISTS (SELECT 1 FROM CallSheetResultStandardLink r WHERE r.nCallSheetResultUID = nCallSheetResultUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
   UPDATE CallSheetResults t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nCallSheetResultUID = nCallSheetResultUID;
   SET retMsg = 0;
@@ -1417,13 +1395,7 @@ CREATE PROCEDURE spl_CallSheets_DELETE(IN nCallSheetUID CHAR(36), IN nUpdateUser
 BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM CallSheets t WHERE t.nCallSheetUID = nCallSheetUID) THEN SET retMsg = 2;
-ELSEIF EXISTS (SELECT 1 FROM CallSheetAccreditationLink r WHERE r.nCallSheetUID = nCallSheetUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM CallSheetFiles r WHERE r.nCallSheetUID = nCallSheetUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM CallSheetPartsLink r WHERE r.nCallSheetUID = nCallSheetUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM CallSheetReadings r WHERE r.nCallSheetUID = nCallSheetUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM CallSheetResults r WHERE r.nCallSheetUID = nCallSheetUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM CallSheetStandardLink r WHERE r.nCallSheetUID = nCallSheetUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM Estimates r WHERE r.nCallSheetUID = nCallSheetUID AND r.lDeleted = 0)
+ELSEIF EXISTS (SELECT 1 FROM Estimates r WHERE r.nCallSheetUID = nCallSheetUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM InvoiceItemDetails r WHERE r.nCallSheetUID = nCallSheetUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM InvoiceItems r WHERE r.nCallSheetUID = nCallSheetUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Labor r WHERE r.nCallSheetUID = nCallSheetUID AND r.lDeleted = 0)
@@ -1732,7 +1704,6 @@ CREATE PROCEDURE spl_ToolAssignments_DELETE(IN nToolAssignmentUID CHAR(36), IN n
 BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM ToolAssignments t WHERE t.nToolAssignmentUID = nToolAssignmentUID) THEN SET retMsg = 2;
-ELSEIF EXISTS (SELECT 1 FROM ToolAssignmentFiles r WHERE r.nToolAssignmentUID = nToolAssignmentUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
   UPDATE ToolAssignments t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nToolAssignmentUID = nToolAssignmentUID;
   SET retMsg = 0;
@@ -1961,8 +1932,6 @@ CREATE PROCEDURE spl_Invoices_DELETE(IN nInvoiceUID CHAR(36), IN nUpdateUserUID 
 BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM Invoices t WHERE t.nInvoiceUID = nInvoiceUID) THEN SET retMsg = 2;
-ELSEIF EXISTS (SELECT 1 FROM InvoiceItemDetails r WHERE r.nInvoiceUID = nInvoiceUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM InvoiceItems r WHERE r.nInvoiceUID = nInvoiceUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
   UPDATE Invoices t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nInvoiceUID = nInvoiceUID;
   SET retMsg = 0;
@@ -2430,8 +2399,6 @@ CREATE PROCEDURE spl_SecurityGroups_DELETE(IN nSecurityGroupUID CHAR(36), IN nUp
 BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM SecurityGroups t WHERE t.nSecurityGroupUID = nSecurityGroupUID) THEN SET retMsg = 2;
-ELSEIF EXISTS (SELECT 1 FROM SecurityGroupFieldLinks r WHERE r.nSecurityGroupUID = nSecurityGroupUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM SecurityGroupMembers r WHERE r.nSecurityGroupUID = nSecurityGroupUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
   UPDATE SecurityGroups t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nSecurityGroupUID = nSecurityGroupUID;
   SET retMsg = 0;
@@ -2462,8 +2429,7 @@ CREATE PROCEDURE spl_Shipments_DELETE(IN nShipmentUID CHAR(36), IN nUpdateUserUI
 BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM Shipments t WHERE t.nShipmentUID = nShipmentUID) THEN SET retMsg = 2;
-ELSEIF EXISTS (SELECT 1 FROM Invoices r WHERE r.nShipmentUID = nShipmentUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM ShipmentItems r WHERE r.nShipmentUID = nShipmentUID AND r.lDeleted = 0) THEN SET retMsg = 1;
+ELSEIF EXISTS (SELECT 1 FROM Invoices r WHERE r.nShipmentUID = nShipmentUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
   UPDATE Shipments t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nShipmentUID = nShipmentUID;
   SET retMsg = 0;
@@ -2538,7 +2504,6 @@ IF NOT EXISTS (SELECT 1 FROM Parts t WHERE t.nPartUID = nPartUID) THEN SET retMs
 ELSEIF EXISTS (SELECT 1 FROM CallSheetPartsLink r WHERE r.nPartUID = nPartUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM EstimateItems r WHERE r.nPartUID = nPartUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM InvoiceItems r WHERE r.nPartUID = nPartUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM PartFiles r WHERE r.nPartUID = nPartUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM ProcedurePartDefaults r WHERE r.nPartUID = nPartUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM TypePartsLink r WHERE r.nPartUID = nPartUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
@@ -2793,8 +2758,7 @@ ELSEIF EXISTS (SELECT 1 FROM ApiTokens r WHERE r.nUserUID = nUserUID AND r.lDele
   OR EXISTS (SELECT 1 FROM Contacts r WHERE r.nUserUID = nUserUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM FacilityUserLink r WHERE r.nUserUID = nUserUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Labor r WHERE r.nUserUID = nUserUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM SecurityGroupMembers r WHERE r.nUserUID = nUserUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM UserPreferences r WHERE r.nUserUID = nUserUID AND r.lDeleted = 0) THEN SET retMsg = 1;
+  OR EXISTS (SELECT 1 FROM SecurityGroupMembers r WHERE r.nUserUID = nUserUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
   UPDATE Users t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nUserUID = nUserUID;
   SET retMsg = 0;
@@ -2929,11 +2893,7 @@ IF NOT EXISTS (SELECT 1 FROM Types t WHERE t.nTypeUID = nTypeUID) THEN SET retMs
 ELSEIF EXISTS (SELECT 1 FROM Assets r WHERE r.nTypeUID = nTypeUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM EstimateItems r WHERE r.nTypeUID = nTypeUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM ProblemReports r WHERE r.nTypeUID = nTypeUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM ProcedureStandards r WHERE r.nTypeUID = nTypeUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM TypeFiles r WHERE r.nTypeUID = nTypeUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM TypePartsLink r WHERE r.nTypeUID = nTypeUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM TypeProcedureDefaults r WHERE r.nTypeUID = nTypeUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM TypesEx r WHERE r.nTypeUID = nTypeUID AND r.lDeleted = 0) THEN SET retMsg = 1;
+  OR EXISTS (SELECT 1 FROM ProcedureStandards r WHERE r.nTypeUID = nTypeUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
   UPDATE Types t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nTypeUID = nTypeUID;
   SET retMsg = 0;
@@ -3004,7 +2964,6 @@ CREATE PROCEDURE spl_Prompts_DELETE(IN nPromptUID CHAR(36), IN nUpdateUserUID CH
 BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM Prompts t WHERE t.nPromptUID = nPromptUID) THEN SET retMsg = 2;
-ELSEIF EXISTS (SELECT 1 FROM PromptFields r WHERE r.nPromptUID = nPromptUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
   UPDATE Prompts t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nPromptUID = nPromptUID;
   SET retMsg = 0;
@@ -3260,9 +3219,6 @@ CREATE PROCEDURE spl_Alerts_DELETE(IN nAlertUID CHAR(36), IN nUpdateUserUID CHAR
 BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM Alerts t WHERE t.nAlertUID = nAlertUID) THEN SET retMsg = 2;
-ELSEIF EXISTS (SELECT 1 FROM AlertEvents r WHERE r.nAlertUID = nAlertUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM AlertParameters r WHERE r.nAlertUID = nAlertUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM AlertRecipients r WHERE r.nAlertUID = nAlertUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
   UPDATE Alerts t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nAlertUID = nAlertUID;
   SET retMsg = 0;
@@ -3463,7 +3419,6 @@ CREATE PROCEDURE spl_Context_DELETE(IN nContextUID CHAR(36), IN nUpdateUserUID C
 BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM Context t WHERE t.nContextUID = nContextUID) THEN SET retMsg = 2;
-ELSEIF EXISTS (SELECT 1 FROM ContextElementLink r WHERE r.nContextUID = nContextUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
   UPDATE Context t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nContextUID = nContextUID;
   SET retMsg = 0;
@@ -3703,8 +3658,7 @@ CREATE PROCEDURE spl_ContextElements_DELETE(IN nContextElementUID CHAR(36), IN n
 BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM ContextElements t WHERE t.nContextElementUID = nContextElementUID) THEN SET retMsg = 2;
-ELSEIF EXISTS (SELECT 1 FROM ContextElementLink r WHERE r.nContextElementUID = nContextElementUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM UserPreferences r WHERE r.nContextElementUID = nContextElementUID AND r.lDeleted = 0) THEN SET retMsg = 1;
+ELSEIF EXISTS (SELECT 1 FROM UserPreferences r WHERE r.nContextElementUID = nContextElementUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
   UPDATE ContextElements t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nContextElementUID = nContextElementUID;
   SET retMsg = 0;
@@ -4079,8 +4033,7 @@ CREATE PROCEDURE spl_ManualTemplateRows_DELETE(IN nManualTemplateRowUID CHAR(36)
 BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM ManualTemplateRows t WHERE t.nManualTemplateRowUID = nManualTemplateRowUID) THEN SET retMsg = 2;
-ELSEIF EXISTS (SELECT 1 FROM ManualTemplateRowTolerances r WHERE r.nManualTemplateRowUID = nManualTemplateRowUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM Points r WHERE r.nManualTemplateRowUID = nManualTemplateRowUID AND r.lDeleted = 0) THEN SET retMsg = 1;
+ELSEIF EXISTS (SELECT 1 FROM Points r WHERE r.nManualTemplateRowUID = nManualTemplateRowUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
   UPDATE ManualTemplateRows t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nManualTemplateRowUID = nManualTemplateRowUID;
   SET retMsg = 0;
@@ -4093,9 +4046,6 @@ IF NOT EXISTS (SELECT 1 FROM Procedures t WHERE t.nProcedureUID = nProcedureUID)
 ELSEIF EXISTS (SELECT 1 FROM CallSheetResults r WHERE r.nProcedureUID = nProcedureUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM EstimateItems r WHERE r.nProcedureUID = nProcedureUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM ProblemReports r WHERE r.nProcedureUID = nProcedureUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM ProcedureFiles r WHERE r.nProcedureUID = nProcedureUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM ProcedurePartDefaults r WHERE r.nProcedureUID = nProcedureUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM ProcedureStandards r WHERE r.nProcedureUID = nProcedureUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM TypeProcedureDefaults r WHERE r.nProcedureUID = nProcedureUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
   UPDATE Procedures t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nProcedureUID = nProcedureUID;
@@ -4162,7 +4112,6 @@ CREATE PROCEDURE spl_ProblemReports_DELETE(IN nProblemReportsUID CHAR(36), IN nU
 BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM ProblemReports t WHERE t.nProblemReportsUID = nProblemReportsUID) THEN SET retMsg = 2;
-ELSEIF EXISTS (SELECT 1 FROM ProblemReportFiles r WHERE r.nProblemReportsUID = nProblemReportsUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
   UPDATE ProblemReports t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nProblemReportsUID = nProblemReportsUID;
   SET retMsg = 0;
@@ -4288,8 +4237,7 @@ CREATE PROCEDURE spl_ImportDefinitions_DELETE(IN nImportDefinitionUID CHAR(36), 
 BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM ImportDefinitions t WHERE t.nImportDefinitionUID = nImportDefinitionUID) THEN SET retMsg = 2;
-ELSEIF EXISTS (SELECT 1 FROM ImportDefinitionFields r WHERE r.nImportDefinitionUID = nImportDefinitionUID AND r.lDeleted = 0)
-  OR EXISTS (SELECT 1 FROM ImportSetups r WHERE r.nImportDefinitionUID = nImportDefinitionUID AND r.lDeleted = 0) THEN SET retMsg = 1;
+ELSEIF EXISTS (SELECT 1 FROM ImportSetups r WHERE r.nImportDefinitionUID = nImportDefinitionUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
   UPDATE ImportDefinitions t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nImportDefinitionUID = nImportDefinitionUID;
   SET retMsg = 0;
