@@ -4,7 +4,7 @@ CREATE PROCEDURE spl_Facilities_INSERT(IN nCategoryUID CHAR(36), IN nSubCategory
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nFacilityUID = UUID();
-INSERT INTO Facilities (nFacilityUID, nCategoryUID, nSubCategoryUID, nParentFacilityUID, nRate1, nRate2, nRate3, nTaxRate, cFacilityName, cFacilityType, cFacilityNumber, cFacilityWebSite, cTaxNumber, cIndustryCode, cCompanyCode, cDivision, cDistrict, cAccountNumber, cFedNumber, lManufacturer, lCustomer, lSubContractor, lLab, lHandHeldUse, lNoRecall, lNoTax, lInspectionRate, mNotes, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nFacilityUID, nCategoryUID, nSubCategoryUID, nParentFacilityUID, nRate1, nRate2, nRate3, nTaxRate, cFacilityName, cFacilityType, cFacilityNumber, cFacilityWebSite, cTaxNumber, cIndustryCode, cCompanyCode, cDivision, cDistrict, cAccountNumber, cFedNumber, lManufacturer, lCustomer, lSubContractor, lLab, lHandHeldUse, lNoRecall, lNoTax, lInspectionRate, mNotes, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO Facilities (nFacilityUID, nCategoryUID, nSubCategoryUID, nParentFacilityUID, nRate1, nRate2, nRate3, nTaxRate, cFacilityName, cFacilityType, cFacilityNumber, cFacilityWebSite, cTaxNumber, cIndustryCode, cCompanyCode, cDivision, cDistrict, cAccountNumber, cFedNumber, lManufacturer, lCustomer, lSubContractor, lLab, lHandHeldUse, lNoRecall, lNoTax, lInspectionRate, mNotes, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nFacilityUID, nCategoryUID, nSubCategoryUID, nParentFacilityUID, nRate1, nRate2, nRate3, nTaxRate, cFacilityName, cFacilityType, cFacilityNumber, cFacilityWebSite, cTaxNumber, cIndustryCode, cCompanyCode, cDivision, cDistrict, cAccountNumber, cFedNumber, lManufacturer, lCustomer, lSubContractor, lLab, lHandHeldUse, lNoRecall, lNoTax, lInspectionRate, mNotes, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_Facilities_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -27,13 +27,14 @@ SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM Facilities t WHERE t.nFacilityUID = nFacilityUID) THEN SET retMsg = 2;
 ELSEIF EXISTS (SELECT 1 FROM Addresses r WHERE r.nFacilityUID = nFacilityUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Assets r WHERE r.nFacilityUID = nFacilityUID AND r.lDeleted = 0)
+  OR EXISTS (SELECT 1 FROM CallSheets r WHERE r.nFacilityUID = nFacilityUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM ComboData r WHERE r.nFacilityUID = nFacilityUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Estimates r WHERE r.nFacilityUID = nFacilityUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Invoices r WHERE r.nFacilityUID = nFacilityUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Pricing r WHERE r.nFacilityUID = nFacilityUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM ProblemReports r WHERE r.nFacilityUID = nFacilityUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
-  UPDATE Facilities t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nFacilityUID = nFacilityUID;
+  UPDATE Facilities t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nFacilityUID = nFacilityUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -42,7 +43,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM LicenseUsageHistory t WHERE t.nLicenseUsageHistoryUID = nLicenseUsageHistoryUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE LicenseUsageHistory t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nLicenseUsageHistoryUID = nLicenseUsageHistoryUID;
+  UPDATE LicenseUsageHistory t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nLicenseUsageHistoryUID = nLicenseUsageHistoryUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -55,7 +56,7 @@ CREATE PROCEDURE spl_LicenseUsageHistory_INSERT(IN cModule VARCHAR(50), IN nInUs
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nLicenseUsageHistoryUID = UUID();
-INSERT INTO LicenseUsageHistory (nLicenseUsageHistoryUID, cModule, nInUseCount, nTotalCount, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nLicenseUsageHistoryUID, IFNULL(cModule, ''), IFNULL(nInUseCount, 0), IFNULL(nTotalCount, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO LicenseUsageHistory (nLicenseUsageHistoryUID, cModule, nInUseCount, nTotalCount, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nLicenseUsageHistoryUID, IFNULL(cModule, ''), IFNULL(nInUseCount, 0), IFNULL(nTotalCount, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_LicenseUsageHistory_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -77,7 +78,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM MobileConfig t WHERE t.nMobileConfigUID = nMobileConfigUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE MobileConfig t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nMobileConfigUID = nMobileConfigUID;
+  UPDATE MobileConfig t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nMobileConfigUID = nMobileConfigUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -90,7 +91,7 @@ CREATE PROCEDURE spl_MobileConfig_INSERT(IN cCheckOutDirectory VARCHAR(300), IN 
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nMobileConfigUID = UUID();
-INSERT INTO MobileConfig (nMobileConfigUID, cCheckOutDirectory, cCheckInDirectory, cMetCalSharedFilesDirectory, lReceivingOnSite, lUserCertificate, cUserCertificateFile, cUserCertificatePassword, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nMobileConfigUID, IFNULL(cCheckOutDirectory, ''), IFNULL(cCheckInDirectory, ''), IFNULL(cMetCalSharedFilesDirectory, ''), IFNULL(lReceivingOnSite, 0), IFNULL(lUserCertificate, 0), cUserCertificateFile, cUserCertificatePassword, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO MobileConfig (nMobileConfigUID, cCheckOutDirectory, cCheckInDirectory, cMetCalSharedFilesDirectory, lReceivingOnSite, lUserCertificate, cUserCertificateFile, cUserCertificatePassword, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nMobileConfigUID, IFNULL(cCheckOutDirectory, ''), IFNULL(cCheckInDirectory, ''), IFNULL(cMetCalSharedFilesDirectory, ''), IFNULL(lReceivingOnSite, 0), IFNULL(lUserCertificate, 0), cUserCertificateFile, cUserCertificatePassword, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_MobileConfig_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -101,7 +102,7 @@ CREATE PROCEDURE spl_Invoices_INSERT(IN nFacilityUID CHAR(36), IN nShipToUID CHA
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nInvoiceUID = UUID();
-INSERT INTO Invoices (nInvoiceUID, nFacilityUID, nShipToUID, nJobNumberUID, nWorkingFacilityUID, nShipmentUID, cInvoiceNo, cStatus, cAccountType, cFOB, nDiscount, nTaxRate, nTaxAmount, nInvoiceAmount, nDiscountAmount, nPaidAmount, nBalance, nShippingCost, nHandlingCost, nVATRate, nVATAmount, tInvoiceDate, lBilled, lClosed, mNotes, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nInvoiceUID, IFNULL(nFacilityUID, '00000000-0000-0000-0000-000000000000'), nShipToUID, nJobNumberUID, IFNULL(nWorkingFacilityUID, '00000000-0000-0000-0000-000000000000'), nShipmentUID, cInvoiceNo, cStatus, cAccountType, cFOB, nDiscount, nTaxRate, nTaxAmount, nInvoiceAmount, nDiscountAmount, nPaidAmount, nBalance, nShippingCost, nHandlingCost, nVATRate, nVATAmount, tInvoiceDate, lBilled, lClosed, mNotes, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO Invoices (nInvoiceUID, nFacilityUID, nShipToUID, nJobNumberUID, nWorkingFacilityUID, nShipmentUID, cInvoiceNo, cStatus, cAccountType, cFOB, nDiscount, nTaxRate, nTaxAmount, nInvoiceAmount, nDiscountAmount, nPaidAmount, nBalance, nShippingCost, nHandlingCost, nVATRate, nVATAmount, tInvoiceDate, lBilled, lClosed, mNotes, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nInvoiceUID, IFNULL(nFacilityUID, '00000000-0000-0000-0000-000000000000'), nShipToUID, nJobNumberUID, IFNULL(nWorkingFacilityUID, '00000000-0000-0000-0000-000000000000'), nShipmentUID, cInvoiceNo, cStatus, cAccountType, cFOB, nDiscount, nTaxRate, nTaxAmount, nInvoiceAmount, nDiscountAmount, nPaidAmount, nBalance, nShippingCost, nHandlingCost, nVATRate, nVATAmount, tInvoiceDate, lBilled, lClosed, mNotes, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_Invoices_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -123,7 +124,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM JobNumberFiles t WHERE t.nJobNumberFileUID = nJobNumberFileUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE JobNumberFiles t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nJobNumberFileUID = nJobNumberFileUID;
+  UPDATE JobNumberFiles t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nJobNumberFileUID = nJobNumberFileUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -131,7 +132,7 @@ CREATE PROCEDURE spl_JobNumberFiles_INSERT(IN nJobNumberUID CHAR(36), IN nFileUI
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nJobNumberFileUID = UUID();
-INSERT INTO JobNumberFiles (nJobNumberFileUID, nJobNumberUID, nFileUID, lPrivate, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nJobNumberFileUID, IFNULL(nJobNumberUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nFileUID, '00000000-0000-0000-0000-000000000000'), IFNULL(lPrivate, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO JobNumberFiles (nJobNumberFileUID, nJobNumberUID, nFileUID, lPrivate, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nJobNumberFileUID, IFNULL(nJobNumberUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nFileUID, '00000000-0000-0000-0000-000000000000'), IFNULL(lPrivate, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_JobNumberFiles_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -153,13 +154,14 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM JobNumbers t WHERE t.nJobNumberUID = nJobNumberUID) THEN SET retMsg = 2;
 ELSEIF EXISTS (SELECT 1 FROM CallSheetPartsLink r WHERE r.nJobNumberUID = nJobNumberUID AND r.lDeleted = 0)
+  OR EXISTS (SELECT 1 FROM CallSheets r WHERE r.nJobNumberUID = nJobNumberUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Estimates r WHERE r.nJobNumberUID = nJobNumberUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM FacilityJobLink r WHERE r.nJobNumberUID = nJobNumberUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM InvoiceItems r WHERE r.nJobNumberUID = nJobNumberUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Invoices r WHERE r.nJobNumberUID = nJobNumberUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Labor r WHERE r.nJobNumberUID = nJobNumberUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
-  UPDATE JobNumbers t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nJobNumberUID = nJobNumberUID;
+  UPDATE JobNumbers t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nJobNumberUID = nJobNumberUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -167,7 +169,7 @@ CREATE PROCEDURE spl_JobNumbers_INSERT(IN nFundingAuthorityUID CHAR(36), IN nPro
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nJobNumberUID = UUID();
-INSERT INTO JobNumbers (nJobNumberUID, nFundingAuthorityUID, nProjectUID, nAmount, nMinAmount, nAllocateAmount, nUsedAmount, cJobOrderNumber, cClientAuthCode, tStartDate, tEndDate, mNotes, lLevelOfEffort, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nJobNumberUID, nFundingAuthorityUID, nProjectUID, nAmount, nMinAmount, nAllocateAmount, nUsedAmount, cJobOrderNumber, cClientAuthCode, tStartDate, tEndDate, mNotes, lLevelOfEffort, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO JobNumbers (nJobNumberUID, nFundingAuthorityUID, nProjectUID, nAmount, nMinAmount, nAllocateAmount, nUsedAmount, cJobOrderNumber, cClientAuthCode, tStartDate, tEndDate, mNotes, lLevelOfEffort, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nJobNumberUID, nFundingAuthorityUID, nProjectUID, nAmount, nMinAmount, nAllocateAmount, nUsedAmount, cJobOrderNumber, cClientAuthCode, tStartDate, tEndDate, mNotes, lLevelOfEffort, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_JobNumbers_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -190,7 +192,7 @@ SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM Labor t WHERE t.nLaborUID = nLaborUID) THEN SET retMsg = 2;
 ELSEIF EXISTS (SELECT 1 FROM InvoiceItems r WHERE r.nLaborUID = nLaborUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
-  UPDATE Labor t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nLaborUID = nLaborUID;
+  UPDATE Labor t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nLaborUID = nLaborUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -198,7 +200,7 @@ CREATE PROCEDURE spl_ProblemReportEx_INSERT(IN nProblemReportsUID CHAR(36), IN c
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nProblemReportExUID = UUID();
-INSERT INTO ProblemReportEx (nProblemReportExUID, nProblemReportsUID, cField1, cField2, cField3, cField4, cField5, cField6, cField7, cField8, cField9, cField10, cField11, cField12, cField13, cField14, cField15, cField16, cField17, cField18, cField19, cField20, cField21, cField22, cField23, cField24, cField25, tField1, tField2, tField3, tField4, tField5, tField6, tField7, tField8, tField9, tField10, nField1, nField2, nField3, nField4, nField5, nField6, nField7, nField8, nField9, nField10, lField1, lField2, lField3, lField4, lField5, lField6, lField7, lField8, lField9, lField10, mField1, mField2, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nProblemReportExUID, IFNULL(nProblemReportsUID, '00000000-0000-0000-0000-000000000000'), cField1, cField2, cField3, cField4, cField5, cField6, cField7, cField8, cField9, cField10, cField11, cField12, cField13, cField14, cField15, cField16, cField17, cField18, cField19, cField20, cField21, cField22, cField23, cField24, cField25, tField1, tField2, tField3, tField4, tField5, tField6, tField7, tField8, tField9, tField10, nField1, nField2, nField3, nField4, nField5, nField6, nField7, nField8, nField9, nField10, lField1, lField2, lField3, lField4, lField5, lField6, lField7, lField8, lField9, lField10, mField1, mField2, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO ProblemReportEx (nProblemReportExUID, nProblemReportsUID, cField1, cField2, cField3, cField4, cField5, cField6, cField7, cField8, cField9, cField10, cField11, cField12, cField13, cField14, cField15, cField16, cField17, cField18, cField19, cField20, cField21, cField22, cField23, cField24, cField25, tField1, tField2, tField3, tField4, tField5, tField6, tField7, tField8, tField9, tField10, nField1, nField2, nField3, nField4, nField5, nField6, nField7, nField8, nField9, nField10, lField1, lField2, lField3, lField4, lField5, lField6, lField7, lField8, lField9, lField10, mField1, mField2, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nProblemReportExUID, IFNULL(nProblemReportsUID, '00000000-0000-0000-0000-000000000000'), cField1, cField2, cField3, cField4, cField5, cField6, cField7, cField8, cField9, cField10, cField11, cField12, cField13, cField14, cField15, cField16, cField17, cField18, cField19, cField20, cField21, cField22, cField23, cField24, cField25, tField1, tField2, tField3, tField4, tField5, tField6, tField7, tField8, tField9, tField10, nField1, nField2, nField3, nField4, nField5, nField6, nField7, nField8, nField9, nField10, lField1, lField2, lField3, lField4, lField5, lField6, lField7, lField8, lField9, lField10, mField1, mField2, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_ProblemReportEx_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -220,7 +222,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM ProblemReportFiles t WHERE t.nProblemReportFileUID = nProblemReportFileUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE ProblemReportFiles t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nProblemReportFileUID = nProblemReportFileUID;
+  UPDATE ProblemReportFiles t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nProblemReportFileUID = nProblemReportFileUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -228,7 +230,7 @@ CREATE PROCEDURE spl_ProblemReportFiles_INSERT(IN nProblemReportsUID CHAR(36), I
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nProblemReportFileUID = UUID();
-INSERT INTO ProblemReportFiles (nProblemReportFileUID, nProblemReportsUID, nFileUID, lPrivate, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nProblemReportFileUID, IFNULL(nProblemReportsUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nFileUID, '00000000-0000-0000-0000-000000000000'), IFNULL(lPrivate, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO ProblemReportFiles (nProblemReportFileUID, nProblemReportsUID, nFileUID, lPrivate, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nProblemReportFileUID, IFNULL(nProblemReportsUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nFileUID, '00000000-0000-0000-0000-000000000000'), IFNULL(lPrivate, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_ProblemReportFiles_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -250,7 +252,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM ProcedureEx t WHERE t.nProcedureExUID = nProcedureExUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE ProcedureEx t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nProcedureExUID = nProcedureExUID;
+  UPDATE ProcedureEx t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nProcedureExUID = nProcedureExUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -259,7 +261,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM Points t WHERE t.nPointUID = nPointUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE Points t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nPointUID = nPointUID;
+  UPDATE Points t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nPointUID = nPointUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -267,7 +269,7 @@ CREATE PROCEDURE spl_Points_INSERT(IN nCallSheetResultUID CHAR(36), IN nManualTe
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nPointUID = UUID();
-INSERT INTO Points (nPointUID, nCallSheetResultUID, nManualTemplateRowUID, nUUTUnitUID, nUUTFormatUID, nReferenceUnitUID, nReferenceFormatUID, nCardinalPointUnitUID, nCardinalPointFormatUID, nCorrectionUnitUID, nCorrectionFormatUID, nUUTRangeUnitUID, nUUTRangeFormatUID, nSystemAccuracyUnitUID, nSystemAccuracyFormatUID, nTemplateItemUID, nPointOrdinal, tPointDateTime, cPointLabel, cPointStatusFlags, cPointPassFailStatus, cFunctionSelectCode, nUUT, nReference, nCardinalPoint, nCorrection, cPointDescription, cRemarks, cOverrideRemarks, cDesignation, cTagId, nUUTRange, nSetTime, cCondition, nSystemAccuracy, nClaim, lAccredited, lPrinted, lUUTIsFixed, lOverride, lHeader, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPointUID, IFNULL(nCallSheetResultUID, '00000000-0000-0000-0000-000000000000'), nManualTemplateRowUID, nUUTUnitUID, nUUTFormatUID, nReferenceUnitUID, nReferenceFormatUID, nCardinalPointUnitUID, nCardinalPointFormatUID, nCorrectionUnitUID, nCorrectionFormatUID, nUUTRangeUnitUID, nUUTRangeFormatUID, nSystemAccuracyUnitUID, nSystemAccuracyFormatUID, nTemplateItemUID, nPointOrdinal, tPointDateTime, cPointLabel, cPointStatusFlags, cPointPassFailStatus, cFunctionSelectCode, nUUT, nReference, nCardinalPoint, nCorrection, cPointDescription, cRemarks, cOverrideRemarks, cDesignation, cTagId, nUUTRange, nSetTime, cCondition, nSystemAccuracy, nClaim, IFNULL(lAccredited, 0), IFNULL(lPrinted, 0), IFNULL(lUUTIsFixed, 0), IFNULL(lOverride, 0), IFNULL(lHeader, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO Points (nPointUID, nCallSheetResultUID, nManualTemplateRowUID, nUUTUnitUID, nUUTFormatUID, nReferenceUnitUID, nReferenceFormatUID, nCardinalPointUnitUID, nCardinalPointFormatUID, nCorrectionUnitUID, nCorrectionFormatUID, nUUTRangeUnitUID, nUUTRangeFormatUID, nSystemAccuracyUnitUID, nSystemAccuracyFormatUID, nTemplateItemUID, nPointOrdinal, tPointDateTime, cPointLabel, cPointStatusFlags, cPointPassFailStatus, cFunctionSelectCode, nUUT, nReference, nCardinalPoint, nCorrection, cPointDescription, cRemarks, cOverrideRemarks, cDesignation, cTagId, nUUTRange, nSetTime, cCondition, nSystemAccuracy, nClaim, lAccredited, lPrinted, lUUTIsFixed, lOverride, lHeader, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPointUID, IFNULL(nCallSheetResultUID, '00000000-0000-0000-0000-000000000000'), nManualTemplateRowUID, nUUTUnitUID, nUUTFormatUID, nReferenceUnitUID, nReferenceFormatUID, nCardinalPointUnitUID, nCardinalPointFormatUID, nCorrectionUnitUID, nCorrectionFormatUID, nUUTRangeUnitUID, nUUTRangeFormatUID, nSystemAccuracyUnitUID, nSystemAccuracyFormatUID, nTemplateItemUID, nPointOrdinal, tPointDateTime, cPointLabel, cPointStatusFlags, cPointPassFailStatus, cFunctionSelectCode, nUUT, nReference, nCardinalPoint, nCorrection, cPointDescription, cRemarks, cOverrideRemarks, cDesignation, cTagId, nUUTRange, nSetTime, cCondition, nSystemAccuracy, nClaim, IFNULL(lAccredited, 0), IFNULL(lPrinted, 0), IFNULL(lUUTIsFixed, 0), IFNULL(lOverride, 0), IFNULL(lHeader, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_Points_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -289,7 +291,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM PointStandardReadings t WHERE t.nPointStandardReadingUID = nPointStandardReadingUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE PointStandardReadings t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nPointStandardReadingUID = nPointStandardReadingUID;
+  UPDATE PointStandardReadings t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nPointStandardReadingUID = nPointStandardReadingUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -297,7 +299,7 @@ CREATE PROCEDURE spl_PointStandardReadings_INSERT(IN nPointStandardUID CHAR(36),
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nPointStandardReadingUID = UUID();
-INSERT INTO PointStandardReadings (nPointStandardReadingUID, nPointStandardUID, nReadingUnitUID, nReadingFormatUID, nAssetUID, nReadingOrdinal, nReading, tReadingDateTime, cReadingUnit, cReadingLabel, cReadingType, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPointStandardReadingUID, IFNULL(nPointStandardUID, '00000000-0000-0000-0000-000000000000'), nReadingUnitUID, nReadingFormatUID, IFNULL(nAssetUID, '00000000-0000-0000-0000-000000000000'), nReadingOrdinal, nReading, tReadingDateTime, cReadingUnit, cReadingLabel, cReadingType, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO PointStandardReadings (nPointStandardReadingUID, nPointStandardUID, nReadingUnitUID, nReadingFormatUID, nAssetUID, nReadingOrdinal, nReading, tReadingDateTime, cReadingUnit, cReadingLabel, cReadingType, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPointStandardReadingUID, IFNULL(nPointStandardUID, '00000000-0000-0000-0000-000000000000'), nReadingUnitUID, nReadingFormatUID, IFNULL(nAssetUID, '00000000-0000-0000-0000-000000000000'), nReadingOrdinal, nReading, tReadingDateTime, cReadingUnit, cReadingLabel, cReadingType, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_PointStandardReadings_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -319,7 +321,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM PointStandards t WHERE t.nPointStandardUID = nPointStandardUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE PointStandards t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nPointStandardUID = nPointStandardUID;
+  UPDATE PointStandards t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nPointStandardUID = nPointStandardUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -327,7 +329,7 @@ CREATE PROCEDURE spl_PromptTables_INSERT(IN cTableName VARCHAR(128), IN lActive 
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nPromptTableUID = UUID();
-INSERT INTO PromptTables (nPromptTableUID, cTableName, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPromptTableUID, IFNULL(cTableName, ''), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO PromptTables (nPromptTableUID, cTableName, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPromptTableUID, IFNULL(cTableName, ''), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_PromptTables_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -350,7 +352,7 @@ SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM PromptTypes t WHERE t.nPromptTypeUID = nPromptTypeUID) THEN SET retMsg = 2;
 ELSEIF EXISTS (SELECT 1 FROM Prompts r WHERE r.nPromptTypeUID = nPromptTypeUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
-  UPDATE PromptTypes t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nPromptTypeUID = nPromptTypeUID;
+  UPDATE PromptTypes t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nPromptTypeUID = nPromptTypeUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -358,7 +360,7 @@ CREATE PROCEDURE spl_PromptTypes_INSERT(IN cPromptTypeDisplay VARCHAR(20), IN nP
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nPromptTypeUID = UUID();
-INSERT INTO PromptTypes (nPromptTypeUID, cPromptTypeDisplay, nPromptValue, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPromptTypeUID, IFNULL(cPromptTypeDisplay, ''), nPromptValue, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO PromptTypes (nPromptTypeUID, cPromptTypeDisplay, nPromptValue, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPromptTypeUID, IFNULL(cPromptTypeDisplay, ''), nPromptValue, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_PromptTypes_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -380,7 +382,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM AlertEngineConfig t WHERE t.nAlertEngineConfigUID = nAlertEngineConfigUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE AlertEngineConfig t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nAlertEngineConfigUID = nAlertEngineConfigUID;
+  UPDATE AlertEngineConfig t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nAlertEngineConfigUID = nAlertEngineConfigUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -393,7 +395,7 @@ CREATE PROCEDURE spl_AlertEngineConfig_INSERT(IN cEmailUserName VARCHAR(150), IN
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nAlertEngineConfigUID = UUID();
-INSERT INTO AlertEngineConfig (nAlertEngineConfigUID, cEmailUserName, cEmailPassword, cEmailAddress, cSmtpHostName, cFromName, cGlobalCC, cGlobalBCC, cLanguage, nPort, lUseSSL, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nAlertEngineConfigUID, IFNULL(cEmailUserName, ''), IFNULL(cEmailPassword, ''), IFNULL(cEmailAddress, ''), IFNULL(cSmtpHostName, ''), IFNULL(cFromName, ''), cGlobalCC, cGlobalBCC, cLanguage, IFNULL(nPort, 0), IFNULL(lUseSSL, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO AlertEngineConfig (nAlertEngineConfigUID, cEmailUserName, cEmailPassword, cEmailAddress, cSmtpHostName, cFromName, cGlobalCC, cGlobalBCC, cLanguage, nPort, lUseSSL, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nAlertEngineConfigUID, IFNULL(cEmailUserName, ''), IFNULL(cEmailPassword, ''), IFNULL(cEmailAddress, ''), IFNULL(cSmtpHostName, ''), IFNULL(cFromName, ''), cGlobalCC, cGlobalBCC, cLanguage, IFNULL(nPort, 0), IFNULL(lUseSSL, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_AlertEngineConfig_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -410,7 +412,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM FacilityContactLink t WHERE t.nFacilityContactLinkUID = nFacilityContactLinkUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE FacilityContactLink t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nFacilityContactLinkUID = nFacilityContactLinkUID;
+  UPDATE FacilityContactLink t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nFacilityContactLinkUID = nFacilityContactLinkUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -423,7 +425,7 @@ CREATE PROCEDURE spl_FacilityContactLink_INSERT(IN nFacilityUID CHAR(36), IN nCo
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nFacilityContactLinkUID = UUID();
-INSERT INTO FacilityContactLink (nFacilityContactLinkUID, nFacilityUID, nContactUID, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nFacilityContactLinkUID, IFNULL(nFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nContactUID, '00000000-0000-0000-0000-000000000000'), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO FacilityContactLink (nFacilityContactLinkUID, nFacilityUID, nContactUID, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nFacilityContactLinkUID, IFNULL(nFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nContactUID, '00000000-0000-0000-0000-000000000000'), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_FacilityContactLink_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -479,6 +481,7 @@ ELSEIF EXISTS (SELECT 1 FROM Accounts r WHERE r.nImportUID = nImportUID AND r.lD
   OR EXISTS (SELECT 1 FROM CallSheetResultEx r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM CallSheetResults r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM CallSheetResultStandardLink r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
+  OR EXISTS (SELECT 1 FROM CallSheets r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM CallSheetStandardLink r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Category r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM ComboData r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
@@ -572,7 +575,7 @@ ELSEIF EXISTS (SELECT 1 FROM Accounts r WHERE r.nImportUID = nImportUID AND r.lD
   OR EXISTS (SELECT 1 FROM Validations r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Workstations r WHERE r.nImportUID = nImportUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
-  UPDATE Imports t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nImportUID = nImportUID;
+  UPDATE Imports t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nImportUID = nImportUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -580,7 +583,7 @@ CREATE PROCEDURE spl_Imports_INSERT(IN nImportSetupUID CHAR(36), IN cFileName VA
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nImportUID = UUID();
-INSERT INTO Imports (nImportUID, nImportSetupUID, cFileName, tRunDateTime, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nImportUID, IFNULL(nImportSetupUID, '00000000-0000-0000-0000-000000000000'), cFileName, tRunDateTime, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO Imports (nImportUID, nImportSetupUID, cFileName, tRunDateTime, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nImportUID, IFNULL(nImportSetupUID, '00000000-0000-0000-0000-000000000000'), cFileName, tRunDateTime, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_Imports_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -604,7 +607,7 @@ IF NOT EXISTS (SELECT 1 FROM ImportSetups t WHERE t.nImportSetupUID = nImportSet
 ELSEIF EXISTS (SELECT 1 FROM ImportDefaults r WHERE r.nImportSetupUID = nImportSetupUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Imports r WHERE r.nImportSetupUID = nImportSetupUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
-  UPDATE ImportSetups t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nImportSetupUID = nImportSetupUID;
+  UPDATE ImportSetups t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nImportSetupUID = nImportSetupUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -612,7 +615,7 @@ CREATE PROCEDURE spl_ImportSetups_INSERT(IN nImportDefinitionUID CHAR(36), IN cS
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nImportSetupUID = UUID();
-INSERT INTO ImportSetups (nImportSetupUID, nImportDefinitionUID, cSeparator, cDateFormat1, cDateFormat2, cDateFormat3, cDateFormat4, cDescription, cFileExtension, cTimezone, nAutomatedOrder, nSkipHeaderRows, lAutomated, lConvertToCaps, lUpdateExistingData, lUseTab, lUseInCalStandardsOnly, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nImportSetupUID, IFNULL(nImportDefinitionUID, '00000000-0000-0000-0000-000000000000'), IFNULL(cSeparator, ''), IFNULL(cDateFormat1, ''), cDateFormat2, cDateFormat3, cDateFormat4, cDescription, cFileExtension, IFNULL(cTimezone, ''), IFNULL(nAutomatedOrder, 0), IFNULL(nSkipHeaderRows, 0), IFNULL(lAutomated, 0), IFNULL(lConvertToCaps, 0), IFNULL(lUpdateExistingData, 0), IFNULL(lUseTab, 0), IFNULL(lUseInCalStandardsOnly, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO ImportSetups (nImportSetupUID, nImportDefinitionUID, cSeparator, cDateFormat1, cDateFormat2, cDateFormat3, cDateFormat4, cDescription, cFileExtension, cTimezone, nAutomatedOrder, nSkipHeaderRows, lAutomated, lConvertToCaps, lUpdateExistingData, lUseTab, lUseInCalStandardsOnly, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nImportSetupUID, IFNULL(nImportDefinitionUID, '00000000-0000-0000-0000-000000000000'), IFNULL(cSeparator, ''), IFNULL(cDateFormat1, ''), cDateFormat2, cDateFormat3, cDateFormat4, cDescription, cFileExtension, IFNULL(cTimezone, ''), IFNULL(nAutomatedOrder, 0), IFNULL(nSkipHeaderRows, 0), IFNULL(lAutomated, 0), IFNULL(lConvertToCaps, 0), IFNULL(lUpdateExistingData, 0), IFNULL(lUseTab, 0), IFNULL(lUseInCalStandardsOnly, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_ImportSetups_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -634,7 +637,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM Servers t WHERE t.nServerUID = nServerUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE Servers t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nServerUID = nServerUID;
+  UPDATE Servers t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nServerUID = nServerUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -652,8 +655,9 @@ CREATE PROCEDURE spl_Calendar_DELETE(IN nCalendarUID CHAR(36), IN nUpdateUserUID
 BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM Calendar t WHERE t.nCalendarUID = nCalendarUID) THEN SET retMsg = 2;
+ELSEIF EXISTS (SELECT 1 FROM CallSheets r WHERE r.nCalendarUID = nCalendarUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
-  UPDATE Calendar t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nCalendarUID = nCalendarUID;
+  UPDATE Calendar t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nCalendarUID = nCalendarUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -661,7 +665,7 @@ CREATE PROCEDURE spl_Calendar_INSERT(IN lTaskComplete INT, IN lNonWorkday INT, I
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nCalendarUID = UUID();
-INSERT INTO Calendar (nCalendarUID, lTaskComplete, lNonWorkday, tTaskDueDate, cTaskSubject, mNotes, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nCalendarUID, lTaskComplete, lNonWorkday, tTaskDueDate, cTaskSubject, mNotes, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO Calendar (nCalendarUID, lTaskComplete, lNonWorkday, tTaskDueDate, cTaskSubject, mNotes, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nCalendarUID, lTaskComplete, lNonWorkday, tTaskDueDate, cTaskSubject, mNotes, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_Calendar_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -683,7 +687,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM CallSheetAccreditationLink t WHERE t.nCallSheetAccreditationLinkUID = nCallSheetAccreditationLinkUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE CallSheetAccreditationLink t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nCallSheetAccreditationLinkUID = nCallSheetAccreditationLinkUID;
+  UPDATE CallSheetAccreditationLink t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nCallSheetAccreditationLinkUID = nCallSheetAccreditationLinkUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -691,7 +695,7 @@ CREATE PROCEDURE spl_CallSheetAccreditationLink_INSERT(IN nCallSheetUID CHAR(36)
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nCallSheetAccreditationLinkUID = UUID();
-INSERT INTO CallSheetAccreditationLink (nCallSheetAccreditationLinkUID, nCallSheetUID, nAccreditationUID, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nCallSheetAccreditationLinkUID, IFNULL(nCallSheetUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAccreditationUID, '00000000-0000-0000-0000-000000000000'), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO CallSheetAccreditationLink (nCallSheetAccreditationLinkUID, nCallSheetUID, nAccreditationUID, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nCallSheetAccreditationLinkUID, IFNULL(nCallSheetUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAccreditationUID, '00000000-0000-0000-0000-000000000000'), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_CallSheetAccreditationLink_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -712,9 +716,10 @@ CREATE PROCEDURE spl_CallSheetAttributes_DELETE(IN nCallSheetAttributeUID CHAR(3
 BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM CallSheetAttributes t WHERE t.nCallSheetAttributeUID = nCallSheetAttributeUID) THEN SET retMsg = 2;
-ELSEIF EXISTS (SELECT 1 FROM Files r WHERE r.nCallSheetAttributeUID = nCallSheetAttributeUID AND r.lDeleted = 0) THEN SET retMsg = 1;
+ELSEIF EXISTS (SELECT 1 FROM CallSheets r WHERE r.nCallSheetAttributeUID = nCallSheetAttributeUID AND r.lDeleted = 0)
+  OR EXISTS (SELECT 1 FROM Files r WHERE r.nCallSheetAttributeUID = nCallSheetAttributeUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
-  UPDATE CallSheetAttributes t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nCallSheetAttributeUID = nCallSheetAttributeUID;
+  UPDATE CallSheetAttributes t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nCallSheetAttributeUID = nCallSheetAttributeUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -722,7 +727,7 @@ CREATE PROCEDURE spl_CallSheetAttributes_INSERT(IN nFileUID CHAR(36), IN cFileTy
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nCallSheetAttributeUID = UUID();
-INSERT INTO CallSheetAttributes (nCallSheetAttributeUID, nFileUID, cFileType, cFileName, cFilePath, iFile, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nCallSheetAttributeUID, nFileUID, cFileType, cFileName, cFilePath, iFile, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO CallSheetAttributes (nCallSheetAttributeUID, nFileUID, cFileType, cFileName, cFilePath, iFile, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nCallSheetAttributeUID, nFileUID, cFileType, cFileName, cFilePath, iFile, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_CallSheetAttributes_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -744,7 +749,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM CallSheetEx t WHERE t.nCallSheetExUID = nCallSheetExUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE CallSheetEx t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nCallSheetExUID = nCallSheetExUID;
+  UPDATE CallSheetEx t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nCallSheetExUID = nCallSheetExUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -833,7 +838,7 @@ CREATE PROCEDURE spl_Labor_INSERT(IN nCallSheetUID CHAR(36), IN nUserUID CHAR(36
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nLaborUID = UUID();
-INSERT INTO Labor (nLaborUID, nCallSheetUID, nUserUID, nJobNumberUID, nCost, nRate, nCategoryUID, nSubCategoryUID, cLaborAccount, nDuration, tStartTime, tEndTime, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nLaborUID, nCallSheetUID, nUserUID, nJobNumberUID, nCost, nRate, nCategoryUID, nSubCategoryUID, cLaborAccount, nDuration, tStartTime, tEndTime, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO Labor (nLaborUID, nCallSheetUID, nUserUID, nJobNumberUID, nCost, nRate, nCategoryUID, nSubCategoryUID, cLaborAccount, nDuration, tStartTime, tEndTime, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nLaborUID, nCallSheetUID, IFNULL(nUserUID, '00000000-0000-0000-0000-000000000000'), nJobNumberUID, nCost, nRate, nCategoryUID, nSubCategoryUID, cLaborAccount, nDuration, tStartTime, tEndTime, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_Labor_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -848,7 +853,7 @@ END$$
 CREATE PROCEDURE spl_Labor_UPDATE(IN nLaborUID CHAR(36), IN nCallSheetUID CHAR(36), IN nUserUID CHAR(36), IN nJobNumberUID CHAR(36), IN nCost DECIMAL(18,2), IN nRate DECIMAL(18,2), IN nCategoryUID CHAR(36), IN nSubCategoryUID CHAR(36), IN cLaborAccount VARCHAR(50), IN nDuration DECIMAL(18,2), IN tStartTime DATETIME(3), IN tEndTime DATETIME(3), IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nUpdateFacilityUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-UPDATE Labor t SET t.nCallSheetUID = nCallSheetUID, t.nUserUID = nUserUID, t.nJobNumberUID = nJobNumberUID, t.nCost = nCost, t.nRate = nRate, t.nCategoryUID = nCategoryUID, t.nSubCategoryUID = nSubCategoryUID, t.cLaborAccount = cLaborAccount, t.nDuration = nDuration, t.tStartTime = tStartTime, t.tEndTime = tEndTime, t.lActive = lActive, t.lDeleted = lDeleted, t.lApproved = lApproved, t.lAdded = lAdded, t.nUpdateFacilityUID = nUpdateFacilityUID, t.nUpdateUserUID = nUpdateUserUID, t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nLaborUID = nLaborUID;
+UPDATE Labor t SET t.nCallSheetUID = nCallSheetUID, t.nUserUID = IFNULL(nUserUID, t.nUserUID), t.nJobNumberUID = nJobNumberUID, t.nCost = nCost, t.nRate = nRate, t.nCategoryUID = nCategoryUID, t.nSubCategoryUID = nSubCategoryUID, t.cLaborAccount = cLaborAccount, t.nDuration = nDuration, t.tStartTime = tStartTime, t.tEndTime = tEndTime, t.lActive = IFNULL(lActive, t.lActive), t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nLaborUID = nLaborUID;
 END$$
 CREATE PROCEDURE spl_Licenses_DELETE(IN nLicenseUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nUpdateFacilityUID CHAR(36), INOUT retMsg TINYINT UNSIGNED, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -886,7 +891,7 @@ SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM ManualTemplates t WHERE t.nManualTemplateUID = nManualTemplateUID) THEN SET retMsg = 2;
 ELSEIF EXISTS (SELECT 1 FROM Files r WHERE r.nManualTemplateUID = nManualTemplateUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
-  UPDATE ManualTemplates t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nManualTemplateUID = nManualTemplateUID;
+  UPDATE ManualTemplates t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nManualTemplateUID = nManualTemplateUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -894,7 +899,7 @@ CREATE PROCEDURE spl_ManualTemplates_INSERT(IN cTemplateName VARCHAR(100), IN mN
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nManualTemplateUID = UUID();
-INSERT INTO ManualTemplates (nManualTemplateUID, cTemplateName, mNotes, lAllowActual, lIsTransducer, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nManualTemplateUID, IFNULL(cTemplateName, ''), mNotes, IFNULL(lAllowActual, 0), IFNULL(lIsTransducer, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO ManualTemplates (nManualTemplateUID, cTemplateName, mNotes, lAllowActual, lIsTransducer, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nManualTemplateUID, IFNULL(cTemplateName, ''), mNotes, IFNULL(lAllowActual, 0), IFNULL(lIsTransducer, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_ManualTemplates_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -916,7 +921,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM PackageHistory t WHERE t.nPackageHistoryUID = nPackageHistoryUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE PackageHistory t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nPackageHistoryUID = nPackageHistoryUID;
+  UPDATE PackageHistory t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nPackageHistoryUID = nPackageHistoryUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -924,7 +929,7 @@ CREATE PROCEDURE spl_PackageHistory_INSERT(IN nServerUID CHAR(36), IN nWorkstati
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nPackageHistoryUID = UUID();
-INSERT INTO PackageHistory (nPackageHistoryUID, nServerUID, nWorkstationUID, nPackageNumber, cSourceName, nPackageType, tExportDate, tImportDate, iPackageImage, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPackageHistoryUID, IFNULL(nServerUID, '00000000-0000-0000-0000-000000000000'), nWorkstationUID, nPackageNumber, cSourceName, IFNULL(nPackageType, 0), tExportDate, tImportDate, iPackageImage, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO PackageHistory (nPackageHistoryUID, nServerUID, nWorkstationUID, nPackageNumber, cSourceName, nPackageType, tExportDate, tImportDate, iPackageImage, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPackageHistoryUID, IFNULL(nServerUID, '00000000-0000-0000-0000-000000000000'), nWorkstationUID, nPackageNumber, cSourceName, IFNULL(nPackageType, 0), tExportDate, tImportDate, iPackageImage, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_PackageHistory_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -961,14 +966,15 @@ CREATE PROCEDURE spl_Assets_DELETE(IN nAssetUID CHAR(36), IN nUpdateUserUID CHAR
 BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM Assets t WHERE t.nAssetUID = nAssetUID) THEN SET retMsg = 2;
-ELSEIF EXISTS (SELECT 1 FROM CallSheetStandardLink r WHERE r.nAssetUID = nAssetUID AND r.lDeleted = 0)
+ELSEIF EXISTS (SELECT 1 FROM CallSheets r WHERE r.nAssetUID = nAssetUID AND r.lDeleted = 0)
+  OR EXISTS (SELECT 1 FROM CallSheetStandardLink r WHERE r.nAssetUID = nAssetUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM PointReadings r WHERE r.nAssetUID = nAssetUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM PointStandardReadings r WHERE r.nAssetUID = nAssetUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM PointStandards r WHERE r.nAssetUID = nAssetUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM ShipmentItems r WHERE r.nAssetUID = nAssetUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM ToolAssignments r WHERE r.nAssetUID = nAssetUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
-  UPDATE Assets t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nAssetUID = nAssetUID;
+  UPDATE Assets t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nAssetUID = nAssetUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -981,7 +987,7 @@ CREATE PROCEDURE spl_Assets_INSERT(IN nFacilityUID CHAR(36), IN nDepartmentUID C
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nAssetUID = UUID();
-INSERT INTO Assets (nAssetUID, nFacilityUID, nDepartmentUID, nTypeUID, nManufacturerUID, nCategoryUID, nSubCategoryUID, nInventoryByUID, nParentUID, nMaintenanceFacUID, nAssignedFacUID, nAuthorizedFacUID, cBarcode, cID, cSerialNumber, cModelNumber, cPartNumber, cStockNumber, cStatus, cDisposition, cAssignedGroup, cClass, cGroup, cFamily, cStandardType, cDescription, cPhysicalLocation, cWeightUOM, cWeight, cDimension, cAssignedContact, cOptional1, nReplacementCost, nItemCost, tInventoryDate, tInServiceDate, tStatusDate, tPurchaseDate, tAssignedGroupDate, tWarrantyDate, mWarrantyInfo, mAccuracy, mUncertaintyNotes, mNotes, lStandard, lRecallMaintenanceType, lInAbeyance, nAbeyanceInterval, nUseCount, nQuantity, lOnSite, lNonTracked, lOptional, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nAssetUID, IFNULL(nFacilityUID, '00000000-0000-0000-0000-000000000000'), nDepartmentUID, IFNULL(nTypeUID, '00000000-0000-0000-0000-000000000000'), nManufacturerUID, nCategoryUID, nSubCategoryUID, nInventoryByUID, nParentUID, nMaintenanceFacUID, nAssignedFacUID, nAuthorizedFacUID, cBarcode, cID, cSerialNumber, cModelNumber, cPartNumber, cStockNumber, cStatus, cDisposition, cAssignedGroup, cClass, cGroup, cFamily, cStandardType, cDescription, cPhysicalLocation, cWeightUOM, cWeight, cDimension, cAssignedContact, cOptional1, nReplacementCost, nItemCost, tInventoryDate, tInServiceDate, tStatusDate, tPurchaseDate, tAssignedGroupDate, tWarrantyDate, mWarrantyInfo, mAccuracy, mUncertaintyNotes, mNotes, lStandard, lRecallMaintenanceType, lInAbeyance, nAbeyanceInterval, nUseCount, nQuantity, lOnSite, lNonTracked, IFNULL(lOptional, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO Assets (nAssetUID, nFacilityUID, nDepartmentUID, nTypeUID, nManufacturerUID, nCategoryUID, nSubCategoryUID, nInventoryByUID, nParentUID, nMaintenanceFacUID, nAssignedFacUID, nAuthorizedFacUID, cBarcode, cID, cSerialNumber, cModelNumber, cPartNumber, cStockNumber, cStatus, cDisposition, cAssignedGroup, cClass, cGroup, cFamily, cStandardType, cDescription, cPhysicalLocation, cWeightUOM, cWeight, cDimension, cAssignedContact, cOptional1, nReplacementCost, nItemCost, tInventoryDate, tInServiceDate, tStatusDate, tPurchaseDate, tAssignedGroupDate, tWarrantyDate, mWarrantyInfo, mAccuracy, mUncertaintyNotes, mNotes, lStandard, lRecallMaintenanceType, lInAbeyance, nAbeyanceInterval, nUseCount, nQuantity, lOnSite, lNonTracked, lOptional, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nAssetUID, IFNULL(nFacilityUID, '00000000-0000-0000-0000-000000000000'), nDepartmentUID, IFNULL(nTypeUID, '00000000-0000-0000-0000-000000000000'), nManufacturerUID, nCategoryUID, nSubCategoryUID, nInventoryByUID, nParentUID, nMaintenanceFacUID, nAssignedFacUID, nAuthorizedFacUID, cBarcode, cID, cSerialNumber, cModelNumber, cPartNumber, cStockNumber, cStatus, cDisposition, cAssignedGroup, cClass, cGroup, cFamily, cStandardType, cDescription, cPhysicalLocation, cWeightUOM, cWeight, cDimension, cAssignedContact, cOptional1, nReplacementCost, nItemCost, tInventoryDate, tInServiceDate, tStatusDate, tPurchaseDate, tAssignedGroupDate, tWarrantyDate, mWarrantyInfo, mAccuracy, mUncertaintyNotes, mNotes, lStandard, lRecallMaintenanceType, lInAbeyance, nAbeyanceInterval, nUseCount, nQuantity, lOnSite, lNonTracked, IFNULL(lOptional, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_Assets_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -1012,7 +1018,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM PointExNumerics t WHERE t.nPointExNumericUID = nPointExNumericUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE PointExNumerics t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nPointExNumericUID = nPointExNumericUID;
+  UPDATE PointExNumerics t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nPointExNumericUID = nPointExNumericUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -1027,11 +1033,12 @@ SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM SubCategory t WHERE t.nSubCategoryUID = nSubCategoryUID) THEN SET retMsg = 2;
 ELSEIF EXISTS (SELECT 1 FROM Accreditations r WHERE r.nSubCategoryUID = nSubCategoryUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Assets r WHERE r.nSubCategoryUID = nSubCategoryUID AND r.lDeleted = 0)
+  OR EXISTS (SELECT 1 FROM CallSheets r WHERE r.nSubCategoryUID = nSubCategoryUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Facilities r WHERE r.nSubCategoryUID = nSubCategoryUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Labor r WHERE r.nSubCategoryUID = nSubCategoryUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Types r WHERE r.nSubCategoryUID = nSubCategoryUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
-  UPDATE SubCategory t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nSubCategoryUID = nSubCategoryUID;
+  UPDATE SubCategory t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nSubCategoryUID = nSubCategoryUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -1039,7 +1046,7 @@ CREATE PROCEDURE spl_SubCategory_INSERT(IN nCategoryUID CHAR(36), IN cDescriptio
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nSubCategoryUID = UUID();
-INSERT INTO SubCategory (nSubCategoryUID, nCategoryUID, cDescription, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nSubCategoryUID, IFNULL(nCategoryUID, '00000000-0000-0000-0000-000000000000'), cDescription, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO SubCategory (nSubCategoryUID, nCategoryUID, cDescription, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nSubCategoryUID, IFNULL(nCategoryUID, '00000000-0000-0000-0000-000000000000'), cDescription, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_SubCategory_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -1061,7 +1068,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM SystemCounters t WHERE t.nSystemCounterUID = nSystemCounterUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE SystemCounters t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nSystemCounterUID = nSystemCounterUID;
+  UPDATE SystemCounters t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nSystemCounterUID = nSystemCounterUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -1069,7 +1076,7 @@ CREATE PROCEDURE spl_SystemCounters_INSERT(IN nSystemCounter DECIMAL(18,0), IN c
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nSystemCounterUID = UUID();
-INSERT INTO SystemCounters (nSystemCounterUID, nSystemCounter, cLocationID, cTableName, cCurrentCount, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nSystemCounterUID, IFNULL(nSystemCounter, 0), cLocationID, cTableName, cCurrentCount, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO SystemCounters (nSystemCounterUID, nSystemCounter, cLocationID, cTableName, cCurrentCount, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nSystemCounterUID, IFNULL(nSystemCounter, 0), cLocationID, cTableName, cCurrentCount, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_SystemCounters_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -1091,7 +1098,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM SystemDefaults t WHERE t.nSystemDefaultUID = nSystemDefaultUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE SystemDefaults t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nSystemDefaultUID = nSystemDefaultUID;
+  UPDATE SystemDefaults t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nSystemDefaultUID = nSystemDefaultUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -1099,7 +1106,7 @@ CREATE PROCEDURE spl_SystemDefaults_INSERT(IN cAuthority VARCHAR(50), IN cProper
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nSystemDefaultUID = UUID();
-INSERT INTO SystemDefaults (nSystemDefaultUID, cAuthority, cProperty, cValue, nOrder, cAction, cGraphic, mNotes, lLocal, lSystemic, lWarehouse, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nSystemDefaultUID, cAuthority, IFNULL(cProperty, ''), IFNULL(cValue, ''), IFNULL(nOrder, 0), cAction, cGraphic, mNotes, IFNULL(lLocal, 0), IFNULL(lSystemic, 0), IFNULL(lWarehouse, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO SystemDefaults (nSystemDefaultUID, cAuthority, cProperty, cValue, nOrder, cAction, cGraphic, mNotes, lLocal, lSystemic, lWarehouse, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nSystemDefaultUID, cAuthority, IFNULL(cProperty, ''), IFNULL(cValue, ''), IFNULL(nOrder, 0), cAction, cGraphic, mNotes, IFNULL(lLocal, 0), IFNULL(lSystemic, 0), IFNULL(lWarehouse, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_SystemDefaults_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -1115,7 +1122,7 @@ CREATE PROCEDURE spl_CallSheetResults_INSERT(IN nCallSheetUID CHAR(36), IN nProc
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nCallSheetResultUID = UUID();
-INSERT INTO CallSheetResults (nCallSheetResultUID, nCallSheetUID, nProcedureUID, nTechnicianUID, nRunAtFacilityUID, nAttTemplateUID, nCallSheetResultOrdinal, cWorkstationName, cDescription, cStatus, cDataOrigin, cCallSheetResultType, tStartTime, tEndTime, mNotes, lRun, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nCallSheetResultUID, IFNULL(nCallSheetUID, '00000000-0000-0000-0000-000000000000'), nProcedureUID, nTechnicianUID, nRunAtFacilityUID, nAttTemplateUID, IFNULL(nCallSheetResultOrdinal, 0), cWorkstationName, cDescription, cStatus, cDataOrigin, cCallSheetResultType, tStartTime, tEndTime, mNotes, IFNULL(lRun, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO CallSheetResults (nCallSheetResultUID, nCallSheetUID, nProcedureUID, nTechnicianUID, nRunAtFacilityUID, nAttTemplateUID, nCallSheetResultOrdinal, cWorkstationName, cDescription, cStatus, cDataOrigin, cCallSheetResultType, tStartTime, tEndTime, mNotes, lRun, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nCallSheetResultUID, IFNULL(nCallSheetUID, '00000000-0000-0000-0000-000000000000'), nProcedureUID, nTechnicianUID, nRunAtFacilityUID, nAttTemplateUID, IFNULL(nCallSheetResultOrdinal, 0), cWorkstationName, cDescription, cStatus, cDataOrigin, cCallSheetResultType, tStartTime, tEndTime, mNotes, IFNULL(lRun, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_CallSheetResults_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -1137,7 +1144,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM ManualTemplateRowTolerances t WHERE t.nManualTemplateRowToleranceUID = nManualTemplateRowToleranceUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE ManualTemplateRowTolerances t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nManualTemplateRowToleranceUID = nManualTemplateRowToleranceUID;
+  UPDATE ManualTemplateRowTolerances t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nManualTemplateRowToleranceUID = nManualTemplateRowToleranceUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -1150,7 +1157,7 @@ CREATE PROCEDURE spl_ManualTemplateRowTolerances_INSERT(IN nManualTemplateRowUID
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nManualTemplateRowToleranceUID = UUID();
-INSERT INTO ManualTemplateRowTolerances (nManualTemplateRowToleranceUID, nManualTemplateRowUID, nReadingErrorPercent, nFullScaleErrorPercent, nFloor, nInputMin, nInputMax, nOutputMin, nOutputMax, lIsTransducer, lReadingErrorIsPpm, lFullScaleErrorIsPpm, lUseGreaterOfReadingFullScale, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nManualTemplateRowToleranceUID, IFNULL(nManualTemplateRowUID, '00000000-0000-0000-0000-000000000000'), nReadingErrorPercent, nFullScaleErrorPercent, nFloor, IFNULL(nInputMin, 0), IFNULL(nInputMax, 0), nOutputMin, nOutputMax, IFNULL(lIsTransducer, 0), IFNULL(lReadingErrorIsPpm, 0), IFNULL(lFullScaleErrorIsPpm, 0), IFNULL(lUseGreaterOfReadingFullScale, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO ManualTemplateRowTolerances (nManualTemplateRowToleranceUID, nManualTemplateRowUID, nReadingErrorPercent, nFullScaleErrorPercent, nFloor, nInputMin, nInputMax, nOutputMin, nOutputMax, lIsTransducer, lReadingErrorIsPpm, lFullScaleErrorIsPpm, lUseGreaterOfReadingFullScale, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nManualTemplateRowToleranceUID, IFNULL(nManualTemplateRowUID, '00000000-0000-0000-0000-000000000000'), nReadingErrorPercent, nFullScaleErrorPercent, nFloor, IFNULL(nInputMin, 0), IFNULL(nInputMax, 0), nOutputMin, nOutputMax, IFNULL(lIsTransducer, 0), IFNULL(lReadingErrorIsPpm, 0), IFNULL(lFullScaleErrorIsPpm, 0), IFNULL(lUseGreaterOfReadingFullScale, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_ManualTemplateRowTolerances_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -1179,7 +1186,7 @@ ELSEIF EXISTS (SELECT 1 FROM Accreditations r WHERE r.nFileUID = nFileUID AND r.
   OR EXISTS (SELECT 1 FROM ToolAssignmentFiles r WHERE r.nFileUID = nFileUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM TypeFiles r WHERE r.nFileUID = nFileUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
-  UPDATE Files t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nFileUID = nFileUID;
+  UPDATE Files t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nFileUID = nFileUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -1187,7 +1194,7 @@ CREATE PROCEDURE spl_Files_INSERT(IN nManualTemplateUID CHAR(36), IN nCallSheetA
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nFileUID = UUID();
-INSERT INTO Files (nFileUID, nManualTemplateUID, nCallSheetAttributeUID, cFileType, cFileName, cFilePath, cMd5, cAuthority, nAccessLevel, iFile, mNotes, lCheckedOut, lUrl, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nFileUID, nManualTemplateUID, nCallSheetAttributeUID, cFileType, cFileName, cFilePath, cMd5, cAuthority, IFNULL(nAccessLevel, 0), iFile, mNotes, IFNULL(lCheckedOut, 0), IFNULL(lUrl, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO Files (nFileUID, nManualTemplateUID, nCallSheetAttributeUID, cFileType, cFileName, cFilePath, cMd5, cAuthority, nAccessLevel, iFile, mNotes, lCheckedOut, lUrl, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nFileUID, nManualTemplateUID, nCallSheetAttributeUID, cFileType, cFileName, cFilePath, cMd5, cAuthority, IFNULL(nAccessLevel, 0), iFile, mNotes, IFNULL(lCheckedOut, 0), IFNULL(lUrl, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_Files_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -1207,17 +1214,17 @@ END$$
 CREATE PROCEDURE InsertPointExString(IN nPointExStringUID CHAR(36), IN nPointUID CHAR(36), IN cField001 VARCHAR(255), IN cField002 VARCHAR(255), IN cField003 VARCHAR(255), IN cField004 VARCHAR(255), IN cField005 VARCHAR(255), IN cField006 VARCHAR(255), IN cField007 VARCHAR(255), IN cField008 VARCHAR(255), IN cField009 VARCHAR(255), IN cField010 VARCHAR(255), IN cField011 VARCHAR(255), IN cField012 VARCHAR(255), IN cField013 VARCHAR(255), IN cField014 VARCHAR(255), IN cField015 VARCHAR(255), IN cField016 VARCHAR(255), IN cField017 VARCHAR(255), IN cField018 VARCHAR(255), IN cField019 VARCHAR(255), IN cField020 VARCHAR(255), IN cField021 VARCHAR(255), IN cField022 VARCHAR(255), IN cField023 VARCHAR(255), IN cField024 VARCHAR(255), IN cField025 VARCHAR(255), IN cField026 VARCHAR(255), IN cField027 VARCHAR(255), IN cField028 VARCHAR(255), IN cField029 VARCHAR(255), IN cField030 VARCHAR(255), IN cField031 VARCHAR(255), IN cField032 VARCHAR(255), IN cField033 VARCHAR(255), IN cField034 VARCHAR(255), IN cField035 VARCHAR(255), IN cField036 VARCHAR(255), IN cField037 VARCHAR(255), IN cField038 VARCHAR(255), IN cField039 VARCHAR(255), IN cField040 VARCHAR(255), IN cField041 VARCHAR(255), IN cField042 VARCHAR(255), IN cField043 VARCHAR(255), IN cField044 VARCHAR(255), IN cField045 VARCHAR(255), IN cField046 VARCHAR(255), IN cField047 VARCHAR(255), IN cField048 VARCHAR(255), IN cField049 VARCHAR(255), IN cField050 VARCHAR(255), IN cField051 VARCHAR(255), IN cField052 VARCHAR(255), IN cField053 VARCHAR(255), IN cField054 VARCHAR(255), IN cField055 VARCHAR(255), IN cField056 VARCHAR(255), IN cField057 VARCHAR(255), IN cField058 VARCHAR(255), IN cField059 VARCHAR(255), IN cField060 VARCHAR(255), IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nAddFacilityUID CHAR(36), IN nAddUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-INSERT INTO PointExStrings (nPointExStringUID, nPointUID, cField001, cField002, cField003, cField004, cField005, cField006, cField007, cField008, cField009, cField010, cField011, cField012, cField013, cField014, cField015, cField016, cField017, cField018, cField019, cField020, cField021, cField022, cField023, cField024, cField025, cField026, cField027, cField028, cField029, cField030, cField031, cField032, cField033, cField034, cField035, cField036, cField037, cField038, cField039, cField040, cField041, cField042, cField043, cField044, cField045, cField046, cField047, cField048, cField049, cField050, cField051, cField052, cField053, cField054, cField055, cField056, cField057, cField058, cField059, cField060, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (IFNULL(nPointExStringUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nPointUID, '00000000-0000-0000-0000-000000000000'), cField001, cField002, cField003, cField004, cField005, cField006, cField007, cField008, cField009, cField010, cField011, cField012, cField013, cField014, cField015, cField016, cField017, cField018, cField019, cField020, cField021, cField022, cField023, cField024, cField025, cField026, cField027, cField028, cField029, cField030, cField031, cField032, cField033, cField034, cField035, cField036, cField037, cField038, cField039, cField040, cField041, cField042, cField043, cField044, cField045, cField046, cField047, cField048, cField049, cField050, cField051, cField052, cField053, cField054, cField055, cField056, cField057, cField058, cField059, cField060, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO PointExStrings (nPointExStringUID, nPointUID, cField001, cField002, cField003, cField004, cField005, cField006, cField007, cField008, cField009, cField010, cField011, cField012, cField013, cField014, cField015, cField016, cField017, cField018, cField019, cField020, cField021, cField022, cField023, cField024, cField025, cField026, cField027, cField028, cField029, cField030, cField031, cField032, cField033, cField034, cField035, cField036, cField037, cField038, cField039, cField040, cField041, cField042, cField043, cField044, cField045, cField046, cField047, cField048, cField049, cField050, cField051, cField052, cField053, cField054, cField055, cField056, cField057, cField058, cField059, cField060, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (IFNULL(nPointExStringUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nPointUID, '00000000-0000-0000-0000-000000000000'), cField001, cField002, cField003, cField004, cField005, cField006, cField007, cField008, cField009, cField010, cField011, cField012, cField013, cField014, cField015, cField016, cField017, cField018, cField019, cField020, cField021, cField022, cField023, cField024, cField025, cField026, cField027, cField028, cField029, cField030, cField031, cField032, cField033, cField034, cField035, cField036, cField037, cField038, cField039, cField040, cField041, cField042, cField043, cField044, cField045, cField046, cField047, cField048, cField049, cField050, cField051, cField052, cField053, cField054, cField055, cField056, cField057, cField058, cField059, cField060, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE InsertPointReading(IN nPointReadingUID CHAR(36), IN nPointUID CHAR(36), IN nAssetUID CHAR(36), IN nReadingUnitUID CHAR(36), IN nReadingFormatUID CHAR(36), IN tReadingDateTime DATETIME(3), IN nReadingOrdinal INT, IN nReading DOUBLE, IN cReadingUnit VARCHAR(50), IN cReadingLabel VARCHAR(50), IN cReadingType VARCHAR(50), IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nAddFacilityUID CHAR(36), IN nAddUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-INSERT INTO PointReadings (nPointReadingUID, nPointUID, nAssetUID, nReadingUnitUID, nReadingFormatUID, tReadingDateTime, nReadingOrdinal, nReading, cReadingUnit, cReadingLabel, cReadingType, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (IFNULL(nPointReadingUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nPointUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAssetUID, '00000000-0000-0000-0000-000000000000'), nReadingUnitUID, nReadingFormatUID, tReadingDateTime, nReadingOrdinal, nReading, cReadingUnit, cReadingLabel, cReadingType, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO PointReadings (nPointReadingUID, nPointUID, nAssetUID, nReadingUnitUID, nReadingFormatUID, tReadingDateTime, nReadingOrdinal, nReading, cReadingUnit, cReadingLabel, cReadingType, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (IFNULL(nPointReadingUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nPointUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAssetUID, '00000000-0000-0000-0000-000000000000'), nReadingUnitUID, nReadingFormatUID, tReadingDateTime, nReadingOrdinal, nReading, cReadingUnit, cReadingLabel, cReadingType, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE InsertPointStatistic(IN nPointStatisticUID CHAR(36), IN nPointUID CHAR(36), IN nMinimumUUTUnitUID CHAR(36), IN nMinimumUUTFormatUID CHAR(36), IN nMaximumUUTUnitUID CHAR(36), IN nMaximumUUTFormatUID CHAR(36), IN nMinimumReferenceUnitUID CHAR(36), IN nMinimumReferenceFormatUID CHAR(36), IN nMaximumReferenceUnitUID CHAR(36), IN nMaximumReferenceFormatUID CHAR(36), IN nUUTStandardDeviationUnitUID CHAR(36), IN nUUTStandardDeviationFormatUID CHAR(36), IN nUUTRawStandardDeviationUnitUID CHAR(36), IN nUUTRawStandardDeviationFormatUID CHAR(36), IN nReferenceStandardDeviationUnitUID CHAR(36), IN nReferenceStandardDeviationFormatUID CHAR(36), IN nReference2StandardDeviationUnitUID CHAR(36), IN nReference2StandardDeviationFormatUID CHAR(36), IN nReferenceRawStandardDeviationUnitUID CHAR(36), IN nReferenceRawStandardDeviationFormatUID CHAR(36), IN nReferenceRaw2StandardDeviationUnitUID CHAR(36), IN nReferenceRaw2StandardDeviationFormatUID CHAR(36), IN nSampleRateUnitUID CHAR(36), IN nSampleRateFormatUID CHAR(36), IN nMinimumUUT DOUBLE, IN nMaximumUUT DOUBLE, IN nMinimumReference DOUBLE, IN nMaximumReference DOUBLE, IN nUUTStandardDeviation DOUBLE, IN nUUTRawStandardDeviation DOUBLE, IN nReferenceStandardDeviation DOUBLE, IN nReference2StandardDeviation DOUBLE, IN nReferenceRawStandardDeviation DOUBLE, IN nReferenceRaw2StandardDeviation DOUBLE, IN nNumberOfSamplesReference INT, IN nNumberOfSamplesUUT INT, IN nNumberOfSamplesDiscarded INT, IN nSampleRate DOUBLE, IN nChiSquared DOUBLE, IN lNoisy INT, IN lReliable INT, IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nAddFacilityUID CHAR(36), IN nAddUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-INSERT INTO PointStatistics (nPointStatisticUID, nPointUID, nMinimumUUTUnitUID, nMinimumUUTFormatUID, nMaximumUUTUnitUID, nMaximumUUTFormatUID, nMinimumReferenceUnitUID, nMinimumReferenceFormatUID, nMaximumReferenceUnitUID, nMaximumReferenceFormatUID, nUUTStandardDeviationUnitUID, nUUTStandardDeviationFormatUID, nUUTRawStandardDeviationUnitUID, nUUTRawStandardDeviationFormatUID, nReferenceStandardDeviationUnitUID, nReferenceStandardDeviationFormatUID, nReference2StandardDeviationUnitUID, nReference2StandardDeviationFormatUID, nReferenceRawStandardDeviationUnitUID, nReferenceRawStandardDeviationFormatUID, nReferenceRaw2StandardDeviationUnitUID, nReferenceRaw2StandardDeviationFormatUID, nSampleRateUnitUID, nSampleRateFormatUID, nMinimumUUT, nMaximumUUT, nMinimumReference, nMaximumReference, nUUTStandardDeviation, nUUTRawStandardDeviation, nReferenceStandardDeviation, nReference2StandardDeviation, nReferenceRawStandardDeviation, nReferenceRaw2StandardDeviation, nNumberOfSamplesReference, nNumberOfSamplesUUT, nNumberOfSamplesDiscarded, nSampleRate, nChiSquared, lNoisy, lReliable, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (IFNULL(nPointStatisticUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nPointUID, '00000000-0000-0000-0000-000000000000'), nMinimumUUTUnitUID, nMinimumUUTFormatUID, nMaximumUUTUnitUID, nMaximumUUTFormatUID, nMinimumReferenceUnitUID, nMinimumReferenceFormatUID, nMaximumReferenceUnitUID, nMaximumReferenceFormatUID, nUUTStandardDeviationUnitUID, nUUTStandardDeviationFormatUID, nUUTRawStandardDeviationUnitUID, nUUTRawStandardDeviationFormatUID, nReferenceStandardDeviationUnitUID, nReferenceStandardDeviationFormatUID, nReference2StandardDeviationUnitUID, nReference2StandardDeviationFormatUID, nReferenceRawStandardDeviationUnitUID, nReferenceRawStandardDeviationFormatUID, nReferenceRaw2StandardDeviationUnitUID, nReferenceRaw2StandardDeviationFormatUID, nSampleRateUnitUID, nSampleRateFormatUID, nMinimumUUT, nMaximumUUT, nMinimumReference, nMaximumReference, nUUTStandardDeviation, nUUTRawStandardDeviation, nReferenceStandardDeviation, nReference2StandardDeviation, nReferenceRawStandardDeviation, nReferenceRaw2StandardDeviation, nNumberOfSamplesReference, IFNULL(nNumberOfSamplesUUT, 0), IFNULL(nNumberOfSamplesDiscarded, 0), nSampleRate, nChiSquared, IFNULL(lNoisy, 0), IFNULL(lReliable, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO PointStatistics (nPointStatisticUID, nPointUID, nMinimumUUTUnitUID, nMinimumUUTFormatUID, nMaximumUUTUnitUID, nMaximumUUTFormatUID, nMinimumReferenceUnitUID, nMinimumReferenceFormatUID, nMaximumReferenceUnitUID, nMaximumReferenceFormatUID, nUUTStandardDeviationUnitUID, nUUTStandardDeviationFormatUID, nUUTRawStandardDeviationUnitUID, nUUTRawStandardDeviationFormatUID, nReferenceStandardDeviationUnitUID, nReferenceStandardDeviationFormatUID, nReference2StandardDeviationUnitUID, nReference2StandardDeviationFormatUID, nReferenceRawStandardDeviationUnitUID, nReferenceRawStandardDeviationFormatUID, nReferenceRaw2StandardDeviationUnitUID, nReferenceRaw2StandardDeviationFormatUID, nSampleRateUnitUID, nSampleRateFormatUID, nMinimumUUT, nMaximumUUT, nMinimumReference, nMaximumReference, nUUTStandardDeviation, nUUTRawStandardDeviation, nReferenceStandardDeviation, nReference2StandardDeviation, nReferenceRawStandardDeviation, nReferenceRaw2StandardDeviation, nNumberOfSamplesReference, nNumberOfSamplesUUT, nNumberOfSamplesDiscarded, nSampleRate, nChiSquared, lNoisy, lReliable, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (IFNULL(nPointStatisticUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nPointUID, '00000000-0000-0000-0000-000000000000'), nMinimumUUTUnitUID, nMinimumUUTFormatUID, nMaximumUUTUnitUID, nMaximumUUTFormatUID, nMinimumReferenceUnitUID, nMinimumReferenceFormatUID, nMaximumReferenceUnitUID, nMaximumReferenceFormatUID, nUUTStandardDeviationUnitUID, nUUTStandardDeviationFormatUID, nUUTRawStandardDeviationUnitUID, nUUTRawStandardDeviationFormatUID, nReferenceStandardDeviationUnitUID, nReferenceStandardDeviationFormatUID, nReference2StandardDeviationUnitUID, nReference2StandardDeviationFormatUID, nReferenceRawStandardDeviationUnitUID, nReferenceRawStandardDeviationFormatUID, nReferenceRaw2StandardDeviationUnitUID, nReferenceRaw2StandardDeviationFormatUID, nSampleRateUnitUID, nSampleRateFormatUID, nMinimumUUT, nMaximumUUT, nMinimumReference, nMaximumReference, nUUTStandardDeviation, nUUTRawStandardDeviation, nReferenceStandardDeviation, nReference2StandardDeviation, nReferenceRawStandardDeviation, nReferenceRaw2StandardDeviation, nNumberOfSamplesReference, IFNULL(nNumberOfSamplesUUT, 0), IFNULL(nNumberOfSamplesDiscarded, 0), nSampleRate, nChiSquared, IFNULL(lNoisy, 0), IFNULL(lReliable, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE InsertPointTolerance(IN nPointToleranceUID CHAR(36), IN nPointUID CHAR(36), IN nToleranceUnitUID CHAR(36), IN nToleranceFormatUID CHAR(36), IN nTolerancePositiveUnitUID CHAR(36), IN nTolerancePositiveFormatUID CHAR(36), IN nToleranceNegativeUnitUID CHAR(36), IN nToleranceNegativeFormatUID CHAR(36), IN nReferenceToleranceUnitUID CHAR(36), IN nReferenceToleranceFormatUID CHAR(36), IN nErrorUnitUID CHAR(36), IN nErrorFormatUID CHAR(36), IN nToleranceErrorUnitUID CHAR(36), IN nToleranceErrorFormatUID CHAR(36), IN nTolerance DOUBLE, IN nTolerancePositive DOUBLE, IN nToleranceNegative DOUBLE, IN cToleranceReference VARCHAR(50), IN nReferenceTolerance DOUBLE, IN nReadingErrorPercent DOUBLE, IN nReadingErrorReferencePercent DOUBLE, IN nFullScaleErrorPercent DOUBLE, IN nFullScaleErrorReferencePercent DOUBLE, IN nSetErrorPercent DOUBLE, IN nSetFullScaleErrorPercent DOUBLE, IN nToleranceErrorPercent DOUBLE, IN nError DOUBLE, IN nToleranceError DOUBLE, IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nAddFacilityUID CHAR(36), IN nAddUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
@@ -1229,7 +1236,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM CallSheetResults t WHERE t.nCallSheetResultUID = nCallSheetResultUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE CallSheetResults t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nCallSheetResultUID = nCallSheetResultUID;
+  UPDATE CallSheetResults t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nCallSheetResultUID = nCallSheetResultUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -1245,7 +1252,7 @@ IF NOT EXISTS (SELECT 1 FROM TemplateItems t WHERE t.nTemplateItemUID = nTemplat
 ELSEIF EXISTS (SELECT 1 FROM CallSheetReadings r WHERE r.nTemplateItemUID = nTemplateItemUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Points r WHERE r.nTemplateItemUID = nTemplateItemUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
-  UPDATE TemplateItems t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nTemplateItemUID = nTemplateItemUID;
+  UPDATE TemplateItems t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nTemplateItemUID = nTemplateItemUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -1253,7 +1260,7 @@ CREATE PROCEDURE spl_TemplateItems_INSERT(IN nFileUID CHAR(36), IN cReadingName 
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nTemplateItemUID = UUID();
-INSERT INTO TemplateItems (nTemplateItemUID, nFileUID, cReadingName, cStepNumber, cMinimum, cMaximum, cNominal, cItemNote, cMeasurementType, nOrder, lHeader, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nTemplateItemUID, IFNULL(nFileUID, '00000000-0000-0000-0000-000000000000'), cReadingName, cStepNumber, cMinimum, cMaximum, cNominal, cItemNote, IFNULL(cMeasurementType, ''), nOrder, IFNULL(lHeader, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO TemplateItems (nTemplateItemUID, nFileUID, cReadingName, cStepNumber, cMinimum, cMaximum, cNominal, cItemNote, cMeasurementType, nOrder, lHeader, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nTemplateItemUID, IFNULL(nFileUID, '00000000-0000-0000-0000-000000000000'), cReadingName, cStepNumber, cMinimum, cMaximum, cNominal, cItemNote, IFNULL(cMeasurementType, ''), nOrder, IFNULL(lHeader, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_TemplateItems_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -1275,7 +1282,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM ToolAssignmentEx t WHERE t.nToolAssignmentExUID = nToolAssignmentExUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE ToolAssignmentEx t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nToolAssignmentExUID = nToolAssignmentExUID;
+  UPDATE ToolAssignmentEx t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nToolAssignmentExUID = nToolAssignmentExUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -1283,7 +1290,7 @@ CREATE PROCEDURE spl_ToolAssignmentEx_INSERT(IN nToolAssignmentUID CHAR(36), IN 
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nToolAssignmentExUID = UUID();
-INSERT INTO ToolAssignmentEx (nToolAssignmentExUID, nToolAssignmentUID, cField1, cField2, cField3, cField4, cField5, cField6, cField7, cField8, cField9, cField10, cField11, cField12, cField13, cField14, cField15, cField16, cField17, cField18, cField19, cField20, cField21, cField22, cField23, cField24, cField25, tField1, tField2, tField3, tField4, tField5, tField6, tField7, tField8, tField9, tField10, nField1, nField2, nField3, nField4, nField5, nField6, nField7, nField8, nField9, nField10, lField1, lField2, lField3, lField4, lField5, lField6, lField7, lField8, lField9, lField10, mField1, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nToolAssignmentExUID, IFNULL(nToolAssignmentUID, '00000000-0000-0000-0000-000000000000'), cField1, cField2, cField3, cField4, cField5, cField6, cField7, cField8, cField9, cField10, cField11, cField12, cField13, cField14, cField15, cField16, cField17, cField18, cField19, cField20, cField21, cField22, cField23, cField24, cField25, tField1, tField2, tField3, tField4, tField5, tField6, tField7, tField8, tField9, tField10, nField1, nField2, nField3, nField4, nField5, nField6, nField7, nField8, nField9, nField10, lField1, lField2, lField3, lField4, lField5, lField6, lField7, lField8, lField9, lField10, mField1, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO ToolAssignmentEx (nToolAssignmentExUID, nToolAssignmentUID, cField1, cField2, cField3, cField4, cField5, cField6, cField7, cField8, cField9, cField10, cField11, cField12, cField13, cField14, cField15, cField16, cField17, cField18, cField19, cField20, cField21, cField22, cField23, cField24, cField25, tField1, tField2, tField3, tField4, tField5, tField6, tField7, tField8, tField9, tField10, nField1, nField2, nField3, nField4, nField5, nField6, nField7, nField8, nField9, nField10, lField1, lField2, lField3, lField4, lField5, lField6, lField7, lField8, lField9, lField10, mField1, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nToolAssignmentExUID, IFNULL(nToolAssignmentUID, '00000000-0000-0000-0000-000000000000'), cField1, cField2, cField3, cField4, cField5, cField6, cField7, cField8, cField9, cField10, cField11, cField12, cField13, cField14, cField15, cField16, cField17, cField18, cField19, cField20, cField21, cField22, cField23, cField24, cField25, tField1, tField2, tField3, tField4, tField5, tField6, tField7, tField8, tField9, tField10, nField1, nField2, nField3, nField4, nField5, nField6, nField7, nField8, nField9, nField10, lField1, lField2, lField3, lField4, lField5, lField6, lField7, lField8, lField9, lField10, mField1, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_ToolAssignmentEx_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -1306,7 +1313,7 @@ SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM ServiceTypes t WHERE t.nServiceTypeUID = nServiceTypeUID) THEN SET retMsg = 2;
 ELSEIF EXISTS (SELECT 1 FROM AssetServices r WHERE r.nServiceTypeUID = nServiceTypeUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
-  UPDATE ServiceTypes t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nServiceTypeUID = nServiceTypeUID;
+  UPDATE ServiceTypes t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nServiceTypeUID = nServiceTypeUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -1314,7 +1321,7 @@ CREATE PROCEDURE spl_ServiceTypes_INSERT(IN cServiceName VARCHAR(50), IN cServic
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nServiceTypeUID = UUID();
-INSERT INTO ServiceTypes (nServiceTypeUID, cServiceName, cServiceType, lRecalled, nOrder, mNotes, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nServiceTypeUID, IFNULL(cServiceName, ''), IFNULL(cServiceType, ''), IFNULL(lRecalled, 0), nOrder, mNotes, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO ServiceTypes (nServiceTypeUID, cServiceName, cServiceType, lRecalled, nOrder, mNotes, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nServiceTypeUID, IFNULL(cServiceName, ''), IFNULL(cServiceType, ''), IFNULL(lRecalled, 0), nOrder, mNotes, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_ServiceTypes_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -1341,7 +1348,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM CallSheetLog t WHERE t.nCallSheetLogUID = nCallSheetLogUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE CallSheetLog t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nCallSheetLogUID = nCallSheetLogUID;
+  UPDATE CallSheetLog t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nCallSheetLogUID = nCallSheetLogUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -1349,7 +1356,7 @@ CREATE PROCEDURE spl_CallSheetLog_INSERT(IN nCallSheetUID CHAR(36), IN nUserUID 
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nCallSheetLogUID = UUID();
-INSERT INTO CallSheetLog (nCallSheetLogUID, nCallSheetUID, nUserUID, tDate, cStatus, cType, cLocation, mLogNote, tStatusEndDate, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nCallSheetLogUID, IFNULL(nCallSheetUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(tDate, NOW(3)), IFNULL(cStatus, ''), IFNULL(cType, ''), cLocation, mLogNote, tStatusEndDate, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO CallSheetLog (nCallSheetLogUID, nCallSheetUID, nUserUID, tDate, cStatus, cType, cLocation, mLogNote, tStatusEndDate, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nCallSheetLogUID, IFNULL(nCallSheetUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(tDate, NOW(3)), IFNULL(cStatus, ''), IFNULL(cType, ''), cLocation, mLogNote, tStatusEndDate, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_CallSheetLog_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -1366,7 +1373,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM ApiTokens t WHERE t.nApiTokenUID = nApiTokenUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE ApiTokens t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nApiTokenUID = nApiTokenUID;
+  UPDATE ApiTokens t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nApiTokenUID = nApiTokenUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -1374,7 +1381,7 @@ CREATE PROCEDURE spl_ApiTokens_INSERT(IN cTokenName VARCHAR(150), IN cToken VARC
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nApiTokenUID = UUID();
-INSERT INTO ApiTokens (nApiTokenUID, cTokenName, cToken, nUserUID, nUserFacilityUID, tLastAccessed, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nApiTokenUID, IFNULL(cTokenName, ''), IFNULL(cToken, ''), IFNULL(nUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nUserFacilityUID, '00000000-0000-0000-0000-000000000000'), tLastAccessed, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO ApiTokens (nApiTokenUID, cTokenName, cToken, nUserUID, nUserFacilityUID, tLastAccessed, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nApiTokenUID, IFNULL(cTokenName, ''), IFNULL(cToken, ''), IFNULL(nUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nUserFacilityUID, '00000000-0000-0000-0000-000000000000'), tLastAccessed, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_ApiTokens_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -1401,7 +1408,7 @@ ELSEIF EXISTS (SELECT 1 FROM Estimates r WHERE r.nCallSheetUID = nCallSheetUID A
   OR EXISTS (SELECT 1 FROM Labor r WHERE r.nCallSheetUID = nCallSheetUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM ProblemReports r WHERE r.nCallSheetUID = nCallSheetUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
-  DELETE t FROM CallSheets t WHERE t.nCallSheetUID = nCallSheetUID;
+  UPDATE CallSheets t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nCallSheetUID = nCallSheetUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -1416,6 +1423,7 @@ SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM Category t WHERE t.nCategoryUID = nCategoryUID) THEN SET retMsg = 2;
 ELSEIF EXISTS (SELECT 1 FROM Accreditations r WHERE r.nCategoryUID = nCategoryUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Assets r WHERE r.nCategoryUID = nCategoryUID AND r.lDeleted = 0)
+  OR EXISTS (SELECT 1 FROM CallSheets r WHERE r.nCategoryUID = nCategoryUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Facilities r WHERE r.nCategoryUID = nCategoryUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Labor r WHERE r.nCategoryUID = nCategoryUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Parts r WHERE r.nCategoryUID = nCategoryUID AND r.lDeleted = 0)
@@ -1423,7 +1431,7 @@ ELSEIF EXISTS (SELECT 1 FROM Accreditations r WHERE r.nCategoryUID = nCategoryUI
   OR EXISTS (SELECT 1 FROM SubCategory r WHERE r.nCategoryUID = nCategoryUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Types r WHERE r.nCategoryUID = nCategoryUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
-  UPDATE Category t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nCategoryUID = nCategoryUID;
+  UPDATE Category t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nCategoryUID = nCategoryUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -1431,7 +1439,7 @@ CREATE PROCEDURE spl_Category_INSERT(IN cDescription VARCHAR(80), IN cCode VARCH
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nCategoryUID = UUID();
-INSERT INTO Category (nCategoryUID, cDescription, cCode, cType, nNumber, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nCategoryUID, cDescription, cCode, cType, nNumber, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO Category (nCategoryUID, cDescription, cCode, cType, nNumber, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nCategoryUID, cDescription, cCode, cType, nNumber, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_Category_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -1446,14 +1454,14 @@ END$$
 CREATE PROCEDURE spl_Category_UPDATE(IN nCategoryUID CHAR(36), IN cDescription VARCHAR(80), IN cCode VARCHAR(10), IN cType VARCHAR(20), IN nNumber DECIMAL(18,2), IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nUpdateFacilityUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-UPDATE Category t SET t.cDescription = cDescription, t.cCode = cCode, t.cType = cType, t.nNumber = nNumber, t.lActive = lActive, t.lDeleted = lDeleted, t.lApproved = lApproved, t.lAdded = lAdded, t.nUpdateFacilityUID = nUpdateFacilityUID, t.nUpdateUserUID = nUpdateUserUID, t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nCategoryUID = nCategoryUID;
+UPDATE Category t SET t.cDescription = cDescription, t.cCode = cCode, t.cType = cType, t.nNumber = nNumber, t.lActive = IFNULL(lActive, t.lActive), t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nCategoryUID = nCategoryUID;
 END$$
 CREATE PROCEDURE spl_ComboData_DELETE(IN nComboDataUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nUpdateFacilityUID CHAR(36), INOUT retMsg TINYINT UNSIGNED, OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM ComboData t WHERE t.nComboDataUID = nComboDataUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE ComboData t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nComboDataUID = nComboDataUID;
+  UPDATE ComboData t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nComboDataUID = nComboDataUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -1461,7 +1469,7 @@ CREATE PROCEDURE spl_ComboData_INSERT(IN nAvailableComboDataUID CHAR(36), IN nFa
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nComboDataUID = UUID();
-INSERT INTO ComboData (nComboDataUID, nAvailableComboDataUID, nFacilityUID, cAuthority, cModel, cField, nOrder, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nComboDataUID, nAvailableComboDataUID, nFacilityUID, cAuthority, IFNULL(cModel, ''), cField, IFNULL(nOrder, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO ComboData (nComboDataUID, nAvailableComboDataUID, nFacilityUID, cAuthority, cModel, cField, nOrder, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nComboDataUID, nAvailableComboDataUID, nFacilityUID, cAuthority, IFNULL(cModel, ''), cField, IFNULL(nOrder, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_ComboData_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -1483,7 +1491,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM ComboDataLink t WHERE t.nLinkUID = nLinkUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE ComboDataLink t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nLinkUID = nLinkUID;
+  UPDATE ComboDataLink t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nLinkUID = nLinkUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -1491,7 +1499,7 @@ CREATE PROCEDURE spl_ComboDataLink_INSERT(IN cModel VARCHAR(50), IN cField VARCH
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nLinkUID = UUID();
-INSERT INTO ComboDataLink (nLinkUID, cModel, cField, cLinkModel, cLinkField, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nLinkUID, IFNULL(cModel, ''), IFNULL(cField, ''), IFNULL(cLinkModel, ''), IFNULL(cLinkField, ''), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO ComboDataLink (nLinkUID, cModel, cField, cLinkModel, cLinkField, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nLinkUID, IFNULL(cModel, ''), IFNULL(cField, ''), IFNULL(cLinkModel, ''), IFNULL(cLinkField, ''), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_ComboDataLink_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -1513,7 +1521,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM ConfigTableColumns t WHERE t.nConfigTableColumnUID = nConfigTableColumnUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE ConfigTableColumns t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nConfigTableColumnUID = nConfigTableColumnUID;
+  UPDATE ConfigTableColumns t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nConfigTableColumnUID = nConfigTableColumnUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -1521,7 +1529,7 @@ CREATE PROCEDURE spl_ConfigTableColumns_INSERT(IN nAvailableConfigTableColumnUID
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nConfigTableColumnUID = UUID();
-INSERT INTO ConfigTableColumns (nConfigTableColumnUID, nAvailableConfigTableColumnUID, nOrder, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nConfigTableColumnUID, IFNULL(nAvailableConfigTableColumnUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nOrder, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO ConfigTableColumns (nConfigTableColumnUID, nAvailableConfigTableColumnUID, nOrder, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nConfigTableColumnUID, IFNULL(nAvailableConfigTableColumnUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nOrder, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_ConfigTableColumns_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -1570,7 +1578,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM Accounts t WHERE t.nAccountUID = nAccountUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE Accounts t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nAccountUID = nAccountUID;
+  UPDATE Accounts t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nAccountUID = nAccountUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -1578,7 +1586,7 @@ CREATE PROCEDURE spl_Accounts_INSERT(IN cUsername VARCHAR(50), IN cPassword VARC
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nAccountUID = UUID();
-INSERT INTO Accounts (nAccountUID, cUsername, cPassword, cAccessLevel, lLabProblemManager, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nAccountUID, cUsername, cPassword, cAccessLevel, lLabProblemManager, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO Accounts (nAccountUID, cUsername, cPassword, cAccessLevel, lLabProblemManager, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nAccountUID, cUsername, cPassword, cAccessLevel, lLabProblemManager, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_Accounts_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -1601,7 +1609,7 @@ SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM Accreditations t WHERE t.nAccreditationUID = nAccreditationUID) THEN SET retMsg = 2;
 ELSEIF EXISTS (SELECT 1 FROM CallSheetAccreditationLink r WHERE r.nAccreditationUID = nAccreditationUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
-  UPDATE Accreditations t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nAccreditationUID = nAccreditationUID;
+  UPDATE Accreditations t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nAccreditationUID = nAccreditationUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -1609,7 +1617,7 @@ CREATE PROCEDURE spl_Accreditations_INSERT(IN nCategoryUID CHAR(36), IN nSubCate
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nAccreditationUID = UUID();
-INSERT INTO Accreditations (nAccreditationUID, nCategoryUID, nSubCategoryUID, nFileUID, cCode, cDescription, cType, tStartDate, tEndDate, mNotes, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nAccreditationUID, nCategoryUID, nSubCategoryUID, nFileUID, IFNULL(cCode, ''), cDescription, cType, tStartDate, tEndDate, mNotes, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO Accreditations (nAccreditationUID, nCategoryUID, nSubCategoryUID, nFileUID, cCode, cDescription, cType, tStartDate, tEndDate, mNotes, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nAccreditationUID, nCategoryUID, nSubCategoryUID, nFileUID, IFNULL(cCode, ''), cDescription, cType, tStartDate, tEndDate, mNotes, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_Accreditations_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -1631,7 +1639,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM AlertEvents t WHERE t.nAlertEventUID = nAlertEventUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE AlertEvents t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nAlertEventUID = nAlertEventUID;
+  UPDATE AlertEvents t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nAlertEventUID = nAlertEventUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -1639,7 +1647,7 @@ CREATE PROCEDURE spl_AlertEvents_INSERT(IN nAlertUID CHAR(36), IN nIntervalType 
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nAlertEventUID = UUID();
-INSERT INTO AlertEvents (nAlertEventUID, nAlertUID, nIntervalType, nIntervalTarget, tDeliveryTime, tPriorRunTime, tNextRunTime, cDayOfWeek, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nAlertEventUID, IFNULL(nAlertUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nIntervalType, ''), nIntervalTarget, IFNULL(tDeliveryTime, NOW(3)), tPriorRunTime, IFNULL(tNextRunTime, NOW(3)), cDayOfWeek, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO AlertEvents (nAlertEventUID, nAlertUID, nIntervalType, nIntervalTarget, tDeliveryTime, tPriorRunTime, tNextRunTime, cDayOfWeek, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nAlertEventUID, IFNULL(nAlertUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nIntervalType, ''), nIntervalTarget, IFNULL(tDeliveryTime, NOW(3)), tPriorRunTime, IFNULL(tNextRunTime, NOW(3)), cDayOfWeek, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_AlertEvents_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -1661,7 +1669,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM AlertParameters t WHERE t.nAlertParameterUID = nAlertParameterUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE AlertParameters t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nAlertParameterUID = nAlertParameterUID;
+  UPDATE AlertParameters t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nAlertParameterUID = nAlertParameterUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -1675,7 +1683,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM ToolAssignmentFiles t WHERE t.nToolAssignmentFileUID = nToolAssignmentFileUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE ToolAssignmentFiles t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nToolAssignmentFileUID = nToolAssignmentFileUID;
+  UPDATE ToolAssignmentFiles t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nToolAssignmentFileUID = nToolAssignmentFileUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -1683,7 +1691,7 @@ CREATE PROCEDURE spl_ToolAssignmentFiles_INSERT(IN nToolAssignmentUID CHAR(36), 
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nToolAssignmentFileUID = UUID();
-INSERT INTO ToolAssignmentFiles (nToolAssignmentFileUID, nToolAssignmentUID, nFileUID, lPrivate, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nToolAssignmentFileUID, IFNULL(nToolAssignmentUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nFileUID, '00000000-0000-0000-0000-000000000000'), IFNULL(lPrivate, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO ToolAssignmentFiles (nToolAssignmentFileUID, nToolAssignmentUID, nFileUID, lPrivate, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nToolAssignmentFileUID, IFNULL(nToolAssignmentUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nFileUID, '00000000-0000-0000-0000-000000000000'), IFNULL(lPrivate, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_ToolAssignmentFiles_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -1705,7 +1713,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM ToolAssignments t WHERE t.nToolAssignmentUID = nToolAssignmentUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE ToolAssignments t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nToolAssignmentUID = nToolAssignmentUID;
+  UPDATE ToolAssignments t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nToolAssignmentUID = nToolAssignmentUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -1713,7 +1721,7 @@ CREATE PROCEDURE spl_ToolAssignments_INSERT(IN nAssetUID CHAR(36), IN nContactUI
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nToolAssignmentUID = UUID();
-INSERT INTO ToolAssignments (nToolAssignmentUID, nAssetUID, nContactUID, cAssignmentNumber, cAssignedLocation, tLoanDate, tExpectedReturnDate, tReturnDate, nUseCount, mNotes, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nToolAssignmentUID, IFNULL(nAssetUID, '00000000-0000-0000-0000-000000000000'), nContactUID, IFNULL(cAssignmentNumber, ''), cAssignedLocation, IFNULL(tLoanDate, NOW(3)), tExpectedReturnDate, tReturnDate, nUseCount, mNotes, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO ToolAssignments (nToolAssignmentUID, nAssetUID, nContactUID, cAssignmentNumber, cAssignedLocation, tLoanDate, tExpectedReturnDate, tReturnDate, nUseCount, mNotes, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nToolAssignmentUID, IFNULL(nAssetUID, '00000000-0000-0000-0000-000000000000'), nContactUID, IFNULL(cAssignmentNumber, ''), cAssignedLocation, IFNULL(tLoanDate, NOW(3)), tExpectedReturnDate, tReturnDate, nUseCount, mNotes, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_ToolAssignments_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -1735,7 +1743,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM TypeFiles t WHERE t.nTypeFileUID = nTypeFileUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE TypeFiles t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nTypeFileUID = nTypeFileUID;
+  UPDATE TypeFiles t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nTypeFileUID = nTypeFileUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -1743,7 +1751,7 @@ CREATE PROCEDURE spl_TypeFiles_INSERT(IN nTypeUID CHAR(36), IN nFileUID CHAR(36)
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nTypeFileUID = UUID();
-INSERT INTO TypeFiles (nTypeFileUID, nTypeUID, nFileUID, lPrivate, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nTypeFileUID, IFNULL(nTypeUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nFileUID, '00000000-0000-0000-0000-000000000000'), IFNULL(lPrivate, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO TypeFiles (nTypeFileUID, nTypeUID, nFileUID, lPrivate, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nTypeFileUID, IFNULL(nTypeUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nFileUID, '00000000-0000-0000-0000-000000000000'), IFNULL(lPrivate, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_TypeFiles_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -1764,11 +1772,12 @@ CREATE PROCEDURE spl_TypeProcedureDefaults_DELETE(IN nTypeProcedureDefaultUID CH
 BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM TypeProcedureDefaults t WHERE t.nTypeProcedureDefaultUID = nTypeProcedureDefaultUID) THEN SET retMsg = 2;
-ELSEIF EXISTS (SELECT 1 FROM EstimateItems r WHERE r.nTypeProcedureDefaultUID = nTypeProcedureDefaultUID AND r.lDeleted = 0)
+ELSEIF EXISTS (SELECT 1 FROM CallSheets r WHERE r.nTypeProcedureDefaultUID = nTypeProcedureDefaultUID AND r.lDeleted = 0)
+  OR EXISTS (SELECT 1 FROM EstimateItems r WHERE r.nTypeProcedureDefaultUID = nTypeProcedureDefaultUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Pricing r WHERE r.nTypeProcedureDefaultUID = nTypeProcedureDefaultUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM ProblemReports r WHERE r.nTypeProcedureDefaultUID = nTypeProcedureDefaultUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
-  UPDATE TypeProcedureDefaults t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nTypeProcedureDefaultUID = nTypeProcedureDefaultUID;
+  UPDATE TypeProcedureDefaults t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nTypeProcedureDefaultUID = nTypeProcedureDefaultUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -1776,7 +1785,7 @@ CREATE PROCEDURE spl_TypeProcedureDefaults_INSERT(IN nTypeUID CHAR(36), IN nProc
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nTypeProcedureDefaultUID = UUID();
-INSERT INTO TypeProcedureDefaults (nTypeProcedureDefaultUID, nTypeUID, nProcedureUID, nAttTemplateUID, nStandardTime, nCalculatedTime, nPopulationCount, nStandardPrice, nISOCertFee, cInterval, cIntervalUOM, cMaintenanceType, cStandardTimeType, cCertFormat, nOrder, tSampleDate, tSampleUpdate, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nTypeProcedureDefaultUID, IFNULL(nTypeUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nProcedureUID, '00000000-0000-0000-0000-000000000000'), nAttTemplateUID, nStandardTime, nCalculatedTime, nPopulationCount, nStandardPrice, IFNULL(nISOCertFee, 0), cInterval, cIntervalUOM, cMaintenanceType, cStandardTimeType, cCertFormat, nOrder, tSampleDate, tSampleUpdate, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO TypeProcedureDefaults (nTypeProcedureDefaultUID, nTypeUID, nProcedureUID, nAttTemplateUID, nStandardTime, nCalculatedTime, nPopulationCount, nStandardPrice, nISOCertFee, cInterval, cIntervalUOM, cMaintenanceType, cStandardTimeType, cCertFormat, nOrder, tSampleDate, tSampleUpdate, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nTypeProcedureDefaultUID, IFNULL(nTypeUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nProcedureUID, '00000000-0000-0000-0000-000000000000'), nAttTemplateUID, nStandardTime, nCalculatedTime, nPopulationCount, nStandardPrice, IFNULL(nISOCertFee, 0), cInterval, cIntervalUOM, cMaintenanceType, cStandardTimeType, cCertFormat, nOrder, tSampleDate, tSampleUpdate, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_TypeProcedureDefaults_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -1798,7 +1807,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM TypesEx t WHERE t.nTypeExUID = nTypeExUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE TypesEx t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nTypeExUID = nTypeExUID;
+  UPDATE TypesEx t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nTypeExUID = nTypeExUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -1806,7 +1815,7 @@ CREATE PROCEDURE spl_TypesEx_INSERT(IN nTypeUID CHAR(36), IN cField1 VARCHAR(50)
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nTypeExUID = UUID();
-INSERT INTO TypesEx (nTypeExUID, nTypeUID, cField1, cField2, cField3, cField4, cField5, cField6, cField7, cField8, cField9, cField10, tField1, tField2, tField3, tField4, tField5, nField1, nField2, nField3, nField4, nField5, nField6, nField7, nField8, nField9, nField10, lField1, lField2, lField3, lField4, lField5, lField6, lField7, lField8, lField9, lField10, mField1, mField2, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nTypeExUID, IFNULL(nTypeUID, '00000000-0000-0000-0000-000000000000'), cField1, cField2, cField3, cField4, cField5, cField6, cField7, cField8, cField9, cField10, tField1, tField2, tField3, tField4, tField5, nField1, nField2, nField3, nField4, nField5, nField6, nField7, nField8, nField9, nField10, lField1, lField2, lField3, lField4, lField5, lField6, lField7, lField8, lField9, lField10, mField1, mField2, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO TypesEx (nTypeExUID, nTypeUID, cField1, cField2, cField3, cField4, cField5, cField6, cField7, cField8, cField9, cField10, tField1, tField2, tField3, tField4, tField5, nField1, nField2, nField3, nField4, nField5, nField6, nField7, nField8, nField9, nField10, lField1, lField2, lField3, lField4, lField5, lField6, lField7, lField8, lField9, lField10, mField1, mField2, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nTypeExUID, IFNULL(nTypeUID, '00000000-0000-0000-0000-000000000000'), cField1, cField2, cField3, cField4, cField5, cField6, cField7, cField8, cField9, cField10, tField1, tField2, tField3, tField4, tField5, nField1, nField2, nField3, nField4, nField5, nField6, nField7, nField8, nField9, nField10, lField1, lField2, lField3, lField4, lField5, lField6, lField7, lField8, lField9, lField10, mField1, mField2, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_TypesEx_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -1873,7 +1882,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM InvoiceItemDetails t WHERE t.nInvoiceItemDetailUID = nInvoiceItemDetailUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE InvoiceItemDetails t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nInvoiceItemDetailUID = nInvoiceItemDetailUID;
+  UPDATE InvoiceItemDetails t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nInvoiceItemDetailUID = nInvoiceItemDetailUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -1881,7 +1890,7 @@ CREATE PROCEDURE spl_InvoiceItemDetails_INSERT(IN nCallSheetUID CHAR(36), IN nIn
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nInvoiceItemDetailUID = UUID();
-INSERT INTO InvoiceItemDetails (nInvoiceItemDetailUID, nCallSheetUID, nInvoiceUID, nCallSheetPartLinkUID, nAdjustedByUID, nCost, nQuantity, nExtendedAmount, cDescription, cTransActionType, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nInvoiceItemDetailUID, IFNULL(nCallSheetUID, '00000000-0000-0000-0000-000000000000'), nInvoiceUID, nCallSheetPartLinkUID, nAdjustedByUID, IFNULL(nCost, 0), IFNULL(nQuantity, 0), IFNULL(nExtendedAmount, 0), IFNULL(cDescription, ''), IFNULL(cTransActionType, ''), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO InvoiceItemDetails (nInvoiceItemDetailUID, nCallSheetUID, nInvoiceUID, nCallSheetPartLinkUID, nAdjustedByUID, nCost, nQuantity, nExtendedAmount, cDescription, cTransActionType, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nInvoiceItemDetailUID, IFNULL(nCallSheetUID, '00000000-0000-0000-0000-000000000000'), nInvoiceUID, nCallSheetPartLinkUID, nAdjustedByUID, IFNULL(nCost, 0), IFNULL(nQuantity, 0), IFNULL(nExtendedAmount, 0), IFNULL(cDescription, ''), IFNULL(cTransActionType, ''), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_InvoiceItemDetails_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -1903,7 +1912,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM InvoiceItems t WHERE t.nInvoiceItemUID = nInvoiceItemUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE InvoiceItems t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nInvoiceItemUID = nInvoiceItemUID;
+  UPDATE InvoiceItems t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nInvoiceItemUID = nInvoiceItemUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -1911,7 +1920,7 @@ CREATE PROCEDURE spl_InvoiceItems_INSERT(IN nInvoiceUID CHAR(36), IN nCallSheetU
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nInvoiceItemUID = UUID();
-INSERT INTO InvoiceItems (nInvoiceItemUID, nInvoiceUID, nCallSheetUID, nPartUID, nLaborUID, nJobNumberUID, nAdjustedByUID, nCost, nQuantity, nTaxRate, nExtendedAmount, lTaxable, nDiscount, cDescription, cTransActionType, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nInvoiceItemUID, IFNULL(nInvoiceUID, '00000000-0000-0000-0000-000000000000'), nCallSheetUID, nPartUID, nLaborUID, nJobNumberUID, nAdjustedByUID, nCost, nQuantity, nTaxRate, nExtendedAmount, lTaxable, nDiscount, cDescription, cTransActionType, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO InvoiceItems (nInvoiceItemUID, nInvoiceUID, nCallSheetUID, nPartUID, nLaborUID, nJobNumberUID, nAdjustedByUID, nCost, nQuantity, nTaxRate, nExtendedAmount, lTaxable, nDiscount, cDescription, cTransActionType, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nInvoiceItemUID, IFNULL(nInvoiceUID, '00000000-0000-0000-0000-000000000000'), nCallSheetUID, nPartUID, nLaborUID, nJobNumberUID, nAdjustedByUID, nCost, nQuantity, nTaxRate, nExtendedAmount, lTaxable, nDiscount, cDescription, cTransActionType, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_InvoiceItems_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -1932,8 +1941,9 @@ CREATE PROCEDURE spl_Invoices_DELETE(IN nInvoiceUID CHAR(36), IN nUpdateUserUID 
 BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM Invoices t WHERE t.nInvoiceUID = nInvoiceUID) THEN SET retMsg = 2;
+ELSEIF EXISTS (SELECT 1 FROM CallSheets r WHERE r.nInvoiceUID = nInvoiceUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
-  UPDATE Invoices t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nInvoiceUID = nInvoiceUID;
+  UPDATE Invoices t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nInvoiceUID = nInvoiceUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -1942,7 +1952,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM PointExStrings t WHERE t.nPointExStringUID = nPointExStringUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE PointExStrings t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nPointExStringUID = nPointExStringUID;
+  UPDATE PointExStrings t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nPointExStringUID = nPointExStringUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -1950,7 +1960,7 @@ CREATE PROCEDURE spl_PointExStrings_INSERT(IN nPointUID CHAR(36), IN cField001 V
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nPointExStringUID = UUID();
-INSERT INTO PointExStrings (nPointExStringUID, nPointUID, cField001, cField002, cField003, cField004, cField005, cField006, cField007, cField008, cField009, cField010, cField011, cField012, cField013, cField014, cField015, cField016, cField017, cField018, cField019, cField020, cField021, cField022, cField023, cField024, cField025, cField026, cField027, cField028, cField029, cField030, cField031, cField032, cField033, cField034, cField035, cField036, cField037, cField038, cField039, cField040, cField041, cField042, cField043, cField044, cField045, cField046, cField047, cField048, cField049, cField050, cField051, cField052, cField053, cField054, cField055, cField056, cField057, cField058, cField059, cField060, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPointExStringUID, IFNULL(nPointUID, '00000000-0000-0000-0000-000000000000'), cField001, cField002, cField003, cField004, cField005, cField006, cField007, cField008, cField009, cField010, cField011, cField012, cField013, cField014, cField015, cField016, cField017, cField018, cField019, cField020, cField021, cField022, cField023, cField024, cField025, cField026, cField027, cField028, cField029, cField030, cField031, cField032, cField033, cField034, cField035, cField036, cField037, cField038, cField039, cField040, cField041, cField042, cField043, cField044, cField045, cField046, cField047, cField048, cField049, cField050, cField051, cField052, cField053, cField054, cField055, cField056, cField057, cField058, cField059, cField060, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO PointExStrings (nPointExStringUID, nPointUID, cField001, cField002, cField003, cField004, cField005, cField006, cField007, cField008, cField009, cField010, cField011, cField012, cField013, cField014, cField015, cField016, cField017, cField018, cField019, cField020, cField021, cField022, cField023, cField024, cField025, cField026, cField027, cField028, cField029, cField030, cField031, cField032, cField033, cField034, cField035, cField036, cField037, cField038, cField039, cField040, cField041, cField042, cField043, cField044, cField045, cField046, cField047, cField048, cField049, cField050, cField051, cField052, cField053, cField054, cField055, cField056, cField057, cField058, cField059, cField060, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPointExStringUID, IFNULL(nPointUID, '00000000-0000-0000-0000-000000000000'), cField001, cField002, cField003, cField004, cField005, cField006, cField007, cField008, cField009, cField010, cField011, cField012, cField013, cField014, cField015, cField016, cField017, cField018, cField019, cField020, cField021, cField022, cField023, cField024, cField025, cField026, cField027, cField028, cField029, cField030, cField031, cField032, cField033, cField034, cField035, cField036, cField037, cField038, cField039, cField040, cField041, cField042, cField043, cField044, cField045, cField046, cField047, cField048, cField049, cField050, cField051, cField052, cField053, cField054, cField055, cField056, cField057, cField058, cField059, cField060, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_PointExStrings_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -1972,7 +1982,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM PointReadings t WHERE t.nPointReadingUID = nPointReadingUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE PointReadings t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nPointReadingUID = nPointReadingUID;
+  UPDATE PointReadings t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nPointReadingUID = nPointReadingUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -1980,7 +1990,7 @@ CREATE PROCEDURE spl_PointReadings_INSERT(IN nPointUID CHAR(36), IN nAssetUID CH
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nPointReadingUID = UUID();
-INSERT INTO PointReadings (nPointReadingUID, nPointUID, nAssetUID, nReadingUnitUID, nReadingFormatUID, tReadingDateTime, nReadingOrdinal, nReading, cReadingUnit, cReadingLabel, cReadingType, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPointReadingUID, IFNULL(nPointUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAssetUID, '00000000-0000-0000-0000-000000000000'), nReadingUnitUID, nReadingFormatUID, tReadingDateTime, nReadingOrdinal, nReading, cReadingUnit, cReadingLabel, cReadingType, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO PointReadings (nPointReadingUID, nPointUID, nAssetUID, nReadingUnitUID, nReadingFormatUID, tReadingDateTime, nReadingOrdinal, nReading, cReadingUnit, cReadingLabel, cReadingType, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPointReadingUID, IFNULL(nPointUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAssetUID, '00000000-0000-0000-0000-000000000000'), nReadingUnitUID, nReadingFormatUID, tReadingDateTime, nReadingOrdinal, nReading, cReadingUnit, cReadingLabel, cReadingType, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_PointReadings_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2022,7 +2032,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM Validations t WHERE t.nValidationUID = nValidationUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE Validations t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nValidationUID = nValidationUID;
+  UPDATE Validations t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nValidationUID = nValidationUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -2030,7 +2040,7 @@ CREATE PROCEDURE spl_Validations_INSERT(IN cFormName VARCHAR(50), IN cControlNam
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nValidationUID = UUID();
-INSERT INTO Validations (nValidationUID, cFormName, cControlName, cProperty, cFunctionName, cFocusControl, nOrder, cMessage, cCode, cMode, lPromptType, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nValidationUID, IFNULL(cFormName, ''), IFNULL(cControlName, ''), cProperty, IFNULL(cFunctionName, ''), cFocusControl, IFNULL(nOrder, 0), cMessage, IFNULL(cCode, ''), IFNULL(cMode, ''), lPromptType, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO Validations (nValidationUID, cFormName, cControlName, cProperty, cFunctionName, cFocusControl, nOrder, cMessage, cCode, cMode, lPromptType, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nValidationUID, IFNULL(cFormName, ''), IFNULL(cControlName, ''), cProperty, IFNULL(cFunctionName, ''), cFocusControl, IFNULL(nOrder, 0), cMessage, IFNULL(cCode, ''), IFNULL(cMode, ''), lPromptType, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_Validations_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2052,7 +2062,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM Workstations t WHERE t.nWorkstationUID = nWorkstationUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE Workstations t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nWorkstationUID = nWorkstationUID;
+  UPDATE Workstations t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nWorkstationUID = nWorkstationUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -2060,7 +2070,7 @@ CREATE PROCEDURE spl_Workstations_INSERT(IN cWorkstationName VARCHAR(50), IN cWo
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nWorkstationUID = UUID();
-INSERT INTO Workstations (nWorkstationUID, cWorkstationName, cWorkstationId, cUserName, cMobileId, cRemoteServer, cMode, tLoginDate, tLastLogin, tMobileLoginDate, tCheckoutDate, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nWorkstationUID, IFNULL(cWorkstationName, ''), cWorkstationId, cUserName, cMobileId, cRemoteServer, cMode, tLoginDate, tLastLogin, tMobileLoginDate, tCheckoutDate, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO Workstations (nWorkstationUID, cWorkstationName, cWorkstationId, cUserName, cMobileId, cRemoteServer, cMode, tLoginDate, tLastLogin, tMobileLoginDate, tCheckoutDate, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nWorkstationUID, IFNULL(cWorkstationName, ''), cWorkstationId, cUserName, cMobileId, cRemoteServer, cMode, tLoginDate, tLastLogin, tMobileLoginDate, tCheckoutDate, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_Workstations_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2126,7 +2136,7 @@ CREATE PROCEDURE spl_PointStandards_INSERT(IN nPointUID CHAR(36), IN nAssetUID C
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nPointStandardUID = UUID();
-INSERT INTO PointStandards (nPointStandardUID, nPointUID, nAssetUID, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPointStandardUID, IFNULL(nPointUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAssetUID, '00000000-0000-0000-0000-000000000000'), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO PointStandards (nPointStandardUID, nPointUID, nAssetUID, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPointStandardUID, IFNULL(nPointUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAssetUID, '00000000-0000-0000-0000-000000000000'), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_PointStandards_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2148,7 +2158,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM PointStatistics t WHERE t.nPointStatisticUID = nPointStatisticUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE PointStatistics t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nPointStatisticUID = nPointStatisticUID;
+  UPDATE PointStatistics t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nPointStatisticUID = nPointStatisticUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -2156,7 +2166,7 @@ CREATE PROCEDURE spl_PointStatistics_INSERT(IN nPointUID CHAR(36), IN nMinimumUU
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nPointStatisticUID = UUID();
-INSERT INTO PointStatistics (nPointStatisticUID, nPointUID, nMinimumUUTUnitUID, nMinimumUUTFormatUID, nMaximumUUTUnitUID, nMaximumUUTFormatUID, nMinimumReferenceUnitUID, nMinimumReferenceFormatUID, nMaximumReferenceUnitUID, nMaximumReferenceFormatUID, nUUTStandardDeviationUnitUID, nUUTStandardDeviationFormatUID, nUUTRawStandardDeviationUnitUID, nUUTRawStandardDeviationFormatUID, nReferenceStandardDeviationUnitUID, nReferenceStandardDeviationFormatUID, nReference2StandardDeviationUnitUID, nReference2StandardDeviationFormatUID, nReferenceRawStandardDeviationUnitUID, nReferenceRawStandardDeviationFormatUID, nReferenceRaw2StandardDeviationUnitUID, nReferenceRaw2StandardDeviationFormatUID, nSampleRateUnitUID, nSampleRateFormatUID, nMinimumUUT, nMaximumUUT, nMinimumReference, nMaximumReference, nUUTStandardDeviation, nUUTRawStandardDeviation, nReferenceStandardDeviation, nReference2StandardDeviation, nReferenceRawStandardDeviation, nReferenceRaw2StandardDeviation, nNumberOfSamplesReference, nNumberOfSamplesUUT, nNumberOfSamplesDiscarded, nSampleRate, nChiSquared, lNoisy, lReliable, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPointStatisticUID, IFNULL(nPointUID, '00000000-0000-0000-0000-000000000000'), nMinimumUUTUnitUID, nMinimumUUTFormatUID, nMaximumUUTUnitUID, nMaximumUUTFormatUID, nMinimumReferenceUnitUID, nMinimumReferenceFormatUID, nMaximumReferenceUnitUID, nMaximumReferenceFormatUID, nUUTStandardDeviationUnitUID, nUUTStandardDeviationFormatUID, nUUTRawStandardDeviationUnitUID, nUUTRawStandardDeviationFormatUID, nReferenceStandardDeviationUnitUID, nReferenceStandardDeviationFormatUID, nReference2StandardDeviationUnitUID, nReference2StandardDeviationFormatUID, nReferenceRawStandardDeviationUnitUID, nReferenceRawStandardDeviationFormatUID, nReferenceRaw2StandardDeviationUnitUID, nReferenceRaw2StandardDeviationFormatUID, nSampleRateUnitUID, nSampleRateFormatUID, nMinimumUUT, nMaximumUUT, nMinimumReference, nMaximumReference, nUUTStandardDeviation, nUUTRawStandardDeviation, nReferenceStandardDeviation, nReference2StandardDeviation, nReferenceRawStandardDeviation, nReferenceRaw2StandardDeviation, nNumberOfSamplesReference, IFNULL(nNumberOfSamplesUUT, 0), IFNULL(nNumberOfSamplesDiscarded, 0), nSampleRate, nChiSquared, IFNULL(lNoisy, 0), IFNULL(lReliable, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO PointStatistics (nPointStatisticUID, nPointUID, nMinimumUUTUnitUID, nMinimumUUTFormatUID, nMaximumUUTUnitUID, nMaximumUUTFormatUID, nMinimumReferenceUnitUID, nMinimumReferenceFormatUID, nMaximumReferenceUnitUID, nMaximumReferenceFormatUID, nUUTStandardDeviationUnitUID, nUUTStandardDeviationFormatUID, nUUTRawStandardDeviationUnitUID, nUUTRawStandardDeviationFormatUID, nReferenceStandardDeviationUnitUID, nReferenceStandardDeviationFormatUID, nReference2StandardDeviationUnitUID, nReference2StandardDeviationFormatUID, nReferenceRawStandardDeviationUnitUID, nReferenceRawStandardDeviationFormatUID, nReferenceRaw2StandardDeviationUnitUID, nReferenceRaw2StandardDeviationFormatUID, nSampleRateUnitUID, nSampleRateFormatUID, nMinimumUUT, nMaximumUUT, nMinimumReference, nMaximumReference, nUUTStandardDeviation, nUUTRawStandardDeviation, nReferenceStandardDeviation, nReference2StandardDeviation, nReferenceRawStandardDeviation, nReferenceRaw2StandardDeviation, nNumberOfSamplesReference, nNumberOfSamplesUUT, nNumberOfSamplesDiscarded, nSampleRate, nChiSquared, lNoisy, lReliable, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPointStatisticUID, IFNULL(nPointUID, '00000000-0000-0000-0000-000000000000'), nMinimumUUTUnitUID, nMinimumUUTFormatUID, nMaximumUUTUnitUID, nMaximumUUTFormatUID, nMinimumReferenceUnitUID, nMinimumReferenceFormatUID, nMaximumReferenceUnitUID, nMaximumReferenceFormatUID, nUUTStandardDeviationUnitUID, nUUTStandardDeviationFormatUID, nUUTRawStandardDeviationUnitUID, nUUTRawStandardDeviationFormatUID, nReferenceStandardDeviationUnitUID, nReferenceStandardDeviationFormatUID, nReference2StandardDeviationUnitUID, nReference2StandardDeviationFormatUID, nReferenceRawStandardDeviationUnitUID, nReferenceRawStandardDeviationFormatUID, nReferenceRaw2StandardDeviationUnitUID, nReferenceRaw2StandardDeviationFormatUID, nSampleRateUnitUID, nSampleRateFormatUID, nMinimumUUT, nMaximumUUT, nMinimumReference, nMaximumReference, nUUTStandardDeviation, nUUTRawStandardDeviation, nReferenceStandardDeviation, nReference2StandardDeviation, nReferenceRawStandardDeviation, nReferenceRaw2StandardDeviation, nNumberOfSamplesReference, IFNULL(nNumberOfSamplesUUT, 0), IFNULL(nNumberOfSamplesDiscarded, 0), nSampleRate, nChiSquared, IFNULL(lNoisy, 0), IFNULL(lReliable, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_PointStatistics_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2192,7 +2202,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM AssetServices t WHERE t.nAssetServiceUID = nAssetServiceUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE AssetServices t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nAssetServiceUID = nAssetServiceUID;
+  UPDATE AssetServices t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nAssetServiceUID = nAssetServiceUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -2200,7 +2210,7 @@ CREATE PROCEDURE spl_AssetServices_INSERT(IN nAssetUID CHAR(36), IN nServiceType
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nAssetServiceUID = UUID();
-INSERT INTO AssetServices (nAssetServiceUID, nAssetUID, nServiceTypeUID, tMaintDate, tNextMaintDate, cInterval, cIntervalUOM, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nAssetServiceUID, IFNULL(nAssetUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nServiceTypeUID, '00000000-0000-0000-0000-000000000000'), tMaintDate, tNextMaintDate, cInterval, cIntervalUOM, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO AssetServices (nAssetServiceUID, nAssetUID, nServiceTypeUID, tMaintDate, tNextMaintDate, cInterval, cIntervalUOM, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nAssetServiceUID, IFNULL(nAssetUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nServiceTypeUID, '00000000-0000-0000-0000-000000000000'), tMaintDate, tNextMaintDate, cInterval, cIntervalUOM, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_AssetServices_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2222,7 +2232,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM AuditLink t WHERE t.nAuditLinkUID = nAuditLinkUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE AuditLink t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nAuditLinkUID = nAuditLinkUID;
+  UPDATE AuditLink t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nAuditLinkUID = nAuditLinkUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -2230,7 +2240,7 @@ CREATE PROCEDURE spl_AuditLink_INSERT(IN cColumnName VARCHAR(50), IN cTableName 
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nAuditLinkUID = UUID();
-INSERT INTO AuditLink (nAuditLinkUID, cColumnName, cTableName, cReturnValue, mCustomSelect, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nAuditLinkUID, IFNULL(cColumnName, ''), IFNULL(cTableName, ''), IFNULL(cReturnValue, ''), mCustomSelect, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO AuditLink (nAuditLinkUID, cColumnName, cTableName, cReturnValue, mCustomSelect, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nAuditLinkUID, IFNULL(cColumnName, ''), IFNULL(cTableName, ''), IFNULL(cReturnValue, ''), mCustomSelect, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_AuditLink_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2253,7 +2263,7 @@ SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM AvailableComboData t WHERE t.nAvailableComboDataUID = nAvailableComboDataUID) THEN SET retMsg = 2;
 ELSEIF EXISTS (SELECT 1 FROM ComboData r WHERE r.nAvailableComboDataUID = nAvailableComboDataUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
-  UPDATE AvailableComboData t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nAvailableComboDataUID = nAvailableComboDataUID;
+  UPDATE AvailableComboData t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nAvailableComboDataUID = nAvailableComboDataUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -2261,7 +2271,7 @@ CREATE PROCEDURE spl_AvailableComboData_INSERT(IN cText VARCHAR(50), IN cItemDat
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nAvailableComboDataUID = UUID();
-INSERT INTO AvailableComboData (nAvailableComboDataUID, cText, cItemData, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nAvailableComboDataUID, IFNULL(cText, ''), cItemData, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO AvailableComboData (nAvailableComboDataUID, cText, cItemData, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nAvailableComboDataUID, IFNULL(cText, ''), cItemData, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_AvailableComboData_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2284,7 +2294,7 @@ SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM AvailableConfigTableColumns t WHERE t.nAvailableConfigTableColumnUID = nAvailableConfigTableColumnUID) THEN SET retMsg = 2;
 ELSEIF EXISTS (SELECT 1 FROM ConfigTableColumns r WHERE r.nAvailableConfigTableColumnUID = nAvailableConfigTableColumnUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
-  UPDATE AvailableConfigTableColumns t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nAvailableConfigTableColumnUID = nAvailableConfigTableColumnUID;
+  UPDATE AvailableConfigTableColumns t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nAvailableConfigTableColumnUID = nAvailableConfigTableColumnUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -2292,7 +2302,7 @@ CREATE PROCEDURE spl_AvailableConfigTableColumns_INSERT(IN nConfigTableUID CHAR(
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nAvailableConfigTableColumnUID = UUID();
-INSERT INTO AvailableConfigTableColumns (nAvailableConfigTableColumnUID, nConfigTableUID, nUCIDataUID, cTableColumnName, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nAvailableConfigTableColumnUID, IFNULL(nConfigTableUID, '00000000-0000-0000-0000-000000000000'), nUCIDataUID, IFNULL(cTableColumnName, ''), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO AvailableConfigTableColumns (nAvailableConfigTableColumnUID, nConfigTableUID, nUCIDataUID, cTableColumnName, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nAvailableConfigTableColumnUID, IFNULL(nConfigTableUID, '00000000-0000-0000-0000-000000000000'), nUCIDataUID, IFNULL(cTableColumnName, ''), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_AvailableConfigTableColumns_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2308,7 +2318,7 @@ CREATE PROCEDURE spl_Servers_INSERT(IN nServerNumber DECIMAL(18,0), IN cServerNa
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nServerUID = UUID();
-INSERT INTO Servers (nServerUID, nServerNumber, cServerName, cStatus, cExportAction, cExportLocation, cExportUserName, cExportPassword, cReferenceNumber, nInterval, tLastProcessed, tNextScheduled, mNotes, mProductCodes, cCompanyName, cContactName, cTelephone, cMailingAddress, cCountry, cZip, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nServerUID, IFNULL(nServerNumber, 0), IFNULL(cServerName, ''), cStatus, cExportAction, cExportLocation, cExportUserName, cExportPassword, cReferenceNumber, nInterval, tLastProcessed, tNextScheduled, mNotes, mProductCodes, IFNULL(cCompanyName, ''), IFNULL(cContactName, ''), IFNULL(cTelephone, ''), IFNULL(cMailingAddress, ''), IFNULL(cCountry, ''), IFNULL(cZip, ''), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO Servers (nServerUID, nServerNumber, cServerName, cStatus, cExportAction, cExportLocation, cExportUserName, cExportPassword, cReferenceNumber, nInterval, tLastProcessed, tNextScheduled, mNotes, mProductCodes, cCompanyName, cContactName, cTelephone, cMailingAddress, cCountry, cZip, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nServerUID, IFNULL(nServerNumber, 0), IFNULL(cServerName, ''), cStatus, cExportAction, cExportLocation, cExportUserName, cExportPassword, cReferenceNumber, nInterval, tLastProcessed, tNextScheduled, mNotes, mProductCodes, IFNULL(cCompanyName, ''), IFNULL(cContactName, ''), IFNULL(cTelephone, ''), IFNULL(cMailingAddress, ''), IFNULL(cCountry, ''), IFNULL(cZip, ''), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_Servers_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2355,7 +2365,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM AssetFiles t WHERE t.nAssetFileUID = nAssetFileUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE AssetFiles t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nAssetFileUID = nAssetFileUID;
+  UPDATE AssetFiles t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nAssetFileUID = nAssetFileUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -2368,7 +2378,7 @@ CREATE PROCEDURE spl_AssetFiles_INSERT(IN nAssetUID CHAR(36), IN nFileUID CHAR(3
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nAssetFileUID = UUID();
-INSERT INTO AssetFiles (nAssetFileUID, nAssetUID, nFileUID, lPrivate, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nAssetFileUID, IFNULL(nAssetUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nFileUID, '00000000-0000-0000-0000-000000000000'), IFNULL(lPrivate, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO AssetFiles (nAssetFileUID, nAssetUID, nFileUID, lPrivate, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nAssetFileUID, IFNULL(nAssetUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nFileUID, '00000000-0000-0000-0000-000000000000'), IFNULL(lPrivate, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_AssetFiles_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2383,7 +2393,7 @@ END$$
 CREATE PROCEDURE InsertPoint(IN nPointUID CHAR(36), IN nCallSheetResultUID CHAR(36), IN nManualTemplateRowUID CHAR(36), IN nUUTUnitUID CHAR(36), IN nUUTFormatUID CHAR(36), IN nReferenceUnitUID CHAR(36), IN nReferenceFormatUID CHAR(36), IN nCardinalPointUnitUID CHAR(36), IN nCardinalPointFormatUID CHAR(36), IN nCorrectionUnitUID CHAR(36), IN nCorrectionFormatUID CHAR(36), IN nUUTRangeUnitUID CHAR(36), IN nUUTRangeFormatUID CHAR(36), IN nSystemAccuracyUnitUID CHAR(36), IN nSystemAccuracyFormatUID CHAR(36), IN nTemplateItemUID CHAR(36), IN nPointOrdinal INT, IN tPointDateTime DATETIME(3), IN cPointLabel VARCHAR(150), IN cPointStatusFlags VARCHAR(50), IN cPointPassFailStatus VARCHAR(50), IN cFunctionSelectCode VARCHAR(50), IN nUUT DOUBLE, IN nReference DOUBLE, IN nCardinalPoint DOUBLE, IN nCorrection DOUBLE, IN cPointDescription VARCHAR(300), IN cRemarks VARCHAR(300), IN cOverrideRemarks VARCHAR(300), IN cDesignation VARCHAR(10), IN cTagId VARCHAR(50), IN nUUTRange DOUBLE, IN nSetTime DOUBLE, IN cCondition VARCHAR(50), IN nSystemAccuracy DOUBLE, IN nClaim DECIMAL(18,0), IN lAccredited INT, IN lPrinted INT, IN lUUTIsFixed INT, IN lOverride INT, IN lHeader INT, IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nAddFacilityUID CHAR(36), IN nAddUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-INSERT INTO Points (nPointUID, nCallSheetResultUID, nManualTemplateRowUID, nUUTUnitUID, nUUTFormatUID, nReferenceUnitUID, nReferenceFormatUID, nCardinalPointUnitUID, nCardinalPointFormatUID, nCorrectionUnitUID, nCorrectionFormatUID, nUUTRangeUnitUID, nUUTRangeFormatUID, nSystemAccuracyUnitUID, nSystemAccuracyFormatUID, nTemplateItemUID, nPointOrdinal, tPointDateTime, cPointLabel, cPointStatusFlags, cPointPassFailStatus, cFunctionSelectCode, nUUT, nReference, nCardinalPoint, nCorrection, cPointDescription, cRemarks, cOverrideRemarks, cDesignation, cTagId, nUUTRange, nSetTime, cCondition, nSystemAccuracy, nClaim, lAccredited, lPrinted, lUUTIsFixed, lOverride, lHeader, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (IFNULL(nPointUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nCallSheetResultUID, '00000000-0000-0000-0000-000000000000'), nManualTemplateRowUID, nUUTUnitUID, nUUTFormatUID, nReferenceUnitUID, nReferenceFormatUID, nCardinalPointUnitUID, nCardinalPointFormatUID, nCorrectionUnitUID, nCorrectionFormatUID, nUUTRangeUnitUID, nUUTRangeFormatUID, nSystemAccuracyUnitUID, nSystemAccuracyFormatUID, nTemplateItemUID, nPointOrdinal, tPointDateTime, cPointLabel, cPointStatusFlags, cPointPassFailStatus, cFunctionSelectCode, nUUT, nReference, nCardinalPoint, nCorrection, cPointDescription, cRemarks, cOverrideRemarks, cDesignation, cTagId, nUUTRange, nSetTime, cCondition, nSystemAccuracy, nClaim, IFNULL(lAccredited, 0), IFNULL(lPrinted, 0), IFNULL(lUUTIsFixed, 0), IFNULL(lOverride, 0), IFNULL(lHeader, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO Points (nPointUID, nCallSheetResultUID, nManualTemplateRowUID, nUUTUnitUID, nUUTFormatUID, nReferenceUnitUID, nReferenceFormatUID, nCardinalPointUnitUID, nCardinalPointFormatUID, nCorrectionUnitUID, nCorrectionFormatUID, nUUTRangeUnitUID, nUUTRangeFormatUID, nSystemAccuracyUnitUID, nSystemAccuracyFormatUID, nTemplateItemUID, nPointOrdinal, tPointDateTime, cPointLabel, cPointStatusFlags, cPointPassFailStatus, cFunctionSelectCode, nUUT, nReference, nCardinalPoint, nCorrection, cPointDescription, cRemarks, cOverrideRemarks, cDesignation, cTagId, nUUTRange, nSetTime, cCondition, nSystemAccuracy, nClaim, lAccredited, lPrinted, lUUTIsFixed, lOverride, lHeader, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (IFNULL(nPointUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nCallSheetResultUID, '00000000-0000-0000-0000-000000000000'), nManualTemplateRowUID, nUUTUnitUID, nUUTFormatUID, nReferenceUnitUID, nReferenceFormatUID, nCardinalPointUnitUID, nCardinalPointFormatUID, nCorrectionUnitUID, nCorrectionFormatUID, nUUTRangeUnitUID, nUUTRangeFormatUID, nSystemAccuracyUnitUID, nSystemAccuracyFormatUID, nTemplateItemUID, nPointOrdinal, tPointDateTime, cPointLabel, cPointStatusFlags, cPointPassFailStatus, cFunctionSelectCode, nUUT, nReference, nCardinalPoint, nCorrection, cPointDescription, cRemarks, cOverrideRemarks, cDesignation, cTagId, nUUTRange, nSetTime, cCondition, nSystemAccuracy, nClaim, IFNULL(lAccredited, 0), IFNULL(lPrinted, 0), IFNULL(lUUTIsFixed, 0), IFNULL(lOverride, 0), IFNULL(lHeader, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_SecurityGroupMembers_RETRIEVE(IN nSecurityGroupMemberUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2400,7 +2410,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM SecurityGroups t WHERE t.nSecurityGroupUID = nSecurityGroupUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE SecurityGroups t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nSecurityGroupUID = nSecurityGroupUID;
+  UPDATE SecurityGroups t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nSecurityGroupUID = nSecurityGroupUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -2408,7 +2418,7 @@ CREATE PROCEDURE spl_SecurityGroups_INSERT(IN cGroupName VARCHAR(50), IN lSystem
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nSecurityGroupUID = UUID();
-INSERT INTO SecurityGroups (nSecurityGroupUID, cGroupName, lSystemGroup, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nSecurityGroupUID, cGroupName, IFNULL(lSystemGroup, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO SecurityGroups (nSecurityGroupUID, cGroupName, lSystemGroup, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nSecurityGroupUID, cGroupName, IFNULL(lSystemGroup, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_SecurityGroups_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2431,7 +2441,7 @@ SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM Shipments t WHERE t.nShipmentUID = nShipmentUID) THEN SET retMsg = 2;
 ELSEIF EXISTS (SELECT 1 FROM Invoices r WHERE r.nShipmentUID = nShipmentUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
-  UPDATE Shipments t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nShipmentUID = nShipmentUID;
+  UPDATE Shipments t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nShipmentUID = nShipmentUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -2439,7 +2449,7 @@ CREATE PROCEDURE spl_Shipments_INSERT(IN nFromUID CHAR(36), IN nToUID CHAR(36), 
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nShipmentUID = UUID();
-INSERT INTO Shipments (nShipmentUID, nFromUID, nToUID, nMarkForUID, nSheets, mFromAddress, mToAddress, mMarkFor, mNotes, tReceivedDate, tRequisitionDate, tRequiredDate, tShippedDate, cLocation, cShipFromLocation, cShipToLocation, cShipmentName, cShipmentType, cAppropriationData, cRequisitionNumber, cPriority, cAuthority, cShipMode, cDesignator, cIssuedBy, cReceivedBy, cTotalContainers1, cTotalContainers2, cTotalContainers3, cTotalContainers4, cTotalContainers5, cTypeContainers1, cTypeContainers2, cTypeContainers3, cTypeContainers4, cTypeContainers5, cContainerDesc1, cContainerDesc2, cContainerDesc3, cContainerDesc4, cContainerDesc5, cTotalWeight1, cTotalWeight2, cTotalWeight3, cTotalWeight4, cTotalWeight5, cTotalCube1, cTotalCube2, cTotalCube3, cTotalCube4, cTotalCube5, lShipped, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nShipmentUID, IFNULL(nFromUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nToUID, '00000000-0000-0000-0000-000000000000'), nMarkForUID, nSheets, mFromAddress, mToAddress, mMarkFor, mNotes, tReceivedDate, tRequisitionDate, tRequiredDate, tShippedDate, cLocation, cShipFromLocation, cShipToLocation, cShipmentName, cShipmentType, cAppropriationData, cRequisitionNumber, cPriority, cAuthority, cShipMode, cDesignator, cIssuedBy, cReceivedBy, cTotalContainers1, cTotalContainers2, cTotalContainers3, cTotalContainers4, cTotalContainers5, cTypeContainers1, cTypeContainers2, cTypeContainers3, cTypeContainers4, cTypeContainers5, cContainerDesc1, cContainerDesc2, cContainerDesc3, cContainerDesc4, cContainerDesc5, cTotalWeight1, cTotalWeight2, cTotalWeight3, cTotalWeight4, cTotalWeight5, cTotalCube1, cTotalCube2, cTotalCube3, cTotalCube4, cTotalCube5, IFNULL(lShipped, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO Shipments (nShipmentUID, nFromUID, nToUID, nMarkForUID, nSheets, mFromAddress, mToAddress, mMarkFor, mNotes, tReceivedDate, tRequisitionDate, tRequiredDate, tShippedDate, cLocation, cShipFromLocation, cShipToLocation, cShipmentName, cShipmentType, cAppropriationData, cRequisitionNumber, cPriority, cAuthority, cShipMode, cDesignator, cIssuedBy, cReceivedBy, cTotalContainers1, cTotalContainers2, cTotalContainers3, cTotalContainers4, cTotalContainers5, cTypeContainers1, cTypeContainers2, cTypeContainers3, cTypeContainers4, cTypeContainers5, cContainerDesc1, cContainerDesc2, cContainerDesc3, cContainerDesc4, cContainerDesc5, cTotalWeight1, cTotalWeight2, cTotalWeight3, cTotalWeight4, cTotalWeight5, cTotalCube1, cTotalCube2, cTotalCube3, cTotalCube4, cTotalCube5, lShipped, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nShipmentUID, IFNULL(nFromUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nToUID, '00000000-0000-0000-0000-000000000000'), nMarkForUID, nSheets, mFromAddress, mToAddress, mMarkFor, mNotes, tReceivedDate, tRequisitionDate, tRequiredDate, tShippedDate, cLocation, cShipFromLocation, cShipToLocation, cShipmentName, cShipmentType, cAppropriationData, cRequisitionNumber, cPriority, cAuthority, cShipMode, cDesignator, cIssuedBy, cReceivedBy, cTotalContainers1, cTotalContainers2, cTotalContainers3, cTotalContainers4, cTotalContainers5, cTypeContainers1, cTypeContainers2, cTypeContainers3, cTypeContainers4, cTypeContainers5, cContainerDesc1, cContainerDesc2, cContainerDesc3, cContainerDesc4, cContainerDesc5, cTotalWeight1, cTotalWeight2, cTotalWeight3, cTotalWeight4, cTotalWeight5, cTotalCube1, cTotalCube2, cTotalCube3, cTotalCube4, cTotalCube5, IFNULL(lShipped, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_Shipments_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2455,7 +2465,7 @@ CREATE PROCEDURE spl_AssetEx_INSERT(IN nAssetUID CHAR(36), IN cField1 VARCHAR(50
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nAssetExUID = UUID();
-INSERT INTO AssetEx (nAssetExUID, nAssetUID, cField1, cField2, cField3, cField4, cField5, cField6, cField7, cField8, cField9, cField10, cField11, cField12, cField13, cField14, cField15, cField16, cField17, cField18, cField19, cField20, cField21, cField22, cField23, cField24, cField25, cField26, cField27, cField28, cField29, cField30, cField31, cField32, cField33, cField34, cField35, tField1, tField2, tField3, tField4, tField5, tField6, tField7, tField8, tField9, tField10, nField1, nField2, nField3, nField4, nField5, nField6, nField7, nField8, nField9, nField10, lField1, lField2, lField3, lField4, lField5, lField6, lField7, lField8, lField9, lField10, mField1, mField2, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nAssetExUID, IFNULL(nAssetUID, '00000000-0000-0000-0000-000000000000'), cField1, cField2, cField3, cField4, cField5, cField6, cField7, cField8, cField9, cField10, cField11, cField12, cField13, cField14, cField15, cField16, cField17, cField18, cField19, cField20, cField21, cField22, cField23, cField24, cField25, cField26, cField27, cField28, cField29, cField30, cField31, cField32, cField33, cField34, cField35, tField1, tField2, tField3, tField4, tField5, tField6, tField7, tField8, tField9, tField10, nField1, nField2, nField3, nField4, nField5, nField6, nField7, nField8, nField9, nField10, lField1, lField2, lField3, lField4, lField5, lField6, lField7, lField8, lField9, lField10, mField1, mField2, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO AssetEx (nAssetExUID, nAssetUID, cField1, cField2, cField3, cField4, cField5, cField6, cField7, cField8, cField9, cField10, cField11, cField12, cField13, cField14, cField15, cField16, cField17, cField18, cField19, cField20, cField21, cField22, cField23, cField24, cField25, cField26, cField27, cField28, cField29, cField30, cField31, cField32, cField33, cField34, cField35, tField1, tField2, tField3, tField4, tField5, tField6, tField7, tField8, tField9, tField10, nField1, nField2, nField3, nField4, nField5, nField6, nField7, nField8, nField9, nField10, lField1, lField2, lField3, lField4, lField5, lField6, lField7, lField8, lField9, lField10, mField1, mField2, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nAssetExUID, IFNULL(nAssetUID, '00000000-0000-0000-0000-000000000000'), cField1, cField2, cField3, cField4, cField5, cField6, cField7, cField8, cField9, cField10, cField11, cField12, cField13, cField14, cField15, cField16, cField17, cField18, cField19, cField20, cField21, cField22, cField23, cField24, cField25, cField26, cField27, cField28, cField29, cField30, cField31, cField32, cField33, cField34, cField35, tField1, tField2, tField3, tField4, tField5, tField6, tField7, tField8, tField9, tField10, nField1, nField2, nField3, nField4, nField5, nField6, nField7, nField8, nField9, nField10, lField1, lField2, lField3, lField4, lField5, lField6, lField7, lField8, lField9, lField10, mField1, mField2, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_AssetEx_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2477,7 +2487,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM AssetLog t WHERE t.nAssetLogUID = nAssetLogUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE AssetLog t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nAssetLogUID = nAssetLogUID;
+  UPDATE AssetLog t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nAssetLogUID = nAssetLogUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -2485,7 +2495,7 @@ CREATE PROCEDURE spl_AssetLog_INSERT(IN nAssetUID CHAR(36), IN cPhysicalLocation
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nAssetLogUID = UUID();
-INSERT INTO AssetLog (nAssetLogUID, nAssetUID, cPhysicalLocation, cDisposition, cChangedBy, cChangeNotes, cBarcode, cID, tNextMaintDate, tLogDate, lAssetActive, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nAssetLogUID, IFNULL(nAssetUID, '00000000-0000-0000-0000-000000000000'), cPhysicalLocation, cDisposition, IFNULL(cChangedBy, ''), cChangeNotes, cBarcode, cID, tNextMaintDate, IFNULL(tLogDate, NOW(3)), lAssetActive, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO AssetLog (nAssetLogUID, nAssetUID, cPhysicalLocation, cDisposition, cChangedBy, cChangeNotes, cBarcode, cID, tNextMaintDate, tLogDate, lAssetActive, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nAssetLogUID, IFNULL(nAssetUID, '00000000-0000-0000-0000-000000000000'), cPhysicalLocation, cDisposition, IFNULL(cChangedBy, ''), cChangeNotes, cBarcode, cID, tNextMaintDate, IFNULL(tLogDate, NOW(3)), lAssetActive, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_AssetLog_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2507,7 +2517,7 @@ ELSEIF EXISTS (SELECT 1 FROM CallSheetPartsLink r WHERE r.nPartUID = nPartUID AN
   OR EXISTS (SELECT 1 FROM ProcedurePartDefaults r WHERE r.nPartUID = nPartUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM TypePartsLink r WHERE r.nPartUID = nPartUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
-  UPDATE Parts t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nPartUID = nPartUID;
+  UPDATE Parts t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nPartUID = nPartUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -2515,7 +2525,7 @@ CREATE PROCEDURE spl_Parts_INSERT(IN nManufacturerUID CHAR(36), IN nCategoryUID 
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nPartUID = UUID();
-INSERT INTO Parts (nPartUID, nManufacturerUID, nCategoryUID, nInventoryByUID, nStorageLabUID, cDescription, cPhysicalLocation, cSupplier, cStockNumber, cLastPurchaseAmount, cPartNumber, cLeadTime, cClass, cGroup, cFamily, cUOM, cCostmethod, cWeight, cShippingCode, nQuantityonhand, nItemCost, nForeignItemCost, nQuantityReOrder, nOrderLevel, nItemPrice, nSoldToDate, nSoldFromDate, nSoldLastYear, tLastDatePurchased, tSellFromDate, tActiveDate, tInventoryDate, lTaxable, lShippable, lNonTracked, lDiscontinued, mNotes, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPartUID, nManufacturerUID, nCategoryUID, nInventoryByUID, nStorageLabUID, cDescription, cPhysicalLocation, cSupplier, cStockNumber, cLastPurchaseAmount, cPartNumber, cLeadTime, cClass, cGroup, cFamily, cUOM, cCostmethod, cWeight, cShippingCode, nQuantityonhand, nItemCost, nForeignItemCost, nQuantityReOrder, nOrderLevel, nItemPrice, nSoldToDate, nSoldFromDate, nSoldLastYear, tLastDatePurchased, tSellFromDate, tActiveDate, tInventoryDate, IFNULL(lTaxable, 0), IFNULL(lShippable, 0), lNonTracked, lDiscontinued, mNotes, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO Parts (nPartUID, nManufacturerUID, nCategoryUID, nInventoryByUID, nStorageLabUID, cDescription, cPhysicalLocation, cSupplier, cStockNumber, cLastPurchaseAmount, cPartNumber, cLeadTime, cClass, cGroup, cFamily, cUOM, cCostmethod, cWeight, cShippingCode, nQuantityonhand, nItemCost, nForeignItemCost, nQuantityReOrder, nOrderLevel, nItemPrice, nSoldToDate, nSoldFromDate, nSoldLastYear, tLastDatePurchased, tSellFromDate, tActiveDate, tInventoryDate, lTaxable, lShippable, lNonTracked, lDiscontinued, mNotes, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPartUID, nManufacturerUID, nCategoryUID, nInventoryByUID, nStorageLabUID, cDescription, cPhysicalLocation, cSupplier, cStockNumber, cLastPurchaseAmount, cPartNumber, cLeadTime, cClass, cGroup, cFamily, cUOM, cCostmethod, cWeight, cShippingCode, nQuantityonhand, nItemCost, nForeignItemCost, nQuantityReOrder, nOrderLevel, nItemPrice, nSoldToDate, nSoldFromDate, nSoldLastYear, tLastDatePurchased, tSellFromDate, tActiveDate, tInventoryDate, IFNULL(lTaxable, 0), IFNULL(lShippable, 0), lNonTracked, lDiscontinued, mNotes, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_Parts_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2536,7 +2546,7 @@ CREATE PROCEDURE spl_PointUncertainties_INSERT(IN nPointUID CHAR(36), IN nGuardB
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nPointUncertaintyUID = UUID();
-INSERT INTO PointUncertainties (nPointUncertaintyUID, nPointUID, nGuardBandLowerUnitUID, nGuardBandLowerFormatUID, nGuardBandUpperUnitUID, nGuardBandUpperFormatUID, nUncertaintyUnitUID, nUncertaintyFormatUID, nUncertaintyExpandedUnitUID, nUncertaintyExpandedFormatUID, nUncertaintyDominantUnitUID, nUncertaintyDominantFormatUID, nUncertaintyStandardUnitUID, nUncertaintyStandardFormatUID, nLowerLimitUnitUID, nLowerLimitFormatUID, nUpperLimitUnitUID, nUpperLimitFormatUID, nUncertaintyParameter1UnitUID, nUncertaintyParameter1FormatUID, nUncertaintyParameter2UnitUID, nUncertaintyParameter2FormatUID, nUncertaintyParameter3UnitUID, nUncertaintyParameter3FormatUID, nUncertaintyParameter4UnitUID, nUncertaintyParameter4FormatUID, nUncertaintyParameter5UnitUID, nUncertaintyParameter5FormatUID, nUncertaintyParameter6UnitUID, nUncertaintyParameter6FormatUID, nUncertaintyParameter7UnitUID, nUncertaintyParameter7FormatUID, nUncertaintyParameter8UnitUID, nUncertaintyParameter8FormatUID, nUncertaintyParameter9UnitUID, nUncertaintyParameter9FormatUID, nUncertaintyParameter10UnitUID, nUncertaintyParameter10FormatUID, nModifier1UnitUID, nModifier1FormatUID, nModifier2UnitUID, nModifier2FormatUID, nS1UnitUID, nS1FormatUID, nS2UnitUID, nS2FormatUID, cGuardBandMethod, nGuardBandLower, nGuardBandUpper, cUncertaintyMethod, nUncertainty, nUncertaintyExpanded, nUncertaintyDominant, nUncertaintyStandard, nLowerLimit, nUpperLimit, nCoverageFactor, nSystemCoverageFactor, nConfidenceLevel, cStudentsT, nUncertaintyParameter1, nUncertaintyParameter2, nUncertaintyParameter3, nUncertaintyParameter4, nUncertaintyParameter5, nUncertaintyParameter6, nUncertaintyParameter7, nUncertaintyParameter8, nUncertaintyParameter9, nUncertaintyParameter10, cSensitivity1, cSensitivity2, cSensitivity3, cSensitivity4, cSensitivity5, cSensitivity6, cSensitivity7, cSensitivity8, cSensitivity9, cSensitivity10, cDegreesOfFreedom1, cDegreesOfFreedom2, cDegreesOfFreedom3, cDegreesOfFreedom4, cDegreesOfFreedom5, cDegreesOfFreedom6, cDegreesOfFreedom7, cDegreesOfFreedom8, cDegreesOfFreedom9, cDegreesOfFreedom10, nModifier1, nModifier2, nS1, nS2, cEquilibrationParameters, lStudentsT, lDominant, lWelchSatterthwaite, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPointUncertaintyUID, IFNULL(nPointUID, '00000000-0000-0000-0000-000000000000'), nGuardBandLowerUnitUID, nGuardBandLowerFormatUID, nGuardBandUpperUnitUID, nGuardBandUpperFormatUID, nUncertaintyUnitUID, nUncertaintyFormatUID, nUncertaintyExpandedUnitUID, nUncertaintyExpandedFormatUID, nUncertaintyDominantUnitUID, nUncertaintyDominantFormatUID, nUncertaintyStandardUnitUID, nUncertaintyStandardFormatUID, nLowerLimitUnitUID, nLowerLimitFormatUID, nUpperLimitUnitUID, nUpperLimitFormatUID, nUncertaintyParameter1UnitUID, nUncertaintyParameter1FormatUID, nUncertaintyParameter2UnitUID, nUncertaintyParameter2FormatUID, nUncertaintyParameter3UnitUID, nUncertaintyParameter3FormatUID, nUncertaintyParameter4UnitUID, nUncertaintyParameter4FormatUID, nUncertaintyParameter5UnitUID, nUncertaintyParameter5FormatUID, nUncertaintyParameter6UnitUID, nUncertaintyParameter6FormatUID, nUncertaintyParameter7UnitUID, nUncertaintyParameter7FormatUID, nUncertaintyParameter8UnitUID, nUncertaintyParameter8FormatUID, nUncertaintyParameter9UnitUID, nUncertaintyParameter9FormatUID, nUncertaintyParameter10UnitUID, nUncertaintyParameter10FormatUID, nModifier1UnitUID, nModifier1FormatUID, nModifier2UnitUID, nModifier2FormatUID, nS1UnitUID, nS1FormatUID, nS2UnitUID, nS2FormatUID, cGuardBandMethod, nGuardBandLower, nGuardBandUpper, cUncertaintyMethod, nUncertainty, nUncertaintyExpanded, nUncertaintyDominant, nUncertaintyStandard, nLowerLimit, nUpperLimit, nCoverageFactor, nSystemCoverageFactor, nConfidenceLevel, cStudentsT, nUncertaintyParameter1, nUncertaintyParameter2, nUncertaintyParameter3, nUncertaintyParameter4, nUncertaintyParameter5, nUncertaintyParameter6, nUncertaintyParameter7, nUncertaintyParameter8, nUncertaintyParameter9, nUncertaintyParameter10, cSensitivity1, cSensitivity2, cSensitivity3, cSensitivity4, cSensitivity5, cSensitivity6, cSensitivity7, cSensitivity8, cSensitivity9, cSensitivity10, cDegreesOfFreedom1, cDegreesOfFreedom2, cDegreesOfFreedom3, cDegreesOfFreedom4, cDegreesOfFreedom5, cDegreesOfFreedom6, cDegreesOfFreedom7, cDegreesOfFreedom8, cDegreesOfFreedom9, cDegreesOfFreedom10, nModifier1, nModifier2, nS1, nS2, cEquilibrationParameters, IFNULL(lStudentsT, 0), IFNULL(lDominant, 0), IFNULL(lWelchSatterthwaite, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO PointUncertainties (nPointUncertaintyUID, nPointUID, nGuardBandLowerUnitUID, nGuardBandLowerFormatUID, nGuardBandUpperUnitUID, nGuardBandUpperFormatUID, nUncertaintyUnitUID, nUncertaintyFormatUID, nUncertaintyExpandedUnitUID, nUncertaintyExpandedFormatUID, nUncertaintyDominantUnitUID, nUncertaintyDominantFormatUID, nUncertaintyStandardUnitUID, nUncertaintyStandardFormatUID, nLowerLimitUnitUID, nLowerLimitFormatUID, nUpperLimitUnitUID, nUpperLimitFormatUID, nUncertaintyParameter1UnitUID, nUncertaintyParameter1FormatUID, nUncertaintyParameter2UnitUID, nUncertaintyParameter2FormatUID, nUncertaintyParameter3UnitUID, nUncertaintyParameter3FormatUID, nUncertaintyParameter4UnitUID, nUncertaintyParameter4FormatUID, nUncertaintyParameter5UnitUID, nUncertaintyParameter5FormatUID, nUncertaintyParameter6UnitUID, nUncertaintyParameter6FormatUID, nUncertaintyParameter7UnitUID, nUncertaintyParameter7FormatUID, nUncertaintyParameter8UnitUID, nUncertaintyParameter8FormatUID, nUncertaintyParameter9UnitUID, nUncertaintyParameter9FormatUID, nUncertaintyParameter10UnitUID, nUncertaintyParameter10FormatUID, nModifier1UnitUID, nModifier1FormatUID, nModifier2UnitUID, nModifier2FormatUID, nS1UnitUID, nS1FormatUID, nS2UnitUID, nS2FormatUID, cGuardBandMethod, nGuardBandLower, nGuardBandUpper, cUncertaintyMethod, nUncertainty, nUncertaintyExpanded, nUncertaintyDominant, nUncertaintyStandard, nLowerLimit, nUpperLimit, nCoverageFactor, nSystemCoverageFactor, nConfidenceLevel, cStudentsT, nUncertaintyParameter1, nUncertaintyParameter2, nUncertaintyParameter3, nUncertaintyParameter4, nUncertaintyParameter5, nUncertaintyParameter6, nUncertaintyParameter7, nUncertaintyParameter8, nUncertaintyParameter9, nUncertaintyParameter10, cSensitivity1, cSensitivity2, cSensitivity3, cSensitivity4, cSensitivity5, cSensitivity6, cSensitivity7, cSensitivity8, cSensitivity9, cSensitivity10, cDegreesOfFreedom1, cDegreesOfFreedom2, cDegreesOfFreedom3, cDegreesOfFreedom4, cDegreesOfFreedom5, cDegreesOfFreedom6, cDegreesOfFreedom7, cDegreesOfFreedom8, cDegreesOfFreedom9, cDegreesOfFreedom10, nModifier1, nModifier2, nS1, nS2, cEquilibrationParameters, lStudentsT, lDominant, lWelchSatterthwaite, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPointUncertaintyUID, IFNULL(nPointUID, '00000000-0000-0000-0000-000000000000'), nGuardBandLowerUnitUID, nGuardBandLowerFormatUID, nGuardBandUpperUnitUID, nGuardBandUpperFormatUID, nUncertaintyUnitUID, nUncertaintyFormatUID, nUncertaintyExpandedUnitUID, nUncertaintyExpandedFormatUID, nUncertaintyDominantUnitUID, nUncertaintyDominantFormatUID, nUncertaintyStandardUnitUID, nUncertaintyStandardFormatUID, nLowerLimitUnitUID, nLowerLimitFormatUID, nUpperLimitUnitUID, nUpperLimitFormatUID, nUncertaintyParameter1UnitUID, nUncertaintyParameter1FormatUID, nUncertaintyParameter2UnitUID, nUncertaintyParameter2FormatUID, nUncertaintyParameter3UnitUID, nUncertaintyParameter3FormatUID, nUncertaintyParameter4UnitUID, nUncertaintyParameter4FormatUID, nUncertaintyParameter5UnitUID, nUncertaintyParameter5FormatUID, nUncertaintyParameter6UnitUID, nUncertaintyParameter6FormatUID, nUncertaintyParameter7UnitUID, nUncertaintyParameter7FormatUID, nUncertaintyParameter8UnitUID, nUncertaintyParameter8FormatUID, nUncertaintyParameter9UnitUID, nUncertaintyParameter9FormatUID, nUncertaintyParameter10UnitUID, nUncertaintyParameter10FormatUID, nModifier1UnitUID, nModifier1FormatUID, nModifier2UnitUID, nModifier2FormatUID, nS1UnitUID, nS1FormatUID, nS2UnitUID, nS2FormatUID, cGuardBandMethod, nGuardBandLower, nGuardBandUpper, cUncertaintyMethod, nUncertainty, nUncertaintyExpanded, nUncertaintyDominant, nUncertaintyStandard, nLowerLimit, nUpperLimit, nCoverageFactor, nSystemCoverageFactor, nConfidenceLevel, cStudentsT, nUncertaintyParameter1, nUncertaintyParameter2, nUncertaintyParameter3, nUncertaintyParameter4, nUncertaintyParameter5, nUncertaintyParameter6, nUncertaintyParameter7, nUncertaintyParameter8, nUncertaintyParameter9, nUncertaintyParameter10, cSensitivity1, cSensitivity2, cSensitivity3, cSensitivity4, cSensitivity5, cSensitivity6, cSensitivity7, cSensitivity8, cSensitivity9, cSensitivity10, cDegreesOfFreedom1, cDegreesOfFreedom2, cDegreesOfFreedom3, cDegreesOfFreedom4, cDegreesOfFreedom5, cDegreesOfFreedom6, cDegreesOfFreedom7, cDegreesOfFreedom8, cDegreesOfFreedom9, cDegreesOfFreedom10, nModifier1, nModifier2, nS1, nS2, cEquilibrationParameters, IFNULL(lStudentsT, 0), IFNULL(lDominant, 0), IFNULL(lWelchSatterthwaite, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_PointUncertainties_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2616,7 +2626,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM ShipmentItems t WHERE t.nShipmentItemUID = nShipmentItemUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE ShipmentItems t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nShipmentItemUID = nShipmentItemUID;
+  UPDATE ShipmentItems t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nShipmentItemUID = nShipmentItemUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -2624,7 +2634,7 @@ CREATE PROCEDURE spl_ShipmentItems_INSERT(IN nShipmentUID CHAR(36), IN nAssetUID
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nShipmentItemUID = UUID();
-INSERT INTO ShipmentItems (nShipmentItemUID, nShipmentUID, nAssetUID, cNomenclature, cModelNumber, cSerialNumber, cBarcode, cNSN, cUnitofIssue, cSupplyAction, cTypeContainer, cContainerNumber, nUnitPrice, nTotalCost, nQuantity, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nShipmentItemUID, nShipmentUID, nAssetUID, cNomenclature, cModelNumber, cSerialNumber, cBarcode, cNSN, cUnitofIssue, cSupplyAction, cTypeContainer, cContainerNumber, IFNULL(nUnitPrice, 0), IFNULL(nTotalCost, 0), IFNULL(nQuantity, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO ShipmentItems (nShipmentItemUID, nShipmentUID, nAssetUID, cNomenclature, cModelNumber, cSerialNumber, cBarcode, cNSN, cUnitofIssue, cSupplyAction, cTypeContainer, cContainerNumber, nUnitPrice, nTotalCost, nQuantity, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nShipmentItemUID, nShipmentUID, nAssetUID, cNomenclature, cModelNumber, cSerialNumber, cBarcode, cNSN, cUnitofIssue, cSupplyAction, cTypeContainer, cContainerNumber, IFNULL(nUnitPrice, 0), IFNULL(nTotalCost, 0), IFNULL(nQuantity, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_ShipmentItems_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2665,7 +2675,7 @@ ELSEIF EXISTS (SELECT 1 FROM AvailableConfigTableColumns r WHERE r.nUCIDataUID =
   OR EXISTS (SELECT 1 FROM ContextElements r WHERE r.nUCIDataUID = nUCIDataUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM SecurityGroupFieldLinks r WHERE r.nUCIDataUID = nUCIDataUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
-  UPDATE UCIData t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nUCIDataUID = nUCIDataUID;
+  UPDATE UCIData t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nUCIDataUID = nUCIDataUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -2673,7 +2683,7 @@ CREATE PROCEDURE spl_UCIData_INSERT(IN cModel VARCHAR(150), IN cField VARCHAR(50
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nUCIDataUID = UUID();
-INSERT INTO UCIData (nUCIDataUID, cModel, cField, cProperty, cValue, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nUCIDataUID, cModel, cField, cProperty, cValue, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO UCIData (nUCIDataUID, cModel, cField, cProperty, cValue, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nUCIDataUID, cModel, cField, cProperty, cValue, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_UCIData_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2695,7 +2705,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM Units t WHERE t.nUnitUID = nUnitUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE Units t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nUnitUID = nUnitUID;
+  UPDATE Units t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nUnitUID = nUnitUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -2703,7 +2713,7 @@ CREATE PROCEDURE spl_Units_INSERT(IN nUnitType DECIMAL(18,0), IN cUnitSymbol VAR
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nUnitUID = UUID();
-INSERT INTO Units (nUnitUID, nUnitType, cUnitSymbol, cBaseUnit, cPrefix, cAtTemperature, cReferenceImpedence, nCode, nConversionFactor, nScale, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nUnitUID, IFNULL(nUnitType, 0), IFNULL(cUnitSymbol, ''), IFNULL(cBaseUnit, ''), cPrefix, cAtTemperature, cReferenceImpedence, IFNULL(nCode, 0), IFNULL(nConversionFactor, 0), nScale, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO Units (nUnitUID, nUnitType, cUnitSymbol, cBaseUnit, cPrefix, cAtTemperature, cReferenceImpedence, nCode, nConversionFactor, nScale, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nUnitUID, IFNULL(nUnitType, 0), IFNULL(cUnitSymbol, ''), IFNULL(cBaseUnit, ''), cPrefix, cAtTemperature, cReferenceImpedence, IFNULL(nCode, 0), IFNULL(nConversionFactor, 0), nScale, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_Units_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2725,7 +2735,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM UserPreferences t WHERE t.nUserPreferenceUID = nUserPreferenceUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE UserPreferences t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nUserPreferenceUID = nUserPreferenceUID;
+  UPDATE UserPreferences t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nUserPreferenceUID = nUserPreferenceUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -2733,7 +2743,7 @@ CREATE PROCEDURE spl_UserPreferences_INSERT(IN nUserUID CHAR(36), IN nContextEle
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nUserPreferenceUID = UUID();
-INSERT INTO UserPreferences (nUserPreferenceUID, nUserUID, nContextElementUID, cForm, cControl, cProperty, cValue, cValue2, nValue1, nValue2, cContext, nOrder, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nUserPreferenceUID, IFNULL(nUserUID, '00000000-0000-0000-0000-000000000000'), nContextElementUID, IFNULL(cForm, ''), IFNULL(cControl, ''), IFNULL(cProperty, ''), IFNULL(cValue, ''), cValue2, nValue1, nValue2, cContext, nOrder, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO UserPreferences (nUserPreferenceUID, nUserUID, nContextElementUID, cForm, cControl, cProperty, cValue, cValue2, nValue1, nValue2, cContext, nOrder, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nUserPreferenceUID, IFNULL(nUserUID, '00000000-0000-0000-0000-000000000000'), nContextElementUID, IFNULL(cForm, ''), IFNULL(cControl, ''), IFNULL(cProperty, ''), IFNULL(cValue, ''), cValue2, nValue1, nValue2, cContext, nOrder, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_UserPreferences_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2760,7 +2770,7 @@ ELSEIF EXISTS (SELECT 1 FROM ApiTokens r WHERE r.nUserUID = nUserUID AND r.lDele
   OR EXISTS (SELECT 1 FROM Labor r WHERE r.nUserUID = nUserUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM SecurityGroupMembers r WHERE r.nUserUID = nUserUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
-  UPDATE Users t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nUserUID = nUserUID;
+  UPDATE Users t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nUserUID = nUserUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -2768,7 +2778,7 @@ CREATE PROCEDURE spl_Users_INSERT(IN nManagerUID CHAR(36), IN cFirstName VARCHAR
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nUserUID = UUID();
-INSERT INTO Users (nUserUID, nManagerUID, cFirstName, cLastName, cInitials, cEmail1, cEmail2, cPhone1, cPhone2, cUsername, cPassword, cEmployeeNumber, cTechStampNumber, cPayGrade, tLastLogin, lInspectionRate, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nUserUID, nManagerUID, cFirstName, cLastName, cInitials, cEmail1, cEmail2, cPhone1, cPhone2, IFNULL(cUsername, ''), IFNULL(cPassword, ''), cEmployeeNumber, cTechStampNumber, cPayGrade, tLastLogin, IFNULL(lInspectionRate, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO Users (nUserUID, nManagerUID, cFirstName, cLastName, cInitials, cEmail1, cEmail2, cPhone1, cPhone2, cUsername, cPassword, cEmployeeNumber, cTechStampNumber, cPayGrade, tLastLogin, lInspectionRate, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nUserUID, nManagerUID, cFirstName, cLastName, cInitials, cEmail1, cEmail2, cPhone1, cPhone2, IFNULL(cUsername, ''), IFNULL(cPassword, ''), cEmployeeNumber, cTechStampNumber, cPayGrade, tLastLogin, IFNULL(lInspectionRate, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_Users_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2845,7 +2855,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM PointExLogicals t WHERE t.nPointExLogicalUID = nPointExLogicalUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE PointExLogicals t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nPointExLogicalUID = nPointExLogicalUID;
+  UPDATE PointExLogicals t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nPointExLogicalUID = nPointExLogicalUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -2853,7 +2863,7 @@ CREATE PROCEDURE spl_PointExLogicals_INSERT(IN nPointUID CHAR(36), IN lField001 
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nPointExLogicalUID = UUID();
-INSERT INTO PointExLogicals (nPointExLogicalUID, nPointUID, lField001, lField002, lField003, lField004, lField005, lField006, lField007, lField008, lField009, lField010, lField011, lField012, lField013, lField014, lField015, lField016, lField017, lField018, lField019, lField020, lField021, lField022, lField023, lField024, lField025, lField026, lField027, lField028, lField029, lField030, lField031, lField032, lField033, lField034, lField035, lField036, lField037, lField038, lField039, lField040, lField041, lField042, lField043, lField044, lField045, lField046, lField047, lField048, lField049, lField050, lField051, lField052, lField053, lField054, lField055, lField056, lField057, lField058, lField059, lField060, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPointExLogicalUID, IFNULL(nPointUID, '00000000-0000-0000-0000-000000000000'), lField001, lField002, lField003, lField004, lField005, lField006, lField007, lField008, lField009, lField010, lField011, lField012, lField013, lField014, lField015, lField016, lField017, lField018, lField019, lField020, lField021, lField022, lField023, lField024, lField025, lField026, lField027, lField028, lField029, lField030, lField031, lField032, lField033, lField034, lField035, lField036, lField037, lField038, lField039, lField040, lField041, lField042, lField043, lField044, lField045, lField046, lField047, lField048, lField049, lField050, lField051, lField052, lField053, lField054, lField055, lField056, lField057, lField058, lField059, lField060, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO PointExLogicals (nPointExLogicalUID, nPointUID, lField001, lField002, lField003, lField004, lField005, lField006, lField007, lField008, lField009, lField010, lField011, lField012, lField013, lField014, lField015, lField016, lField017, lField018, lField019, lField020, lField021, lField022, lField023, lField024, lField025, lField026, lField027, lField028, lField029, lField030, lField031, lField032, lField033, lField034, lField035, lField036, lField037, lField038, lField039, lField040, lField041, lField042, lField043, lField044, lField045, lField046, lField047, lField048, lField049, lField050, lField051, lField052, lField053, lField054, lField055, lField056, lField057, lField058, lField059, lField060, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPointExLogicalUID, IFNULL(nPointUID, '00000000-0000-0000-0000-000000000000'), lField001, lField002, lField003, lField004, lField005, lField006, lField007, lField008, lField009, lField010, lField011, lField012, lField013, lField014, lField015, lField016, lField017, lField018, lField019, lField020, lField021, lField022, lField023, lField024, lField025, lField026, lField027, lField028, lField029, lField030, lField031, lField032, lField033, lField034, lField035, lField036, lField037, lField038, lField039, lField040, lField041, lField042, lField043, lField044, lField045, lField046, lField047, lField048, lField049, lField050, lField051, lField052, lField053, lField054, lField055, lField056, lField057, lField058, lField059, lField060, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_PointExLogicals_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2891,6 +2901,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM Types t WHERE t.nTypeUID = nTypeUID) THEN SET retMsg = 2;
 ELSEIF EXISTS (SELECT 1 FROM Assets r WHERE r.nTypeUID = nTypeUID AND r.lDeleted = 0)
+  OR EXISTS (SELECT 1 FROM CallSheets r WHERE r.nTypeUID = nTypeUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM EstimateItems r WHERE r.nTypeUID = nTypeUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM ProblemReports r WHERE r.nTypeUID = nTypeUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM ProcedureStandards r WHERE r.nTypeUID = nTypeUID AND r.lDeleted = 0) THEN SET retMsg = 1;
@@ -2905,7 +2916,7 @@ SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM PromptColumns t WHERE t.nPromptColumnUID = nPromptColumnUID) THEN SET retMsg = 2;
 ELSEIF EXISTS (SELECT 1 FROM PromptFields r WHERE r.nPromptColumnUID = nPromptColumnUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
-  UPDATE PromptColumns t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nPromptColumnUID = nPromptColumnUID;
+  UPDATE PromptColumns t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nPromptColumnUID = nPromptColumnUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -2913,7 +2924,7 @@ CREATE PROCEDURE spl_PromptColumns_INSERT(IN nPromptTableUID CHAR(36), IN cColum
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nPromptColumnUID = UUID();
-INSERT INTO PromptColumns (nPromptColumnUID, nPromptTableUID, cColumnName, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPromptColumnUID, IFNULL(nPromptTableUID, '00000000-0000-0000-0000-000000000000'), IFNULL(cColumnName, ''), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO PromptColumns (nPromptColumnUID, nPromptTableUID, cColumnName, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPromptColumnUID, IFNULL(nPromptTableUID, '00000000-0000-0000-0000-000000000000'), IFNULL(cColumnName, ''), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_PromptColumns_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2935,7 +2946,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM PromptFields t WHERE t.nPromptFieldUID = nPromptFieldUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE PromptFields t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nPromptFieldUID = nPromptFieldUID;
+  UPDATE PromptFields t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nPromptFieldUID = nPromptFieldUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -2943,7 +2954,7 @@ CREATE PROCEDURE spl_PromptFields_INSERT(IN nPromptUID CHAR(36), IN nPromptColum
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nPromptFieldUID = UUID();
-INSERT INTO PromptFields (nPromptFieldUID, nPromptUID, nPromptColumnUID, cVariable, nOrdinal, lRequired, lReadOnly, lMakeBlank, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPromptFieldUID, IFNULL(nPromptUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nPromptColumnUID, '00000000-0000-0000-0000-000000000000'), cVariable, IFNULL(nOrdinal, 0), IFNULL(lRequired, 0), IFNULL(lReadOnly, 0), IFNULL(lMakeBlank, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO PromptFields (nPromptFieldUID, nPromptUID, nPromptColumnUID, cVariable, nOrdinal, lRequired, lReadOnly, lMakeBlank, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPromptFieldUID, IFNULL(nPromptUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nPromptColumnUID, '00000000-0000-0000-0000-000000000000'), cVariable, IFNULL(nOrdinal, 0), IFNULL(lRequired, 0), IFNULL(lReadOnly, 0), IFNULL(lMakeBlank, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_PromptFields_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2965,7 +2976,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM Prompts t WHERE t.nPromptUID = nPromptUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE Prompts t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nPromptUID = nPromptUID;
+  UPDATE Prompts t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nPromptUID = nPromptUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -2973,7 +2984,7 @@ CREATE PROCEDURE spl_Prompts_INSERT(IN nPromptTypeUID CHAR(36), IN cPromptName V
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nPromptUID = UUID();
-INSERT INTO Prompts (nPromptUID, nPromptTypeUID, cPromptName, mNotes, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPromptUID, IFNULL(nPromptTypeUID, '00000000-0000-0000-0000-000000000000'), IFNULL(cPromptName, ''), mNotes, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO Prompts (nPromptUID, nPromptTypeUID, cPromptName, mNotes, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPromptUID, IFNULL(nPromptTypeUID, '00000000-0000-0000-0000-000000000000'), IFNULL(cPromptName, ''), mNotes, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_Prompts_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2996,7 +3007,7 @@ SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM PromptTables t WHERE t.nPromptTableUID = nPromptTableUID) THEN SET retMsg = 2;
 ELSEIF EXISTS (SELECT 1 FROM PromptColumns r WHERE r.nPromptTableUID = nPromptTableUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
-  UPDATE PromptTables t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nPromptTableUID = nPromptTableUID;
+  UPDATE PromptTables t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nPromptTableUID = nPromptTableUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -3004,7 +3015,7 @@ CREATE PROCEDURE spl_ProcedureStandards_INSERT(IN nProcedureUID CHAR(36), IN nTy
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nProcedureStandardUID = UUID();
-INSERT INTO ProcedureStandards (nProcedureStandardUID, nProcedureUID, nTypeUID, lAlternate, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nProcedureStandardUID, nProcedureUID, nTypeUID, IFNULL(lAlternate, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO ProcedureStandards (nProcedureStandardUID, nProcedureUID, nTypeUID, lAlternate, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nProcedureStandardUID, nProcedureUID, nTypeUID, IFNULL(lAlternate, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_ProcedureStandards_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -3026,7 +3037,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM QuickNotes t WHERE t.nQuickNoteUID = nQuickNoteUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE QuickNotes t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nQuickNoteUID = nQuickNoteUID;
+  UPDATE QuickNotes t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nQuickNoteUID = nQuickNoteUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -3034,7 +3045,7 @@ CREATE PROCEDURE spl_QuickNotes_INSERT(IN cControl VARCHAR(100), IN cNoteName VA
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nQuickNoteUID = UUID();
-INSERT INTO QuickNotes (nQuickNoteUID, cControl, cNoteName, mNote, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nQuickNoteUID, IFNULL(cControl, ''), IFNULL(cNoteName, ''), IFNULL(mNote, ''), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO QuickNotes (nQuickNoteUID, cControl, cNoteName, mNote, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nQuickNoteUID, IFNULL(cControl, ''), IFNULL(cNoteName, ''), IFNULL(mNote, ''), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_QuickNotes_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -3086,7 +3097,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM SecurityGroupFieldLinks t WHERE t.nSecurityGroupFieldLinkUID = nSecurityGroupFieldLinkUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE SecurityGroupFieldLinks t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nSecurityGroupFieldLinkUID = nSecurityGroupFieldLinkUID;
+  UPDATE SecurityGroupFieldLinks t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nSecurityGroupFieldLinkUID = nSecurityGroupFieldLinkUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -3094,7 +3105,7 @@ CREATE PROCEDURE spl_SecurityGroupFieldLinks_INSERT(IN nSecurityGroupUID CHAR(36
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nSecurityGroupFieldLinkUID = UUID();
-INSERT INTO SecurityGroupFieldLinks (nSecurityGroupFieldLinkUID, nSecurityGroupUID, nUCIDataUID, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nSecurityGroupFieldLinkUID, IFNULL(nSecurityGroupUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nUCIDataUID, '00000000-0000-0000-0000-000000000000'), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO SecurityGroupFieldLinks (nSecurityGroupFieldLinkUID, nSecurityGroupUID, nUCIDataUID, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nSecurityGroupFieldLinkUID, IFNULL(nSecurityGroupUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nUCIDataUID, '00000000-0000-0000-0000-000000000000'), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_SecurityGroupFieldLinks_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -3116,7 +3127,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM SecurityGroupMembers t WHERE t.nSecurityGroupMemberUID = nSecurityGroupMemberUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE SecurityGroupMembers t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nSecurityGroupMemberUID = nSecurityGroupMemberUID;
+  UPDATE SecurityGroupMembers t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nSecurityGroupMemberUID = nSecurityGroupMemberUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -3124,7 +3135,7 @@ CREATE PROCEDURE spl_SecurityGroupMembers_INSERT(IN nSecurityGroupUID CHAR(36), 
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nSecurityGroupMemberUID = UUID();
-INSERT INTO SecurityGroupMembers (nSecurityGroupMemberUID, nSecurityGroupUID, nUserUID, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nSecurityGroupMemberUID, IFNULL(nSecurityGroupUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO SecurityGroupMembers (nSecurityGroupMemberUID, nSecurityGroupUID, nUserUID, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nSecurityGroupMemberUID, IFNULL(nSecurityGroupUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_SecurityGroupMembers_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -3135,7 +3146,7 @@ CREATE PROCEDURE spl_AlertParameters_INSERT(IN nAlertUID CHAR(36), IN nAlertReci
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nAlertParameterUID = UUID();
-INSERT INTO AlertParameters (nAlertParameterUID, nAlertUID, nAlertRecipientUID, nAlertParameterSheetUID, cName, cValue, cType, lAcceptsMultipleValues, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nAlertParameterUID, nAlertUID, nAlertRecipientUID, nAlertParameterSheetUID, IFNULL(cName, ''), IFNULL(cValue, ''), IFNULL(cType, ''), IFNULL(lAcceptsMultipleValues, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO AlertParameters (nAlertParameterUID, nAlertUID, nAlertRecipientUID, nAlertParameterSheetUID, cName, cValue, cType, lAcceptsMultipleValues, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nAlertParameterUID, nAlertUID, nAlertRecipientUID, nAlertParameterSheetUID, IFNULL(cName, ''), IFNULL(cValue, ''), IFNULL(cType, ''), IFNULL(lAcceptsMultipleValues, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_AlertParameters_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -3159,7 +3170,7 @@ IF NOT EXISTS (SELECT 1 FROM AlertParameterSheet t WHERE t.nAlertParameterSheetU
 ELSEIF EXISTS (SELECT 1 FROM AlertParameters r WHERE r.nAlertParameterSheetUID = nAlertParameterSheetUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM Alerts r WHERE r.nAlertParameterSheetUID = nAlertParameterSheetUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
-  UPDATE AlertParameterSheet t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nAlertParameterSheetUID = nAlertParameterSheetUID;
+  UPDATE AlertParameterSheet t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nAlertParameterSheetUID = nAlertParameterSheetUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -3167,7 +3178,7 @@ CREATE PROCEDURE spl_AlertParameterSheet_INSERT(IN cDescription LONGTEXT, IN lAc
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nAlertParameterSheetUID = UUID();
-INSERT INTO AlertParameterSheet (nAlertParameterSheetUID, cDescription, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nAlertParameterSheetUID, IFNULL(cDescription, ''), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO AlertParameterSheet (nAlertParameterSheetUID, cDescription, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nAlertParameterSheetUID, IFNULL(cDescription, ''), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_AlertParameterSheet_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -3190,7 +3201,7 @@ SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM AlertRecipients t WHERE t.nAlertRecipientUID = nAlertRecipientUID) THEN SET retMsg = 2;
 ELSEIF EXISTS (SELECT 1 FROM AlertParameters r WHERE r.nAlertRecipientUID = nAlertRecipientUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
-  UPDATE AlertRecipients t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nAlertRecipientUID = nAlertRecipientUID;
+  UPDATE AlertRecipients t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nAlertRecipientUID = nAlertRecipientUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -3198,7 +3209,7 @@ CREATE PROCEDURE spl_AlertRecipients_INSERT(IN nContactUID CHAR(36), IN nAlertUI
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nAlertRecipientUID = UUID();
-INSERT INTO AlertRecipients (nAlertRecipientUID, nContactUID, nAlertUID, cEmailType, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nAlertRecipientUID, IFNULL(nContactUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAlertUID, '00000000-0000-0000-0000-000000000000'), IFNULL(cEmailType, ''), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO AlertRecipients (nAlertRecipientUID, nContactUID, nAlertUID, cEmailType, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nAlertRecipientUID, IFNULL(nContactUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAlertUID, '00000000-0000-0000-0000-000000000000'), IFNULL(cEmailType, ''), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_AlertRecipients_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -3220,7 +3231,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM Alerts t WHERE t.nAlertUID = nAlertUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE Alerts t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nAlertUID = nAlertUID;
+  UPDATE Alerts t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nAlertUID = nAlertUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -3228,7 +3239,7 @@ CREATE PROCEDURE spl_Alerts_INSERT(IN nAlertParameterSheetUID CHAR(36), IN nData
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nAlertUID = UUID();
-INSERT INTO Alerts (nAlertUID, nAlertParameterSheetUID, nDataCheckUID, cAlertName, cAlertDescription, cAlertType, cReportName, cEmailSubject, cEmailBody, cSQLQuery, lSkipIfEmpty, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nAlertUID, nAlertParameterSheetUID, nDataCheckUID, IFNULL(cAlertName, ''), cAlertDescription, IFNULL(cAlertType, ''), IFNULL(cReportName, ''), IFNULL(cEmailSubject, ''), IFNULL(cEmailBody, ''), cSQLQuery, IFNULL(lSkipIfEmpty, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO Alerts (nAlertUID, nAlertParameterSheetUID, nDataCheckUID, cAlertName, cAlertDescription, cAlertType, cReportName, cEmailSubject, cEmailBody, cSQLQuery, lSkipIfEmpty, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nAlertUID, nAlertParameterSheetUID, nDataCheckUID, IFNULL(cAlertName, ''), cAlertDescription, IFNULL(cAlertType, ''), IFNULL(cReportName, ''), IFNULL(cEmailSubject, ''), IFNULL(cEmailBody, ''), cSQLQuery, IFNULL(lSkipIfEmpty, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_Alerts_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -3250,7 +3261,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM AssetEx t WHERE t.nAssetExUID = nAssetExUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE AssetEx t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nAssetExUID = nAssetExUID;
+  UPDATE AssetEx t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nAssetExUID = nAssetExUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -3258,7 +3269,7 @@ CREATE PROCEDURE spl_ProcedureEx_INSERT(IN nProcedureUID CHAR(36), IN cField1 VA
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nProcedureExUID = UUID();
-INSERT INTO ProcedureEx (nProcedureExUID, nProcedureUID, cField1, cField2, cField3, cField4, cField5, cField6, cField7, cField8, cField9, cField10, tField1, tField2, tField3, tField4, tField5, nField1, nField2, nField3, nField4, nField5, nField6, nField7, nField8, nField9, nField10, lField1, lField2, lField3, lField4, lField5, lField6, lField7, lField8, lField9, lField10, mField1, mField2, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nProcedureExUID, IFNULL(nProcedureUID, '00000000-0000-0000-0000-000000000000'), cField1, cField2, cField3, cField4, cField5, cField6, cField7, cField8, cField9, cField10, tField1, tField2, tField3, tField4, tField5, nField1, nField2, nField3, nField4, nField5, nField6, nField7, nField8, nField9, nField10, lField1, lField2, lField3, lField4, lField5, lField6, lField7, lField8, lField9, lField10, mField1, mField2, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO ProcedureEx (nProcedureExUID, nProcedureUID, cField1, cField2, cField3, cField4, cField5, cField6, cField7, cField8, cField9, cField10, tField1, tField2, tField3, tField4, tField5, nField1, nField2, nField3, nField4, nField5, nField6, nField7, nField8, nField9, nField10, lField1, lField2, lField3, lField4, lField5, lField6, lField7, lField8, lField9, lField10, mField1, mField2, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nProcedureExUID, IFNULL(nProcedureUID, '00000000-0000-0000-0000-000000000000'), cField1, cField2, cField3, cField4, cField5, cField6, cField7, cField8, cField9, cField10, tField1, tField2, tField3, tField4, tField5, nField1, nField2, nField3, nField4, nField5, nField6, nField7, nField8, nField9, nField10, lField1, lField2, lField3, lField4, lField5, lField6, lField7, lField8, lField9, lField10, mField1, mField2, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_ProcedureEx_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -3281,7 +3292,7 @@ SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM ProcedureFiles t WHERE t.nProcedureFileUID = nProcedureFileUID) THEN SET retMsg = 2;
 ELSEIF EXISTS (SELECT 1 FROM Procedures r WHERE r.nProcedureFileUID = nProcedureFileUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
-  UPDATE ProcedureFiles t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nProcedureFileUID = nProcedureFileUID;
+  UPDATE ProcedureFiles t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nProcedureFileUID = nProcedureFileUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -3289,7 +3300,7 @@ CREATE PROCEDURE spl_ProcedureFiles_INSERT(IN nProcedureUID CHAR(36), IN nFileUI
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nProcedureFileUID = UUID();
-INSERT INTO ProcedureFiles (nProcedureFileUID, nProcedureUID, nFileUID, lPrivate, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nProcedureFileUID, IFNULL(nProcedureUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nFileUID, '00000000-0000-0000-0000-000000000000'), IFNULL(lPrivate, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO ProcedureFiles (nProcedureFileUID, nProcedureUID, nFileUID, lPrivate, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nProcedureFileUID, IFNULL(nProcedureUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nFileUID, '00000000-0000-0000-0000-000000000000'), IFNULL(lPrivate, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_ProcedureFiles_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -3311,7 +3322,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM ProcedurePartDefaults t WHERE t.nProcedurePartDefaultUID = nProcedurePartDefaultUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE ProcedurePartDefaults t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nProcedurePartDefaultUID = nProcedurePartDefaultUID;
+  UPDATE ProcedurePartDefaults t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nProcedurePartDefaultUID = nProcedurePartDefaultUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -3319,7 +3330,7 @@ CREATE PROCEDURE spl_ProcedurePartDefaults_INSERT(IN nProcedureUID CHAR(36), IN 
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nProcedurePartDefaultUID = UUID();
-INSERT INTO ProcedurePartDefaults (nProcedurePartDefaultUID, nProcedureUID, nPartUID, nQuantity, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nProcedurePartDefaultUID, nProcedureUID, nPartUID, nQuantity, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO ProcedurePartDefaults (nProcedurePartDefaultUID, nProcedureUID, nPartUID, nQuantity, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nProcedurePartDefaultUID, nProcedureUID, nPartUID, nQuantity, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_ProcedurePartDefaults_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -3341,7 +3352,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM ProcedureStandards t WHERE t.nProcedureStandardUID = nProcedureStandardUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE ProcedureStandards t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nProcedureStandardUID = nProcedureStandardUID;
+  UPDATE ProcedureStandards t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nProcedureStandardUID = nProcedureStandardUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -3356,7 +3367,7 @@ SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM ConfigTables t WHERE t.nConfigTableUID = nConfigTableUID) THEN SET retMsg = 2;
 ELSEIF EXISTS (SELECT 1 FROM AvailableConfigTableColumns r WHERE r.nConfigTableUID = nConfigTableUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
-  UPDATE ConfigTables t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nConfigTableUID = nConfigTableUID;
+  UPDATE ConfigTables t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nConfigTableUID = nConfigTableUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -3364,7 +3375,7 @@ CREATE PROCEDURE spl_ConfigTables_INSERT(IN cTableName VARCHAR(128), IN cFromCla
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nConfigTableUID = UUID();
-INSERT INTO ConfigTables (nConfigTableUID, cTableName, cFromClause, cWhereClause, cUIDColumn, nScope, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nConfigTableUID, IFNULL(cTableName, ''), IFNULL(cFromClause, ''), IFNULL(cWhereClause, ''), IFNULL(cUIDColumn, ''), IFNULL(nScope, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO ConfigTables (nConfigTableUID, cTableName, cFromClause, cWhereClause, cUIDColumn, nScope, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nConfigTableUID, IFNULL(cTableName, ''), IFNULL(cFromClause, ''), IFNULL(cWhereClause, ''), IFNULL(cUIDColumn, ''), IFNULL(nScope, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_ConfigTables_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -3420,7 +3431,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM Context t WHERE t.nContextUID = nContextUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE Context t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nContextUID = nContextUID;
+  UPDATE Context t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nContextUID = nContextUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -3428,7 +3439,7 @@ CREATE PROCEDURE spl_Context_INSERT(IN cContext VARCHAR(50), IN cMode VARCHAR(50
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nContextUID = UUID();
-INSERT INTO Context (nContextUID, cContext, cMode, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nContextUID, IFNULL(cContext, ''), cMode, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO Context (nContextUID, cContext, cMode, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nContextUID, IFNULL(cContext, ''), cMode, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_Context_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -3450,7 +3461,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM ContextElementLink t WHERE t.nContextElementLinkUID = nContextElementLinkUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE ContextElementLink t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nContextElementLinkUID = nContextElementLinkUID;
+  UPDATE ContextElementLink t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nContextElementLinkUID = nContextElementLinkUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -3458,7 +3469,7 @@ CREATE PROCEDURE spl_ContextElementLink_INSERT(IN nContextUID CHAR(36), IN nCont
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nContextElementLinkUID = UUID();
-INSERT INTO ContextElementLink (nContextElementLinkUID, nContextUID, nContextElementUID, cOperator, nOrder, lHidden, nActivation, lDefault, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nContextElementLinkUID, IFNULL(nContextUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nContextElementUID, '00000000-0000-0000-0000-000000000000'), cOperator, nOrder, lHidden, nActivation, IFNULL(lDefault, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO ContextElementLink (nContextElementLinkUID, nContextUID, nContextElementUID, cOperator, nOrder, lHidden, nActivation, lDefault, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nContextElementLinkUID, IFNULL(nContextUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nContextElementUID, '00000000-0000-0000-0000-000000000000'), cOperator, nOrder, lHidden, nActivation, IFNULL(lDefault, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_ContextElementLink_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -3470,7 +3481,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM PackageTables t WHERE t.nPackageTableUID = nPackageTableUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE PackageTables t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nPackageTableUID = nPackageTableUID;
+  UPDATE PackageTables t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nPackageTableUID = nPackageTableUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -3478,7 +3489,7 @@ CREATE PROCEDURE spl_PackageTables_INSERT(IN nTransferType TINYINT UNSIGNED, IN 
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nPackageTableUID = UUID();
-INSERT INTO PackageTables (nPackageTableUID, nTransferType, cTableName, cCustomWhere, cAuthority, nOrder, nAddAction, nUpdateAction, nDeleteAction, mNotes, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPackageTableUID, IFNULL(nTransferType, 0), IFNULL(cTableName, ''), cCustomWhere, IFNULL(cAuthority, ''), IFNULL(nOrder, 0), IFNULL(nAddAction, 0), IFNULL(nUpdateAction, 0), IFNULL(nDeleteAction, 0), mNotes, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO PackageTables (nPackageTableUID, nTransferType, cTableName, cCustomWhere, cAuthority, nOrder, nAddAction, nUpdateAction, nDeleteAction, mNotes, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPackageTableUID, IFNULL(nTransferType, 0), IFNULL(cTableName, ''), cCustomWhere, IFNULL(cAuthority, ''), IFNULL(nOrder, 0), IFNULL(nAddAction, 0), IFNULL(nUpdateAction, 0), IFNULL(nDeleteAction, 0), mNotes, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_PackageTables_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -3500,7 +3511,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM PartEx t WHERE t.nPartExUID = nPartExUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE PartEx t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nPartExUID = nPartExUID;
+  UPDATE PartEx t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nPartExUID = nPartExUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -3508,7 +3519,7 @@ CREATE PROCEDURE spl_PartEx_INSERT(IN nPartUID CHAR(36), IN cField1 VARCHAR(50),
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nPartExUID = UUID();
-INSERT INTO PartEx (nPartExUID, nPartUID, cField1, cField2, cField3, cField4, cField5, cField6, cField7, cField8, cField9, cField10, cField11, cField12, cField13, cField14, cField15, cField16, cField17, cField18, cField19, cField20, cField21, cField22, cField23, cField24, cField25, tField1, tField2, tField3, tField4, tField5, tField6, tField7, tField8, tField9, tField10, nField1, nField2, nField3, nField4, nField5, nField6, nField7, nField8, nField9, nField10, lField1, lField2, lField3, lField4, lField5, lField6, lField7, lField8, lField9, lField10, mField1, mField2, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPartExUID, IFNULL(nPartUID, '00000000-0000-0000-0000-000000000000'), cField1, cField2, cField3, cField4, cField5, cField6, cField7, cField8, cField9, cField10, cField11, cField12, cField13, cField14, cField15, cField16, cField17, cField18, cField19, cField20, cField21, cField22, cField23, cField24, cField25, tField1, tField2, tField3, tField4, tField5, tField6, tField7, tField8, tField9, tField10, nField1, nField2, nField3, nField4, nField5, nField6, nField7, nField8, nField9, nField10, lField1, lField2, lField3, lField4, lField5, lField6, lField7, lField8, lField9, lField10, mField1, mField2, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO PartEx (nPartExUID, nPartUID, cField1, cField2, cField3, cField4, cField5, cField6, cField7, cField8, cField9, cField10, cField11, cField12, cField13, cField14, cField15, cField16, cField17, cField18, cField19, cField20, cField21, cField22, cField23, cField24, cField25, tField1, tField2, tField3, tField4, tField5, tField6, tField7, tField8, tField9, tField10, nField1, nField2, nField3, nField4, nField5, nField6, nField7, nField8, nField9, nField10, lField1, lField2, lField3, lField4, lField5, lField6, lField7, lField8, lField9, lField10, mField1, mField2, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPartExUID, IFNULL(nPartUID, '00000000-0000-0000-0000-000000000000'), cField1, cField2, cField3, cField4, cField5, cField6, cField7, cField8, cField9, cField10, cField11, cField12, cField13, cField14, cField15, cField16, cField17, cField18, cField19, cField20, cField21, cField22, cField23, cField24, cField25, tField1, tField2, tField3, tField4, tField5, tField6, tField7, tField8, tField9, tField10, nField1, nField2, nField3, nField4, nField5, nField6, nField7, nField8, nField9, nField10, lField1, lField2, lField3, lField4, lField5, lField6, lField7, lField8, lField9, lField10, mField1, mField2, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_PartEx_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -3575,7 +3586,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM ConfigFiles t WHERE t.nConfigFileUID = nConfigFileUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE ConfigFiles t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nConfigFileUID = nConfigFileUID;
+  UPDATE ConfigFiles t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nConfigFileUID = nConfigFileUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -3583,7 +3594,7 @@ CREATE PROCEDURE spl_ConfigFiles_INSERT(IN iFile LONGBLOB, IN cMd5 VARCHAR(32), 
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nConfigFileUID = UUID();
-INSERT INTO ConfigFiles (nConfigFileUID, iFile, cMd5, cFileType, cFileName, cComputerName, cWorkstationName, mNotes, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nConfigFileUID, iFile, cMd5, cFileType, IFNULL(cFileName, ''), IFNULL(cComputerName, ''), IFNULL(cWorkstationName, ''), mNotes, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO ConfigFiles (nConfigFileUID, iFile, cMd5, cFileType, cFileName, cComputerName, cWorkstationName, mNotes, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nConfigFileUID, iFile, cMd5, cFileType, IFNULL(cFileName, ''), IFNULL(cComputerName, ''), IFNULL(cWorkstationName, ''), mNotes, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_ConfigFiles_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -3605,7 +3616,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM Translations t WHERE t.nTranslationUID = nTranslationUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE Translations t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nTranslationUID = nTranslationUID;
+  UPDATE Translations t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nTranslationUID = nTranslationUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -3618,7 +3629,7 @@ CREATE PROCEDURE spl_Translations_INSERT(IN nLineNumber INT, IN cLocale VARCHAR(
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nTranslationUID = UUID();
-INSERT INTO Translations (nTranslationUID, nLineNumber, cLocale, cKey, mValue, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nTranslationUID, IFNULL(nLineNumber, 0), cLocale, IFNULL(cKey, ''), IFNULL(mValue, ''), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO Translations (nTranslationUID, nLineNumber, cLocale, cKey, mValue, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nTranslationUID, IFNULL(nLineNumber, 0), cLocale, IFNULL(cKey, ''), IFNULL(mValue, ''), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_Translations_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -3635,7 +3646,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM Addresses t WHERE t.nAddressUID = nAddressUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE Addresses t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nAddressUID = nAddressUID;
+  UPDATE Addresses t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nAddressUID = nAddressUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -3660,7 +3671,7 @@ SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM ContextElements t WHERE t.nContextElementUID = nContextElementUID) THEN SET retMsg = 2;
 ELSEIF EXISTS (SELECT 1 FROM UserPreferences r WHERE r.nContextElementUID = nContextElementUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
-  UPDATE ContextElements t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nContextElementUID = nContextElementUID;
+  UPDATE ContextElements t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nContextElementUID = nContextElementUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -3668,7 +3679,7 @@ CREATE PROCEDURE spl_ContextElements_INSERT(IN nUCIDataUID CHAR(36), IN cPropert
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nContextElementUID = UUID();
-INSERT INTO ContextElements (nContextElementUID, nUCIDataUID, cProperty, cValue, cDefaultLabel, nWidth, cForm, cControl, cFormat, nStyle, nTextAlign, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nContextElementUID, nUCIDataUID, cProperty, cValue, cDefaultLabel, nWidth, cForm, cControl, cFormat, nStyle, nTextAlign, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO ContextElements (nContextElementUID, nUCIDataUID, cProperty, cValue, cDefaultLabel, nWidth, cForm, cControl, cFormat, nStyle, nTextAlign, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nContextElementUID, nUCIDataUID, cProperty, cValue, cDefaultLabel, nWidth, cForm, cControl, cFormat, nStyle, nTextAlign, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_ContextElements_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -3690,7 +3701,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM DataCheckSQL t WHERE t.nDataCheckSQLUID = nDataCheckSQLUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE DataCheckSQL t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nDataCheckSQLUID = nDataCheckSQLUID;
+  UPDATE DataCheckSQL t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nDataCheckSQLUID = nDataCheckSQLUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -3698,7 +3709,7 @@ CREATE PROCEDURE spl_DataCheckSQL_INSERT(IN nDataCheckUID CHAR(36), IN cFunction
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nDataCheckSQLUID = UUID();
-INSERT INTO DataCheckSQL (nDataCheckSQLUID, nDataCheckUID, cFunctionName, mSQL, mNotes, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nDataCheckSQLUID, nDataCheckUID, IFNULL(cFunctionName, ''), IFNULL(mSQL, ''), mNotes, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO DataCheckSQL (nDataCheckSQLUID, nDataCheckUID, cFunctionName, mSQL, mNotes, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nDataCheckSQLUID, nDataCheckUID, IFNULL(cFunctionName, ''), IFNULL(mSQL, ''), mNotes, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_DataCheckSQL_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -3759,7 +3770,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM FacilityFiles t WHERE t.nFacilityFileUID = nFacilityFileUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE FacilityFiles t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nFacilityFileUID = nFacilityFileUID;
+  UPDATE FacilityFiles t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nFacilityFileUID = nFacilityFileUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -3767,7 +3778,7 @@ CREATE PROCEDURE spl_FacilityFiles_INSERT(IN nFacilityUID CHAR(36), IN nFileUID 
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nFacilityFileUID = UUID();
-INSERT INTO FacilityFiles (nFacilityFileUID, nFacilityUID, nFileUID, lPrivate, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nFacilityFileUID, IFNULL(nFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nFileUID, '00000000-0000-0000-0000-000000000000'), IFNULL(lPrivate, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO FacilityFiles (nFacilityFileUID, nFacilityUID, nFileUID, lPrivate, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nFacilityFileUID, IFNULL(nFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nFileUID, '00000000-0000-0000-0000-000000000000'), IFNULL(lPrivate, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_FacilityFiles_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -3789,7 +3800,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM FacilityJobLink t WHERE t.nFacilityJobLinkUID = nFacilityJobLinkUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE FacilityJobLink t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nFacilityJobLinkUID = nFacilityJobLinkUID;
+  UPDATE FacilityJobLink t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nFacilityJobLinkUID = nFacilityJobLinkUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -3797,7 +3808,7 @@ CREATE PROCEDURE spl_FacilityJobLink_INSERT(IN nFacilityUID CHAR(36), IN nJobNum
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nFacilityJobLinkUID = UUID();
-INSERT INTO FacilityJobLink (nFacilityJobLinkUID, nFacilityUID, nJobNumberUID, nWorkingFacilityUID, lDefault, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nFacilityJobLinkUID, nFacilityUID, IFNULL(nJobNumberUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nWorkingFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(lDefault, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO FacilityJobLink (nFacilityJobLinkUID, nFacilityUID, nJobNumberUID, nWorkingFacilityUID, lDefault, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nFacilityJobLinkUID, nFacilityUID, IFNULL(nJobNumberUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nWorkingFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(lDefault, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_FacilityJobLink_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -3819,7 +3830,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM FacilityUserLink t WHERE t.nFacilityUserLinkUID = nFacilityUserLinkUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE FacilityUserLink t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nFacilityUserLinkUID = nFacilityUserLinkUID;
+  UPDATE FacilityUserLink t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nFacilityUserLinkUID = nFacilityUserLinkUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -3827,7 +3838,7 @@ CREATE PROCEDURE spl_FacilityUserLink_INSERT(IN nFacilityUID CHAR(36), IN nUserU
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nFacilityUserLinkUID = UUID();
-INSERT INTO FacilityUserLink (nFacilityUserLinkUID, nFacilityUID, nUserUID, lDefault, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nFacilityUserLinkUID, IFNULL(nFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(lDefault, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO FacilityUserLink (nFacilityUserLinkUID, nFacilityUID, nUserUID, lDefault, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nFacilityUserLinkUID, IFNULL(nFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(lDefault, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_FacilityUserLink_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -3849,7 +3860,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM Formats t WHERE t.nFormatUID = nFormatUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE Formats t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nFormatUID = nFormatUID;
+  UPDATE Formats t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nFormatUID = nFormatUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -3857,7 +3868,7 @@ CREATE PROCEDURE spl_Formats_INSERT(IN cFormatUI VARCHAR(50), IN nScale INT, IN 
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nFormatUID = UUID();
-INSERT INTO Formats (nFormatUID, cFormatUI, nScale, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nFormatUID, IFNULL(cFormatUI, ''), IFNULL(nScale, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO Formats (nFormatUID, cFormatUI, nScale, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nFormatUID, IFNULL(cFormatUI, ''), IFNULL(nScale, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_Formats_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -3879,7 +3890,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM Help t WHERE t.nHelpUID = nHelpUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE Help t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nHelpUID = nHelpUID;
+  UPDATE Help t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nHelpUID = nHelpUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -3887,7 +3898,7 @@ CREATE PROCEDURE spl_CallSheetPartsLink_INSERT(IN nCallSheetUID CHAR(36), IN nPa
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nCallSheetPartLinkUID = UUID();
-INSERT INTO CallSheetPartsLink (nCallSheetPartLinkUID, nCallSheetUID, nPartUID, nJobNumberUID, tUsedDate, nQuantity, nCost, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nCallSheetPartLinkUID, IFNULL(nCallSheetUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nPartUID, '00000000-0000-0000-0000-000000000000'), nJobNumberUID, IFNULL(tUsedDate, NOW(3)), IFNULL(nQuantity, 0), IFNULL(nCost, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO CallSheetPartsLink (nCallSheetPartLinkUID, nCallSheetUID, nPartUID, nJobNumberUID, tUsedDate, nQuantity, nCost, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nCallSheetPartLinkUID, IFNULL(nCallSheetUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nPartUID, '00000000-0000-0000-0000-000000000000'), nJobNumberUID, IFNULL(tUsedDate, NOW(3)), IFNULL(nQuantity, 0), IFNULL(nCost, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_CallSheetPartsLink_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -3909,7 +3920,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM CallSheetReadings t WHERE t.nCallSheetReadingUID = nCallSheetReadingUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE CallSheetReadings t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nCallSheetReadingUID = nCallSheetReadingUID;
+  UPDATE CallSheetReadings t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nCallSheetReadingUID = nCallSheetReadingUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -3917,7 +3928,7 @@ CREATE PROCEDURE spl_CallSheetReadings_INSERT(IN nCallSheetUID CHAR(36), IN nTem
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nCallSheetReadingUID = UUID();
-INSERT INTO CallSheetReadings (nCallSheetReadingUID, nCallSheetUID, nTemplateItemUID, cReadingName, cStepNumber, cMinimum, cMaximum, cNominal, cAsFound, cAsLeft, cItemNote, cMeasurementType, cMinimumAdj, cMaximumAdj, nOrder, cFoundInTolerance, cLeftInTolerance, lFoundSOT, lLeftSOT, lHeader, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nCallSheetReadingUID, IFNULL(nCallSheetUID, '00000000-0000-0000-0000-000000000000'), nTemplateItemUID, cReadingName, cStepNumber, cMinimum, cMaximum, cNominal, cAsFound, cAsLeft, cItemNote, IFNULL(cMeasurementType, ''), cMinimumAdj, cMaximumAdj, nOrder, cFoundInTolerance, cLeftInTolerance, lFoundSOT, lLeftSOT, IFNULL(lHeader, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO CallSheetReadings (nCallSheetReadingUID, nCallSheetUID, nTemplateItemUID, cReadingName, cStepNumber, cMinimum, cMaximum, cNominal, cAsFound, cAsLeft, cItemNote, cMeasurementType, cMinimumAdj, cMaximumAdj, nOrder, cFoundInTolerance, cLeftInTolerance, lFoundSOT, lLeftSOT, lHeader, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nCallSheetReadingUID, IFNULL(nCallSheetUID, '00000000-0000-0000-0000-000000000000'), nTemplateItemUID, cReadingName, cStepNumber, cMinimum, cMaximum, cNominal, cAsFound, cAsLeft, cItemNote, IFNULL(cMeasurementType, ''), cMinimumAdj, cMaximumAdj, nOrder, cFoundInTolerance, cLeftInTolerance, lFoundSOT, lLeftSOT, IFNULL(lHeader, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_CallSheetReadings_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -3939,7 +3950,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM CallSheetResultEx t WHERE t.nCallSheetResultExUID = nCallSheetResultExUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE CallSheetResultEx t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nCallSheetResultExUID = nCallSheetResultExUID;
+  UPDATE CallSheetResultEx t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nCallSheetResultExUID = nCallSheetResultExUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -3979,7 +3990,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM PointUncertainties t WHERE t.nPointUncertaintyUID = nPointUncertaintyUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE PointUncertainties t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nPointUncertaintyUID = nPointUncertaintyUID;
+  UPDATE PointUncertainties t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nPointUncertaintyUID = nPointUncertaintyUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -3987,7 +3998,7 @@ CREATE PROCEDURE spl_Addresses_INSERT(IN nFacilityUID CHAR(36), IN cType VARCHAR
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nAddressUID = UUID();
-INSERT INTO Addresses (nAddressUID, nFacilityUID, cType, cAddress1, cAddress2, cAddress3, cAddress4, cCity, cState, cZip, cCountry, cPhone1, cPhone2, cFax, cEmail, mNotes, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nAddressUID, nFacilityUID, cType, cAddress1, cAddress2, cAddress3, cAddress4, cCity, cState, cZip, cCountry, cPhone1, cPhone2, cFax, cEmail, mNotes, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO Addresses (nAddressUID, nFacilityUID, cType, cAddress1, cAddress2, cAddress3, cAddress4, cCity, cState, cZip, cCountry, cPhone1, cPhone2, cFax, cEmail, mNotes, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nAddressUID, nFacilityUID, cType, cAddress1, cAddress2, cAddress3, cAddress4, cCity, cState, cZip, cCountry, cPhone1, cPhone2, cFax, cEmail, mNotes, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_Addresses_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -4004,7 +4015,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM FacilityEX t WHERE t.nFacilityEXUID = nFacilityEXUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE FacilityEX t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nFacilityEXUID = nFacilityEXUID;
+  UPDATE FacilityEX t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nFacilityEXUID = nFacilityEXUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -4017,7 +4028,7 @@ CREATE PROCEDURE spl_FacilityEX_INSERT(IN nFacilityUID CHAR(36), IN cField1 VARC
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nFacilityEXUID = UUID();
-INSERT INTO FacilityEX (nFacilityEXUID, nFacilityUID, cField1, cField2, cField3, cField4, cField5, cField6, cField7, cField8, cField9, cField10, cField11, cField12, cField13, cField14, cField15, cField16, cField17, cField18, cField19, cField20, cField21, cField22, cField23, cField24, cField25, tField1, tField2, tField3, tField4, tField5, tField6, tField7, tField8, tField9, tField10, nField1, nField2, nField3, nField4, nField5, nField6, nField7, nField8, nField9, nField10, lField1, lField2, lField3, lField4, lField5, lField6, lField7, lField8, lField9, lField10, mField1, mField2, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nFacilityEXUID, IFNULL(nFacilityUID, '00000000-0000-0000-0000-000000000000'), cField1, cField2, cField3, cField4, cField5, cField6, cField7, cField8, cField9, cField10, cField11, cField12, cField13, cField14, cField15, cField16, cField17, cField18, cField19, cField20, cField21, cField22, cField23, cField24, cField25, tField1, tField2, tField3, tField4, tField5, tField6, tField7, tField8, tField9, tField10, nField1, nField2, nField3, nField4, nField5, nField6, nField7, nField8, nField9, nField10, lField1, lField2, lField3, lField4, lField5, lField6, lField7, lField8, lField9, lField10, mField1, mField2, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO FacilityEX (nFacilityEXUID, nFacilityUID, cField1, cField2, cField3, cField4, cField5, cField6, cField7, cField8, cField9, cField10, cField11, cField12, cField13, cField14, cField15, cField16, cField17, cField18, cField19, cField20, cField21, cField22, cField23, cField24, cField25, tField1, tField2, tField3, tField4, tField5, tField6, tField7, tField8, tField9, tField10, nField1, nField2, nField3, nField4, nField5, nField6, nField7, nField8, nField9, nField10, lField1, lField2, lField3, lField4, lField5, lField6, lField7, lField8, lField9, lField10, mField1, mField2, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nFacilityEXUID, IFNULL(nFacilityUID, '00000000-0000-0000-0000-000000000000'), cField1, cField2, cField3, cField4, cField5, cField6, cField7, cField8, cField9, cField10, cField11, cField12, cField13, cField14, cField15, cField16, cField17, cField18, cField19, cField20, cField21, cField22, cField23, cField24, cField25, tField1, tField2, tField3, tField4, tField5, tField6, tField7, tField8, tField9, tField10, nField1, nField2, nField3, nField4, nField5, nField6, nField7, nField8, nField9, nField10, lField1, lField2, lField3, lField4, lField5, lField6, lField7, lField8, lField9, lField10, mField1, mField2, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_FacilityEX_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -4044,11 +4055,12 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM Procedures t WHERE t.nProcedureUID = nProcedureUID) THEN SET retMsg = 2;
 ELSEIF EXISTS (SELECT 1 FROM CallSheetResults r WHERE r.nProcedureUID = nProcedureUID AND r.lDeleted = 0)
+  OR EXISTS (SELECT 1 FROM CallSheets r WHERE r.nProcedureUID = nProcedureUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM EstimateItems r WHERE r.nProcedureUID = nProcedureUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM ProblemReports r WHERE r.nProcedureUID = nProcedureUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM TypeProcedureDefaults r WHERE r.nProcedureUID = nProcedureUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
-  UPDATE Procedures t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nProcedureUID = nProcedureUID;
+  UPDATE Procedures t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nProcedureUID = nProcedureUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -4056,7 +4068,7 @@ CREATE PROCEDURE spl_Procedures_INSERT(IN nCategoryUID CHAR(36), IN nAttTemplate
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nProcedureUID = UUID();
-INSERT INTO Procedures (nProcedureUID, nCategoryUID, nAttTemplateUID, nProcedureFileUID, nApprovedByUID, cProcedureName, cProcedureNumber, cAuthority, cProcedureType, cVersion, cRevision, tProcedureDate, tRevisionDate, mNotes, lLocked, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nProcedureUID, nCategoryUID, nAttTemplateUID, nProcedureFileUID, nApprovedByUID, cProcedureName, cProcedureNumber, cAuthority, cProcedureType, cVersion, cRevision, tProcedureDate, tRevisionDate, mNotes, IFNULL(lLocked, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO Procedures (nProcedureUID, nCategoryUID, nAttTemplateUID, nProcedureFileUID, nApprovedByUID, cProcedureName, cProcedureNumber, cAuthority, cProcedureType, cVersion, cRevision, tProcedureDate, tRevisionDate, mNotes, lLocked, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nProcedureUID, nCategoryUID, nAttTemplateUID, nProcedureFileUID, nApprovedByUID, cProcedureName, cProcedureNumber, cAuthority, cProcedureType, cVersion, cRevision, tProcedureDate, tRevisionDate, mNotes, IFNULL(lLocked, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_Procedures_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -4083,7 +4095,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM CallSheetResultStandardLink t WHERE t.nCallSheetResultStandardLinkUID = nCallSheetResultStandardLinkUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE CallSheetResultStandardLink t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nCallSheetResultStandardLinkUID = nCallSheetResultStandardLinkUID;
+  UPDATE CallSheetResultStandardLink t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nCallSheetResultStandardLinkUID = nCallSheetResultStandardLinkUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -4091,7 +4103,7 @@ CREATE PROCEDURE spl_CallSheetResultStandardLink_INSERT(IN nCallSheetResultUID C
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nCallSheetResultStandardLinkUID = UUID();
-INSERT INTO CallSheetResultStandardLink (nCallSheetResultStandardLinkUID, nCallSheetResultUID, nCallSheetStandardLinkUID, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nCallSheetResultStandardLinkUID, IFNULL(nCallSheetResultUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nCallSheetStandardLinkUID, '00000000-0000-0000-0000-000000000000'), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO CallSheetResultStandardLink (nCallSheetResultStandardLinkUID, nCallSheetResultUID, nCallSheetStandardLinkUID, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nCallSheetResultStandardLinkUID, IFNULL(nCallSheetResultUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nCallSheetStandardLinkUID, '00000000-0000-0000-0000-000000000000'), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_CallSheetResultStandardLink_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -4126,7 +4138,7 @@ CREATE PROCEDURE spl_Help_INSERT(IN nHelpParentUID CHAR(36), IN cTitle VARCHAR(2
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nHelpUID = UUID();
-INSERT INTO Help (nHelpUID, nHelpParentUID, cTitle, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nHelpUID, nHelpParentUID, IFNULL(cTitle, ''), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO Help (nHelpUID, nHelpParentUID, cTitle, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nHelpUID, nHelpParentUID, IFNULL(cTitle, ''), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_Help_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -4148,7 +4160,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM HelpNode t WHERE t.nHelpNodeUID = nHelpNodeUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE HelpNode t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nHelpNodeUID = nHelpNodeUID;
+  UPDATE HelpNode t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nHelpNodeUID = nHelpNodeUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -4156,7 +4168,7 @@ CREATE PROCEDURE spl_HelpNode_INSERT(IN nHelpParentUID CHAR(36), IN cModel VARCH
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nHelpNodeUID = UUID();
-INSERT INTO HelpNode (nHelpNodeUID, nHelpParentUID, cModel, cView, cTitle, cContent, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nHelpNodeUID, nHelpParentUID, IFNULL(cModel, ''), IFNULL(cView, ''), IFNULL(cTitle, ''), IFNULL(cContent, ''), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO HelpNode (nHelpNodeUID, nHelpParentUID, cModel, cView, cTitle, cContent, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nHelpNodeUID, nHelpParentUID, IFNULL(cModel, ''), IFNULL(cView, ''), IFNULL(cTitle, ''), IFNULL(cContent, ''), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_HelpNode_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -4178,7 +4190,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM ImportDefaults t WHERE t.nImportDefaultUID = nImportDefaultUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE ImportDefaults t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nImportDefaultUID = nImportDefaultUID;
+  UPDATE ImportDefaults t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nImportDefaultUID = nImportDefaultUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -4186,7 +4198,7 @@ CREATE PROCEDURE spl_ImportDefaults_INSERT(IN nImportSetupUID CHAR(36), IN cTabl
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nImportDefaultUID = UUID();
-INSERT INTO ImportDefaults (nImportDefaultUID, nImportSetupUID, cTableName, cColumnName, nDefaultRecordUID, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nImportDefaultUID, IFNULL(nImportSetupUID, '00000000-0000-0000-0000-000000000000'), IFNULL(cTableName, ''), IFNULL(cColumnName, ''), IFNULL(nDefaultRecordUID, '00000000-0000-0000-0000-000000000000'), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO ImportDefaults (nImportDefaultUID, nImportSetupUID, cTableName, cColumnName, nDefaultRecordUID, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nImportDefaultUID, IFNULL(nImportSetupUID, '00000000-0000-0000-0000-000000000000'), IFNULL(cTableName, ''), IFNULL(cColumnName, ''), IFNULL(nDefaultRecordUID, '00000000-0000-0000-0000-000000000000'), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_ImportDefaults_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -4208,7 +4220,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM ImportDefinitionFields t WHERE t.nImportDefinitionFieldUID = nImportDefinitionFieldUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE ImportDefinitionFields t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nImportDefinitionFieldUID = nImportDefinitionFieldUID;
+  UPDATE ImportDefinitionFields t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nImportDefinitionFieldUID = nImportDefinitionFieldUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -4216,7 +4228,7 @@ CREATE PROCEDURE spl_ImportDefinitionFields_INSERT(IN nImportDefinitionUID CHAR(
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nImportDefinitionFieldUID = UUID();
-INSERT INTO ImportDefinitionFields (nImportDefinitionFieldUID, nImportDefinitionUID, nOrder, cTable, cField, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nImportDefinitionFieldUID, IFNULL(nImportDefinitionUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nOrder, 0), IFNULL(cTable, ''), IFNULL(cField, ''), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO ImportDefinitionFields (nImportDefinitionFieldUID, nImportDefinitionUID, nOrder, cTable, cField, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nImportDefinitionFieldUID, IFNULL(nImportDefinitionUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nOrder, 0), IFNULL(cTable, ''), IFNULL(cField, ''), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_ImportDefinitionFields_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -4239,7 +4251,7 @@ SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM ImportDefinitions t WHERE t.nImportDefinitionUID = nImportDefinitionUID) THEN SET retMsg = 2;
 ELSEIF EXISTS (SELECT 1 FROM ImportSetups r WHERE r.nImportDefinitionUID = nImportDefinitionUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
-  UPDATE ImportDefinitions t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nImportDefinitionUID = nImportDefinitionUID;
+  UPDATE ImportDefinitions t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nImportDefinitionUID = nImportDefinitionUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -4247,7 +4259,7 @@ CREATE PROCEDURE spl_ImportDefinitions_INSERT(IN cDescription VARCHAR(200), IN l
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nImportDefinitionUID = UUID();
-INSERT INTO ImportDefinitions (nImportDefinitionUID, cDescription, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nImportDefinitionUID, cDescription, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO ImportDefinitions (nImportDefinitionUID, cDescription, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nImportDefinitionUID, cDescription, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_PointUncertainties_UPDATE(IN nPointUncertaintyUID CHAR(36), IN nPointUID CHAR(36), IN nGuardBandLowerUnitUID CHAR(36), IN nGuardBandLowerFormatUID CHAR(36), IN nGuardBandUpperUnitUID CHAR(36), IN nGuardBandUpperFormatUID CHAR(36), IN nUncertaintyUnitUID CHAR(36), IN nUncertaintyFormatUID CHAR(36), IN nUncertaintyExpandedUnitUID CHAR(36), IN nUncertaintyExpandedFormatUID CHAR(36), IN nUncertaintyDominantUnitUID CHAR(36), IN nUncertaintyDominantFormatUID CHAR(36), IN nUncertaintyStandardUnitUID CHAR(36), IN nUncertaintyStandardFormatUID CHAR(36), IN nLowerLimitUnitUID CHAR(36), IN nLowerLimitFormatUID CHAR(36), IN nUpperLimitUnitUID CHAR(36), IN nUpperLimitFormatUID CHAR(36), IN nUncertaintyParameter1UnitUID CHAR(36), IN nUncertaintyParameter1FormatUID CHAR(36), IN nUncertaintyParameter2UnitUID CHAR(36), IN nUncertaintyParameter2FormatUID CHAR(36), IN nUncertaintyParameter3UnitUID CHAR(36), IN nUncertaintyParameter3FormatUID CHAR(36), IN nUncertaintyParameter4UnitUID CHAR(36), IN nUncertaintyParameter4FormatUID CHAR(36), IN nUncertaintyParameter5UnitUID CHAR(36), IN nUncertaintyParameter5FormatUID CHAR(36), IN nUncertaintyParameter6UnitUID CHAR(36), IN nUncertaintyParameter6FormatUID CHAR(36), IN nUncertaintyParameter7UnitUID CHAR(36), IN nUncertaintyParameter7FormatUID CHAR(36), IN nUncertaintyParameter8UnitUID CHAR(36), IN nUncertaintyParameter8FormatUID CHAR(36), IN nUncertaintyParameter9UnitUID CHAR(36), IN nUncertaintyParameter9FormatUID CHAR(36), IN nUncertaintyParameter10UnitUID CHAR(36), IN nUncertaintyParameter10FormatUID CHAR(36), IN nModifier1UnitUID CHAR(36), IN nModifier1FormatUID CHAR(36), IN nModifier2UnitUID CHAR(36), IN nModifier2FormatUID CHAR(36), IN nS1UnitUID CHAR(36), IN nS1FormatUID CHAR(36), IN nS2UnitUID CHAR(36), IN nS2FormatUID CHAR(36), IN cGuardBandMethod VARCHAR(32), IN nGuardBandLower DOUBLE, IN nGuardBandUpper DOUBLE, IN cUncertaintyMethod VARCHAR(50), IN nUncertainty DOUBLE, IN nUncertaintyExpanded DOUBLE, IN nUncertaintyDominant DOUBLE, IN nUncertaintyStandard DOUBLE, IN nLowerLimit DOUBLE, IN nUpperLimit DOUBLE, IN nCoverageFactor DOUBLE, IN nSystemCoverageFactor DOUBLE, IN nConfidenceLevel DOUBLE, IN cStudentsT VARCHAR(32), IN nUncertaintyParameter1 DOUBLE, IN nUncertaintyParameter2 DOUBLE, IN nUncertaintyParameter3 DOUBLE, IN nUncertaintyParameter4 DOUBLE, IN nUncertaintyParameter5 DOUBLE, IN nUncertaintyParameter6 DOUBLE, IN nUncertaintyParameter7 DOUBLE, IN nUncertaintyParameter8 DOUBLE, IN nUncertaintyParameter9 DOUBLE, IN nUncertaintyParameter10 DOUBLE, IN cSensitivity1 VARCHAR(32), IN cSensitivity2 VARCHAR(32), IN cSensitivity3 VARCHAR(32), IN cSensitivity4 VARCHAR(32), IN cSensitivity5 VARCHAR(32), IN cSensitivity6 VARCHAR(32), IN cSensitivity7 VARCHAR(32), IN cSensitivity8 VARCHAR(32), IN cSensitivity9 VARCHAR(32), IN cSensitivity10 VARCHAR(32), IN cDegreesOfFreedom1 VARCHAR(16), IN cDegreesOfFreedom2 VARCHAR(16), IN cDegreesOfFreedom3 VARCHAR(16), IN cDegreesOfFreedom4 VARCHAR(16), IN cDegreesOfFreedom5 VARCHAR(16), IN cDegreesOfFreedom6 VARCHAR(16), IN cDegreesOfFreedom7 VARCHAR(16), IN cDegreesOfFreedom8 VARCHAR(16), IN cDegreesOfFreedom9 VARCHAR(16), IN cDegreesOfFreedom10 VARCHAR(16), IN nModifier1 DOUBLE, IN nModifier2 DOUBLE, IN nS1 DOUBLE, IN nS2 DOUBLE, IN cEquilibrationParameters VARCHAR(50), IN lStudentsT INT, IN lDominant INT, IN lWelchSatterthwaite INT, IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nUpdateFacilityUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
@@ -4257,12 +4269,12 @@ END$$
 CREATE PROCEDURE InsertPointUncertainty(IN nPointUncertaintyUID CHAR(36), IN nPointUID CHAR(36), IN nGuardBandLowerUnitUID CHAR(36), IN nGuardBandLowerFormatUID CHAR(36), IN nGuardBandUpperUnitUID CHAR(36), IN nGuardBandUpperFormatUID CHAR(36), IN nUncertaintyUnitUID CHAR(36), IN nUncertaintyFormatUID CHAR(36), IN nUncertaintyExpandedUnitUID CHAR(36), IN nUncertaintyExpandedFormatUID CHAR(36), IN nUncertaintyDominantUnitUID CHAR(36), IN nUncertaintyDominantFormatUID CHAR(36), IN nUncertaintyStandardUnitUID CHAR(36), IN nUncertaintyStandardFormatUID CHAR(36), IN nLowerLimitUnitUID CHAR(36), IN nLowerLimitFormatUID CHAR(36), IN nUpperLimitUnitUID CHAR(36), IN nUpperLimitFormatUID CHAR(36), IN nUncertaintyParameter1UnitUID CHAR(36), IN nUncertaintyParameter1FormatUID CHAR(36), IN nUncertaintyParameter2UnitUID CHAR(36), IN nUncertaintyParameter2FormatUID CHAR(36), IN nUncertaintyParameter3UnitUID CHAR(36), IN nUncertaintyParameter3FormatUID CHAR(36), IN nUncertaintyParameter4UnitUID CHAR(36), IN nUncertaintyParameter4FormatUID CHAR(36), IN nUncertaintyParameter5UnitUID CHAR(36), IN nUncertaintyParameter5FormatUID CHAR(36), IN nUncertaintyParameter6UnitUID CHAR(36), IN nUncertaintyParameter6FormatUID CHAR(36), IN nUncertaintyParameter7UnitUID CHAR(36), IN nUncertaintyParameter7FormatUID CHAR(36), IN nUncertaintyParameter8UnitUID CHAR(36), IN nUncertaintyParameter8FormatUID CHAR(36), IN nUncertaintyParameter9UnitUID CHAR(36), IN nUncertaintyParameter9FormatUID CHAR(36), IN nUncertaintyParameter10UnitUID CHAR(36), IN nUncertaintyParameter10FormatUID CHAR(36), IN nModifier1UnitUID CHAR(36), IN nModifier1FormatUID CHAR(36), IN nModifier2UnitUID CHAR(36), IN nModifier2FormatUID CHAR(36), IN nS1UnitUID CHAR(36), IN nS1FormatUID CHAR(36), IN nS2UnitUID CHAR(36), IN nS2FormatUID CHAR(36), IN cGuardBandMethod VARCHAR(32), IN nGuardBandLower DOUBLE, IN nGuardBandUpper DOUBLE, IN cUncertaintyMethod VARCHAR(50), IN nUncertainty DOUBLE, IN nUncertaintyExpanded DOUBLE, IN nUncertaintyDominant DOUBLE, IN nUncertaintyStandard DOUBLE, IN nLowerLimit DOUBLE, IN nUpperLimit DOUBLE, IN nCoverageFactor DOUBLE, IN nSystemCoverageFactor DOUBLE, IN nConfidenceLevel DOUBLE, IN cStudentsT VARCHAR(32), IN nUncertaintyParameter1 DOUBLE, IN nUncertaintyParameter2 DOUBLE, IN nUncertaintyParameter3 DOUBLE, IN nUncertaintyParameter4 DOUBLE, IN nUncertaintyParameter5 DOUBLE, IN nUncertaintyParameter6 DOUBLE, IN nUncertaintyParameter7 DOUBLE, IN nUncertaintyParameter8 DOUBLE, IN nUncertaintyParameter9 DOUBLE, IN nUncertaintyParameter10 DOUBLE, IN cSensitivity1 VARCHAR(32), IN cSensitivity2 VARCHAR(32), IN cSensitivity3 VARCHAR(32), IN cSensitivity4 VARCHAR(32), IN cSensitivity5 VARCHAR(32), IN cSensitivity6 VARCHAR(32), IN cSensitivity7 VARCHAR(32), IN cSensitivity8 VARCHAR(32), IN cSensitivity9 VARCHAR(32), IN cSensitivity10 VARCHAR(32), IN cDegreesOfFreedom1 VARCHAR(16), IN cDegreesOfFreedom2 VARCHAR(16), IN cDegreesOfFreedom3 VARCHAR(16), IN cDegreesOfFreedom4 VARCHAR(16), IN cDegreesOfFreedom5 VARCHAR(16), IN cDegreesOfFreedom6 VARCHAR(16), IN cDegreesOfFreedom7 VARCHAR(16), IN cDegreesOfFreedom8 VARCHAR(16), IN cDegreesOfFreedom9 VARCHAR(16), IN cDegreesOfFreedom10 VARCHAR(16), IN nModifier1 DOUBLE, IN nModifier2 DOUBLE, IN nS1 DOUBLE, IN nS2 DOUBLE, IN cEquilibrationParameters VARCHAR(50), IN lStudentsT INT, IN lDominant INT, IN lWelchSatterthwaite INT, IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nAddFacilityUID CHAR(36), IN nAddUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-INSERT INTO PointUncertainties (nPointUncertaintyUID, nPointUID, nGuardBandLowerUnitUID, nGuardBandLowerFormatUID, nGuardBandUpperUnitUID, nGuardBandUpperFormatUID, nUncertaintyUnitUID, nUncertaintyFormatUID, nUncertaintyExpandedUnitUID, nUncertaintyExpandedFormatUID, nUncertaintyDominantUnitUID, nUncertaintyDominantFormatUID, nUncertaintyStandardUnitUID, nUncertaintyStandardFormatUID, nLowerLimitUnitUID, nLowerLimitFormatUID, nUpperLimitUnitUID, nUpperLimitFormatUID, nUncertaintyParameter1UnitUID, nUncertaintyParameter1FormatUID, nUncertaintyParameter2UnitUID, nUncertaintyParameter2FormatUID, nUncertaintyParameter3UnitUID, nUncertaintyParameter3FormatUID, nUncertaintyParameter4UnitUID, nUncertaintyParameter4FormatUID, nUncertaintyParameter5UnitUID, nUncertaintyParameter5FormatUID, nUncertaintyParameter6UnitUID, nUncertaintyParameter6FormatUID, nUncertaintyParameter7UnitUID, nUncertaintyParameter7FormatUID, nUncertaintyParameter8UnitUID, nUncertaintyParameter8FormatUID, nUncertaintyParameter9UnitUID, nUncertaintyParameter9FormatUID, nUncertaintyParameter10UnitUID, nUncertaintyParameter10FormatUID, nModifier1UnitUID, nModifier1FormatUID, nModifier2UnitUID, nModifier2FormatUID, nS1UnitUID, nS1FormatUID, nS2UnitUID, nS2FormatUID, cGuardBandMethod, nGuardBandLower, nGuardBandUpper, cUncertaintyMethod, nUncertainty, nUncertaintyExpanded, nUncertaintyDominant, nUncertaintyStandard, nLowerLimit, nUpperLimit, nCoverageFactor, nSystemCoverageFactor, nConfidenceLevel, cStudentsT, nUncertaintyParameter1, nUncertaintyParameter2, nUncertaintyParameter3, nUncertaintyParameter4, nUncertaintyParameter5, nUncertaintyParameter6, nUncertaintyParameter7, nUncertaintyParameter8, nUncertaintyParameter9, nUncertaintyParameter10, cSensitivity1, cSensitivity2, cSensitivity3, cSensitivity4, cSensitivity5, cSensitivity6, cSensitivity7, cSensitivity8, cSensitivity9, cSensitivity10, cDegreesOfFreedom1, cDegreesOfFreedom2, cDegreesOfFreedom3, cDegreesOfFreedom4, cDegreesOfFreedom5, cDegreesOfFreedom6, cDegreesOfFreedom7, cDegreesOfFreedom8, cDegreesOfFreedom9, cDegreesOfFreedom10, nModifier1, nModifier2, nS1, nS2, cEquilibrationParameters, lStudentsT, lDominant, lWelchSatterthwaite, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (IFNULL(nPointUncertaintyUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nPointUID, '00000000-0000-0000-0000-000000000000'), nGuardBandLowerUnitUID, nGuardBandLowerFormatUID, nGuardBandUpperUnitUID, nGuardBandUpperFormatUID, nUncertaintyUnitUID, nUncertaintyFormatUID, nUncertaintyExpandedUnitUID, nUncertaintyExpandedFormatUID, nUncertaintyDominantUnitUID, nUncertaintyDominantFormatUID, nUncertaintyStandardUnitUID, nUncertaintyStandardFormatUID, nLowerLimitUnitUID, nLowerLimitFormatUID, nUpperLimitUnitUID, nUpperLimitFormatUID, nUncertaintyParameter1UnitUID, nUncertaintyParameter1FormatUID, nUncertaintyParameter2UnitUID, nUncertaintyParameter2FormatUID, nUncertaintyParameter3UnitUID, nUncertaintyParameter3FormatUID, nUncertaintyParameter4UnitUID, nUncertaintyParameter4FormatUID, nUncertaintyParameter5UnitUID, nUncertaintyParameter5FormatUID, nUncertaintyParameter6UnitUID, nUncertaintyParameter6FormatUID, nUncertaintyParameter7UnitUID, nUncertaintyParameter7FormatUID, nUncertaintyParameter8UnitUID, nUncertaintyParameter8FormatUID, nUncertaintyParameter9UnitUID, nUncertaintyParameter9FormatUID, nUncertaintyParameter10UnitUID, nUncertaintyParameter10FormatUID, nModifier1UnitUID, nModifier1FormatUID, nModifier2UnitUID, nModifier2FormatUID, nS1UnitUID, nS1FormatUID, nS2UnitUID, nS2FormatUID, cGuardBandMethod, nGuardBandLower, nGuardBandUpper, cUncertaintyMethod, nUncertainty, nUncertaintyExpanded, nUncertaintyDominant, nUncertaintyStandard, nLowerLimit, nUpperLimit, nCoverageFactor, nSystemCoverageFactor, nConfidenceLevel, cStudentsT, nUncertaintyParameter1, nUncertaintyParameter2, nUncertaintyParameter3, nUncertaintyParameter4, nUncertaintyParameter5, nUncertaintyParameter6, nUncertaintyParameter7, nUncertaintyParameter8, nUncertaintyParameter9, nUncertaintyParameter10, cSensitivity1, cSensitivity2, cSensitivity3, cSensitivity4, cSensitivity5, cSensitivity6, cSensitivity7, cSensitivity8, cSensitivity9, cSensitivity10, cDegreesOfFreedom1, cDegreesOfFreedom2, cDegreesOfFreedom3, cDegreesOfFreedom4, cDegreesOfFreedom5, cDegreesOfFreedom6, cDegreesOfFreedom7, cDegreesOfFreedom8, cDegreesOfFreedom9, cDegreesOfFreedom10, nModifier1, nModifier2, nS1, nS2, cEquilibrationParameters, IFNULL(lStudentsT, 0), IFNULL(lDominant, 0), IFNULL(lWelchSatterthwaite, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO PointUncertainties (nPointUncertaintyUID, nPointUID, nGuardBandLowerUnitUID, nGuardBandLowerFormatUID, nGuardBandUpperUnitUID, nGuardBandUpperFormatUID, nUncertaintyUnitUID, nUncertaintyFormatUID, nUncertaintyExpandedUnitUID, nUncertaintyExpandedFormatUID, nUncertaintyDominantUnitUID, nUncertaintyDominantFormatUID, nUncertaintyStandardUnitUID, nUncertaintyStandardFormatUID, nLowerLimitUnitUID, nLowerLimitFormatUID, nUpperLimitUnitUID, nUpperLimitFormatUID, nUncertaintyParameter1UnitUID, nUncertaintyParameter1FormatUID, nUncertaintyParameter2UnitUID, nUncertaintyParameter2FormatUID, nUncertaintyParameter3UnitUID, nUncertaintyParameter3FormatUID, nUncertaintyParameter4UnitUID, nUncertaintyParameter4FormatUID, nUncertaintyParameter5UnitUID, nUncertaintyParameter5FormatUID, nUncertaintyParameter6UnitUID, nUncertaintyParameter6FormatUID, nUncertaintyParameter7UnitUID, nUncertaintyParameter7FormatUID, nUncertaintyParameter8UnitUID, nUncertaintyParameter8FormatUID, nUncertaintyParameter9UnitUID, nUncertaintyParameter9FormatUID, nUncertaintyParameter10UnitUID, nUncertaintyParameter10FormatUID, nModifier1UnitUID, nModifier1FormatUID, nModifier2UnitUID, nModifier2FormatUID, nS1UnitUID, nS1FormatUID, nS2UnitUID, nS2FormatUID, cGuardBandMethod, nGuardBandLower, nGuardBandUpper, cUncertaintyMethod, nUncertainty, nUncertaintyExpanded, nUncertaintyDominant, nUncertaintyStandard, nLowerLimit, nUpperLimit, nCoverageFactor, nSystemCoverageFactor, nConfidenceLevel, cStudentsT, nUncertaintyParameter1, nUncertaintyParameter2, nUncertaintyParameter3, nUncertaintyParameter4, nUncertaintyParameter5, nUncertaintyParameter6, nUncertaintyParameter7, nUncertaintyParameter8, nUncertaintyParameter9, nUncertaintyParameter10, cSensitivity1, cSensitivity2, cSensitivity3, cSensitivity4, cSensitivity5, cSensitivity6, cSensitivity7, cSensitivity8, cSensitivity9, cSensitivity10, cDegreesOfFreedom1, cDegreesOfFreedom2, cDegreesOfFreedom3, cDegreesOfFreedom4, cDegreesOfFreedom5, cDegreesOfFreedom6, cDegreesOfFreedom7, cDegreesOfFreedom8, cDegreesOfFreedom9, cDegreesOfFreedom10, nModifier1, nModifier2, nS1, nS2, cEquilibrationParameters, lStudentsT, lDominant, lWelchSatterthwaite, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (IFNULL(nPointUncertaintyUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nPointUID, '00000000-0000-0000-0000-000000000000'), nGuardBandLowerUnitUID, nGuardBandLowerFormatUID, nGuardBandUpperUnitUID, nGuardBandUpperFormatUID, nUncertaintyUnitUID, nUncertaintyFormatUID, nUncertaintyExpandedUnitUID, nUncertaintyExpandedFormatUID, nUncertaintyDominantUnitUID, nUncertaintyDominantFormatUID, nUncertaintyStandardUnitUID, nUncertaintyStandardFormatUID, nLowerLimitUnitUID, nLowerLimitFormatUID, nUpperLimitUnitUID, nUpperLimitFormatUID, nUncertaintyParameter1UnitUID, nUncertaintyParameter1FormatUID, nUncertaintyParameter2UnitUID, nUncertaintyParameter2FormatUID, nUncertaintyParameter3UnitUID, nUncertaintyParameter3FormatUID, nUncertaintyParameter4UnitUID, nUncertaintyParameter4FormatUID, nUncertaintyParameter5UnitUID, nUncertaintyParameter5FormatUID, nUncertaintyParameter6UnitUID, nUncertaintyParameter6FormatUID, nUncertaintyParameter7UnitUID, nUncertaintyParameter7FormatUID, nUncertaintyParameter8UnitUID, nUncertaintyParameter8FormatUID, nUncertaintyParameter9UnitUID, nUncertaintyParameter9FormatUID, nUncertaintyParameter10UnitUID, nUncertaintyParameter10FormatUID, nModifier1UnitUID, nModifier1FormatUID, nModifier2UnitUID, nModifier2FormatUID, nS1UnitUID, nS1FormatUID, nS2UnitUID, nS2FormatUID, cGuardBandMethod, nGuardBandLower, nGuardBandUpper, cUncertaintyMethod, nUncertainty, nUncertaintyExpanded, nUncertaintyDominant, nUncertaintyStandard, nLowerLimit, nUpperLimit, nCoverageFactor, nSystemCoverageFactor, nConfidenceLevel, cStudentsT, nUncertaintyParameter1, nUncertaintyParameter2, nUncertaintyParameter3, nUncertaintyParameter4, nUncertaintyParameter5, nUncertaintyParameter6, nUncertaintyParameter7, nUncertaintyParameter8, nUncertaintyParameter9, nUncertaintyParameter10, cSensitivity1, cSensitivity2, cSensitivity3, cSensitivity4, cSensitivity5, cSensitivity6, cSensitivity7, cSensitivity8, cSensitivity9, cSensitivity10, cDegreesOfFreedom1, cDegreesOfFreedom2, cDegreesOfFreedom3, cDegreesOfFreedom4, cDegreesOfFreedom5, cDegreesOfFreedom6, cDegreesOfFreedom7, cDegreesOfFreedom8, cDegreesOfFreedom9, cDegreesOfFreedom10, nModifier1, nModifier2, nS1, nS2, cEquilibrationParameters, IFNULL(lStudentsT, 0), IFNULL(lDominant, 0), IFNULL(lWelchSatterthwaite, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE InsertPointExLogical(IN nPointExLogicalUID CHAR(36), IN nPointUID CHAR(36), IN lField001 INT, IN lField002 INT, IN lField003 INT, IN lField004 INT, IN lField005 INT, IN lField006 INT, IN lField007 INT, IN lField008 INT, IN lField009 INT, IN lField010 INT, IN lField011 INT, IN lField012 INT, IN lField013 INT, IN lField014 INT, IN lField015 INT, IN lField016 INT, IN lField017 INT, IN lField018 INT, IN lField019 INT, IN lField020 INT, IN lField021 INT, IN lField022 INT, IN lField023 INT, IN lField024 INT, IN lField025 INT, IN lField026 INT, IN lField027 INT, IN lField028 INT, IN lField029 INT, IN lField030 INT, IN lField031 INT, IN lField032 INT, IN lField033 INT, IN lField034 INT, IN lField035 INT, IN lField036 INT, IN lField037 INT, IN lField038 INT, IN lField039 INT, IN lField040 INT, IN lField041 INT, IN lField042 INT, IN lField043 INT, IN lField044 INT, IN lField045 INT, IN lField046 INT, IN lField047 INT, IN lField048 INT, IN lField049 INT, IN lField050 INT, IN lField051 INT, IN lField052 INT, IN lField053 INT, IN lField054 INT, IN lField055 INT, IN lField056 INT, IN lField057 INT, IN lField058 INT, IN lField059 INT, IN lField060 INT, IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nAddFacilityUID CHAR(36), IN nAddUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-INSERT INTO PointExLogicals (nPointExLogicalUID, nPointUID, lField001, lField002, lField003, lField004, lField005, lField006, lField007, lField008, lField009, lField010, lField011, lField012, lField013, lField014, lField015, lField016, lField017, lField018, lField019, lField020, lField021, lField022, lField023, lField024, lField025, lField026, lField027, lField028, lField029, lField030, lField031, lField032, lField033, lField034, lField035, lField036, lField037, lField038, lField039, lField040, lField041, lField042, lField043, lField044, lField045, lField046, lField047, lField048, lField049, lField050, lField051, lField052, lField053, lField054, lField055, lField056, lField057, lField058, lField059, lField060, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (IFNULL(nPointExLogicalUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nPointUID, '00000000-0000-0000-0000-000000000000'), lField001, lField002, lField003, lField004, lField005, lField006, lField007, lField008, lField009, lField010, lField011, lField012, lField013, lField014, lField015, lField016, lField017, lField018, lField019, lField020, lField021, lField022, lField023, lField024, lField025, lField026, lField027, lField028, lField029, lField030, lField031, lField032, lField033, lField034, lField035, lField036, lField037, lField038, lField039, lField040, lField041, lField042, lField043, lField044, lField045, lField046, lField047, lField048, lField049, lField050, lField051, lField052, lField053, lField054, lField055, lField056, lField057, lField058, lField059, lField060, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO PointExLogicals (nPointExLogicalUID, nPointUID, lField001, lField002, lField003, lField004, lField005, lField006, lField007, lField008, lField009, lField010, lField011, lField012, lField013, lField014, lField015, lField016, lField017, lField018, lField019, lField020, lField021, lField022, lField023, lField024, lField025, lField026, lField027, lField028, lField029, lField030, lField031, lField032, lField033, lField034, lField035, lField036, lField037, lField038, lField039, lField040, lField041, lField042, lField043, lField044, lField045, lField046, lField047, lField048, lField049, lField050, lField051, lField052, lField053, lField054, lField055, lField056, lField057, lField058, lField059, lField060, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (IFNULL(nPointExLogicalUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nPointUID, '00000000-0000-0000-0000-000000000000'), lField001, lField002, lField003, lField004, lField005, lField006, lField007, lField008, lField009, lField010, lField011, lField012, lField013, lField014, lField015, lField016, lField017, lField018, lField019, lField020, lField021, lField022, lField023, lField024, lField025, lField026, lField027, lField028, lField029, lField030, lField031, lField032, lField033, lField034, lField035, lField036, lField037, lField038, lField039, lField040, lField041, lField042, lField043, lField044, lField045, lField046, lField047, lField048, lField049, lField050, lField051, lField052, lField053, lField054, lField055, lField056, lField057, lField058, lField059, lField060, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_PointExNumerics_UPDATE(IN nPointExNumericUID CHAR(36), IN nPointUID CHAR(36), IN nField001 DOUBLE, IN nField001UnitUID CHAR(36), IN nField001FormatUID CHAR(36), IN nField002 DOUBLE, IN nField002UnitUID CHAR(36), IN nField002FormatUID CHAR(36), IN nField003 DOUBLE, IN nField003UnitUID CHAR(36), IN nField003FormatUID CHAR(36), IN nField004 DOUBLE, IN nField004UnitUID CHAR(36), IN nField004FormatUID CHAR(36), IN nField005 DOUBLE, IN nField005UnitUID CHAR(36), IN nField005FormatUID CHAR(36), IN nField006 DOUBLE, IN nField006UnitUID CHAR(36), IN nField006FormatUID CHAR(36), IN nField007 DOUBLE, IN nField007UnitUID CHAR(36), IN nField007FormatUID CHAR(36), IN nField008 DOUBLE, IN nField008UnitUID CHAR(36), IN nField008FormatUID CHAR(36), IN nField009 DOUBLE, IN nField009UnitUID CHAR(36), IN nField009FormatUID CHAR(36), IN nField010 DOUBLE, IN nField010UnitUID CHAR(36), IN nField010FormatUID CHAR(36), IN nField011 DOUBLE, IN nField011UnitUID CHAR(36), IN nField011FormatUID CHAR(36), IN nField012 DOUBLE, IN nField012UnitUID CHAR(36), IN nField012FormatUID CHAR(36), IN nField013 DOUBLE, IN nField013UnitUID CHAR(36), IN nField013FormatUID CHAR(36), IN nField014 DOUBLE, IN nField014UnitUID CHAR(36), IN nField014FormatUID CHAR(36), IN nField015 DOUBLE, IN nField015UnitUID CHAR(36), IN nField015FormatUID CHAR(36), IN nField016 DOUBLE, IN nField016UnitUID CHAR(36), IN nField016FormatUID CHAR(36), IN nField017 DOUBLE, IN nField017UnitUID CHAR(36), IN nField017FormatUID CHAR(36), IN nField018 DOUBLE, IN nField018UnitUID CHAR(36), IN nField018FormatUID CHAR(36), IN nField019 DOUBLE, IN nField019UnitUID CHAR(36), IN nField019FormatUID CHAR(36), IN nField020 DOUBLE, IN nField020UnitUID CHAR(36), IN nField020FormatUID CHAR(36), IN nField021 DOUBLE, IN nField021UnitUID CHAR(36), IN nField021FormatUID CHAR(36), IN nField022 DOUBLE, IN nField022UnitUID CHAR(36), IN nField022FormatUID CHAR(36), IN nField023 DOUBLE, IN nField023UnitUID CHAR(36), IN nField023FormatUID CHAR(36), IN nField024 DOUBLE, IN nField024UnitUID CHAR(36), IN nField024FormatUID CHAR(36), IN nField025 DOUBLE, IN nField025UnitUID CHAR(36), IN nField025FormatUID CHAR(36), IN nField026 DOUBLE, IN nField026UnitUID CHAR(36), IN nField026FormatUID CHAR(36), IN nField027 DOUBLE, IN nField027UnitUID CHAR(36), IN nField027FormatUID CHAR(36), IN nField028 DOUBLE, IN nField028UnitUID CHAR(36), IN nField028FormatUID CHAR(36), IN nField029 DOUBLE, IN nField029UnitUID CHAR(36), IN nField029FormatUID CHAR(36), IN nField030 DOUBLE, IN nField030UnitUID CHAR(36), IN nField030FormatUID CHAR(36), IN nField031 DOUBLE, IN nField031UnitUID CHAR(36), IN nField031FormatUID CHAR(36), IN nField032 DOUBLE, IN nField032UnitUID CHAR(36), IN nField032FormatUID CHAR(36), IN nField033 DOUBLE, IN nField033UnitUID CHAR(36), IN nField033FormatUID CHAR(36), IN nField034 DOUBLE, IN nField034UnitUID CHAR(36), IN nField034FormatUID CHAR(36), IN nField035 DOUBLE, IN nField035UnitUID CHAR(36), IN nField035FormatUID CHAR(36), IN nField036 DOUBLE, IN nField036UnitUID CHAR(36), IN nField036FormatUID CHAR(36), IN nField037 DOUBLE, IN nField037UnitUID CHAR(36), IN nField037FormatUID CHAR(36), IN nField038 DOUBLE, IN nField038UnitUID CHAR(36), IN nField038FormatUID CHAR(36), IN nField039 DOUBLE, IN nField039UnitUID CHAR(36), IN nField039FormatUID CHAR(36), IN nField040 DOUBLE, IN nField040UnitUID CHAR(36), IN nField040FormatUID CHAR(36), IN nField041 DOUBLE, IN nField041UnitUID CHAR(36), IN nField041FormatUID CHAR(36), IN nField042 DOUBLE, IN nField042UnitUID CHAR(36), IN nField042FormatUID CHAR(36), IN nField043 DOUBLE, IN nField043UnitUID CHAR(36), IN nField043FormatUID CHAR(36), IN nField044 DOUBLE, IN nField044UnitUID CHAR(36), IN nField044FormatUID CHAR(36), IN nField045 DOUBLE, IN nField045UnitUID CHAR(36), IN nField045FormatUID CHAR(36), IN nField046 DOUBLE, IN nField046UnitUID CHAR(36), IN nField046FormatUID CHAR(36), IN nField047 DOUBLE, IN nField047UnitUID CHAR(36), IN nField047FormatUID CHAR(36), IN nField048 DOUBLE, IN nField048UnitUID CHAR(36), IN nField048FormatUID CHAR(36), IN nField049 DOUBLE, IN nField049UnitUID CHAR(36), IN nField049FormatUID CHAR(36), IN nField050 DOUBLE, IN nField050UnitUID CHAR(36), IN nField050FormatUID CHAR(36), IN nField051 DOUBLE, IN nField051UnitUID CHAR(36), IN nField051FormatUID CHAR(36), IN nField052 DOUBLE, IN nField052UnitUID CHAR(36), IN nField052FormatUID CHAR(36), IN nField053 DOUBLE, IN nField053UnitUID CHAR(36), IN nField053FormatUID CHAR(36), IN nField054 DOUBLE, IN nField054UnitUID CHAR(36), IN nField054FormatUID CHAR(36), IN nField055 DOUBLE, IN nField055UnitUID CHAR(36), IN nField055FormatUID CHAR(36), IN nField056 DOUBLE, IN nField056UnitUID CHAR(36), IN nField056FormatUID CHAR(36), IN nField057 DOUBLE, IN nField057UnitUID CHAR(36), IN nField057FormatUID CHAR(36), IN nField058 DOUBLE, IN nField058UnitUID CHAR(36), IN nField058FormatUID CHAR(36), IN nField059 DOUBLE, IN nField059UnitUID CHAR(36), IN nField059FormatUID CHAR(36), IN nField060 DOUBLE, IN nField060UnitUID CHAR(36), IN nField060FormatUID CHAR(36), IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nUpdateFacilityUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
@@ -4277,6 +4289,6 @@ END$$
 CREATE PROCEDURE InsertPointExNumeric(IN nPointExNumericUID CHAR(36), IN nPointUID CHAR(36), IN nField001 DOUBLE, IN nField001UnitUID CHAR(36), IN nField001FormatUID CHAR(36), IN nField002 DOUBLE, IN nField002UnitUID CHAR(36), IN nField002FormatUID CHAR(36), IN nField003 DOUBLE, IN nField003UnitUID CHAR(36), IN nField003FormatUID CHAR(36), IN nField004 DOUBLE, IN nField004UnitUID CHAR(36), IN nField004FormatUID CHAR(36), IN nField005 DOUBLE, IN nField005UnitUID CHAR(36), IN nField005FormatUID CHAR(36), IN nField006 DOUBLE, IN nField006UnitUID CHAR(36), IN nField006FormatUID CHAR(36), IN nField007 DOUBLE, IN nField007UnitUID CHAR(36), IN nField007FormatUID CHAR(36), IN nField008 DOUBLE, IN nField008UnitUID CHAR(36), IN nField008FormatUID CHAR(36), IN nField009 DOUBLE, IN nField009UnitUID CHAR(36), IN nField009FormatUID CHAR(36), IN nField010 DOUBLE, IN nField010UnitUID CHAR(36), IN nField010FormatUID CHAR(36), IN nField011 DOUBLE, IN nField011UnitUID CHAR(36), IN nField011FormatUID CHAR(36), IN nField012 DOUBLE, IN nField012UnitUID CHAR(36), IN nField012FormatUID CHAR(36), IN nField013 DOUBLE, IN nField013UnitUID CHAR(36), IN nField013FormatUID CHAR(36), IN nField014 DOUBLE, IN nField014UnitUID CHAR(36), IN nField014FormatUID CHAR(36), IN nField015 DOUBLE, IN nField015UnitUID CHAR(36), IN nField015FormatUID CHAR(36), IN nField016 DOUBLE, IN nField016UnitUID CHAR(36), IN nField016FormatUID CHAR(36), IN nField017 DOUBLE, IN nField017UnitUID CHAR(36), IN nField017FormatUID CHAR(36), IN nField018 DOUBLE, IN nField018UnitUID CHAR(36), IN nField018FormatUID CHAR(36), IN nField019 DOUBLE, IN nField019UnitUID CHAR(36), IN nField019FormatUID CHAR(36), IN nField020 DOUBLE, IN nField020UnitUID CHAR(36), IN nField020FormatUID CHAR(36), IN nField021 DOUBLE, IN nField021UnitUID CHAR(36), IN nField021FormatUID CHAR(36), IN nField022 DOUBLE, IN nField022UnitUID CHAR(36), IN nField022FormatUID CHAR(36), IN nField023 DOUBLE, IN nField023UnitUID CHAR(36), IN nField023FormatUID CHAR(36), IN nField024 DOUBLE, IN nField024UnitUID CHAR(36), IN nField024FormatUID CHAR(36), IN nField025 DOUBLE, IN nField025UnitUID CHAR(36), IN nField025FormatUID CHAR(36), IN nField026 DOUBLE, IN nField026UnitUID CHAR(36), IN nField026FormatUID CHAR(36), IN nField027 DOUBLE, IN nField027UnitUID CHAR(36), IN nField027FormatUID CHAR(36), IN nField028 DOUBLE, IN nField028UnitUID CHAR(36), IN nField028FormatUID CHAR(36), IN nField029 DOUBLE, IN nField029UnitUID CHAR(36), IN nField029FormatUID CHAR(36), IN nField030 DOUBLE, IN nField030UnitUID CHAR(36), IN nField030FormatUID CHAR(36), IN nField031 DOUBLE, IN nField031UnitUID CHAR(36), IN nField031FormatUID CHAR(36), IN nField032 DOUBLE, IN nField032UnitUID CHAR(36), IN nField032FormatUID CHAR(36), IN nField033 DOUBLE, IN nField033UnitUID CHAR(36), IN nField033FormatUID CHAR(36), IN nField034 DOUBLE, IN nField034UnitUID CHAR(36), IN nField034FormatUID CHAR(36), IN nField035 DOUBLE, IN nField035UnitUID CHAR(36), IN nField035FormatUID CHAR(36), IN nField036 DOUBLE, IN nField036UnitUID CHAR(36), IN nField036FormatUID CHAR(36), IN nField037 DOUBLE, IN nField037UnitUID CHAR(36), IN nField037FormatUID CHAR(36), IN nField038 DOUBLE, IN nField038UnitUID CHAR(36), IN nField038FormatUID CHAR(36), IN nField039 DOUBLE, IN nField039UnitUID CHAR(36), IN nField039FormatUID CHAR(36), IN nField040 DOUBLE, IN nField040UnitUID CHAR(36), IN nField040FormatUID CHAR(36), IN nField041 DOUBLE, IN nField041UnitUID CHAR(36), IN nField041FormatUID CHAR(36), IN nField042 DOUBLE, IN nField042UnitUID CHAR(36), IN nField042FormatUID CHAR(36), IN nField043 DOUBLE, IN nField043UnitUID CHAR(36), IN nField043FormatUID CHAR(36), IN nField044 DOUBLE, IN nField044UnitUID CHAR(36), IN nField044FormatUID CHAR(36), IN nField045 DOUBLE, IN nField045UnitUID CHAR(36), IN nField045FormatUID CHAR(36), IN nField046 DOUBLE, IN nField046UnitUID CHAR(36), IN nField046FormatUID CHAR(36), IN nField047 DOUBLE, IN nField047UnitUID CHAR(36), IN nField047FormatUID CHAR(36), IN nField048 DOUBLE, IN nField048UnitUID CHAR(36), IN nField048FormatUID CHAR(36), IN nField049 DOUBLE, IN nField049UnitUID CHAR(36), IN nField049FormatUID CHAR(36), IN nField050 DOUBLE, IN nField050UnitUID CHAR(36), IN nField050FormatUID CHAR(36), IN nField051 DOUBLE, IN nField051UnitUID CHAR(36), IN nField051FormatUID CHAR(36), IN nField052 DOUBLE, IN nField052UnitUID CHAR(36), IN nField052FormatUID CHAR(36), IN nField053 DOUBLE, IN nField053UnitUID CHAR(36), IN nField053FormatUID CHAR(36), IN nField054 DOUBLE, IN nField054UnitUID CHAR(36), IN nField054FormatUID CHAR(36), IN nField055 DOUBLE, IN nField055UnitUID CHAR(36), IN nField055FormatUID CHAR(36), IN nField056 DOUBLE, IN nField056UnitUID CHAR(36), IN nField056FormatUID CHAR(36), IN nField057 DOUBLE, IN nField057UnitUID CHAR(36), IN nField057FormatUID CHAR(36), IN nField058 DOUBLE, IN nField058UnitUID CHAR(36), IN nField058FormatUID CHAR(36), IN nField059 DOUBLE, IN nField059UnitUID CHAR(36), IN nField059FormatUID CHAR(36), IN nField060 DOUBLE, IN nField060UnitUID CHAR(36), IN nField060FormatUID CHAR(36), IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nAddFacilityUID CHAR(36), IN nAddUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-INSERT INTO PointExNumerics (nPointExNumericUID, nPointUID, nField001, nField001UnitUID, nField001FormatUID, nField002, nField002UnitUID, nField002FormatUID, nField003, nField003UnitUID, nField003FormatUID, nField004, nField004UnitUID, nField004FormatUID, nField005, nField005UnitUID, nField005FormatUID, nField006, nField006UnitUID, nField006FormatUID, nField007, nField007UnitUID, nField007FormatUID, nField008, nField008UnitUID, nField008FormatUID, nField009, nField009UnitUID, nField009FormatUID, nField010, nField010UnitUID, nField010FormatUID, nField011, nField011UnitUID, nField011FormatUID, nField012, nField012UnitUID, nField012FormatUID, nField013, nField013UnitUID, nField013FormatUID, nField014, nField014UnitUID, nField014FormatUID, nField015, nField015UnitUID, nField015FormatUID, nField016, nField016UnitUID, nField016FormatUID, nField017, nField017UnitUID, nField017FormatUID, nField018, nField018UnitUID, nField018FormatUID, nField019, nField019UnitUID, nField019FormatUID, nField020, nField020UnitUID, nField020FormatUID, nField021, nField021UnitUID, nField021FormatUID, nField022, nField022UnitUID, nField022FormatUID, nField023, nField023UnitUID, nField023FormatUID, nField024, nField024UnitUID, nField024FormatUID, nField025, nField025UnitUID, nField025FormatUID, nField026, nField026UnitUID, nField026FormatUID, nField027, nField027UnitUID, nField027FormatUID, nField028, nField028UnitUID, nField028FormatUID, nField029, nField029UnitUID, nField029FormatUID, nField030, nField030UnitUID, nField030FormatUID, nField031, nField031UnitUID, nField031FormatUID, nField032, nField032UnitUID, nField032FormatUID, nField033, nField033UnitUID, nField033FormatUID, nField034, nField034UnitUID, nField034FormatUID, nField035, nField035UnitUID, nField035FormatUID, nField036, nField036UnitUID, nField036FormatUID, nField037, nField037UnitUID, nField037FormatUID, nField038, nField038UnitUID, nField038FormatUID, nField039, nField039UnitUID, nField039FormatUID, nField040, nField040UnitUID, nField040FormatUID, nField041, nField041UnitUID, nField041FormatUID, nField042, nField042UnitUID, nField042FormatUID, nField043, nField043UnitUID, nField043FormatUID, nField044, nField044UnitUID, nField044FormatUID, nField045, nField045UnitUID, nField045FormatUID, nField046, nField046UnitUID, nField046FormatUID, nField047, nField047UnitUID, nField047FormatUID, nField048, nField048UnitUID, nField048FormatUID, nField049, nField049UnitUID, nField049FormatUID, nField050, nField050UnitUID, nField050FormatUID, nField051, nField051UnitUID, nField051FormatUID, nField052, nField052UnitUID, nField052FormatUID, nField053, nField053UnitUID, nField053FormatUID, nField054, nField054UnitUID, nField054FormatUID, nField055, nField055UnitUID, nField055FormatUID, nField056, nField056UnitUID, nField056FormatUID, nField057, nField057UnitUID, nField057FormatUID, nField058, nField058UnitUID, nField058FormatUID, nField059, nField059UnitUID, nField059FormatUID, nField060, nField060UnitUID, nField060FormatUID, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (IFNULL(nPointExNumericUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nPointUID, '00000000-0000-0000-0000-000000000000'), nField001, nField001UnitUID, nField001FormatUID, nField002, nField002UnitUID, nField002FormatUID, nField003, nField003UnitUID, nField003FormatUID, nField004, nField004UnitUID, nField004FormatUID, nField005, nField005UnitUID, nField005FormatUID, nField006, nField006UnitUID, nField006FormatUID, nField007, nField007UnitUID, nField007FormatUID, nField008, nField008UnitUID, nField008FormatUID, nField009, nField009UnitUID, nField009FormatUID, nField010, nField010UnitUID, nField010FormatUID, nField011, nField011UnitUID, nField011FormatUID, nField012, nField012UnitUID, nField012FormatUID, nField013, nField013UnitUID, nField013FormatUID, nField014, nField014UnitUID, nField014FormatUID, nField015, nField015UnitUID, nField015FormatUID, nField016, nField016UnitUID, nField016FormatUID, nField017, nField017UnitUID, nField017FormatUID, nField018, nField018UnitUID, nField018FormatUID, nField019, nField019UnitUID, nField019FormatUID, nField020, nField020UnitUID, nField020FormatUID, nField021, nField021UnitUID, nField021FormatUID, nField022, nField022UnitUID, nField022FormatUID, nField023, nField023UnitUID, nField023FormatUID, nField024, nField024UnitUID, nField024FormatUID, nField025, nField025UnitUID, nField025FormatUID, nField026, nField026UnitUID, nField026FormatUID, nField027, nField027UnitUID, nField027FormatUID, nField028, nField028UnitUID, nField028FormatUID, nField029, nField029UnitUID, nField029FormatUID, nField030, nField030UnitUID, nField030FormatUID, nField031, nField031UnitUID, nField031FormatUID, nField032, nField032UnitUID, nField032FormatUID, nField033, nField033UnitUID, nField033FormatUID, nField034, nField034UnitUID, nField034FormatUID, nField035, nField035UnitUID, nField035FormatUID, nField036, nField036UnitUID, nField036FormatUID, nField037, nField037UnitUID, nField037FormatUID, nField038, nField038UnitUID, nField038FormatUID, nField039, nField039UnitUID, nField039FormatUID, nField040, nField040UnitUID, nField040FormatUID, nField041, nField041UnitUID, nField041FormatUID, nField042, nField042UnitUID, nField042FormatUID, nField043, nField043UnitUID, nField043FormatUID, nField044, nField044UnitUID, nField044FormatUID, nField045, nField045UnitUID, nField045FormatUID, nField046, nField046UnitUID, nField046FormatUID, nField047, nField047UnitUID, nField047FormatUID, nField048, nField048UnitUID, nField048FormatUID, nField049, nField049UnitUID, nField049FormatUID, nField050, nField050UnitUID, nField050FormatUID, nField051, nField051UnitUID, nField051FormatUID, nField052, nField052UnitUID, nField052FormatUID, nField053, nField053UnitUID, nField053FormatUID, nField054, nField054UnitUID, nField054FormatUID, nField055, nField055UnitUID, nField055FormatUID, nField056, nField056UnitUID, nField056FormatUID, nField057, nField057UnitUID, nField057FormatUID, nField058, nField058UnitUID, nField058FormatUID, nField059, nField059UnitUID, nField059FormatUID, nField060, nField060UnitUID, nField060FormatUID, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO PointExNumerics (nPointExNumericUID, nPointUID, nField001, nField001UnitUID, nField001FormatUID, nField002, nField002UnitUID, nField002FormatUID, nField003, nField003UnitUID, nField003FormatUID, nField004, nField004UnitUID, nField004FormatUID, nField005, nField005UnitUID, nField005FormatUID, nField006, nField006UnitUID, nField006FormatUID, nField007, nField007UnitUID, nField007FormatUID, nField008, nField008UnitUID, nField008FormatUID, nField009, nField009UnitUID, nField009FormatUID, nField010, nField010UnitUID, nField010FormatUID, nField011, nField011UnitUID, nField011FormatUID, nField012, nField012UnitUID, nField012FormatUID, nField013, nField013UnitUID, nField013FormatUID, nField014, nField014UnitUID, nField014FormatUID, nField015, nField015UnitUID, nField015FormatUID, nField016, nField016UnitUID, nField016FormatUID, nField017, nField017UnitUID, nField017FormatUID, nField018, nField018UnitUID, nField018FormatUID, nField019, nField019UnitUID, nField019FormatUID, nField020, nField020UnitUID, nField020FormatUID, nField021, nField021UnitUID, nField021FormatUID, nField022, nField022UnitUID, nField022FormatUID, nField023, nField023UnitUID, nField023FormatUID, nField024, nField024UnitUID, nField024FormatUID, nField025, nField025UnitUID, nField025FormatUID, nField026, nField026UnitUID, nField026FormatUID, nField027, nField027UnitUID, nField027FormatUID, nField028, nField028UnitUID, nField028FormatUID, nField029, nField029UnitUID, nField029FormatUID, nField030, nField030UnitUID, nField030FormatUID, nField031, nField031UnitUID, nField031FormatUID, nField032, nField032UnitUID, nField032FormatUID, nField033, nField033UnitUID, nField033FormatUID, nField034, nField034UnitUID, nField034FormatUID, nField035, nField035UnitUID, nField035FormatUID, nField036, nField036UnitUID, nField036FormatUID, nField037, nField037UnitUID, nField037FormatUID, nField038, nField038UnitUID, nField038FormatUID, nField039, nField039UnitUID, nField039FormatUID, nField040, nField040UnitUID, nField040FormatUID, nField041, nField041UnitUID, nField041FormatUID, nField042, nField042UnitUID, nField042FormatUID, nField043, nField043UnitUID, nField043FormatUID, nField044, nField044UnitUID, nField044FormatUID, nField045, nField045UnitUID, nField045FormatUID, nField046, nField046UnitUID, nField046FormatUID, nField047, nField047UnitUID, nField047FormatUID, nField048, nField048UnitUID, nField048FormatUID, nField049, nField049UnitUID, nField049FormatUID, nField050, nField050UnitUID, nField050FormatUID, nField051, nField051UnitUID, nField051FormatUID, nField052, nField052UnitUID, nField052FormatUID, nField053, nField053UnitUID, nField053FormatUID, nField054, nField054UnitUID, nField054FormatUID, nField055, nField055UnitUID, nField055FormatUID, nField056, nField056UnitUID, nField056FormatUID, nField057, nField057UnitUID, nField057FormatUID, nField058, nField058UnitUID, nField058FormatUID, nField059, nField059UnitUID, nField059FormatUID, nField060, nField060UnitUID, nField060FormatUID, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (IFNULL(nPointExNumericUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nPointUID, '00000000-0000-0000-0000-000000000000'), nField001, nField001UnitUID, nField001FormatUID, nField002, nField002UnitUID, nField002FormatUID, nField003, nField003UnitUID, nField003FormatUID, nField004, nField004UnitUID, nField004FormatUID, nField005, nField005UnitUID, nField005FormatUID, nField006, nField006UnitUID, nField006FormatUID, nField007, nField007UnitUID, nField007FormatUID, nField008, nField008UnitUID, nField008FormatUID, nField009, nField009UnitUID, nField009FormatUID, nField010, nField010UnitUID, nField010FormatUID, nField011, nField011UnitUID, nField011FormatUID, nField012, nField012UnitUID, nField012FormatUID, nField013, nField013UnitUID, nField013FormatUID, nField014, nField014UnitUID, nField014FormatUID, nField015, nField015UnitUID, nField015FormatUID, nField016, nField016UnitUID, nField016FormatUID, nField017, nField017UnitUID, nField017FormatUID, nField018, nField018UnitUID, nField018FormatUID, nField019, nField019UnitUID, nField019FormatUID, nField020, nField020UnitUID, nField020FormatUID, nField021, nField021UnitUID, nField021FormatUID, nField022, nField022UnitUID, nField022FormatUID, nField023, nField023UnitUID, nField023FormatUID, nField024, nField024UnitUID, nField024FormatUID, nField025, nField025UnitUID, nField025FormatUID, nField026, nField026UnitUID, nField026FormatUID, nField027, nField027UnitUID, nField027FormatUID, nField028, nField028UnitUID, nField028FormatUID, nField029, nField029UnitUID, nField029FormatUID, nField030, nField030UnitUID, nField030FormatUID, nField031, nField031UnitUID, nField031FormatUID, nField032, nField032UnitUID, nField032FormatUID, nField033, nField033UnitUID, nField033FormatUID, nField034, nField034UnitUID, nField034FormatUID, nField035, nField035UnitUID, nField035FormatUID, nField036, nField036UnitUID, nField036FormatUID, nField037, nField037UnitUID, nField037FormatUID, nField038, nField038UnitUID, nField038FormatUID, nField039, nField039UnitUID, nField039FormatUID, nField040, nField040UnitUID, nField040FormatUID, nField041, nField041UnitUID, nField041FormatUID, nField042, nField042UnitUID, nField042FormatUID, nField043, nField043UnitUID, nField043FormatUID, nField044, nField044UnitUID, nField044FormatUID, nField045, nField045UnitUID, nField045FormatUID, nField046, nField046UnitUID, nField046FormatUID, nField047, nField047UnitUID, nField047FormatUID, nField048, nField048UnitUID, nField048FormatUID, nField049, nField049UnitUID, nField049FormatUID, nField050, nField050UnitUID, nField050FormatUID, nField051, nField051UnitUID, nField051FormatUID, nField052, nField052UnitUID, nField052FormatUID, nField053, nField053UnitUID, nField053FormatUID, nField054, nField054UnitUID, nField054FormatUID, nField055, nField055UnitUID, nField055FormatUID, nField056, nField056UnitUID, nField056FormatUID, nField057, nField057UnitUID, nField057FormatUID, nField058, nField058UnitUID, nField058FormatUID, nField059, nField059UnitUID, nField059FormatUID, nField060, nField060UnitUID, nField060FormatUID, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 DELIMITER ;
