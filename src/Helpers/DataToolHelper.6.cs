@@ -3,13 +3,11 @@ using MetTeamShared;
 using Microsoft.Data.SqlClient;
 using Microsoft.VisualBasic.ApplicationServices;
 using bravator.Models;
-using bravator.Security;
 using System;
 using System.Linq;
 using System.Text;
 using System.Web;
 using System.Web.Routing;
-using static bravator.Helpers.DataToolHelper.ModifyStatuses;
 
 namespace bravator.Helpers
 {
