@@ -12,7 +12,6 @@ using System.Web;
 using System.Data.Linq;
 using GuidHelper;
 using System.Text;
-using MetTeamShared;
 
 namespace bravator.Controllers
 {

@@ -8,7 +8,6 @@ using System.Data.Linq.Mapping;
 using Fluke.Calibration.Logger;
 using System.Web;
 using System.Data.Linq;
-using MetTeamShared;
 
 namespace bravator.Controllers
 {

@@ -9,7 +9,6 @@ using System.Web;
 using System.Web.Mvc;
 using System.ComponentModel;
 using Fluke.Calibration.Logger;
-using MetTeamShared.Models;
 using bravator.Controllers;
 using bravator.Helpers;
 using bravator.Json;

@@ -8,7 +8,6 @@ using System.IO;
 using System.Data;
 using bravator.Helpers;
 using bravator.Models;
-using MetTeamShared;
 using System.Text.RegularExpressions;
 using bravator.Json;
 using Microsoft.Data.SqlClient;

@@ -8,7 +8,6 @@ using System.Text;
 using System.Web.Mvc;
 using System.Xml.Linq;
 using GuidHelper;
-using MetTeamShared;
 using bravator.Models;
 using bravator.Helpers;
 using bravator.Json;

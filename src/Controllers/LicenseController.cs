@@ -12,7 +12,6 @@ using bravator.Helpers;
 using bravator.Models;
 using bravator.Json;
 
-using MetTeamShared;
 using System.Data.Linq.Mapping;
 
 using Newtonsoft.Json;

@@ -6,7 +6,6 @@ using System.Security.Principal;
 using System.Web.Mvc;
 using System.IO.Compression;
 using bravator.Helpers;
-using MetTeamShared.Models;
 using Error = System.Exception;
 using Fluke.Calibration.Logger;
 using GuidHelper;

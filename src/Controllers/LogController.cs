@@ -5,7 +5,6 @@ using System.Web.Mvc;
 
 using Newtonsoft.Json;
 
-using MetTeamShared;
 
 namespace bravator.Controllers
 {

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using METTEMPIITestData;
 using System.Web.UI.WebControls;
 using System.Web.UI;
 using System.Data.Services.Client;

@@ -7,12 +7,10 @@ using System.Web.Mvc;
 using System.IO.Compression;
 using Jurassic.Library;
 using bravator.Helpers;
-using MetTeamShared.Models;
 using Error = System.Exception;
 using Fluke.Calibration.Logger;
 using GuidHelper;
 using Type = bravator.Models.Type;
-using METTEMPIITestData;
 
 namespace bravator.Controllers
 {

@@ -9,7 +9,6 @@ using Newtonsoft.Json;
 using System.Threading;
 using bravator.Localization;
 using CrystalDecisions.Shared;
-using MetTeamShared;
 using System.Web;
 using Fluke.Calibration.Logger;
 

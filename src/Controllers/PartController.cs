@@ -18,7 +18,6 @@ namespace bravator.Controllers
     using bravator.Helpers;
     using bravator.Models;
     using bravator.Json;
-    using MetTeamShared;
     using Fluke.Calibration.Logger;
 
     [Table(Name = "Parts")]

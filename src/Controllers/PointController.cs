@@ -14,7 +14,6 @@ namespace bravator.Controllers
     using bravator.Helpers;
     using bravator.Models;
     using bravator.Json;
-    using MetTeamShared;
     using Fluke.Calibration.Logger;
 
 

@@ -3,7 +3,6 @@ using Ionic.Zip;
 using bravator.Helpers;
 using bravator.Json;
 using bravator.Models;
-using MetTeamShared;
 using System;
 using System.Collections.Generic;
 using System.IO;

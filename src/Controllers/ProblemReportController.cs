@@ -8,7 +8,6 @@ using System.Web.Mvc;
 using bravator.Models;
 using bravator.Json;
 using bravator.Helpers;
-using MetTeamShared;
 using System.Web.Security;
 
 namespace bravator.Controllers

@@ -4,7 +4,6 @@ using System.Text;
 using System.Threading;
 using System.Collections.Generic;
 using System.Web.Mvc;
-using MetTeamShared;
 using bravator.Models;
 using bravator.Helpers;
 using bravator.Localization;

@@ -6,7 +6,6 @@ using System.Web;
 using System.Web.Mvc;
 using CrystalDecisions.Shared;
 using bravator.Helpers;
-using MetTeamShared;
 using System.Text;
 using System.Linq;
 using System.Data.Linq;

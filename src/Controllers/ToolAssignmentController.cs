@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using System.Web;
 using System.Web.Mvc;
-using MetTeamShared;
 using bravator.Helpers;
 using bravator.Json;
 using bravator.Models;

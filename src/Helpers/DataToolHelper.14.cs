@@ -2,7 +2,6 @@ using System;
 using bravator.Models;
 using System.Linq;
 using System.Web.Mvc;
-using MetTeamShared.Models;
 using System.Text;
 using bravator.Controllers;
 using GuidHelper;

@@ -1,5 +1,4 @@
 using Fluke.Calibration.Logger;
-using MetTeamShared;
 using bravator.Models;
 using System;
 using System.Data.Linq.SqlClient;

@@ -12,7 +12,6 @@ using System.Xml.Schema;
 using System.Linq.Expressions;
 using System.Web.Mvc;
 using System.Web.Configuration;
-using METTEMPIITestData;
 using COMPASSTestData;
 using Newtonsoft.Json.Linq;
 using System.Data.Linq;

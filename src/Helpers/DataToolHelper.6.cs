@@ -1,5 +1,4 @@
 using GuidHelper;
-using MetTeamShared;
 using Microsoft.Data.SqlClient;
 using Microsoft.VisualBasic.ApplicationServices;
 using bravator.Models;

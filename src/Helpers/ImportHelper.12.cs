@@ -7,7 +7,6 @@ using Fluke.Calibration.Logger.Core;
 using bravator.Models;
 using Fluke.Calibration.DataTransfer;
 using static Fluke.Calibration.Logger.Core.MetTeamTrace;
-using METTEMPIITestData;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 

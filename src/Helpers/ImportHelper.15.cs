@@ -10,7 +10,6 @@ using Fluke.Calibration.DataTransfer;
 
 using Microsoft.Data.SqlClient;
 
-using METTEMPIITestData;
 
 using GuidHelper;
 

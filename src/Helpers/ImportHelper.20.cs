@@ -7,7 +7,6 @@ using bravator.Localization;
 using System.Text;
 using System.Data.SqlClient;
 using System.DirectoryServices;
-using MetTeamShared;
 using Fluke.Calibration;
 
 namespace bravator.Helpers

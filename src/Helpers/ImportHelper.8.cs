@@ -4,7 +4,6 @@ using System.IO;
 using System.Text;
 using System.Web;
 using Microsoft.Data.SqlClient;
-using MetTeamShared.Models;
 using bravator.Helpers;
 using bravator.Models;
 using File = bravator.Models.File;

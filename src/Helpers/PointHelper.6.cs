@@ -1,7 +1,6 @@
 using System;
 using Fluke.Calibration.DataTransfer;
 using Fluke.Calibration.Logger;
-using MetTeamShared;
 using Microsoft.Data.SqlClient;
 
 namespace bravator.Helpers

@@ -1,6 +1,5 @@
 using Fluke.Calibration.DataTransfer;
 using Fluke.Calibration.Logger;
-using MetTeamShared;
 using bravator.Models;
 using System;
 using System.Collections.Generic;

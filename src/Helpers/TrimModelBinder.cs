@@ -3,7 +3,6 @@ using System.Globalization;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using MetTeamShared;
 using bravator.Localization;
 
 namespace bravator.Helpers

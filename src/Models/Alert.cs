@@ -14,7 +14,6 @@ using System.Security.Cryptography;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.Script.Serialization;
-using MetTeamShared;
 
 namespace bravator.Models
 {

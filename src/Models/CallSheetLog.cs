@@ -9,7 +9,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using Newtonsoft.Json;
 using bravator.Helpers;
-using MetTeamShared.Models;
 using System.Web.Script.Serialization;
 
 namespace bravator.Models

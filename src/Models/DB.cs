@@ -9,7 +9,6 @@ using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using System.Xml.Serialization;
 using System.Web.Script.Serialization;
-using MetTeamShared;
 using bravator.Helpers;
 using System.Data.Services.Common;
 using Newtonsoft.Json;

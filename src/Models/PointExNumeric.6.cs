@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using MetTeamShared.Models;
 using System.Data.Linq;
 using System.Data.Linq.Mapping;
 using System.Data.Services.Common;

@@ -1,6 +1,5 @@
 using System;
 using System.Web;
-using MetTeamShared.Models;
 using Type = bravator.Models.Type;
 
 namespace bravator.Models

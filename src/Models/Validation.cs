@@ -6,7 +6,6 @@ namespace bravator.Models
     using System.Data.Linq;
     using System.Data.Linq.Mapping;
     using Newtonsoft.Json;
-    using MetTeamShared;
     using System.Collections.Generic;
     using System.Data.Services.Common;
   using System.Linq;
