@@ -97,21 +97,46 @@ namespace bravator.Models
                 return Delete(db);
         }
 
+        private bool validating;
+
         /// <summary>
-        /// Checks the validation attributes (those of the registered metadata class too) and adds an
-        /// error for each failing field that has none yet.
+        /// From outside, runs the model's Validate(db, ...) on a context of its own; called again
+        /// from inside that (the "base validation"), checks the validation attributes.
         /// </summary>
         public void Validate(ModelStateDictionary state, IValueProvider formData = null)
+        {
+            if (validating)
+            {
+                ValidateFields(state);
+                return;
+            }
+            validating = true;
+            try
+            {
+                using (var db = new CymeToDataContext())
+                    Validate(db, state, formData);
+            }
+            finally
+            {
+                validating = false;
+            }
+        }
+
+        public virtual void Validate(CymeToDataContext db, ModelStateDictionary state, IValueProvider formData = null)
+        {
+            ValidateFields(state);
+        }
+
+        /// <summary>
+        /// Adds an error for each field that fails a validation attribute (those of the registered
+        /// metadata class too) and has none yet.
+        /// </summary>
+        void ValidateFields(ModelStateDictionary state)
         {
             foreach (PropertyDescriptor p in TypeDescriptor.GetProperties(this))
                 foreach (var a in p.Attributes.OfType<ValidationAttribute>())
                     if (state.IsValidField(p.Name) && !a.IsValid(p.GetValue(this)))
                         state.AddModelError(p.Name, a.FormatErrorMessage(p.DisplayName));
-        }
-
-        public virtual void Validate(CymeToDataContext db, ModelStateDictionary state, IValueProvider formData = null)
-        {
-            Validate(state, formData);
         }
 
         public string ToFullJSON()
