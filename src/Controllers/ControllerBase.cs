@@ -16,7 +16,6 @@ using bravator.Json;
 using bravator.Localization;
 using bravator.Models;
 using GuidHelper;
-using MetTeamShared.Controllers;
 using Newtonsoft.Json;
 
 namespace bravator.Controllers

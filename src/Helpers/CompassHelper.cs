@@ -5,13 +5,13 @@ using System.Linq;
 using System.Web;
 using Microsoft.VisualBasic;
 using bravator.Models;
-using L = MetTeam.Localization.Localizer;
+using L = bravator.Helpers.L;
 
 #endregion
 
 namespace bravator.Helpers
 {
-    using MetTeam = Selmetra.Calibration.MigrationFunctions.MetTeam;
+    using MetTeam = Fluke.Calibration.MigrationFunctions.MetTeam;
 
     public class CompassHelper
     {

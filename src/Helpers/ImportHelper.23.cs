@@ -1,9 +1,8 @@
-using Selmetra.Calibration.MigrationFunctions;
+using Fluke.Calibration.MigrationFunctions;
 using System.Text;
 using System;
 using System.Linq;
 using bravator.Models;
-using MetObject;
 
 namespace bravator.Helpers
 {
