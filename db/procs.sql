@@ -449,7 +449,7 @@ RETURN NULL$$
 CREATE PROCEDURE spl_Types_UPDATE(IN nTypeUID CHAR(36), IN nCategoryUID CHAR(36), IN nSubCategoryUID CHAR(36), IN nImageUID CHAR(36), IN nManufacturerUID CHAR(36), IN nItemCost DECIMAL(18,2), IN nReplacementCost DECIMAL(18,2), IN cModelNumber VARCHAR(50), IN cDescription VARCHAR(100), IN cPartNumber VARCHAR(50), IN cStockNumber VARCHAR(50), IN cAuthority VARCHAR(50), IN cClass VARCHAR(50), IN cFamily VARCHAR(50), IN cWeight VARCHAR(50), IN cWeightUOM VARCHAR(50), IN cDimension VARCHAR(50), IN cArea VARCHAR(50), IN mAccuracy LONGTEXT, IN mUncertaintyNotes LONGTEXT, IN mReceivingNotes LONGTEXT, IN mNotes LONGTEXT, IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nUpdateFacilityUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-UPDATE Types t SET t.nCategoryUID = nCategoryUID, t.nSubCategoryUID = nSubCategoryUID, t.nImageUID = nImageUID, t.nManufacturerUID = nManufacturerUID, t.nItemCost = nItemCost, t.nReplacementCost = nReplacementCost, t.cModelNumber = cModelNumber, t.cDescription = cDescription, t.cPartNumber = cPartNumber, t.cStockNumber = cStockNumber, t.cAuthority = cAuthority, t.cClass = cClass, t.cFamily = cFamily, t.cWeight = cWeight, t.cWeightUOM = cWeightUOM, t.cDimension = cDimension, t.cArea = cArea, t.mAccuracy = mAccuracy, t.mUncertaintyNotes = mUncertaintyNotes, t.mReceivingNotes = mReceivingNotes, t.mNotes = mNotes, t.lActive = lActive, t.lDeleted = lDeleted, t.lApproved = lApproved, t.lAdded = lAdded, t.nUpdateFacilityUID = nUpdateFacilityUID, t.nUpdateUserUID = nUpdateUserUID, t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nTypeUID = nTypeUID;
+UPDATE Types t SET t.nCategoryUID = nCategoryUID, t.nSubCategoryUID = nSubCategoryUID, t.nImageUID = nImageUID, t.nManufacturerUID = nManufacturerUID, t.nItemCost = nItemCost, t.nReplacementCost = nReplacementCost, t.cModelNumber = cModelNumber, t.cDescription = cDescription, t.cPartNumber = cPartNumber, t.cStockNumber = cStockNumber, t.cAuthority = cAuthority, t.cClass = cClass, t.cFamily = cFamily, t.cWeight = cWeight, t.cWeightUOM = cWeightUOM, t.cDimension = cDimension, t.cArea = cArea, t.mAccuracy = mAccuracy, t.mUncertaintyNotes = mUncertaintyNotes, t.mReceivingNotes = mReceivingNotes, t.mNotes = mNotes, t.lActive = IFNULL(lActive, t.lActive), t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nTypeUID = nTypeUID;
 END$$
 CREATE PROCEDURE spl_Imports_DELETE(IN nImportUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nUpdateFacilityUID CHAR(36), INOUT retMsg TINYINT UNSIGNED, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -757,7 +757,7 @@ CREATE PROCEDURE spl_EstimateItems_INSERT(IN nEstimateUID CHAR(36), IN nTypeUID 
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nEstimateItemUID = UUID();
-INSERT INTO EstimateItems (nEstimateItemUID, nEstimateUID, nTypeUID, nTypeProcedureDefaultUID, nProcedureUID, nContractUID, nPartUID, cReference, cDescription, nCost, nTotal, nQuantity, mNotes, lEstISOCert, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nEstimateItemUID, nEstimateUID, nTypeUID, nTypeProcedureDefaultUID, nProcedureUID, nContractUID, nPartUID, cReference, cDescription, nCost, nTotal, nQuantity, mNotes, lEstISOCert, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO EstimateItems (nEstimateItemUID, nEstimateUID, nTypeUID, nTypeProcedureDefaultUID, nProcedureUID, nContractUID, nPartUID, cReference, cDescription, nCost, nTotal, nQuantity, mNotes, lEstISOCert, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nEstimateItemUID, IFNULL(nEstimateUID, '00000000-0000-0000-0000-000000000000'), nTypeUID, nTypeProcedureDefaultUID, nProcedureUID, nContractUID, nPartUID, cReference, cDescription, nCost, nTotal, nQuantity, mNotes, IFNULL(lEstISOCert, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_EstimateItems_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -772,14 +772,14 @@ END$$
 CREATE PROCEDURE spl_EstimateItems_UPDATE(IN nEstimateItemUID CHAR(36), IN nEstimateUID CHAR(36), IN nTypeUID CHAR(36), IN nTypeProcedureDefaultUID CHAR(36), IN nProcedureUID CHAR(36), IN nContractUID CHAR(36), IN nPartUID CHAR(36), IN cReference VARCHAR(50), IN cDescription VARCHAR(100), IN nCost DECIMAL(18,2), IN nTotal DECIMAL(18,2), IN nQuantity DECIMAL(18,2), IN mNotes VARCHAR(1000), IN lEstISOCert INT, IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nUpdateFacilityUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-UPDATE EstimateItems t SET t.nEstimateUID = nEstimateUID, t.nTypeUID = nTypeUID, t.nTypeProcedureDefaultUID = nTypeProcedureDefaultUID, t.nProcedureUID = nProcedureUID, t.nContractUID = nContractUID, t.nPartUID = nPartUID, t.cReference = cReference, t.cDescription = cDescription, t.nCost = nCost, t.nTotal = nTotal, t.nQuantity = nQuantity, t.mNotes = mNotes, t.lEstISOCert = lEstISOCert, t.lActive = lActive, t.lDeleted = lDeleted, t.lApproved = lApproved, t.lAdded = lAdded, t.nUpdateFacilityUID = nUpdateFacilityUID, t.nUpdateUserUID = nUpdateUserUID, t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nEstimateItemUID = nEstimateItemUID;
+UPDATE EstimateItems t SET t.nEstimateUID = IFNULL(nEstimateUID, t.nEstimateUID), t.nTypeUID = nTypeUID, t.nTypeProcedureDefaultUID = nTypeProcedureDefaultUID, t.nProcedureUID = nProcedureUID, t.nContractUID = nContractUID, t.nPartUID = nPartUID, t.cReference = cReference, t.cDescription = cDescription, t.nCost = nCost, t.nTotal = nTotal, t.nQuantity = nQuantity, t.mNotes = mNotes, t.lEstISOCert = IFNULL(lEstISOCert, t.lEstISOCert), t.lActive = IFNULL(lActive, t.lActive), t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nEstimateItemUID = nEstimateItemUID;
 END$$
 CREATE PROCEDURE spl_Estimates_DELETE(IN nEstimateUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nUpdateFacilityUID CHAR(36), INOUT retMsg TINYINT UNSIGNED, OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM Estimates t WHERE t.nEstimateUID = nEstimateUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE Estimates t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nEstimateUID = nEstimateUID;
+  UPDATE Estimates t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nEstimateUID = nEstimateUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -787,7 +787,7 @@ CREATE PROCEDURE spl_Estimates_INSERT(IN nFacilityUID CHAR(36), IN nEstimatorUID
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nEstimateUID = UUID();
-INSERT INTO Estimates (nEstimateUID, nFacilityUID, nEstimatorUID, nJobNumberUID, nLabAcceptedByUID, nCallSheetUID, nContactUID, cEstimateNumber, cAcceptedBy, cEstimateStatus, cAccountType, nCustomerDiscount, nTotal, nEstDeliveryDays, lAccepted, lLabAccepted, tExpirationDate, tEstimateDate, tStartDate, tEndDate, tAcceptedDate, tLabAcceptedDate, mLabNotes, mCustomerNotes, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nEstimateUID, nFacilityUID, nEstimatorUID, nJobNumberUID, nLabAcceptedByUID, nCallSheetUID, nContactUID, cEstimateNumber, cAcceptedBy, cEstimateStatus, cAccountType, nCustomerDiscount, nTotal, nEstDeliveryDays, lAccepted, lLabAccepted, tExpirationDate, tEstimateDate, tStartDate, tEndDate, tAcceptedDate, tLabAcceptedDate, mLabNotes, mCustomerNotes, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO Estimates (nEstimateUID, nFacilityUID, nEstimatorUID, nJobNumberUID, nLabAcceptedByUID, nCallSheetUID, nContactUID, cEstimateNumber, cAcceptedBy, cEstimateStatus, cAccountType, nCustomerDiscount, nTotal, nEstDeliveryDays, lAccepted, lLabAccepted, tExpirationDate, tEstimateDate, tStartDate, tEndDate, tAcceptedDate, tLabAcceptedDate, mLabNotes, mCustomerNotes, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nEstimateUID, IFNULL(nFacilityUID, '00000000-0000-0000-0000-000000000000'), nEstimatorUID, nJobNumberUID, nLabAcceptedByUID, nCallSheetUID, nContactUID, cEstimateNumber, cAcceptedBy, cEstimateStatus, cAccountType, nCustomerDiscount, nTotal, nEstDeliveryDays, IFNULL(lAccepted, 0), IFNULL(lLabAccepted, 0), tExpirationDate, tEstimateDate, tStartDate, tEndDate, tAcceptedDate, tLabAcceptedDate, mLabNotes, mCustomerNotes, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_Estimates_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -802,14 +802,14 @@ END$$
 CREATE PROCEDURE spl_Estimates_UPDATE(IN nEstimateUID CHAR(36), IN nFacilityUID CHAR(36), IN nEstimatorUID CHAR(36), IN nJobNumberUID CHAR(36), IN nLabAcceptedByUID CHAR(36), IN nCallSheetUID CHAR(36), IN nContactUID CHAR(36), IN cEstimateNumber VARCHAR(50), IN cAcceptedBy VARCHAR(50), IN cEstimateStatus VARCHAR(50), IN cAccountType VARCHAR(50), IN nCustomerDiscount DECIMAL(18,4), IN nTotal DECIMAL(18,2), IN nEstDeliveryDays INT, IN lAccepted INT, IN lLabAccepted INT, IN tExpirationDate DATETIME(3), IN tEstimateDate DATETIME(3), IN tStartDate DATETIME(3), IN tEndDate DATETIME(3), IN tAcceptedDate DATETIME(3), IN tLabAcceptedDate DATETIME(3), IN mLabNotes LONGTEXT, IN mCustomerNotes LONGTEXT, IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nUpdateFacilityUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-UPDATE Estimates t SET t.nFacilityUID = nFacilityUID, t.nEstimatorUID = nEstimatorUID, t.nJobNumberUID = nJobNumberUID, t.nLabAcceptedByUID = nLabAcceptedByUID, t.nCallSheetUID = nCallSheetUID, t.nContactUID = nContactUID, t.cEstimateNumber = cEstimateNumber, t.cAcceptedBy = cAcceptedBy, t.cEstimateStatus = cEstimateStatus, t.cAccountType = cAccountType, t.nCustomerDiscount = nCustomerDiscount, t.nTotal = nTotal, t.nEstDeliveryDays = nEstDeliveryDays, t.lAccepted = lAccepted, t.lLabAccepted = lLabAccepted, t.tExpirationDate = tExpirationDate, t.tEstimateDate = tEstimateDate, t.tStartDate = tStartDate, t.tEndDate = tEndDate, t.tAcceptedDate = tAcceptedDate, t.tLabAcceptedDate = tLabAcceptedDate, t.mLabNotes = mLabNotes, t.mCustomerNotes = mCustomerNotes, t.lActive = lActive, t.lDeleted = lDeleted, t.lApproved = lApproved, t.lAdded = lAdded, t.nUpdateFacilityUID = nUpdateFacilityUID, t.nUpdateUserUID = nUpdateUserUID, t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nEstimateUID = nEstimateUID;
+UPDATE Estimates t SET t.nFacilityUID = IFNULL(nFacilityUID, t.nFacilityUID), t.nEstimatorUID = nEstimatorUID, t.nJobNumberUID = nJobNumberUID, t.nLabAcceptedByUID = nLabAcceptedByUID, t.nCallSheetUID = nCallSheetUID, t.nContactUID = nContactUID, t.cEstimateNumber = cEstimateNumber, t.cAcceptedBy = cAcceptedBy, t.cEstimateStatus = cEstimateStatus, t.cAccountType = cAccountType, t.nCustomerDiscount = nCustomerDiscount, t.nTotal = nTotal, t.nEstDeliveryDays = nEstDeliveryDays, t.lAccepted = IFNULL(lAccepted, t.lAccepted), t.lLabAccepted = IFNULL(lLabAccepted, t.lLabAccepted), t.tExpirationDate = tExpirationDate, t.tEstimateDate = tEstimateDate, t.tStartDate = tStartDate, t.tEndDate = tEndDate, t.tAcceptedDate = tAcceptedDate, t.tLabAcceptedDate = tLabAcceptedDate, t.mLabNotes = mLabNotes, t.mCustomerNotes = mCustomerNotes, t.lActive = IFNULL(lActive, t.lActive), t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nEstimateUID = nEstimateUID;
 END$$
 CREATE PROCEDURE spl_ExDef_DELETE(IN nExDefUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nUpdateFacilityUID CHAR(36), INOUT retMsg TINYINT UNSIGNED, OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM ExDef t WHERE t.nExDefUID = nExDefUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE ExDef t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nExDefUID = nExDefUID;
+  UPDATE ExDef t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nExDefUID = nExDefUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -817,7 +817,7 @@ CREATE PROCEDURE spl_ExDef_INSERT(IN cExType VARCHAR(50), IN cExName VARCHAR(50)
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nExDefUID = UUID();
-INSERT INTO ExDef (nExDefUID, cExType, cExName, cDisplayName, cMode, cDataType, nDataType, nOrder, lVisible, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nExDefUID, cExType, cExName, cDisplayName, cMode, cDataType, nDataType, nOrder, lVisible, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO ExDef (nExDefUID, cExType, cExName, cDisplayName, cMode, cDataType, nDataType, nOrder, lVisible, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nExDefUID, cExType, cExName, cDisplayName, cMode, cDataType, nDataType, nOrder, IFNULL(lVisible, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_ExDef_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -832,7 +832,7 @@ END$$
 CREATE PROCEDURE spl_ExDef_UPDATE(IN nExDefUID CHAR(36), IN cExType VARCHAR(50), IN cExName VARCHAR(50), IN cDisplayName VARCHAR(50), IN cMode VARCHAR(50), IN cDataType VARCHAR(50), IN nDataType INT, IN nOrder INT, IN lVisible INT, IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nUpdateFacilityUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-UPDATE ExDef t SET t.cExType = cExType, t.cExName = cExName, t.cDisplayName = cDisplayName, t.cMode = cMode, t.cDataType = cDataType, t.nDataType = nDataType, t.nOrder = nOrder, t.lVisible = lVisible, t.lActive = lActive, t.lDeleted = lDeleted, t.lApproved = lApproved, t.lAdded = lAdded, t.nUpdateFacilityUID = nUpdateFacilityUID, t.nUpdateUserUID = nUpdateUserUID, t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nExDefUID = nExDefUID;
+UPDATE ExDef t SET t.cExType = cExType, t.cExName = cExName, t.cDisplayName = cDisplayName, t.cMode = cMode, t.cDataType = cDataType, t.nDataType = nDataType, t.nOrder = nOrder, t.lVisible = IFNULL(lVisible, t.lVisible), t.lActive = IFNULL(lActive, t.lActive), t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nExDefUID = nExDefUID;
 END$$
 CREATE PROCEDURE spl_Labor_INSERT(IN nCallSheetUID CHAR(36), IN nUserUID CHAR(36), IN nJobNumberUID CHAR(36), IN nCost DECIMAL(18,2), IN nRate DECIMAL(18,2), IN nCategoryUID CHAR(36), IN nSubCategoryUID CHAR(36), IN cLaborAccount VARCHAR(50), IN nDuration DECIMAL(18,2), IN tStartTime DATETIME(3), IN tEndTime DATETIME(3), IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nAddFacilityUID CHAR(36), IN nAddUserUID CHAR(36), IN nImportUID CHAR(36), INOUT nLaborUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
@@ -950,7 +950,7 @@ CREATE PROCEDURE spl_ProblemReports_INSERT(IN nProcedureUID CHAR(36), IN nTypePr
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nProblemReportsUID = UUID();
-INSERT INTO ProblemReports (nProblemReportsUID, nProcedureUID, nTypeProcedureDefaultUID, nTypeUID, nSubmittedByUID, nApprovedByUID, nFacilityUID, nWorkingFacilityUID, nCallSheetUID, cAuthority, cProblemNumber, cReferenceNumber, cEngineer, cArea, cCategory, cProblemType, cStatus, tStatusDate, tIssueDate, tSubmittedDate, tResolvedDate, tClosedDate, mProblem, mLocalResponse, mTechnicalResponse, lSubmitted, lActive, lDeleted, lApproved, lAdded, lLocked, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nProblemReportsUID, nProcedureUID, nTypeProcedureDefaultUID, nTypeUID, nSubmittedByUID, nApprovedByUID, nFacilityUID, nWorkingFacilityUID, nCallSheetUID, cAuthority, cProblemNumber, cReferenceNumber, cEngineer, cArea, cCategory, cProblemType, cStatus, tStatusDate, tIssueDate, tSubmittedDate, tResolvedDate, tClosedDate, mProblem, mLocalResponse, mTechnicalResponse, lSubmitted, lActive, lDeleted, lApproved, lAdded, lLocked, nAddFacilityUID, nAddUserUID, nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO ProblemReports (nProblemReportsUID, nProcedureUID, nTypeProcedureDefaultUID, nTypeUID, nSubmittedByUID, nApprovedByUID, nFacilityUID, nWorkingFacilityUID, nCallSheetUID, cAuthority, cProblemNumber, cReferenceNumber, cEngineer, cArea, cCategory, cProblemType, cStatus, tStatusDate, tIssueDate, tSubmittedDate, tResolvedDate, tClosedDate, mProblem, mLocalResponse, mTechnicalResponse, lSubmitted, lActive, lDeleted, lApproved, lAdded, lLocked, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nProblemReportsUID, nProcedureUID, nTypeProcedureDefaultUID, nTypeUID, nSubmittedByUID, nApprovedByUID, nFacilityUID, nWorkingFacilityUID, nCallSheetUID, cAuthority, cProblemNumber, cReferenceNumber, cEngineer, cArea, cCategory, cProblemType, cStatus, tStatusDate, tIssueDate, tSubmittedDate, tResolvedDate, tClosedDate, mProblem, mLocalResponse, mTechnicalResponse, IFNULL(lSubmitted, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(lLocked, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_ProblemReports_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -1004,7 +1004,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM TypePartsLink t WHERE t.nTypePartLinkUID = nTypePartLinkUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE TypePartsLink t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nTypePartLinkUID = nTypePartLinkUID;
+  UPDATE TypePartsLink t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nTypePartLinkUID = nTypePartLinkUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -1229,7 +1229,7 @@ END$$
 CREATE PROCEDURE InsertPointTolerance(IN nPointToleranceUID CHAR(36), IN nPointUID CHAR(36), IN nToleranceUnitUID CHAR(36), IN nToleranceFormatUID CHAR(36), IN nTolerancePositiveUnitUID CHAR(36), IN nTolerancePositiveFormatUID CHAR(36), IN nToleranceNegativeUnitUID CHAR(36), IN nToleranceNegativeFormatUID CHAR(36), IN nReferenceToleranceUnitUID CHAR(36), IN nReferenceToleranceFormatUID CHAR(36), IN nErrorUnitUID CHAR(36), IN nErrorFormatUID CHAR(36), IN nToleranceErrorUnitUID CHAR(36), IN nToleranceErrorFormatUID CHAR(36), IN nTolerance DOUBLE, IN nTolerancePositive DOUBLE, IN nToleranceNegative DOUBLE, IN cToleranceReference VARCHAR(50), IN nReferenceTolerance DOUBLE, IN nReadingErrorPercent DOUBLE, IN nReadingErrorReferencePercent DOUBLE, IN nFullScaleErrorPercent DOUBLE, IN nFullScaleErrorReferencePercent DOUBLE, IN nSetErrorPercent DOUBLE, IN nSetFullScaleErrorPercent DOUBLE, IN nToleranceErrorPercent DOUBLE, IN nError DOUBLE, IN nToleranceError DOUBLE, IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nAddFacilityUID CHAR(36), IN nAddUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-INSERT INTO PointTolerances (nPointToleranceUID, nPointUID, nToleranceUnitUID, nToleranceFormatUID, nTolerancePositiveUnitUID, nTolerancePositiveFormatUID, nToleranceNegativeUnitUID, nToleranceNegativeFormatUID, nReferenceToleranceUnitUID, nReferenceToleranceFormatUID, nErrorUnitUID, nErrorFormatUID, nToleranceErrorUnitUID, nToleranceErrorFormatUID, nTolerance, nTolerancePositive, nToleranceNegative, cToleranceReference, nReferenceTolerance, nReadingErrorPercent, nReadingErrorReferencePercent, nFullScaleErrorPercent, nFullScaleErrorReferencePercent, nSetErrorPercent, nSetFullScaleErrorPercent, nToleranceErrorPercent, nError, nToleranceError, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (IFNULL(nPointToleranceUID, '00000000-0000-0000-0000-000000000000'), nPointUID, nToleranceUnitUID, nToleranceFormatUID, nTolerancePositiveUnitUID, nTolerancePositiveFormatUID, nToleranceNegativeUnitUID, nToleranceNegativeFormatUID, nReferenceToleranceUnitUID, nReferenceToleranceFormatUID, nErrorUnitUID, nErrorFormatUID, nToleranceErrorUnitUID, nToleranceErrorFormatUID, nTolerance, nTolerancePositive, nToleranceNegative, cToleranceReference, nReferenceTolerance, nReadingErrorPercent, nReadingErrorReferencePercent, nFullScaleErrorPercent, nFullScaleErrorReferencePercent, nSetErrorPercent, nSetFullScaleErrorPercent, nToleranceErrorPercent, nError, nToleranceError, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO PointTolerances (nPointToleranceUID, nPointUID, nToleranceUnitUID, nToleranceFormatUID, nTolerancePositiveUnitUID, nTolerancePositiveFormatUID, nToleranceNegativeUnitUID, nToleranceNegativeFormatUID, nReferenceToleranceUnitUID, nReferenceToleranceFormatUID, nErrorUnitUID, nErrorFormatUID, nToleranceErrorUnitUID, nToleranceErrorFormatUID, nTolerance, nTolerancePositive, nToleranceNegative, cToleranceReference, nReferenceTolerance, nReadingErrorPercent, nReadingErrorReferencePercent, nFullScaleErrorPercent, nFullScaleErrorReferencePercent, nSetErrorPercent, nSetFullScaleErrorPercent, nToleranceErrorPercent, nError, nToleranceError, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (IFNULL(nPointToleranceUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nPointUID, '00000000-0000-0000-0000-000000000000'), nToleranceUnitUID, nToleranceFormatUID, nTolerancePositiveUnitUID, nTolerancePositiveFormatUID, nToleranceNegativeUnitUID, nToleranceNegativeFormatUID, nReferenceToleranceUnitUID, nReferenceToleranceFormatUID, nErrorUnitUID, nErrorFormatUID, nToleranceErrorUnitUID, nToleranceErrorFormatUID, nTolerance, nTolerancePositive, nToleranceNegative, cToleranceReference, nReferenceTolerance, nReadingErrorPercent, nReadingErrorReferencePercent, nFullScaleErrorPercent, nFullScaleErrorReferencePercent, nSetErrorPercent, nSetFullScaleErrorPercent, nToleranceErrorPercent, nError, nToleranceError, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_CallSheetResults_DELETE(IN nCallSheetResultUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nUpdateFacilityUID CHAR(36), INOUT retMsg TINYINT UNSIGNED, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -1544,7 +1544,7 @@ END$$
 CREATE PROCEDURE GetTableIdField(IN tableName VARCHAR(128), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-DO 0;
+SELECT CAST(NULL AS CHAR(128)) AS name FROM DUAL WHERE 1 = 0;
 END$$
 CREATE PROCEDURE spl_NextCount(IN CounterName VARCHAR(50), INOUT RetValue VARCHAR(50), OUT `RETURN_VALUE` INT)
 BEGIN
@@ -1852,7 +1852,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM ImportLogs t WHERE t.nImportLogUID = nImportLogUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE ImportLogs t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nImportLogUID = nImportLogUID;
+  UPDATE ImportLogs t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nImportLogUID = nImportLogUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -1860,7 +1860,7 @@ CREATE PROCEDURE spl_ImportLogs_INSERT(IN nImportUID CHAR(36), IN cLog LONGTEXT,
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nImportLogUID = UUID();
-INSERT INTO ImportLogs (nImportLogUID, nImportUID, cLog, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nImportLogUID, nImportUID, cLog, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO ImportLogs (nImportLogUID, nImportUID, cLog, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nImportLogUID, IFNULL(nImportUID, '00000000-0000-0000-0000-000000000000'), cLog, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_ImportLogs_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -1875,7 +1875,7 @@ END$$
 CREATE PROCEDURE spl_ImportLogs_UPDATE(IN nImportLogUID CHAR(36), IN nImportUID CHAR(36), IN cLog LONGTEXT, IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nUpdateFacilityUID CHAR(36), IN nUpdateUserUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-UPDATE ImportLogs t SET t.nImportUID = nImportUID, t.cLog = cLog, t.lActive = lActive, t.lDeleted = lDeleted, t.lApproved = lApproved, t.lAdded = lAdded, t.nUpdateFacilityUID = nUpdateFacilityUID, t.nUpdateUserUID = nUpdateUserUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nImportLogUID = nImportLogUID;
+UPDATE ImportLogs t SET t.nImportUID = IFNULL(nImportUID, t.nImportUID), t.cLog = cLog, t.lActive = IFNULL(lActive, t.lActive), t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nImportLogUID = nImportLogUID;
 END$$
 CREATE PROCEDURE spl_InvoiceItemDetails_DELETE(IN nInvoiceItemDetailUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nUpdateFacilityUID CHAR(36), INOUT retMsg TINYINT UNSIGNED, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2015,17 +2015,17 @@ END$$
 CREATE PROCEDURE spl_ExDef_GetExtendedDataDefinitions(IN `Type` VARCHAR(128), IN IncludeHidden INT, OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-DO 0;
+SELECT CAST(NULL AS CHAR(36)) AS nExDefUID, CAST(NULL AS CHAR(50)) AS cExType, CAST(NULL AS CHAR(50)) AS cExName, CAST(NULL AS CHAR(50)) AS cDisplayName, CAST(NULL AS CHAR(50)) AS cMode, CAST(NULL AS CHAR(50)) AS cDataType, CAST(NULL AS SIGNED) AS nDataType, CAST(NULL AS SIGNED) AS nOrder, CAST(NULL AS SIGNED) AS lVisible, CAST(NULL AS SIGNED) AS lActive, CAST(NULL AS SIGNED) AS lDeleted, CAST(NULL AS SIGNED) AS lApproved, CAST(NULL AS SIGNED) AS lAdded, CAST(NULL AS CHAR(36)) AS nAddFacilityUID, CAST(NULL AS CHAR(36)) AS nAddUserUID, CAST(NULL AS DATETIME(3)) AS tAddTime, CAST(NULL AS CHAR(36)) AS nUpdateFacilityUID, CAST(NULL AS CHAR(36)) AS nUpdateUserUID, CAST(NULL AS DATETIME(3)) AS tUpdateTime, CAST(NULL AS DATETIME(3)) AS tMobileTime, CAST(NULL AS DATETIME(3)) AS tSystemUpdateTime, CAST(NULL AS CHAR(36)) AS nImportUID FROM DUAL WHERE 1 = 0;
 END$$
 CREATE PROCEDURE spl_Facility_Relationship_List(IN nFacilityUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-DO 0;
+SELECT CAST(NULL AS CHAR(36)) AS nFacilityUID, CAST(NULL AS CHAR(100)) AS cFacilityName FROM DUAL WHERE 1 = 0;
 END$$
 CREATE PROCEDURE spl_Asset_Relationship_List(IN nAssetUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-DO 0;
+SELECT CAST(NULL AS CHAR(36)) AS nAssetUID, CAST(NULL AS CHAR(100)) AS cBarcode FROM DUAL WHERE 1 = 0;
 END$$
 CREATE PROCEDURE spl_Validations_DELETE(IN nValidationUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nUpdateFacilityUID CHAR(36), INOUT retMsg TINYINT UNSIGNED, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2125,7 +2125,7 @@ END$$
 CREATE PROCEDURE spl_Facilities_GetFacilitiesForUser(IN nUserUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-DO 0;
+SELECT CAST(NULL AS CHAR(36)) AS nFacilityUID, CAST(NULL AS CHAR(100)) AS cFacilityName FROM DUAL WHERE 1 = 0;
 END$$
 CREATE PROCEDURE spl_GetComboDataValues(IN `Table` VARCHAR(250), IN `Column` VARCHAR(250), IN FacilityUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2188,7 +2188,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM PointTolerances t WHERE t.nPointToleranceUID = nPointToleranceUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE PointTolerances t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nPointToleranceUID = nPointToleranceUID;
+  UPDATE PointTolerances t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nPointToleranceUID = nPointToleranceUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -2598,13 +2598,13 @@ END$$
 CREATE PROCEDURE GetTableColumnInfo(IN tableName VARCHAR(128), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-DO 0;
+SELECT CAST(NULL AS CHAR(128)) AS `key`, CAST(NULL AS CHAR(128)) AS label, CAST(NULL AS CHAR(128)) AS `type`, CAST(NULL AS SIGNED) AS length, CAST(NULL AS SIGNED) AS prec FROM DUAL WHERE 1 = 0;
 END$$
 CREATE PROCEDURE spl_ManualTemplateRows_INSERT(IN nManualTemplateUID CHAR(36), IN nNominalUnitUID CHAR(36), IN nRefUnitUID CHAR(36), IN cDescription VARCHAR(100), IN cLabel VARCHAR(50), IN cNominal VARCHAR(100), IN cRefNominal VARCHAR(100), IN cStep VARCHAR(20), IN cUncertaintyNotes VARCHAR(500), IN nLowerLimit DOUBLE, IN nOrdinal INT, IN nResolution INT, IN nRowType INT, IN nTur DOUBLE, IN nUncertainty DOUBLE, IN nUpperLimit DOUBLE, IN lUUTIsSource INT, IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nAddFacilityUID CHAR(36), IN nAddUserUID CHAR(36), IN nImportUID CHAR(36), INOUT nManualTemplateRowUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nManualTemplateRowUID = UUID();
-INSERT INTO ManualTemplateRows (nManualTemplateRowUID, nManualTemplateUID, nNominalUnitUID, nRefUnitUID, cDescription, cLabel, cNominal, cRefNominal, cStep, cUncertaintyNotes, nLowerLimit, nOrdinal, nResolution, nRowType, nTur, nUncertainty, nUpperLimit, lUUTIsSource, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nManualTemplateRowUID, nManualTemplateUID, nNominalUnitUID, nRefUnitUID, cDescription, cLabel, cNominal, cRefNominal, cStep, cUncertaintyNotes, nLowerLimit, nOrdinal, nResolution, nRowType, nTur, nUncertainty, nUpperLimit, lUUTIsSource, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO ManualTemplateRows (nManualTemplateRowUID, nManualTemplateUID, nNominalUnitUID, nRefUnitUID, cDescription, cLabel, cNominal, cRefNominal, cStep, cUncertaintyNotes, nLowerLimit, nOrdinal, nResolution, nRowType, nTur, nUncertainty, nUpperLimit, lUUTIsSource, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nManualTemplateRowUID, IFNULL(nManualTemplateUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nNominalUnitUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nRefUnitUID, '00000000-0000-0000-0000-000000000000'), cDescription, cLabel, cNominal, cRefNominal, cStep, cUncertaintyNotes, nLowerLimit, nOrdinal, nResolution, IFNULL(nRowType, 0), nTur, nUncertainty, nUpperLimit, IFNULL(lUUTIsSource, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_ManualTemplateRows_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2619,7 +2619,7 @@ END$$
 CREATE PROCEDURE spl_ManualTemplateRows_UPDATE(IN nManualTemplateRowUID CHAR(36), IN nManualTemplateUID CHAR(36), IN nNominalUnitUID CHAR(36), IN nRefUnitUID CHAR(36), IN cDescription VARCHAR(100), IN cLabel VARCHAR(50), IN cNominal VARCHAR(100), IN cRefNominal VARCHAR(100), IN cStep VARCHAR(20), IN cUncertaintyNotes VARCHAR(500), IN nLowerLimit DOUBLE, IN nOrdinal INT, IN nResolution INT, IN nRowType INT, IN nTur DOUBLE, IN nUncertainty DOUBLE, IN nUpperLimit DOUBLE, IN lUUTIsSource INT, IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nUpdateFacilityUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-UPDATE ManualTemplateRows t SET t.nManualTemplateUID = nManualTemplateUID, t.nNominalUnitUID = nNominalUnitUID, t.nRefUnitUID = nRefUnitUID, t.cDescription = cDescription, t.cLabel = cLabel, t.cNominal = cNominal, t.cRefNominal = cRefNominal, t.cStep = cStep, t.cUncertaintyNotes = cUncertaintyNotes, t.nLowerLimit = nLowerLimit, t.nOrdinal = nOrdinal, t.nResolution = nResolution, t.nRowType = nRowType, t.nTur = nTur, t.nUncertainty = nUncertainty, t.nUpperLimit = nUpperLimit, t.lUUTIsSource = lUUTIsSource, t.lActive = lActive, t.lDeleted = lDeleted, t.lApproved = lApproved, t.lAdded = lAdded, t.nUpdateFacilityUID = nUpdateFacilityUID, t.nUpdateUserUID = nUpdateUserUID, t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nManualTemplateRowUID = nManualTemplateRowUID;
+UPDATE ManualTemplateRows t SET t.nManualTemplateUID = IFNULL(nManualTemplateUID, t.nManualTemplateUID), t.nNominalUnitUID = IFNULL(nNominalUnitUID, t.nNominalUnitUID), t.nRefUnitUID = IFNULL(nRefUnitUID, t.nRefUnitUID), t.cDescription = cDescription, t.cLabel = cLabel, t.cNominal = cNominal, t.cRefNominal = cRefNominal, t.cStep = cStep, t.cUncertaintyNotes = cUncertaintyNotes, t.nLowerLimit = nLowerLimit, t.nOrdinal = nOrdinal, t.nResolution = nResolution, t.nRowType = IFNULL(nRowType, t.nRowType), t.nTur = nTur, t.nUncertainty = nUncertainty, t.nUpperLimit = nUpperLimit, t.lUUTIsSource = IFNULL(lUUTIsSource, t.lUUTIsSource), t.lActive = IFNULL(lActive, t.lActive), t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nManualTemplateRowUID = nManualTemplateRowUID;
 END$$
 CREATE PROCEDURE spl_ShipmentItems_DELETE(IN nShipmentItemUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nUpdateFacilityUID CHAR(36), INOUT retMsg TINYINT UNSIGNED, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2655,7 +2655,7 @@ CREATE PROCEDURE spl_Types_INSERT(IN nCategoryUID CHAR(36), IN nSubCategoryUID C
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nTypeUID = UUID();
-INSERT INTO Types (nTypeUID, nCategoryUID, nSubCategoryUID, nImageUID, nManufacturerUID, nItemCost, nReplacementCost, cModelNumber, cDescription, cPartNumber, cStockNumber, cAuthority, cClass, cFamily, cWeight, cWeightUOM, cDimension, cArea, mAccuracy, mUncertaintyNotes, mReceivingNotes, mNotes, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nTypeUID, nCategoryUID, nSubCategoryUID, nImageUID, nManufacturerUID, nItemCost, nReplacementCost, cModelNumber, cDescription, cPartNumber, cStockNumber, cAuthority, cClass, cFamily, cWeight, cWeightUOM, cDimension, cArea, mAccuracy, mUncertaintyNotes, mReceivingNotes, mNotes, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO Types (nTypeUID, nCategoryUID, nSubCategoryUID, nImageUID, nManufacturerUID, nItemCost, nReplacementCost, cModelNumber, cDescription, cPartNumber, cStockNumber, cAuthority, cClass, cFamily, cWeight, cWeightUOM, cDimension, cArea, mAccuracy, mUncertaintyNotes, mReceivingNotes, mNotes, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nTypeUID, nCategoryUID, nSubCategoryUID, nImageUID, nManufacturerUID, nItemCost, nReplacementCost, cModelNumber, cDescription, cPartNumber, cStockNumber, cAuthority, cClass, cFamily, cWeight, cWeightUOM, cDimension, cArea, mAccuracy, mUncertaintyNotes, mReceivingNotes, mNotes, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_Types_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2795,7 +2795,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM PartFiles t WHERE t.nPartFileUID = nPartFileUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE PartFiles t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nPartFileUID = nPartFileUID;
+  UPDATE PartFiles t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nPartFileUID = nPartFileUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -2803,7 +2803,7 @@ CREATE PROCEDURE spl_PartFiles_INSERT(IN nPartUID CHAR(36), IN nFileUID CHAR(36)
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nPartFileUID = UUID();
-INSERT INTO PartFiles (nPartFileUID, nPartUID, nFileUID, lPrivate, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPartFileUID, nPartUID, nFileUID, lPrivate, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO PartFiles (nPartFileUID, nPartUID, nFileUID, lPrivate, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPartFileUID, IFNULL(nPartUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nFileUID, '00000000-0000-0000-0000-000000000000'), IFNULL(lPrivate, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_PartFiles_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2818,14 +2818,14 @@ END$$
 CREATE PROCEDURE spl_PartFiles_UPDATE(IN nPartFileUID CHAR(36), IN nPartUID CHAR(36), IN nFileUID CHAR(36), IN lPrivate INT, IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nUpdateFacilityUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-UPDATE PartFiles t SET t.nPartUID = nPartUID, t.nFileUID = nFileUID, t.lPrivate = lPrivate, t.lActive = lActive, t.lDeleted = lDeleted, t.lApproved = lApproved, t.lAdded = lAdded, t.nUpdateFacilityUID = nUpdateFacilityUID, t.nUpdateUserUID = nUpdateUserUID, t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nPartFileUID = nPartFileUID;
+UPDATE PartFiles t SET t.nPartUID = IFNULL(nPartUID, t.nPartUID), t.nFileUID = IFNULL(nFileUID, t.nFileUID), t.lPrivate = IFNULL(lPrivate, t.lPrivate), t.lActive = IFNULL(lActive, t.lActive), t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nPartFileUID = nPartFileUID;
 END$$
 CREATE PROCEDURE spl_PointAmbients_DELETE(IN nPointAmbientUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nUpdateFacilityUID CHAR(36), INOUT retMsg TINYINT UNSIGNED, OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM PointAmbients t WHERE t.nPointAmbientUID = nPointAmbientUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE PointAmbients t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nPointAmbientUID = nPointAmbientUID;
+  UPDATE PointAmbients t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nPointAmbientUID = nPointAmbientUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -2833,7 +2833,7 @@ CREATE PROCEDURE spl_PointAmbients_INSERT(IN nPointUID CHAR(36), IN nAmbientPres
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nPointAmbientUID = UUID();
-INSERT INTO PointAmbients (nPointAmbientUID, nPointUID, nAmbientPressureUnitUID, nAmbientPressureFormatUID, nAmbientTemperatureUnitUID, nAmbientTemperatureFormatUID, nAmbientHumidityUnitUID, nAmbientHumidityFormatUID, nAmbientPressure, nAmbientTemperature, nAmbientHumidity, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPointAmbientUID, nPointUID, nAmbientPressureUnitUID, nAmbientPressureFormatUID, nAmbientTemperatureUnitUID, nAmbientTemperatureFormatUID, nAmbientHumidityUnitUID, nAmbientHumidityFormatUID, nAmbientPressure, nAmbientTemperature, nAmbientHumidity, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO PointAmbients (nPointAmbientUID, nPointUID, nAmbientPressureUnitUID, nAmbientPressureFormatUID, nAmbientTemperatureUnitUID, nAmbientTemperatureFormatUID, nAmbientHumidityUnitUID, nAmbientHumidityFormatUID, nAmbientPressure, nAmbientTemperature, nAmbientHumidity, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPointAmbientUID, IFNULL(nPointUID, '00000000-0000-0000-0000-000000000000'), nAmbientPressureUnitUID, nAmbientPressureFormatUID, nAmbientTemperatureUnitUID, nAmbientTemperatureFormatUID, nAmbientHumidityUnitUID, nAmbientHumidityFormatUID, nAmbientPressure, nAmbientTemperature, nAmbientHumidity, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_PointAmbients_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2848,7 +2848,7 @@ END$$
 CREATE PROCEDURE spl_PointAmbients_UPDATE(IN nPointAmbientUID CHAR(36), IN nPointUID CHAR(36), IN nAmbientPressureUnitUID CHAR(36), IN nAmbientPressureFormatUID CHAR(36), IN nAmbientTemperatureUnitUID CHAR(36), IN nAmbientTemperatureFormatUID CHAR(36), IN nAmbientHumidityUnitUID CHAR(36), IN nAmbientHumidityFormatUID CHAR(36), IN nAmbientPressure DOUBLE, IN nAmbientTemperature DOUBLE, IN nAmbientHumidity DOUBLE, IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nUpdateFacilityUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-UPDATE PointAmbients t SET t.nPointUID = nPointUID, t.nAmbientPressureUnitUID = nAmbientPressureUnitUID, t.nAmbientPressureFormatUID = nAmbientPressureFormatUID, t.nAmbientTemperatureUnitUID = nAmbientTemperatureUnitUID, t.nAmbientTemperatureFormatUID = nAmbientTemperatureFormatUID, t.nAmbientHumidityUnitUID = nAmbientHumidityUnitUID, t.nAmbientHumidityFormatUID = nAmbientHumidityFormatUID, t.nAmbientPressure = nAmbientPressure, t.nAmbientTemperature = nAmbientTemperature, t.nAmbientHumidity = nAmbientHumidity, t.lActive = lActive, t.lDeleted = lDeleted, t.lApproved = lApproved, t.lAdded = lAdded, t.nUpdateFacilityUID = nUpdateFacilityUID, t.nUpdateUserUID = nUpdateUserUID, t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nPointAmbientUID = nPointAmbientUID;
+UPDATE PointAmbients t SET t.nPointUID = IFNULL(nPointUID, t.nPointUID), t.nAmbientPressureUnitUID = nAmbientPressureUnitUID, t.nAmbientPressureFormatUID = nAmbientPressureFormatUID, t.nAmbientTemperatureUnitUID = nAmbientTemperatureUnitUID, t.nAmbientTemperatureFormatUID = nAmbientTemperatureFormatUID, t.nAmbientHumidityUnitUID = nAmbientHumidityUnitUID, t.nAmbientHumidityFormatUID = nAmbientHumidityFormatUID, t.nAmbientPressure = nAmbientPressure, t.nAmbientTemperature = nAmbientTemperature, t.nAmbientHumidity = nAmbientHumidity, t.lActive = IFNULL(lActive, t.lActive), t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nPointAmbientUID = nPointAmbientUID;
 END$$
 CREATE PROCEDURE spl_PointExLogicals_DELETE(IN nPointExLogicalUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nUpdateFacilityUID CHAR(36), INOUT retMsg TINYINT UNSIGNED, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2878,13 +2878,13 @@ END$$
 CREATE PROCEDURE spl_TypePartsLink_UPDATE(IN nTypePartLinkUID CHAR(36), IN nTypeUID CHAR(36), IN nPartUID CHAR(36), IN nQuantity INT, IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nUpdateFacilityUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-UPDATE TypePartsLink t SET t.nTypeUID = nTypeUID, t.nPartUID = nPartUID, t.nQuantity = nQuantity, t.lActive = lActive, t.lDeleted = lDeleted, t.lApproved = lApproved, t.lAdded = lAdded, t.nUpdateFacilityUID = nUpdateFacilityUID, t.nUpdateUserUID = nUpdateUserUID, t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nTypePartLinkUID = nTypePartLinkUID;
+UPDATE TypePartsLink t SET t.nTypeUID = IFNULL(nTypeUID, t.nTypeUID), t.nPartUID = IFNULL(nPartUID, t.nPartUID), t.nQuantity = nQuantity, t.lActive = IFNULL(lActive, t.lActive), t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nTypePartLinkUID = nTypePartLinkUID;
 END$$
 CREATE PROCEDURE spl_TypePartsLink_INSERT(IN nTypeUID CHAR(36), IN nPartUID CHAR(36), IN nQuantity INT, IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nAddFacilityUID CHAR(36), IN nAddUserUID CHAR(36), IN nImportUID CHAR(36), INOUT nTypePartLinkUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nTypePartLinkUID = UUID();
-INSERT INTO TypePartsLink (nTypePartLinkUID, nTypeUID, nPartUID, nQuantity, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nTypePartLinkUID, nTypeUID, nPartUID, nQuantity, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO TypePartsLink (nTypePartLinkUID, nTypeUID, nPartUID, nQuantity, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nTypePartLinkUID, IFNULL(nTypeUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nPartUID, '00000000-0000-0000-0000-000000000000'), nQuantity, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_TypePartsLink_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2906,7 +2906,7 @@ ELSEIF EXISTS (SELECT 1 FROM Assets r WHERE r.nTypeUID = nTypeUID AND r.lDeleted
   OR EXISTS (SELECT 1 FROM ProblemReports r WHERE r.nTypeUID = nTypeUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM ProcedureStandards r WHERE r.nTypeUID = nTypeUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
-  UPDATE Types t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nTypeUID = nTypeUID;
+  UPDATE Types t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nTypeUID = nTypeUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -3067,7 +3067,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM Security t WHERE t.nSecurityUID = nSecurityUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE Security t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nSecurityUID = nSecurityUID;
+  UPDATE Security t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nSecurityUID = nSecurityUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -3075,7 +3075,7 @@ CREATE PROCEDURE spl_Security_INSERT(IN cFormName VARCHAR(50), IN cControlID VAR
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nSecurityUID = UUID();
-INSERT INTO Security (nSecurityUID, cFormName, cControlID, nSecurityLevel, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nSecurityUID, cFormName, cControlID, nSecurityLevel, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO Security (nSecurityUID, cFormName, cControlID, nSecurityLevel, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nSecurityUID, cFormName, cControlID, nSecurityLevel, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_Security_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -3090,7 +3090,7 @@ END$$
 CREATE PROCEDURE spl_Security_UPDATE(IN nSecurityUID CHAR(36), IN cFormName VARCHAR(50), IN cControlID VARCHAR(50), IN nSecurityLevel INT, IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nUpdateFacilityUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-UPDATE Security t SET t.cFormName = cFormName, t.cControlID = cControlID, t.nSecurityLevel = nSecurityLevel, t.lActive = lActive, t.lDeleted = lDeleted, t.lApproved = lApproved, t.lAdded = lAdded, t.nUpdateFacilityUID = nUpdateFacilityUID, t.nUpdateUserUID = nUpdateUserUID, t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nSecurityUID = nSecurityUID;
+UPDATE Security t SET t.cFormName = cFormName, t.cControlID = cControlID, t.nSecurityLevel = nSecurityLevel, t.lActive = IFNULL(lActive, t.lActive), t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nSecurityUID = nSecurityUID;
 END$$
 CREATE PROCEDURE spl_SecurityGroupFieldLinks_DELETE(IN nSecurityGroupFieldLinkUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nUpdateFacilityUID CHAR(36), INOUT retMsg TINYINT UNSIGNED, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -3555,7 +3555,7 @@ ELSEIF EXISTS (SELECT 1 FROM AlertRecipients r WHERE r.nContactUID = nContactUID
   OR EXISTS (SELECT 1 FROM FacilityContactLink r WHERE r.nContactUID = nContactUID AND r.lDeleted = 0)
   OR EXISTS (SELECT 1 FROM ToolAssignments r WHERE r.nContactUID = nContactUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
-  UPDATE Contacts t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nContactUID = nContactUID;
+  UPDATE Contacts t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nContactUID = nContactUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -3563,7 +3563,7 @@ CREATE PROCEDURE spl_Contacts_INSERT(IN nManagerUID CHAR(36), IN nUserUID CHAR(3
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nContactUID = UUID();
-INSERT INTO Contacts (nContactUID, nManagerUID, nUserUID, cFirstName, cMiddleName, cLastName, cSuffix, cDescription, cType, cPhone1, cPhone2, cExtension, cFax, mNotes, cEmail1, cEmail2, cCellPhone, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nContactUID, nManagerUID, nUserUID, cFirstName, cMiddleName, cLastName, cSuffix, cDescription, cType, cPhone1, cPhone2, cExtension, cFax, mNotes, cEmail1, cEmail2, cCellPhone, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO Contacts (nContactUID, nManagerUID, nUserUID, cFirstName, cMiddleName, cLastName, cSuffix, cDescription, cType, cPhone1, cPhone2, cExtension, cFax, mNotes, cEmail1, cEmail2, cCellPhone, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nContactUID, nManagerUID, nUserUID, cFirstName, cMiddleName, cLastName, cSuffix, cDescription, cType, cPhone1, cPhone2, cExtension, cFax, mNotes, cEmail1, cEmail2, cCellPhone, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_Contacts_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -3578,7 +3578,7 @@ END$$
 CREATE PROCEDURE spl_Contacts_UPDATE(IN nContactUID CHAR(36), IN nManagerUID CHAR(36), IN nUserUID CHAR(36), IN cFirstName VARCHAR(50), IN cMiddleName VARCHAR(50), IN cLastName VARCHAR(50), IN cSuffix VARCHAR(50), IN cDescription VARCHAR(50), IN cType VARCHAR(50), IN cPhone1 VARCHAR(50), IN cPhone2 VARCHAR(50), IN cExtension VARCHAR(50), IN cFax VARCHAR(50), IN mNotes LONGTEXT, IN cEmail1 VARCHAR(100), IN cEmail2 VARCHAR(100), IN cCellPhone VARCHAR(50), IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nUpdateFacilityUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-UPDATE Contacts t SET t.nManagerUID = nManagerUID, t.nUserUID = nUserUID, t.cFirstName = cFirstName, t.cMiddleName = cMiddleName, t.cLastName = cLastName, t.cSuffix = cSuffix, t.cDescription = cDescription, t.cType = cType, t.cPhone1 = cPhone1, t.cPhone2 = cPhone2, t.cExtension = cExtension, t.cFax = cFax, t.mNotes = mNotes, t.cEmail1 = cEmail1, t.cEmail2 = cEmail2, t.cCellPhone = cCellPhone, t.lActive = lActive, t.lDeleted = lDeleted, t.lApproved = lApproved, t.lAdded = lAdded, t.nUpdateFacilityUID = nUpdateFacilityUID, t.nUpdateUserUID = nUpdateUserUID, t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nContactUID = nContactUID;
+UPDATE Contacts t SET t.nManagerUID = nManagerUID, t.nUserUID = nUserUID, t.cFirstName = cFirstName, t.cMiddleName = cMiddleName, t.cLastName = cLastName, t.cSuffix = cSuffix, t.cDescription = cDescription, t.cType = cType, t.cPhone1 = cPhone1, t.cPhone2 = cPhone2, t.cExtension = cExtension, t.cFax = cFax, t.mNotes = mNotes, t.cEmail1 = cEmail1, t.cEmail2 = cEmail2, t.cCellPhone = cCellPhone, t.lActive = IFNULL(lActive, t.lActive), t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nContactUID = nContactUID;
 END$$
 CREATE PROCEDURE spl_Context_DELETE(IN nContextUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nUpdateFacilityUID CHAR(36), INOUT retMsg TINYINT UNSIGNED, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -3885,7 +3885,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM DataToolLogs t WHERE t.nDataToolLogUID = nDataToolLogUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE DataToolLogs t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nDataToolLogUID = nDataToolLogUID;
+  UPDATE DataToolLogs t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nDataToolLogUID = nDataToolLogUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -3893,7 +3893,7 @@ CREATE PROCEDURE spl_DataToolLogs_INSERT(IN cType VARCHAR(50), IN cLog LONGTEXT,
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nDataToolLogUID = UUID();
-INSERT INTO DataToolLogs (nDataToolLogUID, cType, cLog, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nDataToolLogUID, cType, cLog, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO DataToolLogs (nDataToolLogUID, cType, cLog, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nDataToolLogUID, cType, cLog, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_DataToolLogs_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -3908,14 +3908,14 @@ END$$
 CREATE PROCEDURE spl_DataToolLogs_UPDATE(IN nDataToolLogUID CHAR(36), IN cType VARCHAR(50), IN cLog LONGTEXT, IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nUpdateFacilityUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-UPDATE DataToolLogs t SET t.cType = cType, t.cLog = cLog, t.lActive = lActive, t.lDeleted = lDeleted, t.lApproved = lApproved, t.lAdded = lAdded, t.nUpdateFacilityUID = nUpdateFacilityUID, t.nUpdateUserUID = nUpdateUserUID, t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nDataToolLogUID = nDataToolLogUID;
+UPDATE DataToolLogs t SET t.cType = cType, t.cLog = cLog, t.lActive = IFNULL(lActive, t.lActive), t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nDataToolLogUID = nDataToolLogUID;
 END$$
 CREATE PROCEDURE spl_EstimateItems_DELETE(IN nEstimateItemUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nUpdateFacilityUID CHAR(36), INOUT retMsg TINYINT UNSIGNED, OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM EstimateItems t WHERE t.nEstimateItemUID = nEstimateItemUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE EstimateItems t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nEstimateItemUID = nEstimateItemUID;
+  UPDATE EstimateItems t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nEstimateItemUID = nEstimateItemUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -4122,7 +4122,7 @@ CREATE PROCEDURE spl_PointTolerances_INSERT(IN nPointUID CHAR(36), IN nTolerance
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nPointToleranceUID = UUID();
-INSERT INTO PointTolerances (nPointToleranceUID, nPointUID, nToleranceUnitUID, nToleranceFormatUID, nTolerancePositiveUnitUID, nTolerancePositiveFormatUID, nToleranceNegativeUnitUID, nToleranceNegativeFormatUID, nReferenceToleranceUnitUID, nReferenceToleranceFormatUID, nErrorUnitUID, nErrorFormatUID, nToleranceErrorUnitUID, nToleranceErrorFormatUID, nTolerance, nTolerancePositive, nToleranceNegative, cToleranceReference, nReferenceTolerance, nReadingErrorPercent, nReadingErrorReferencePercent, nFullScaleErrorPercent, nFullScaleErrorReferencePercent, nSetErrorPercent, nSetFullScaleErrorPercent, nToleranceErrorPercent, nError, nToleranceError, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPointToleranceUID, nPointUID, nToleranceUnitUID, nToleranceFormatUID, nTolerancePositiveUnitUID, nTolerancePositiveFormatUID, nToleranceNegativeUnitUID, nToleranceNegativeFormatUID, nReferenceToleranceUnitUID, nReferenceToleranceFormatUID, nErrorUnitUID, nErrorFormatUID, nToleranceErrorUnitUID, nToleranceErrorFormatUID, nTolerance, nTolerancePositive, nToleranceNegative, cToleranceReference, nReferenceTolerance, nReadingErrorPercent, nReadingErrorReferencePercent, nFullScaleErrorPercent, nFullScaleErrorReferencePercent, nSetErrorPercent, nSetFullScaleErrorPercent, nToleranceErrorPercent, nError, nToleranceError, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO PointTolerances (nPointToleranceUID, nPointUID, nToleranceUnitUID, nToleranceFormatUID, nTolerancePositiveUnitUID, nTolerancePositiveFormatUID, nToleranceNegativeUnitUID, nToleranceNegativeFormatUID, nReferenceToleranceUnitUID, nReferenceToleranceFormatUID, nErrorUnitUID, nErrorFormatUID, nToleranceErrorUnitUID, nToleranceErrorFormatUID, nTolerance, nTolerancePositive, nToleranceNegative, cToleranceReference, nReferenceTolerance, nReadingErrorPercent, nReadingErrorReferencePercent, nFullScaleErrorPercent, nFullScaleErrorReferencePercent, nSetErrorPercent, nSetFullScaleErrorPercent, nToleranceErrorPercent, nError, nToleranceError, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nPointToleranceUID, IFNULL(nPointUID, '00000000-0000-0000-0000-000000000000'), nToleranceUnitUID, nToleranceFormatUID, nTolerancePositiveUnitUID, nTolerancePositiveFormatUID, nToleranceNegativeUnitUID, nToleranceNegativeFormatUID, nReferenceToleranceUnitUID, nReferenceToleranceFormatUID, nErrorUnitUID, nErrorFormatUID, nToleranceErrorUnitUID, nToleranceErrorFormatUID, nTolerance, nTolerancePositive, nToleranceNegative, cToleranceReference, nReferenceTolerance, nReadingErrorPercent, nReadingErrorReferencePercent, nFullScaleErrorPercent, nFullScaleErrorReferencePercent, nSetErrorPercent, nSetFullScaleErrorPercent, nToleranceErrorPercent, nError, nToleranceError, IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_PointTolerances_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -4137,7 +4137,7 @@ END$$
 CREATE PROCEDURE spl_PointTolerances_UPDATE(IN nPointToleranceUID CHAR(36), IN nPointUID CHAR(36), IN nToleranceUnitUID CHAR(36), IN nToleranceFormatUID CHAR(36), IN nTolerancePositiveUnitUID CHAR(36), IN nTolerancePositiveFormatUID CHAR(36), IN nToleranceNegativeUnitUID CHAR(36), IN nToleranceNegativeFormatUID CHAR(36), IN nReferenceToleranceUnitUID CHAR(36), IN nReferenceToleranceFormatUID CHAR(36), IN nErrorUnitUID CHAR(36), IN nErrorFormatUID CHAR(36), IN nToleranceErrorUnitUID CHAR(36), IN nToleranceErrorFormatUID CHAR(36), IN nTolerance DOUBLE, IN nTolerancePositive DOUBLE, IN nToleranceNegative DOUBLE, IN cToleranceReference VARCHAR(50), IN nReferenceTolerance DOUBLE, IN nReadingErrorPercent DOUBLE, IN nReadingErrorReferencePercent DOUBLE, IN nFullScaleErrorPercent DOUBLE, IN nFullScaleErrorReferencePercent DOUBLE, IN nSetErrorPercent DOUBLE, IN nSetFullScaleErrorPercent DOUBLE, IN nToleranceErrorPercent DOUBLE, IN nError DOUBLE, IN nToleranceError DOUBLE, IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nUpdateFacilityUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-UPDATE PointTolerances t SET t.nPointUID = nPointUID, t.nToleranceUnitUID = nToleranceUnitUID, t.nToleranceFormatUID = nToleranceFormatUID, t.nTolerancePositiveUnitUID = nTolerancePositiveUnitUID, t.nTolerancePositiveFormatUID = nTolerancePositiveFormatUID, t.nToleranceNegativeUnitUID = nToleranceNegativeUnitUID, t.nToleranceNegativeFormatUID = nToleranceNegativeFormatUID, t.nReferenceToleranceUnitUID = nReferenceToleranceUnitUID, t.nReferenceToleranceFormatUID = nReferenceToleranceFormatUID, t.nErrorUnitUID = nErrorUnitUID, t.nErrorFormatUID = nErrorFormatUID, t.nToleranceErrorUnitUID = nToleranceErrorUnitUID, t.nToleranceErrorFormatUID = nToleranceErrorFormatUID, t.nTolerance = nTolerance, t.nTolerancePositive = nTolerancePositive, t.nToleranceNegative = nToleranceNegative, t.cToleranceReference = cToleranceReference, t.nReferenceTolerance = nReferenceTolerance, t.nReadingErrorPercent = nReadingErrorPercent, t.nReadingErrorReferencePercent = nReadingErrorReferencePercent, t.nFullScaleErrorPercent = nFullScaleErrorPercent, t.nFullScaleErrorReferencePercent = nFullScaleErrorReferencePercent, t.nSetErrorPercent = nSetErrorPercent, t.nSetFullScaleErrorPercent = nSetFullScaleErrorPercent, t.nToleranceErrorPercent = nToleranceErrorPercent, t.nError = nError, t.nToleranceError = nToleranceError, t.lActive = lActive, t.lDeleted = lDeleted, t.lApproved = lApproved, t.lAdded = lAdded, t.nUpdateFacilityUID = nUpdateFacilityUID, t.nUpdateUserUID = nUpdateUserUID, t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nPointToleranceUID = nPointToleranceUID;
+UPDATE PointTolerances t SET t.nPointUID = IFNULL(nPointUID, t.nPointUID), t.nToleranceUnitUID = nToleranceUnitUID, t.nToleranceFormatUID = nToleranceFormatUID, t.nTolerancePositiveUnitUID = nTolerancePositiveUnitUID, t.nTolerancePositiveFormatUID = nTolerancePositiveFormatUID, t.nToleranceNegativeUnitUID = nToleranceNegativeUnitUID, t.nToleranceNegativeFormatUID = nToleranceNegativeFormatUID, t.nReferenceToleranceUnitUID = nReferenceToleranceUnitUID, t.nReferenceToleranceFormatUID = nReferenceToleranceFormatUID, t.nErrorUnitUID = nErrorUnitUID, t.nErrorFormatUID = nErrorFormatUID, t.nToleranceErrorUnitUID = nToleranceErrorUnitUID, t.nToleranceErrorFormatUID = nToleranceErrorFormatUID, t.nTolerance = nTolerance, t.nTolerancePositive = nTolerancePositive, t.nToleranceNegative = nToleranceNegative, t.cToleranceReference = cToleranceReference, t.nReferenceTolerance = nReferenceTolerance, t.nReadingErrorPercent = nReadingErrorPercent, t.nReadingErrorReferencePercent = nReadingErrorReferencePercent, t.nFullScaleErrorPercent = nFullScaleErrorPercent, t.nFullScaleErrorReferencePercent = nFullScaleErrorReferencePercent, t.nSetErrorPercent = nSetErrorPercent, t.nSetFullScaleErrorPercent = nSetFullScaleErrorPercent, t.nToleranceErrorPercent = nToleranceErrorPercent, t.nError = nError, t.nToleranceError = nToleranceError, t.lActive = IFNULL(lActive, t.lActive), t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nPointToleranceUID = nPointToleranceUID;
 END$$
 CREATE PROCEDURE spl_PointUncertainties_DELETE(IN nPointUncertaintyUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nUpdateFacilityUID CHAR(36), INOUT retMsg TINYINT UNSIGNED, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -4200,7 +4200,7 @@ SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM ManualTemplateRows t WHERE t.nManualTemplateRowUID = nManualTemplateRowUID) THEN SET retMsg = 2;
 ELSEIF EXISTS (SELECT 1 FROM Points r WHERE r.nManualTemplateRowUID = nManualTemplateRowUID AND r.lDeleted = 0) THEN SET retMsg = 1;
 ELSE
-  UPDATE ManualTemplateRows t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nManualTemplateRowUID = nManualTemplateRowUID;
+  UPDATE ManualTemplateRows t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nManualTemplateRowUID = nManualTemplateRowUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -4279,14 +4279,14 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM ProblemReports t WHERE t.nProblemReportsUID = nProblemReportsUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE ProblemReports t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nProblemReportsUID = nProblemReportsUID;
+  UPDATE ProblemReports t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nProblemReportsUID = nProblemReportsUID;
   SET retMsg = 0;
 END IF;
 END$$
 CREATE PROCEDURE spl_ProblemReports_UPDATE(IN nProblemReportsUID CHAR(36), IN nProcedureUID CHAR(36), IN nTypeProcedureDefaultUID CHAR(36), IN nTypeUID CHAR(36), IN nSubmittedByUID CHAR(36), IN nApprovedByUID CHAR(36), IN nFacilityUID CHAR(36), IN nWorkingFacilityUID CHAR(36), IN nCallSheetUID CHAR(36), IN cAuthority VARCHAR(50), IN cProblemNumber VARCHAR(50), IN cReferenceNumber VARCHAR(50), IN cEngineer VARCHAR(50), IN cArea VARCHAR(50), IN cCategory VARCHAR(50), IN cProblemType VARCHAR(50), IN cStatus VARCHAR(50), IN tStatusDate DATETIME(3), IN tIssueDate DATETIME(3), IN tSubmittedDate DATETIME(3), IN tResolvedDate DATETIME(3), IN tClosedDate DATETIME(3), IN mProblem LONGTEXT, IN mLocalResponse LONGTEXT, IN mTechnicalResponse LONGTEXT, IN lSubmitted INT, IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN lLocked INT, IN nUpdateFacilityUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-UPDATE ProblemReports t SET t.nProcedureUID = nProcedureUID, t.nTypeProcedureDefaultUID = nTypeProcedureDefaultUID, t.nTypeUID = nTypeUID, t.nSubmittedByUID = nSubmittedByUID, t.nApprovedByUID = nApprovedByUID, t.nFacilityUID = nFacilityUID, t.nWorkingFacilityUID = nWorkingFacilityUID, t.nCallSheetUID = nCallSheetUID, t.cAuthority = cAuthority, t.cProblemNumber = cProblemNumber, t.cReferenceNumber = cReferenceNumber, t.cEngineer = cEngineer, t.cArea = cArea, t.cCategory = cCategory, t.cProblemType = cProblemType, t.cStatus = cStatus, t.tStatusDate = tStatusDate, t.tIssueDate = tIssueDate, t.tSubmittedDate = tSubmittedDate, t.tResolvedDate = tResolvedDate, t.tClosedDate = tClosedDate, t.mProblem = mProblem, t.mLocalResponse = mLocalResponse, t.mTechnicalResponse = mTechnicalResponse, t.lSubmitted = lSubmitted, t.lActive = lActive, t.lDeleted = lDeleted, t.lApproved = lApproved, t.lAdded = lAdded, t.lLocked = lLocked, t.nUpdateFacilityUID = nUpdateFacilityUID, t.nUpdateUserUID = nUpdateUserUID, t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nProblemReportsUID = nProblemReportsUID;
+UPDATE ProblemReports t SET t.nProcedureUID = nProcedureUID, t.nTypeProcedureDefaultUID = nTypeProcedureDefaultUID, t.nTypeUID = nTypeUID, t.nSubmittedByUID = nSubmittedByUID, t.nApprovedByUID = nApprovedByUID, t.nFacilityUID = nFacilityUID, t.nWorkingFacilityUID = nWorkingFacilityUID, t.nCallSheetUID = nCallSheetUID, t.cAuthority = cAuthority, t.cProblemNumber = cProblemNumber, t.cReferenceNumber = cReferenceNumber, t.cEngineer = cEngineer, t.cArea = cArea, t.cCategory = cCategory, t.cProblemType = cProblemType, t.cStatus = cStatus, t.tStatusDate = tStatusDate, t.tIssueDate = tIssueDate, t.tSubmittedDate = tSubmittedDate, t.tResolvedDate = tResolvedDate, t.tClosedDate = tClosedDate, t.mProblem = mProblem, t.mLocalResponse = mLocalResponse, t.mTechnicalResponse = mTechnicalResponse, t.lSubmitted = IFNULL(lSubmitted, t.lSubmitted), t.lActive = IFNULL(lActive, t.lActive), t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded), t.lLocked = IFNULL(lLocked, t.lLocked), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nProblemReportsUID = nProblemReportsUID;
 END$$
 CREATE PROCEDURE spl_Help_INSERT(IN nHelpParentUID CHAR(36), IN cTitle VARCHAR(250), IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nAddFacilityUID CHAR(36), IN nAddUserUID CHAR(36), IN nImportUID CHAR(36), INOUT nHelpUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
