@@ -1,4 +1,6 @@
+using System;
 using System.Data;
+using System.Text.RegularExpressions;
 using System.Data.Common;
 using MySqlConnector;
 
@@ -23,7 +25,16 @@ namespace Microsoft.Data.SqlClient
             set
             {
                 connectionString = value;
-                var b = new MySqlConnectionStringBuilder(value ?? "");
+                // SQL Server's form is taken too: Data Source=host,port; keys MariaDB lacks are dropped
+                var b = new MySqlConnectionStringBuilder();
+                var given = new DbConnectionStringBuilder { ConnectionString = value ?? "" };
+                foreach (string k in given.Keys)
+                {
+                    string v = Convert.ToString(given[k]);
+                    var m = Regex.Match(v, @"^(?:tcp:)?([^,]+),(\d+)$");
+                    if (Regex.IsMatch(k, "^(data source|server)$", RegexOptions.IgnoreCase) && m.Success) { b.Server = m.Groups[1].Value; b.Port = uint.Parse(m.Groups[2].Value); continue; }
+                    try { b[k] = v; } catch (ArgumentException) { }
+                }
                 b.AllowUserVariables = true;
                 b.GuidFormat = MySqlGuidFormat.Char36;
                 b.IgnoreCommandTransaction = true;
