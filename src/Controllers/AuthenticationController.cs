@@ -23,6 +23,7 @@ using bravator.Json;
 using bravator.Models;
 using GuidHelper;
 using Sustainsys.Saml2.Configuration;
+using Sustainsys.Saml2.HttpModule;
 using Sustainsys.Saml2.WebSso;
 
 namespace bravator.Controllers
