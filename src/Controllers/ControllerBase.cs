@@ -9,14 +9,12 @@ using System.Web;
 using System.Web.Mvc;
 using System.ComponentModel;
 using Fluke.Calibration.Logger;
-using MetTeamShared.Models;
 using bravator.Controllers;
 using bravator.Helpers;
 using bravator.Json;
 using bravator.Localization;
 using bravator.Models;
 using GuidHelper;
-using MetTeamShared.Controllers;
 using Newtonsoft.Json;
 
 namespace bravator.Controllers

@@ -8,14 +8,12 @@ using System.IO;
 using System.Data;
 using bravator.Helpers;
 using bravator.Models;
-using MetTeamShared;
 using System.Text.RegularExpressions;
 using bravator.Json;
 using Microsoft.Data.SqlClient;
 using Fluke.Calibration.Logger;
 using System.Web.Configuration;
 using CrystalDecisions.Shared;
-using EvoPdfMerge;
 
 namespace bravator.Controllers
 {

@@ -7,13 +7,10 @@ using System.Web.Mvc;
 using System.IO.Compression;
 using Jurassic.Library;
 using bravator.Helpers;
-using MetTeamShared.DAO;
-using MetTeamShared.Models;
 using Error = System.Exception;
 using Fluke.Calibration.Logger;
 using GuidHelper;
-using Type = MetTeamShared.Models.Type;
-using METTEMPIITestData;
+using Type = bravator.Models.Type;
 
 namespace bravator.Controllers
 {

@@ -7,18 +7,14 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.ComponentModel;
 using bravator.Models;
-using MetTeamShared.ClassExtensions;
 using System.Resources;
 using System.Xml.Schema;
 using System.Linq.Expressions;
 using System.Web.Mvc;
 using System.Web.Configuration;
-using METTEMPIITestData;
 using COMPASSTestData;
 using Newtonsoft.Json.Linq;
 using System.Data.Linq;
-using CFL_FULLPATH;
-using CFL = Define.Constants.CommonFormValues;
 using Newtonsoft.Json;
 using System.Net.Http.Headers;
 
