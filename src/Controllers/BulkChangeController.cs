@@ -100,7 +100,7 @@ namespace bravator.Controllers
                     }
                 }
 
-                User user = User.Retrieve(NorbetraUser.CurrentUser.nUserUID, database);
+                User user = Models.User.Retrieve(NorbetraUser.CurrentUser.nUserUID, database);
 
                 List<Asset> childAssets = new List<Asset>();
                 childAssets = database.Assets.AsEnumerable().Where(c => assets.Contains(c.nAssetUID)).ToList();

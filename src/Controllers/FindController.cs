@@ -666,9 +666,9 @@ namespace bravator.Controllers
                 if (matchTable.StartsWith("WorkOrder")) matchTable = "CallSheets";
 
                 string column = criteria.aliased.IndexOf('.') > 0 ? criteria.aliased.Substring(criteria.aliased.IndexOf('.') + 1) : criteria.aliased;
-                criteria.isCombo = matchTable.IsComboField(column);
-                criteria.isBoolean = matchTable.IsBooleanField(column);
-                criteria.isDateTime = matchTable.IsDateTimeField(column);
+                criteria.isCombo = UCIHelper.IsComboField(matchTable, column);
+                criteria.isBoolean = UCIHelper.IsBooleanField(matchTable, column);
+                criteria.isDateTime = UCIHelper.IsDateTimeField(matchTable, column);
                 criteria.isExCombo = ExtendedData.IsComboField(matchTable, column);
                 criteria.table = matchTable;
                 // Date fields are always searched exactly unless the criterion is a Between range.

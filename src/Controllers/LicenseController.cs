@@ -126,7 +126,7 @@ namespace bravator.Controllers
 
             using (CymeToDataContext context = new CymeToDataContext())
             {
-                Server server = Server.Retrieve();
+                Server server = Models.Server.Retrieve();
                 server.cCompanyName = CompanyName;
                 server.cMailingAddress = MailingAddress;
                 server.cZip = Zip;

@@ -199,11 +199,19 @@ namespace bravator.Helpers
         }
 
         /// <summary>
+        /// One page of a query: recordCount records from the zero-based recordStart.
+        /// </summary>
+        public static IQueryable<T> Paginate<T>(this IQueryable<T> source, int recordStart, int recordCount)
+        {
+            return source.Skip(recordStart).Take(recordCount);
+        }
+
+        /// <summary>
         /// Formats under the default culture, then puts the caller's culture back. obj must not be
         /// null because GetType is called on it. Decimals are rounded to whole numbers, so 12.4
         /// gives "12".
         /// </summary>
-        public static string ToEnString(object obj)
+        public static string ToEnString(this object obj)
         {
             string sResult = string.Empty;
             System.Globalization.CultureInfo currCulture = System.Threading.Thread.CurrentThread.CurrentCulture;
