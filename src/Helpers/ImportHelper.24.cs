@@ -549,7 +549,7 @@ namespace bravator.Helpers
             StringBuilder sbLine_err_E = new StringBuilder();
             int failedExportAttempts = 0;
 
-            // Each dry run (insert false) that fails with a dependent table adds that table to the
+            // Each dry run (no data) that fails with a dependent table adds that table to the
             // definitions and tries again. Its error is kept for the result, so the method only
             // returns true if the first dry run passes.
             while (!InsertLine(null, null, importDefinitions: importDefinitions, nImportUID: nImportUID, percentComplete: 0, filesDirectory: filesDirectory, sbLog: ref sbLog, sbLogVerbose: ref sbLog, lUseInCalStandardsOnly: false, session: session, impSetup: impSetup, err: out err, err_E: out err_E, missingTableField: out dependentTable, context: context))

@@ -18,7 +18,7 @@ namespace Trace
         /// </summary>
         public static void EnsureTraceTable(Guid nUserUID, string connStr)
         {
-            if (Convert.ToInt32(SqlHelper.ExecuteScalar(connStr, "SELECT COUNT(*) FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'TraceResults'")) == 0)
+            if (Convert.ToInt32(SqlHelper.ExecuteScalar(connStr, "SELECT COUNT(*) FROM INFORMATION_SCHEMA.TABLES WHERE LOWER(TABLE_NAME) = 'traceresults'")) == 0)
                 SqlHelper.ExecuteNonQuery(connStr, "CREATE TABLE dbo.TraceResults (nUserUID nvarchar(36) NOT NULL, cTraceDirection nvarchar(10) NOT NULL, nLevel int NOT NULL, cParentBarcode nvarchar(50) NULL, nAssetUID nvarchar(36) NOT NULL, cBarcode nvarchar(50) NULL, nCallSheetUID nvarchar(36) NULL, cCallSheetNumber nvarchar(50) NULL, tMaintDate datetime NULL, tMaintNextDate datetime NULL)");
             SqlHelper.ExecuteNonQuery(connStr, "DELETE FROM dbo.TraceResults WHERE nUserUID = @nUserUID", new SqlParameter("@nUserUID", nUserUID.ToString()));
         }
