@@ -55,7 +55,11 @@ namespace bravator.Helpers
         public static bool UpdateExData(Guid nCallSheetResultUID, string columnInfo, string newVal, out string errorMessage)
         {
             var fields = GridHelper.ParseFields(GridHelper.GetUnaliasedFields(columnInfo ?? string.Empty), out errorMessage);
-            if (fields == null || fields.Count != 1) return false;
+            if (fields == null || fields.Count != 1)
+            {
+                errorMessage = L.__("UNSUPPORTED_COLUMN_TYPE");
+                return false;
+            }
             using (var db = new CymeToDataContext())
             {
                 CallSheetResultEx ex = db.CallSheetResultEx.FirstOrDefault(x => x.nCallSheetResultUID == nCallSheetResultUID && x.lDeleted == 0 && x.lActive != 0);
