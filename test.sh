@@ -3,7 +3,7 @@
 # and ends with one line "N passed, N failed".
 set -e
 top=$(cd "$(dirname "$0")" && pwd); cd "$top"
-dotnet build tests/Tests.csproj -nologo -v q -p:LeaveOut=true
+dotnet build tests/Tests.csproj -nologo -v q
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
 mkdir -p .run
 set +e

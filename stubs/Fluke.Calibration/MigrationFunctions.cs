@@ -45,8 +45,9 @@ namespace Fluke.Calibration.MigrationFunctions
     public static int GetUnitCode(string unit) => string.IsNullOrEmpty(unit) ? 0 : unit[0];
 
     // The value rounded to the given significant digits, written with the decimals they need.
-    public static string GetFormattedValueBySignificantDigits(double value, int digits, CultureInfo culture)
+    public static string GetFormattedValueBySignificantDigits(double? number, int digits, CultureInfo culture)
     {
+      double value = number ?? 0;
       if (value == 0 || double.IsNaN(value) || double.IsInfinity(value) || digits < 1) return value.ToString(culture);
       double rounded = double.Parse(value.ToString("G" + digits, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
       int decimals = digits - 1 - (int)Math.Floor(Math.Log10(Math.Abs(rounded)));
