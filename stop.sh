@@ -1,7 +1,11 @@
 #!/usr/bin/env bash
 # Stops what start.sh started.
 top=$(cd "$(dirname "$0")" && pwd); run="$top/.run"
-[ -f "$run/nginx.pid" ] && kill "$(cat "$run/nginx.pid")" 2>/dev/null
-[ -f "$run/fastcgi.pid" ] && kill "$(cat "$run/fastcgi.pid")" 2>/dev/null
-[ -x "$top/db/stop.sh" ] && "$top/db/stop.sh"
-rm -f "$run"/*.pid; true
+for p in nginx fastcgi; do
+  [ -f "$run/$p.pid" ] || continue
+  pid=$(cat "$run/$p.pid"); kill "$pid" 2>/dev/null
+  for i in $(seq 1 20); do kill -0 "$pid" 2>/dev/null || break; sleep 0.5; done
+  rm -f "$run/$p.pid"
+done
+[ -x "$top/db/start.sh" ] && "$top/db/start.sh" stop
+true

@@ -343,8 +343,7 @@ namespace bravator.Controllers
             HttpCookie cookie = new HttpCookie($"{FingerprintCookieName}{ApplicationMode.Current}")
             {
                 Secure = isSecure,
-                HttpOnly = true,
-                SameSite = SameSiteMode.Lax
+                HttpOnly = true
             };
 
             cookie.Value = oldSessionId;
