@@ -1,6 +1,6 @@
 -- The rows the program needs to start and sign in. First user: admin / admin (cPassword = Encryption.HashPassword("admin", nUserUID)).
 SET @f = 'a0000000-0000-4000-8000-000000000002', @u = 'a0000000-0000-4000-8000-000000000001', @now = NOW(3);
-INSERT INTO Version (nVersionUID, cVersion, lActive, tUpdateTime) VALUES (UUID(), '0.0.0', -1, @now);
+INSERT INTO Version (nVersionUID, cVersion, lActive, tUpdateTime) VALUES (UUID(), '1.0.0', -1, @now);
 INSERT INTO Facilities (nFacilityUID, cFacilityName, cFacilityType, cFacilityNumber, lLab, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, tAddTime, nUpdateFacilityUID, nUpdateUserUID, tUpdateTime, tMobileTime)
   VALUES (@f, 'Main Laboratory', 'Lab', '1', -1, -1, 0, -1, 0, @f, @u, @now, @f, @u, @now, @now);
 INSERT INTO Users (nUserUID, cFirstName, cLastName, cInitials, cUsername, cPassword, lInspectionRate, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, tAddTime, nUpdateFacilityUID, nUpdateUserUID, tUpdateTime, tMobileTime)
@@ -30,4 +30,26 @@ INSERT INTO Translations (nTranslationUID, nLineNumber, cLocale, cKey, mValue, l
     SELECT 10, 'VALID_APPLICATION_LICENSE_COULD_NOT_BE_FOUND_MSG', 'No valid application licence was found.' UNION ALL
     SELECT 11, 'APPLICATION_LICENSE_EXPIRED_MSG', 'The application licence has expired.' UNION ALL
     SELECT 12, 'WORKSTATION_NAME_MISSING_MSG', 'The workstation name is missing.' UNION ALL
-    SELECT 13, 'INVALID_PASSWORD_FORMAT_MSG', 'The password format is not valid.') k;
+    SELECT 13, 'INVALID_PASSWORD_FORMAT_MSG', 'The password format is not valid.' UNION ALL
+    SELECT 14, 'LOG_ON', 'Log On' UNION ALL
+    SELECT 15, 'USER_NAME', 'User name' UNION ALL
+    SELECT 16, 'PASSWORD', 'Password' UNION ALL
+    SELECT 17, 'LOG_OFF', 'Log Off' UNION ALL
+    SELECT 18, 'HOME', 'Home' UNION ALL
+    SELECT 19, 'YOU_HAVE_BEEN_LOGGED_OFF', 'You have been logged off.' UNION ALL
+    SELECT 20, 'CHANGE_PASSWORD', 'Change Password' UNION ALL
+    SELECT 21, 'CURRENT_PASSWORD', 'Current password' UNION ALL
+    SELECT 22, 'NEW_PASSWORD', 'New password' UNION ALL
+    SELECT 23, 'PASSWORD_CHANGED', 'The password has been changed.' UNION ALL
+    SELECT 24, 'SELECT', 'Select' UNION ALL
+    SELECT 25, 'SELECT_ACTIVE_FACILITY', 'Select the active facility' UNION ALL
+    SELECT 26, 'UNAUTHORIZED', 'Unauthorized' UNION ALL
+    SELECT 27, 'UNAUTHORIZED_MSG', 'You are not authorized to view this page.' UNION ALL
+    SELECT 28, 'NOT_LICENSED', 'Not Licensed' UNION ALL
+    SELECT 29, 'NOT_LICENSED_MSG', 'No valid licence was found for this module.' UNION ALL
+    SELECT 30, 'DEMO_EXPIRED', 'Trial Expired' UNION ALL
+    SELECT 31, 'DEMO_EXPIRED_MSG', 'The trial period has ended.' UNION ALL
+    SELECT 32, 'RENDER_ERROR', 'Error' UNION ALL
+    SELECT 33, 'RENDER_ERROR_MSG', 'An error occurred while processing the request.' UNION ALL
+    SELECT 34, 'UNSUPPORTED', 'Unsupported' UNION ALL
+    SELECT 35, 'UNSUPPORTED_MSG', 'This browser is not supported.') k;

@@ -59,6 +59,8 @@ def attr_args(s):
     a = {}
     for m in re.finditer(r'(\w+)\s*=\s*("(?:[^"\\]|\\.)*"|[\w\.]+)', s):
         a[m.group(1)] = m.group(2).strip('"')
+    for m in re.finditer(r'(\w+)\s*=\s*@("[^"]*")', s):
+        a[m.group(1)] = m.group(2).strip('"')
     return a
 
 classes = {}   # name -> {'table':..., 'cols': [(name, dbtype, cstype, pk, gen)]}
@@ -195,10 +197,16 @@ for root, dirs, files in os.walk(src):
             declared.add(m.group(1).lower())
             functions.append((m.group(1), m.group(1), [(n.strip()[1:], None, '', False) for n in m.group(2).split(',')], 'int', False))
 
+# classes the data contexts query as Table<T>
+used = set()
+for root, dirs, files in os.walk(os.path.join(src, 'Models')):
+    for f in files:
+        if f.endswith('.cs'): used.update(re.findall(r'Table<(?:\w+\.)*(\w+)>', open(os.path.join(root, f), encoding='utf-8-sig', errors='replace').read()))
+
 # tables: union of the columns of every class mapped to the same name
 tables, views = {}, {}
 for cname, c in sorted(classes.items()):
-    if not c['table'] or not c['cols']: continue
+    if not c['table'] or not (c['cols'] or cname in used): continue
     dest = views if c['table'].lower().startswith('vw_') else tables
     key = c['table'].lower()
     ent = dest.setdefault(key, {'name': c['table'], 'cols': [], 'names': {}})
@@ -258,6 +266,9 @@ for key, ent in sorted(views.items()):
     cand = [k for k in tcols if base.startswith(k) or base.startswith(k.rstrip('s'))]
     cand.sort(key=len, reverse=True)
     cols = table_cols(ent)
+    if not ent['cols']:
+        schema.append('CREATE VIEW %s AS SELECT NULL AS EMPTY FROM DUAL WHERE 1 = 0;' % q(ent['name']))
+        continue
     if not cand:
         # no base table: the view stands on a work table of its name
         wname = ent['name'][3:]

@@ -860,7 +860,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM Licenses t WHERE t.nLicenseUID = nLicenseUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE Licenses t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nLicenseUID = nLicenseUID;
+  UPDATE Licenses t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nLicenseUID = nLicenseUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -868,7 +868,7 @@ CREATE PROCEDURE spl_Licenses_INSERT(IN cApplication VARCHAR(255), IN cModule VA
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nLicenseUID = UUID();
-INSERT INTO Licenses (nLicenseUID, cApplication, cModule, iLicenseData, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nLicenseUID, cApplication, cModule, iLicenseData, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO Licenses (nLicenseUID, cApplication, cModule, iLicenseData, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nLicenseUID, IFNULL(cApplication, ''), IFNULL(cModule, ''), IFNULL(iLicenseData, ''), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_Licenses_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -883,7 +883,7 @@ END$$
 CREATE PROCEDURE spl_Licenses_UPDATE(IN nLicenseUID CHAR(36), IN cApplication VARCHAR(255), IN cModule VARCHAR(50), IN iLicenseData LONGBLOB, IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nUpdateFacilityUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-UPDATE Licenses t SET t.cApplication = cApplication, t.cModule = cModule, t.iLicenseData = iLicenseData, t.lActive = lActive, t.lDeleted = lDeleted, t.lApproved = lApproved, t.lAdded = lAdded, t.nUpdateFacilityUID = nUpdateFacilityUID, t.nUpdateUserUID = nUpdateUserUID, t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nLicenseUID = nLicenseUID;
+UPDATE Licenses t SET t.cApplication = IFNULL(cApplication, t.cApplication), t.cModule = IFNULL(cModule, t.cModule), t.iLicenseData = IFNULL(iLicenseData, t.iLicenseData), t.lActive = IFNULL(lActive, t.lActive), t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nLicenseUID = nLicenseUID;
 END$$
 CREATE PROCEDURE spl_ManualTemplates_DELETE(IN nManualTemplateUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nUpdateFacilityUID CHAR(36), INOUT retMsg TINYINT UNSIGNED, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2335,7 +2335,7 @@ BEGIN
 SET `RETURN_VALUE` = 0;
 IF NOT EXISTS (SELECT 1 FROM CallSheetFiles t WHERE t.nCallSheetFileUID = nCallSheetFileUID) THEN SET retMsg = 2;
 ELSE
-  UPDATE CallSheetFiles t SET t.lDeleted = -1, t.nUpdateUserUID = nUpdateUserUID, t.nUpdateFacilityUID = nUpdateFacilityUID, t.tUpdateTime = NOW(3) WHERE t.nCallSheetFileUID = nCallSheetFileUID;
+  UPDATE CallSheetFiles t SET t.lDeleted = -1, t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.tUpdateTime = NOW(3) WHERE t.nCallSheetFileUID = nCallSheetFileUID;
   SET retMsg = 0;
 END IF;
 END$$
@@ -2343,7 +2343,7 @@ CREATE PROCEDURE spl_CallSheetFiles_INSERT(IN nCallSheetUID CHAR(36), IN nFileUI
 BEGIN
 SET `RETURN_VALUE` = 0;
 SET nCallSheetFileUID = UUID();
-INSERT INTO CallSheetFiles (nCallSheetFileUID, nCallSheetUID, nFileUID, lPrivate, lCert, lCertCurrent, lCertExport, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nCallSheetFileUID, nCallSheetUID, nFileUID, lPrivate, lCert, lCertCurrent, lCertExport, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), nAddUserUID, nAddFacilityUID);
+INSERT INTO CallSheetFiles (nCallSheetFileUID, nCallSheetUID, nFileUID, lPrivate, lCert, lCertCurrent, lCertExport, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, nImportUID, tAddTime, tUpdateTime, tMobileTime, tSystemUpdateTime, nUpdateUserUID, nUpdateFacilityUID) VALUES (nCallSheetFileUID, IFNULL(nCallSheetUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nFileUID, '00000000-0000-0000-0000-000000000000'), IFNULL(lPrivate, 0), IFNULL(lCert, 0), IFNULL(lCertCurrent, 0), IFNULL(lCertExport, 0), IFNULL(lActive, 0), IFNULL(lDeleted, 0), IFNULL(lApproved, 0), IFNULL(lAdded, 0), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), nImportUID, NOW(3), NOW(3), NOW(3), NOW(3), IFNULL(nAddUserUID, '00000000-0000-0000-0000-000000000000'), IFNULL(nAddFacilityUID, '00000000-0000-0000-0000-000000000000'));
 END$$
 CREATE PROCEDURE spl_CallSheetFiles_LIST(IN includeInactive INT, OUT `RETURN_VALUE` INT)
 BEGIN
@@ -2358,7 +2358,7 @@ END$$
 CREATE PROCEDURE spl_CallSheetFiles_UPDATE(IN nCallSheetFileUID CHAR(36), IN nCallSheetUID CHAR(36), IN nFileUID CHAR(36), IN lPrivate INT, IN lCert INT, IN lCertCurrent INT, IN lCertExport INT, IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nUpdateFacilityUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN
 SET `RETURN_VALUE` = 0;
-UPDATE CallSheetFiles t SET t.nCallSheetUID = nCallSheetUID, t.nFileUID = nFileUID, t.lPrivate = lPrivate, t.lCert = lCert, t.lCertCurrent = lCertCurrent, t.lCertExport = lCertExport, t.lActive = lActive, t.lDeleted = lDeleted, t.lApproved = lApproved, t.lAdded = lAdded, t.nUpdateFacilityUID = nUpdateFacilityUID, t.nUpdateUserUID = nUpdateUserUID, t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nCallSheetFileUID = nCallSheetFileUID;
+UPDATE CallSheetFiles t SET t.nCallSheetUID = IFNULL(nCallSheetUID, t.nCallSheetUID), t.nFileUID = IFNULL(nFileUID, t.nFileUID), t.lPrivate = IFNULL(lPrivate, t.lPrivate), t.lCert = IFNULL(lCert, t.lCert), t.lCertCurrent = IFNULL(lCertCurrent, t.lCertCurrent), t.lCertExport = IFNULL(lCertExport, t.lCertExport), t.lActive = IFNULL(lActive, t.lActive), t.lDeleted = IFNULL(lDeleted, t.lDeleted), t.lApproved = IFNULL(lApproved, t.lApproved), t.lAdded = IFNULL(lAdded, t.lAdded), t.nUpdateFacilityUID = IFNULL(nUpdateFacilityUID, t.nUpdateFacilityUID), t.nUpdateUserUID = IFNULL(nUpdateUserUID, t.nUpdateUserUID), t.nImportUID = nImportUID, t.tUpdateTime = NOW(3), t.tSystemUpdateTime = NOW(3) WHERE t.nCallSheetFileUID = nCallSheetFileUID;
 END$$
 CREATE PROCEDURE spl_AssetFiles_DELETE(IN nAssetFileUID CHAR(36), IN nUpdateUserUID CHAR(36), IN nUpdateFacilityUID CHAR(36), INOUT retMsg TINYINT UNSIGNED, OUT `RETURN_VALUE` INT)
 BEGIN

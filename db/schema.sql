@@ -692,25 +692,25 @@ CREATE TABLE CallSheetEx (
 ) ENGINE=InnoDB ROW_FORMAT=DYNAMIC;
 CREATE TABLE CallSheetFiles (
   nCallSheetFileUID CHAR(36) NOT NULL,
-  nCallSheetUID CHAR(36) NULL,
-  nFileUID CHAR(36) NULL,
-  lPrivate INT NULL,
-  lCert INT NULL,
-  lCertCurrent INT NULL,
-  lCertExport INT NULL,
-  lActive INT NULL,
-  lDeleted INT NULL,
-  lApproved INT NULL,
-  lAdded INT NULL,
-  nUpdateFacilityUID CHAR(36) NULL,
-  nUpdateUserUID CHAR(36) NULL,
-  nImportUID CHAR(36) NULL,
-  nAddFacilityUID CHAR(36) NULL,
-  nAddUserUID CHAR(36) NULL,
-  tAddTime DATETIME(3) NULL,
-  tUpdateTime DATETIME(3) NULL,
-  tMobileTime DATETIME(3) NULL,
+  nCallSheetUID CHAR(36) NOT NULL DEFAULT '00000000-0000-0000-0000-000000000000',
+  nFileUID CHAR(36) NOT NULL DEFAULT '00000000-0000-0000-0000-000000000000',
+  lPrivate INT NOT NULL DEFAULT 0,
+  lCert INT NOT NULL DEFAULT 0,
+  lCertCurrent INT NOT NULL DEFAULT 0,
+  lCertExport INT NOT NULL DEFAULT 0,
+  lActive INT NOT NULL DEFAULT 0,
+  lDeleted INT NOT NULL DEFAULT 0,
+  lApproved INT NOT NULL DEFAULT 0,
+  lAdded INT NOT NULL DEFAULT 0,
+  nAddFacilityUID CHAR(36) NOT NULL DEFAULT '00000000-0000-0000-0000-000000000000',
+  nAddUserUID CHAR(36) NOT NULL DEFAULT '00000000-0000-0000-0000-000000000000',
+  tAddTime DATETIME(3) NOT NULL DEFAULT CURRENT_TIMESTAMP(3),
+  nUpdateFacilityUID CHAR(36) NOT NULL DEFAULT '00000000-0000-0000-0000-000000000000',
+  nUpdateUserUID CHAR(36) NOT NULL DEFAULT '00000000-0000-0000-0000-000000000000',
+  tUpdateTime DATETIME(3) NOT NULL DEFAULT CURRENT_TIMESTAMP(3),
+  tMobileTime DATETIME(3) NOT NULL DEFAULT CURRENT_TIMESTAMP(3),
   tSystemUpdateTime DATETIME(3) NULL,
+  nImportUID CHAR(36) NULL,
   PRIMARY KEY (nCallSheetFileUID)
 ) ENGINE=InnoDB ROW_FORMAT=DYNAMIC;
 CREATE TABLE CallSheetLog (
@@ -2112,22 +2112,22 @@ CREATE TABLE Labor (
 ) ENGINE=InnoDB ROW_FORMAT=DYNAMIC;
 CREATE TABLE Licenses (
   nLicenseUID CHAR(36) NOT NULL,
-  cApplication VARCHAR(255) NULL,
-  cModule VARCHAR(50) NULL,
-  iLicenseData LONGBLOB NULL,
-  lActive INT NULL,
-  lDeleted INT NULL,
-  lApproved INT NULL,
-  lAdded INT NULL,
-  nUpdateFacilityUID CHAR(36) NULL,
-  nUpdateUserUID CHAR(36) NULL,
-  nImportUID CHAR(36) NULL,
-  nAddFacilityUID CHAR(36) NULL,
-  nAddUserUID CHAR(36) NULL,
-  tAddTime DATETIME(3) NULL,
-  tUpdateTime DATETIME(3) NULL,
-  tMobileTime DATETIME(3) NULL,
+  cApplication VARCHAR(255) NOT NULL DEFAULT '',
+  cModule VARCHAR(50) NOT NULL DEFAULT '',
+  iLicenseData LONGBLOB NOT NULL DEFAULT '',
+  lActive INT NOT NULL DEFAULT 0,
+  lDeleted INT NOT NULL DEFAULT 0,
+  lApproved INT NOT NULL DEFAULT 0,
+  lAdded INT NOT NULL DEFAULT 0,
+  nAddFacilityUID CHAR(36) NOT NULL DEFAULT '00000000-0000-0000-0000-000000000000',
+  nAddUserUID CHAR(36) NOT NULL DEFAULT '00000000-0000-0000-0000-000000000000',
+  tAddTime DATETIME(3) NOT NULL DEFAULT CURRENT_TIMESTAMP(3),
+  nUpdateFacilityUID CHAR(36) NOT NULL DEFAULT '00000000-0000-0000-0000-000000000000',
+  nUpdateUserUID CHAR(36) NOT NULL DEFAULT '00000000-0000-0000-0000-000000000000',
+  tUpdateTime DATETIME(3) NOT NULL DEFAULT CURRENT_TIMESTAMP(3),
+  tMobileTime DATETIME(3) NOT NULL DEFAULT CURRENT_TIMESTAMP(3),
   tSystemUpdateTime DATETIME(3) NULL,
+  nImportUID CHAR(36) NULL,
   PRIMARY KEY (nLicenseUID)
 ) ENGINE=InnoDB ROW_FORMAT=DYNAMIC;
 CREATE TABLE LicenseUsageHistory (
@@ -4408,6 +4408,7 @@ CREATE TABLE Workstations (
   PRIMARY KEY (nWorkstationUID)
 ) ENGINE=InnoDB ROW_FORMAT=DYNAMIC;
 CREATE VIEW vw_ApiTokens AS SELECT t.nApiTokenUID, t.cTokenName, t.nUserUID, j0.cUserName, CAST(NULL AS CHAR(100)) AS cFacilityName, t.tAddTime, t.tLastAccessed FROM ApiTokens t LEFT JOIN Users j0 ON j0.nUserUID = t.nUserUID;
+CREATE VIEW vw_Assets AS SELECT t.nAssetUID, t.nFacilityUID, t.nDepartmentUID, t.nTypeUID, t.nManufacturerUID, t.nCategoryUID, t.nSubCategoryUID, t.nInventoryByUID, t.nParentUID, t.nMaintenanceFacUID, t.nAssignedFacUID, t.nAuthorizedFacUID, t.cBarcode, t.cID, t.cSerialNumber, t.cModelNumber, t.cPartNumber, t.cStockNumber, t.cStatus, t.cDisposition, t.cAssignedGroup, t.cClass, t.cGroup, t.cFamily, t.cStandardType, t.cDescription, t.cPhysicalLocation, t.cWeightUOM, t.cWeight, t.cDimension, CAST(NULL AS CHAR(50)) AS cNextMaintType, CAST(NULL AS CHAR(50)) AS cInterval, CAST(NULL AS CHAR(50)) AS cIntervalUOM, t.nReplacementCost, t.nItemCost, t.tInventoryDate, t.tInServiceDate, t.tStatusDate, t.tPurchaseDate, CAST(NULL AS DATETIME(3)) AS tNextMaintDate, t.tAssignedGroupDate, t.tWarrantyDate, t.mWarrantyInfo, t.mAccuracy, t.mUncertaintyNotes, t.mNotes, t.lStandard, t.lRecallMaintenanceType, t.lInAbeyance, t.nAbeyanceInterval, t.nUseCount, t.nQuantity, t.lOnSite, t.lNonTracked, t.lActive, t.lDeleted, t.lApproved, t.lAdded, t.nAddFacilityUID, t.nAddUserUID, t.tAddTime, t.nUpdateFacilityUID, t.nUpdateUserUID, t.tUpdateTime, t.tMobileTime, t.tSystemUpdateTime, CAST(NULL AS CHAR(4)) AS cShipmentStatus, j0.cFacilityName, j0.cFacilityNumber, CAST(NULL AS CHAR(100)) AS cDepartment, CAST(NULL AS CHAR(50)) AS cDepartmentNumber, CAST(NULL AS CHAR(100)) AS cManufacturer, CAST(NULL AS CHAR(80)) AS cCategory, CAST(NULL AS CHAR(50)) AS cSubCategory, CAST(NULL AS CHAR(101)) AS cInventoryBy, CAST(NULL AS CHAR(100)) AS cParentBarcode, CAST(NULL AS CHAR(100)) AS cParentID, CAST(NULL AS CHAR(100)) AS cMaintenanceFacName, CAST(NULL AS CHAR(50)) AS cMaintenanceFacNumber, CAST(NULL AS CHAR(100)) AS cAssignedFacName, CAST(NULL AS CHAR(50)) AS cAssignedFacNumber, CAST(NULL AS CHAR(100)) AS cAuthorizedFacName, CAST(NULL AS CHAR(50)) AS cAuthorizedFacNumber, CAST(NULL AS CHAR(36)) AS nTyTypeUID, CAST(NULL AS CHAR(36)) AS nTyCategoryUID, CAST(NULL AS CHAR(36)) AS nTySubCategoryUID, CAST(NULL AS CHAR(36)) AS nTyImageUID, CAST(NULL AS CHAR(36)) AS nTyManufacturerUID, CAST(NULL AS DECIMAL(18,2)) AS nTyItemCost, CAST(NULL AS DECIMAL(18,2)) AS nTyReplacementCost, CAST(NULL AS CHAR(50)) AS cTyModelNumber, CAST(NULL AS CHAR(100)) AS cTyDescription, CAST(NULL AS CHAR(50)) AS cTyPartNumber, CAST(NULL AS CHAR(50)) AS cTyStockNumber, CAST(NULL AS CHAR(50)) AS cTyAuthority, CAST(NULL AS CHAR(50)) AS cTyClass, CAST(NULL AS CHAR(50)) AS cTyFamily, CAST(NULL AS CHAR(50)) AS cTyWeight, CAST(NULL AS CHAR(50)) AS cTyWeightUOM, CAST(NULL AS CHAR(50)) AS cTyDimension, CAST(NULL AS CHAR(50)) AS cTyArea, CAST(NULL AS CHAR) AS mTyAccuracy, CAST(NULL AS CHAR) AS mTyUncertaintyNotes, CAST(NULL AS CHAR) AS mTyReceivingNotes, CAST(NULL AS CHAR) AS mTyNotes, CAST(NULL AS SIGNED) AS lTyActive, CAST(NULL AS SIGNED) AS lTyDeleted, CAST(NULL AS SIGNED) AS lTyApproved, CAST(NULL AS SIGNED) AS lTyAdded, CAST(NULL AS CHAR(36)) AS nTyAddFacilityUID, CAST(NULL AS CHAR(36)) AS nTyAddUserUID, CAST(NULL AS DATETIME(3)) AS tTyAddTime, CAST(NULL AS CHAR(36)) AS nTyUpdateFacilityUID, CAST(NULL AS CHAR(36)) AS nTyUpdateUserUID, CAST(NULL AS DATETIME(3)) AS tTyUpdateTime, CAST(NULL AS CHAR(80)) AS cTyCategory, CAST(NULL AS CHAR(50)) AS cTySubCategory, CAST(NULL AS CHAR(100)) AS cTyManufacturer, CAST(NULL AS CHAR) AS mTyAccuracyText, CAST(NULL AS CHAR) AS mTyUncertaintyNotesText, CAST(NULL AS CHAR) AS mTyReceivingNotesText, CAST(NULL AS CHAR) AS mTyNotesText, CAST(NULL AS CHAR) AS mWarrantyInfoText, CAST(NULL AS CHAR) AS mAccuracyText, CAST(NULL AS CHAR) AS mUncertaintyNotesText, CAST(NULL AS CHAR) AS mNotesText FROM Assets t LEFT JOIN Facilities j0 ON j0.nFacilityUID = t.nFacilityUID;
 CREATE VIEW vw_AssetsWithServices AS SELECT t.nAssetUID, t.nFacilityUID, t.nDepartmentUID, t.nTypeUID, t.nManufacturerUID, t.nCategoryUID, t.nSubCategoryUID, t.nInventoryByUID, t.nParentUID, t.nMaintenanceFacUID, t.nAssignedFacUID, t.nAuthorizedFacUID, t.cBarcode, t.cID, t.cSerialNumber, t.cModelNumber, t.cPartNumber, t.cStockNumber, t.cStatus, t.cDisposition, t.cAssignedGroup, t.cClass, t.cGroup, t.cFamily, t.cStandardType, t.cDescription, t.cPhysicalLocation, t.cWeightUOM, t.cWeight, t.cDimension, t.nReplacementCost, t.nItemCost, t.tInventoryDate, t.tInServiceDate, t.tStatusDate, t.tPurchaseDate, t.tAssignedGroupDate, t.tWarrantyDate, t.mWarrantyInfo, t.mAccuracy, t.mUncertaintyNotes, t.mNotes, t.lStandard, t.lRecallMaintenanceType, t.lInAbeyance, t.nAbeyanceInterval, t.nUseCount, t.nQuantity, t.lOnSite, t.lNonTracked, t.lActive, t.lDeleted, t.lApproved, t.lAdded, t.nAddFacilityUID, t.nAddUserUID, t.tAddTime, t.nUpdateFacilityUID, t.nUpdateUserUID, t.tUpdateTime, t.tMobileTime, t.tSystemUpdateTime, CAST(NULL AS CHAR(4)) AS cShipmentStatus, j0.cFacilityName, j0.cFacilityNumber, CAST(NULL AS CHAR(100)) AS cDepartment, CAST(NULL AS CHAR(50)) AS cDepartmentNumber, CAST(NULL AS CHAR(100)) AS cManufacturer, CAST(NULL AS CHAR(80)) AS cCategory, CAST(NULL AS CHAR(50)) AS cSubCategory, CAST(NULL AS CHAR(101)) AS cInventoryBy, CAST(NULL AS CHAR(100)) AS cParentBarcode, CAST(NULL AS CHAR(100)) AS ParentID, CAST(NULL AS CHAR(100)) AS cMaintenanceFacName, CAST(NULL AS CHAR(50)) AS cMaintenanceFacNumber, CAST(NULL AS CHAR(100)) AS cAssignedFacName, CAST(NULL AS CHAR(50)) AS cAssignedFacNumber, CAST(NULL AS CHAR(100)) AS cAuthorizedFacName, CAST(NULL AS CHAR(50)) AS cAuthorizedFacNumber, CAST(NULL AS CHAR(36)) AS nTyTypeUID, CAST(NULL AS CHAR(36)) AS nTyCategoryUID, CAST(NULL AS CHAR(36)) AS nTySubCategoryUID, CAST(NULL AS CHAR(36)) AS nTyImageUID, CAST(NULL AS CHAR(36)) AS nTyManufacturerUID, CAST(NULL AS DECIMAL(18,2)) AS nTyItemCost, CAST(NULL AS DECIMAL(18,2)) AS nTyReplacementCost, CAST(NULL AS CHAR(50)) AS cTyModelNumber, CAST(NULL AS CHAR(100)) AS cTyDescription, CAST(NULL AS CHAR(50)) AS cTyPartNumber, CAST(NULL AS CHAR(50)) AS cTyStockNumber, CAST(NULL AS CHAR(50)) AS cTyAuthority, CAST(NULL AS CHAR(50)) AS cTyClass, CAST(NULL AS CHAR(50)) AS cTyFamily, CAST(NULL AS CHAR(50)) AS cTyWeight, CAST(NULL AS CHAR(50)) AS cTyWeightUOM, CAST(NULL AS CHAR(50)) AS cTyDimension, CAST(NULL AS CHAR(50)) AS cTyArea, CAST(NULL AS CHAR) AS mTyAccuracy, CAST(NULL AS CHAR) AS mTyUncertaintyNotes, CAST(NULL AS CHAR) AS mTyReceivingNotes, CAST(NULL AS CHAR) AS mTyNotes, CAST(NULL AS SIGNED) AS lTyActive, CAST(NULL AS SIGNED) AS lTyDeleted, CAST(NULL AS SIGNED) AS lTyApproved, CAST(NULL AS SIGNED) AS lTyAdded, CAST(NULL AS CHAR(36)) AS nTyAddFacilityUID, CAST(NULL AS CHAR(36)) AS nTyAddUserUID, CAST(NULL AS DATETIME(3)) AS tTyAddTime, CAST(NULL AS CHAR(36)) AS nTyUpdateFacilityUID, CAST(NULL AS CHAR(36)) AS nTyUpdateUserUID, CAST(NULL AS DATETIME(3)) AS tTyUpdateTime, CAST(NULL AS CHAR(80)) AS cTyCategory, CAST(NULL AS CHAR(50)) AS cTySubCategory, CAST(NULL AS CHAR(100)) AS cTyManufacturer, CAST(NULL AS CHAR) AS mTyAccuracyText, CAST(NULL AS CHAR) AS mTyUncertaintyNotesText, CAST(NULL AS CHAR) AS mTyReceivingNotesText, CAST(NULL AS CHAR) AS mTyNotesText, CAST(NULL AS CHAR(36)) AS nAssetServiceUID, CAST(NULL AS DATETIME(3)) AS tMaintDate, CAST(NULL AS DATETIME(3)) AS tNextMaintDate, CAST(NULL AS CHAR(50)) AS cInterval, CAST(NULL AS CHAR(50)) AS cIntervalUOM, CAST(NULL AS SIGNED) AS ASV_lActive, CAST(NULL AS CHAR(36)) AS nServiceTypeUID, CAST(NULL AS CHAR(50)) AS cServiceName, CAST(NULL AS CHAR(50)) AS cServiceType, CAST(NULL AS SIGNED) AS lRecalled, CAST(NULL AS SIGNED) AS ST_lActive FROM Assets t LEFT JOIN Facilities j0 ON j0.nFacilityUID = t.nFacilityUID;
 CREATE VIEW vw_CallSheetReadings AS SELECT t.nCallSheetReadingUID, t.nCallSheetUID, t.nTemplateItemUID, t.cReadingName, t.cStepNumber, t.cMinimum, t.cMaximum, t.cNominal, t.cAsFound, t.cAsLeft, t.cItemNote, t.cMeasurementType, t.cMinimumAdj, t.cMaximumAdj, t.nOrder, t.cFoundInTolerance, t.cLeftInTolerance, t.lHeader, t.tAddTime, CAST(NULL AS CHAR(36)) AS nCallSheetResultUID, CAST(NULL AS CHAR(36)) AS nPointUID, CAST(NULL AS CHAR(36)) AS nPointStatisticUID, CAST(NULL AS CHAR(36)) AS nPointToleranceUID FROM CallSheetReadings t;
 CREATE VIEW vw_CallSheetResultEx AS SELECT t.nCallSheetResultExUID, t.nCallSheetResultUID, t.nField001, t.nField002, t.nField003, t.nField004, t.nField005, t.nField006, t.nField007, t.nField008, t.nField009, t.nField010, t.nField011, t.nField012, t.nField013, t.nField014, t.nField015, t.nField016, t.nField017, t.nField018, t.nField019, t.nField020, t.nField021, t.nField022, t.nField023, t.nField024, t.nField025, t.nField026, t.nField027, t.nField028, t.nField029, t.nField030, t.cField001, t.cField002, t.cField003, t.cField004, t.cField005, t.cField006, t.cField007, t.cField008, t.cField009, t.cField010, t.cField011, t.cField012, t.cField013, t.cField014, t.cField015, t.cField016, t.cField017, t.cField018, t.cField019, t.cField020, t.cField021, t.cField022, t.cField023, t.cField024, t.cField025, t.cField026, t.cField027, t.cField028, t.cField029, t.cField030, t.cField031, t.cField032, t.cField033, t.cField034, t.cField035, t.cField036, t.cField037, t.cField038, t.cField039, t.cField040, t.cField041, t.cField042, t.cField043, t.cField044, t.cField045, t.cField046, t.cField047, t.cField048, t.cField049, t.cField050, t.lField001, t.lField002, t.lField003, t.lField004, t.lField005, t.tField001, t.tField002, t.tField003, t.tField004, t.tField005, t.mField001, t.mField002, t.mField003, t.lActive, t.lDeleted, t.lApproved, t.lAdded, t.nAddFacilityUID, t.nAddUserUID, t.tAddTime, t.nUpdateFacilityUID, t.nUpdateUserUID, t.tUpdateTime, t.tMobileTime, t.tSystemUpdateTime FROM CallSheetResultEx t;
@@ -4438,6 +4439,7 @@ CREATE TABLE DataToolDupsWIP (
 ) ENGINE=InnoDB;
 CREATE VIEW vw_DataToolDupsWIP AS SELECT t.TableName, t.MD5, t.nCount, t.UIDs, t.Winner, t.TableNameDisplay FROM DataToolDupsWIP t;
 CREATE VIEW vw_DataToolDupsWIPLabels AS SELECT t.TableName, CAST(NULL AS CHAR) AS Labels FROM DataToolDupsWIP t;
+CREATE VIEW vw_ExtendedDataDetails AS SELECT NULL AS EMPTY FROM DUAL WHERE 1 = 0;
 CREATE VIEW vw_FileMd5 AS SELECT t.nFileUID, t.cFileName, CAST(NULL AS CHAR(32)) AS MD5 FROM Files t;
 CREATE VIEW vw_PointExNumerics AS SELECT t.nPointExNumericUID, t.nPointUID, t.nField001, t.nField002, t.nField003, t.nField004, t.nField005, t.nField006, t.nField007, t.nField008, t.nField009, t.nField010, t.nField011, t.nField012, t.nField013, t.nField014, t.nField015, t.nField016, t.nField017, t.nField018, t.nField019, t.nField020, t.nField021, t.nField022, t.nField023, t.nField024, t.nField025, t.nField026, t.nField027, t.nField028, t.nField029, t.nField030, t.nField031, t.nField032, t.nField033, t.nField034, t.nField035, t.nField036, t.nField037, t.nField038, t.nField039, t.nField040, t.nField041, t.nField042, t.nField043, t.nField044, t.nField045, t.nField046, t.nField047, t.nField048, t.nField049, t.nField050, t.nField051, t.nField052, t.nField053, t.nField054, t.nField055, t.nField056, t.nField057, t.nField058, t.nField059, t.nField060, t.lActive, t.lDeleted, t.lApproved, t.lAdded, t.nAddFacilityUID, t.nAddUserUID, t.tAddTime, t.nUpdateFacilityUID, t.nUpdateUserUID, t.tUpdateTime, t.tMobileTime, t.tSystemUpdateTime FROM PointExNumerics t;
 CREATE VIEW vw_PointReadings AS SELECT t.nPointReadingUID, t.nPointUID, t.nAssetUID, t.nReading, t.tReadingDateTime, t.nReadingOrdinal, t.cReadingUnit, t.cReadingLabel, t.cReadingType, t.lActive, t.lDeleted, t.lApproved, t.lAdded, t.nAddFacilityUID, t.nAddUserUID, t.tAddTime, t.nUpdateFacilityUID, t.nUpdateUserUID, t.tUpdateTime, t.tMobileTime, t.tSystemUpdateTime FROM PointReadings t;
