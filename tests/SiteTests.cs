@@ -17,13 +17,15 @@ namespace Tests
             return dir.FullName;
         }
 
-        /// <summary>Starts the program as the README does (start.sh), once.</summary>
-        public static void Start()
+        static readonly System.Lazy<int> started = new System.Lazy<int>(() =>
         {
             var p = Process.Start(new ProcessStartInfo("bash", Path.Combine(Root, "start.sh")) { UseShellExecute = false });
             p.WaitForExit();
-            Assert.Equal(0, p.ExitCode);
-        }
+            return p.ExitCode;
+        });
+
+        /// <summary>Starts the program as the README does (start.sh), once.</summary>
+        public static void Start() => Assert.Equal(0, started.Value);
 
         public static HttpWebResponse Get(string path)
         {
