@@ -13,6 +13,7 @@ namespace Tests
         public void AssetIsSavedReadBackListedAndDeleted()
         {
             Site.Start();
+            CymeToDataContext.ConnectionString = "Data Source=127.0.0.1,3307;Initial Catalog=dbo;User ID=bravator;Password=bravator";
             var barcode = "T" + Guid.NewGuid().ToString("N").Substring(0, 10);
             var asset = new Asset { nFacilityUID = Facility, cBarcode = barcode, cDescription = "Multimeter", lActive = -1 };
             using (var db = new CymeToDataContext())
