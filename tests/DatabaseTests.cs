@@ -15,7 +15,7 @@ namespace Tests
             Site.Start();
             CymeToDataContext.ConnectionString = "Data Source=127.0.0.1,3307;Initial Catalog=dbo;User ID=bravator;Password=bravator";
             var barcode = "T" + Guid.NewGuid().ToString("N").Substring(0, 10);
-            var asset = new Asset { nFacilityUID = Facility, cBarcode = barcode, cDescription = "Multimeter", lActive = -1 };
+            var asset = new Asset { nFacilityUID = Facility, cBarcode = barcode, cDescription = "Multimeter" };
             using (var db = new CymeToDataContext())
             {
                 var id = asset.Insert(db);

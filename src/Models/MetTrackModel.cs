@@ -23,6 +23,14 @@ namespace bravator.Models
 
         public event PropertyChangedEventHandler PropertyChanged;
 
+        /// <summary>
+        /// A new record is active (-1) until its caller says otherwise.
+        /// </summary>
+        protected MetTrackModel()
+        {
+            lActive = -1;
+        }
+
         public virtual int lActive { get; set; }
         public virtual int lDeleted { get; set; }
         public virtual int lApproved { get; set; }
