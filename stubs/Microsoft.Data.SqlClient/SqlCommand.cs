@@ -1,3 +1,5 @@
+// Replaces SQL Server's client (Microsoft.Data.SqlClient): SqlCommand runs the T-SQL it is given on MariaDB
+// through MySqlConnector, after TSql rewrites it; EXEC of a procedure becomes a CALL with INOUT parameters.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -1,3 +1,5 @@
+// Replaces SQL Server's client (Microsoft.Data.SqlClient): SqlConnection, SqlTransaction, SqlConnectionStringBuilder
+// and SqlDataAdapter over a MariaDB connection (MySqlConnector); the SQL Server connection string is translated.
 using System;
 using System.Data;
 using System.Text.RegularExpressions;

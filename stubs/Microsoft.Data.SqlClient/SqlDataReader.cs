@@ -1,3 +1,5 @@
+// Replaces SQL Server's client (Microsoft.Data.SqlClient): SqlDataReader over MySqlConnector's reader, converting
+// values for the typed getters as SQL Server's would give them.
 using System;
 using System.Collections;
 using System.Data;

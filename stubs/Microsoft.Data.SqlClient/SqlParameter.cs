@@ -1,3 +1,4 @@
+// Replaces SQL Server's client (Microsoft.Data.SqlClient): SqlParameter with its SqlDbType, and the parameter collection.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,3 +1,5 @@
+// Part of the stand-in for SQL Server (Microsoft.Data.SqlClient): rewrites the T-SQL the program sends (LINQ to SQL's
+// and the helpers' text) into MariaDB's dialect.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
