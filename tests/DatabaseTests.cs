@@ -12,8 +12,7 @@ namespace Tests
         [Fact]
         public void AssetIsSavedReadBackListedAndDeleted()
         {
-            Site.Start();
-            CymeToDataContext.ConnectionString = "Data Source=127.0.0.1,3307;Initial Catalog=dbo;User ID=bravator;Password=bravator";
+            Open();
             var barcode = "T" + Guid.NewGuid().ToString("N").Substring(0, 10);
             var asset = new Asset { nFacilityUID = Facility, cBarcode = barcode, cDescription = "Multimeter" };
             using (var db = new CymeToDataContext())
@@ -35,6 +34,31 @@ namespace Tests
                 Assert.Contains(Asset.GetList(true, db), a => a.nAssetUID == id);
                 Assert.Equal(2, new Asset { nAssetUID = Guid.NewGuid() }.Delete(db));
             }
+        }
+
+        [Fact]
+        public void RecordInUseIsNotDeleted()
+        {
+            Open();
+            using (var db = new CymeToDataContext())
+            {
+                var category = new Category { cType = "Category", cDescription = "Oscilloscopes" };
+                category.Insert(db);
+                var asset = new Asset { nFacilityUID = Facility, nCategoryUID = category.nCategoryUID, cBarcode = "T" + Guid.NewGuid().ToString("N").Substring(0, 10) };
+                asset.Insert(db);
+
+                Assert.Equal(1, category.Delete(db));
+                Assert.Contains(Category.GetList(false, db), c => c.nCategoryUID == category.nCategoryUID);
+                Assert.Equal(0, asset.Delete(db));
+                Assert.Equal(0, category.Delete(db));
+                Assert.Equal(2, new Category { nCategoryUID = Guid.NewGuid() }.Delete(db));
+            }
+        }
+
+        static void Open()
+        {
+            Site.Start();
+            CymeToDataContext.ConnectionString = "Data Source=127.0.0.1,3307;Initial Catalog=dbo;User ID=bravator;Password=bravator";
         }
     }
 }
