@@ -4448,4 +4448,65 @@ CREATE VIEW vw_PointStatistics AS SELECT t.nPointStatisticUID, t.nPointUID, t.nM
 CREATE VIEW vw_PointTolerances AS SELECT t.nPointToleranceUID, t.nPointUID, t.nError, t.nReferenceTolerance, t.nTolerance, t.nToleranceError, t.nToleranceNegative, t.nTolerancePositive, t.cToleranceReference, t.nReadingErrorPercent, t.nReadingErrorReferencePercent, t.nFullScaleErrorPercent, t.nFullScaleErrorReferencePercent, t.nSetErrorPercent, t.nSetFullScaleErrorPercent, t.nToleranceErrorPercent, t.lActive, t.lDeleted, t.lApproved, t.lAdded, t.nAddFacilityUID, t.nAddUserUID, t.tAddTime, t.nUpdateFacilityUID, t.nUpdateUserUID, t.tUpdateTime, t.tMobileTime, t.tSystemUpdateTime FROM PointTolerances t;
 CREATE VIEW vw_PointUncertainties AS SELECT t.nPointUncertaintyUID, t.nPointUID, t.nGuardBandLower, t.nGuardBandUpper, t.nLowerLimit, t.nModifier1, t.nModifier2, t.nS1, t.nS2, t.nUncertainty, t.nUncertaintyDominant, t.nUncertaintyExpanded, t.nUncertaintyParameter1, t.nUncertaintyParameter2, t.nUncertaintyParameter3, t.nUncertaintyParameter4, t.nUncertaintyParameter5, t.nUncertaintyParameter6, t.nUncertaintyParameter7, t.nUncertaintyParameter8, t.nUncertaintyParameter9, t.nUncertaintyParameter10, t.nUncertaintyStandard, t.nUpperLimit, t.cGuardBandMethod, t.cUncertaintyMethod, t.nCoverageFactor, t.nSystemCoverageFactor, t.nConfidenceLevel, t.cStudentsT, t.cSensitivity1, t.cSensitivity2, t.cSensitivity3, t.cSensitivity4, t.cSensitivity5, t.cSensitivity6, t.cSensitivity7, t.cSensitivity8, t.cSensitivity9, t.cSensitivity10, t.cDegreesOfFreedom1, t.cDegreesOfFreedom2, t.cDegreesOfFreedom3, t.cDegreesOfFreedom4, t.cDegreesOfFreedom5, t.cDegreesOfFreedom6, t.cDegreesOfFreedom7, t.cDegreesOfFreedom8, t.cDegreesOfFreedom9, t.cDegreesOfFreedom10, t.cEquilibrationParameters, t.lStudentsT, t.lDominant, t.lWelchSatterthwaite, t.lActive, t.lDeleted, t.lApproved, t.lAdded, t.nAddFacilityUID, t.nAddUserUID, t.tAddTime, t.nUpdateFacilityUID, t.nUpdateUserUID, t.tUpdateTime, t.tMobileTime, t.tSystemUpdateTime FROM PointUncertainties t;
 CREATE VIEW vw_ToolAssignments AS SELECT t.nToolAssignmentUID, t.nAssetUID, t.nContactUID, t.cAssignmentNumber, t.cAssignedLocation, t.tLoanDate, t.tExpectedReturnDate, t.tReturnDate, t.nUseCount, t.mNotes, t.lActive, t.lDeleted, t.lApproved, t.lAdded, t.nAddFacilityUID, t.nAddUserUID, t.tAddTime, t.nUpdateFacilityUID, t.nUpdateUserUID, t.tUpdateTime, t.tMobileTime, t.tSystemUpdateTime, j0.cFirstName, j0.cLastName, j0.cEmail2, CAST(NULL AS CHAR(100)) AS cOwnerName, CAST(NULL AS CHAR(50)) AS cOwnerNumber, CAST(NULL AS CHAR(100)) AS cManufacturer, CAST(NULL AS CHAR(100)) AS cDepartment, CAST(NULL AS CHAR(50)) AS cDepartmentNumber, j1.nTypeUID, j1.cBarcode, j1.cID, j1.cSerialNumber, j1.cModelNumber, j1.cPartNumber, j1.cDescription, j1.cPhysicalLocation, CAST(NULL AS CHAR(50)) AS cNextMaintType, CAST(NULL AS CHAR(50)) AS cInterval, CAST(NULL AS CHAR(50)) AS cIntervalUOM, CAST(NULL AS DATETIME(3)) AS tNextMaintDate, CAST(NULL AS CHAR(100)) AS cAssetParentBarcode, CAST(NULL AS CHAR(100)) AS cAssetParentID, CAST(NULL AS CHAR(50)) AS cTyModelNumber, CAST(NULL AS CHAR(100)) AS cTyDescription, CAST(NULL AS CHAR(50)) AS cTyPartNumber, CAST(NULL AS CHAR(100)) AS cTyManufacturer, CAST(NULL AS CHAR) AS mNotesText FROM ToolAssignments t LEFT JOIN Contacts j0 ON j0.nContactUID = t.nContactUID LEFT JOIN Assets j1 ON j1.nAssetUID = t.nAssetUID;
-CREATE VIEW vw_Types AS SELECT CAST(NULL AS CHAR(36)) AS nTyTypeUID, CAST(NULL AS CHAR(36)) AS nTyManufacturerUID, CAST(NULL AS CHAR(50)) AS cTyModelNumber, CAST(NULL AS CHAR(100)) AS cTyDescription FROM Types t;
+CREATE VIEW vw_Types AS SELECT t.nTypeUID AS nTyTypeUID, t.nManufacturerUID AS nTyManufacturerUID, t.cModelNumber AS cTyModelNumber, t.cDescription AS cTyDescription FROM Types t;
+-- The audit trail, which no model maps: AuditModel writes the reason of a save on its AuditLog rows, the
+-- auditing screens read them, and the data tool moves their user and facility stamps.
+CREATE TABLE AuditTables (
+  TableID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  TableName VARCHAR(128) NOT NULL,
+  nAddFacilityUID CHAR(36) NULL,
+  nAddUserUID CHAR(36) NULL,
+  nUpdateFacilityUID CHAR(36) NULL,
+  nUpdateUserUID CHAR(36) NULL,
+  tSystemUpdateTime DATETIME(3) NULL
+) ENGINE=InnoDB;
+CREATE TABLE AuditColumns (
+  ColumnID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  TableID INT NOT NULL,
+  ColumnName VARCHAR(128) NOT NULL,
+  nAddFacilityUID CHAR(36) NULL,
+  nAddUserUID CHAR(36) NULL,
+  nUpdateFacilityUID CHAR(36) NULL,
+  nUpdateUserUID CHAR(36) NULL,
+  tSystemUpdateTime DATETIME(3) NULL
+) ENGINE=InnoDB;
+CREATE TABLE AuditLog (
+  AuditLogID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  TableID INT NOT NULL,
+  PostedDateTime DATETIME(3) NOT NULL,
+  Reason LONGTEXT NULL,
+  AppName VARCHAR(50) NULL,
+  nAddFacilityUID CHAR(36) NULL,
+  nAddUserUID CHAR(36) NULL,
+  nUpdateFacilityUID CHAR(36) NULL,
+  nUpdateUserUID CHAR(36) NULL,
+  tSystemUpdateTime DATETIME(3) NULL
+) ENGINE=InnoDB;
+CREATE TABLE AuditHistory2 (
+  AuditLogID INT NOT NULL,
+  RowKey VARCHAR(255) NOT NULL
+) ENGINE=InnoDB;
+CREATE TABLE AuditLogDetail (
+  AuditLogID INT NOT NULL,
+  ColumnID INT NOT NULL,
+  OldValue LONGTEXT NULL,
+  NewValue LONGTEXT NULL,
+  nAddFacilityUID CHAR(36) NULL,
+  nAddUserUID CHAR(36) NULL,
+  nUpdateFacilityUID CHAR(36) NULL,
+  nUpdateUserUID CHAR(36) NULL,
+  tSystemUpdateTime DATETIME(3) NULL
+) ENGINE=InnoDB;
+CREATE TABLE AuditLogNText (
+  AuditLogID INT NOT NULL,
+  ColumnID INT NOT NULL,
+  OldValue LONGTEXT NULL,
+  NewValue LONGTEXT NULL,
+  nAddFacilityUID CHAR(36) NULL,
+  nAddUserUID CHAR(36) NULL,
+  nUpdateFacilityUID CHAR(36) NULL,
+  nUpdateUserUID CHAR(36) NULL,
+  tSystemUpdateTime DATETIME(3) NULL
+) ENGINE=InnoDB;
+CREATE VIEW AuditHistory AS SELECT h.AuditLogID, h.RowKey, c.ColumnName, d.OldValue, d.NewValue, d.ColumnID
+  FROM AuditHistory2 h JOIN AuditLogDetail d ON d.AuditLogID = h.AuditLogID JOIN AuditColumns c ON c.ColumnID = d.ColumnID;
