@@ -4508,5 +4508,28 @@ CREATE TABLE AuditLogNText (
   nUpdateUserUID CHAR(36) NULL,
   tSystemUpdateTime DATETIME(3) NULL
 ) ENGINE=InnoDB;
+CREATE TABLE AuditConfig (
+  TableID INT NOT NULL,
+  ColumnID INT NULL,
+  nAddFacilityUID CHAR(36) NULL,
+  nAddUserUID CHAR(36) NULL,
+  nUpdateFacilityUID CHAR(36) NULL,
+  nUpdateUserUID CHAR(36) NULL,
+  tSystemUpdateTime DATETIME(3) NULL
+) ENGINE=InnoDB;
 CREATE VIEW AuditHistory AS SELECT h.AuditLogID, h.RowKey, c.ColumnName, d.OldValue, d.NewValue, d.ColumnID
   FROM AuditHistory2 h JOIN AuditLogDetail d ON d.AuditLogID = h.AuditLogID JOIN AuditColumns c ON c.ColumnID = d.ColumnID;
+-- Tables that only SQL text in the helpers names: the old numeric user keys (legacy password hashes) and the
+-- fields of a mobile package, whose stamps the data tool moves.
+CREATE TABLE Guid_Users (
+  guid CHAR(36) NOT NULL PRIMARY KEY,
+  nUid DECIMAL(18,0) NOT NULL
+) ENGINE=InnoDB;
+CREATE TABLE PackageFields (
+  nPackageFieldsUID CHAR(36) NOT NULL PRIMARY KEY,
+  nAddFacilityUID CHAR(36) NULL,
+  nAddUserUID CHAR(36) NULL,
+  nUpdateFacilityUID CHAR(36) NULL,
+  nUpdateUserUID CHAR(36) NULL,
+  tSystemUpdateTime DATETIME(3) NULL
+) ENGINE=InnoDB;
