@@ -80,11 +80,11 @@ UPDATE ge SET u = LOWER(CONCAT_WS('-', SUBSTR(MD5(u), 1, 8), SUBSTR(MD5(u), 9, 4
 DELETE l FROM ContextElementLink l JOIN Context c ON c.nContextUID = l.nContextUID JOIN g ON g.c = c.cContext;
 DELETE c FROM Context c JOIN g ON g.c = c.cContext;
 DELETE e FROM ContextElements e JOIN ge ON ge.u = e.nContextElementUID;
-DELETE l FROM ContextElementLink l JOIN ge ON ge.u = l.nContextElementLinkUID;
+DELETE l FROM ContextElementLink l JOIN ge ON l.nContextElementLinkUID = CONCAT(LEFT(ge.u, 24), LEFT(MD5(ge.u), 12));
 INSERT INTO Context (nContextUID, cContext, lActive, lApproved)
 SELECT LOWER(CONCAT_WS('-', SUBSTR(MD5(c), 1, 8), SUBSTR(MD5(c), 9, 4), SUBSTR(MD5(c), 13, 4), SUBSTR(MD5(c), 17, 4), SUBSTR(MD5(c), 21, 12))), c, -1, -1 FROM g;
 INSERT INTO ContextElements (nContextElementUID, cProperty, cValue, cDefaultLabel, nWidth, nStyle, lActive, lApproved)
 SELECT u, cProperty, cValue, cDefaultLabel, nWidth, 0, -1, -1 FROM ge;
 INSERT INTO ContextElementLink (nContextElementLinkUID, nContextUID, nContextElementUID, nOrder, lHidden, lDefault, lActive, lApproved)
-SELECT ge.u, c.nContextUID, ge.u, ge.nOrder, ge.lHidden, ge.lDefault, -1, -1 FROM ge JOIN Context c ON c.cContext = ge.c;
+SELECT CONCAT(LEFT(ge.u, 24), LEFT(MD5(ge.u), 12)), c.nContextUID, ge.u, ge.nOrder, ge.lHidden, ge.lDefault, -1, -1 FROM ge JOIN Context c ON c.cContext = ge.c;
 DROP TEMPORARY TABLE g, gf, ge;
