@@ -4471,7 +4471,7 @@ CREATE TABLE AuditColumns (
   tSystemUpdateTime DATETIME(3) NULL
 ) ENGINE=InnoDB;
 CREATE TABLE AuditLog (
-  AuditLogID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  AuditLogID CHAR(36) NOT NULL PRIMARY KEY,
   TableID INT NOT NULL,
   PostedDateTime DATETIME(3) NOT NULL,
   Reason LONGTEXT NULL,
@@ -4483,11 +4483,12 @@ CREATE TABLE AuditLog (
   tSystemUpdateTime DATETIME(3) NULL
 ) ENGINE=InnoDB;
 CREATE TABLE AuditHistory2 (
-  AuditLogID INT NOT NULL,
-  RowKey VARCHAR(255) NOT NULL
+  AuditLogID CHAR(36) NOT NULL,
+  RowKey VARCHAR(255) NOT NULL,
+  KEY (RowKey)
 ) ENGINE=InnoDB;
 CREATE TABLE AuditLogDetail (
-  AuditLogID INT NOT NULL,
+  AuditLogID CHAR(36) NOT NULL,
   ColumnID INT NOT NULL,
   OldValue LONGTEXT NULL,
   NewValue LONGTEXT NULL,
@@ -4495,10 +4496,11 @@ CREATE TABLE AuditLogDetail (
   nAddUserUID CHAR(36) NULL,
   nUpdateFacilityUID CHAR(36) NULL,
   nUpdateUserUID CHAR(36) NULL,
-  tSystemUpdateTime DATETIME(3) NULL
+  tSystemUpdateTime DATETIME(3) NULL,
+  KEY (AuditLogID)
 ) ENGINE=InnoDB;
 CREATE TABLE AuditLogNText (
-  AuditLogID INT NOT NULL,
+  AuditLogID CHAR(36) NOT NULL,
   ColumnID INT NOT NULL,
   OldValue LONGTEXT NULL,
   NewValue LONGTEXT NULL,
