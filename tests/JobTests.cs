@@ -1,4 +1,5 @@
-using Newtonsoft.Json.Linq;
+using System;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Tests
@@ -6,12 +7,16 @@ namespace Tests
     /// <summary>Jobs a signed-in user runs over HTTP against the started site.</summary>
     public class JobTests
     {
-        static Browser SignIn()
+        static Browser SignIn() => SignIn(out _);
+
+        static Browser SignIn(out string accessToken)
         {
             Site.Start();
             var browser = new Browser();
             browser.Open("/Authentication/LogOn");
-            Assert.True((bool)browser.LogOn("admin", "admin")["success"]);
+            var answer = browser.LogOn("admin", "admin");
+            Assert.True((bool)answer["success"], answer.ToString());
+            accessToken = (string)answer["access_token"];
             browser.Open("/Home/Index");
             return browser;
         }
@@ -31,6 +36,43 @@ namespace Tests
 
             var deleted = browser.Post("/Address/Delete/" + id);
             Assert.True((bool)deleted["success"], deleted.ToString());
+            browser.Get("/Authentication/LogOff");
+        }
+    
+
+        [Fact]
+        public void LicenceImportIsRefusedAndARequestFileIsMade()
+        {
+            var browser = SignIn();
+            browser.Open("/License/Import");
+            var file = "--- Begin License Data ---\n" + Convert.ToBase64String(new byte[48]) + "\n--- End License Data ---\n";
+            var imported = browser.Post("/License/Import", "LicenseData", file);
+            Assert.False((bool)imported["success"]);
+            Assert.Equal("INVALID_LICENSE_DATA", (string)imported["message"]);
+
+            browser.Open("/License/Register");
+            var request = browser.Post("/License/GenerateRequest", "CompanyName", "Acme Calibration", "MailingAddress", "1 Main St",
+                "Zip", "98203", "Country", "US", "ContactName", "Pat", "Telephone", "555", "ProductCodes", "MT");
+            Assert.True((bool)request["success"], request.ToString());
+            var page = browser.Get("/License/ShowGeneratedRequest/" + (string)request["code"]);
+            Assert.Matches("--- Begin License Request ---\\s+[A-Za-z0-9+/=\\s]+--- End License Request ---", page);
+            browser.Get("/Authentication/LogOff");
+        }
+
+        [Fact]
+        public void LoggedInUserIsBooted()
+        {
+            var admin = SignIn();
+            var other = SignIn(out var token);
+            Assert.True((bool)other.Post("/License/ValidateSession")["success"]);
+
+            var page = admin.Open("/License/LoggedInUsers");
+            Assert.Contains("value=\"" + token + "\"", page);
+            admin.PostText("/License/BootUser", "module", "METTeam", "securityToken", token);
+
+            Assert.DoesNotContain("value=\"" + token + "\"", admin.Open("/License/LoggedInUsers"));
+            Assert.False((bool)other.Post("/License/ValidateSession")["success"]);
+            admin.Get("/Authentication/LogOff");
         }
     }
 }

@@ -23,7 +23,9 @@ namespace Tests
             return Read(request);
         }
 
-        public JObject Post(string path, params string[] fields)
+        public JObject Post(string path, params string[] fields) => JObject.Parse(PostText(path, fields));
+
+        public string PostText(string path, params string[] fields)
         {
             var request = (HttpWebRequest)WebRequest.Create("http://127.0.0.1:8080" + path);
             request.CookieContainer = cookies;
@@ -35,7 +37,7 @@ namespace Tests
             var bytes = Encoding.UTF8.GetBytes(body);
             using (var stream = request.GetRequestStream())
                 stream.Write(bytes, 0, bytes.Length);
-            return JObject.Parse(Read(request));
+            return Read(request);
         }
 
         static string Read(HttpWebRequest request)

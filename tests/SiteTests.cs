@@ -3,6 +3,9 @@ using System.IO;
 using System.Net;
 using Xunit;
 
+// The tests share one started site and its first user (one of them changes the password): one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests
 {
     public static class Site
