@@ -55,7 +55,7 @@ namespace Tests
             }
         }
 
-        static void Open()
+        internal static void Open()
         {
             Site.Start();
             CymeToDataContext.ConnectionString = "Data Source=127.0.0.1,3307;Initial Catalog=dbo;User ID=bravator;Password=bravator";

@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using bravator.Models;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -73,6 +75,39 @@ namespace Tests
             Assert.DoesNotContain("value=\"" + token + "\"", admin.Open("/License/LoggedInUsers"));
             Assert.False((bool)other.Post("/License/ValidateSession")["success"]);
             admin.Get("/Authentication/LogOff");
+        }
+    
+
+        [Fact]
+        public void EditOfARecordIsInItsAuditLog()
+        {
+            var browser = SignIn();
+            SetAuditing(-1);
+            try
+            {
+                var id = (string)browser.Post("/Address/Create", "cType", "Billing", "cCity", "Everett",
+                    "nFacilityUID", "a0000000-0000-4000-8000-000000000002")["message"];
+                Assert.True((bool)browser.Post("/Address/Edit/" + id, "cCity", "Seattle")["success"]);
+
+                var log = browser.Get("/Auditing/DoPrint?table=Addresses&timeZoneId=UTC&rowkey=nAddressUID=" + id.ToUpperInvariant());
+                Assert.Contains("\tcCity\tEverett\tSeattle\t", log);
+            }
+            finally
+            {
+                SetAuditing(0);
+                browser.Get("/Authentication/LogOff");
+            }
+        }
+
+        static void SetAuditing(int active)
+        {
+            DatabaseTests.Open();
+            using (var db = new CymeToDataContext())
+            {
+                var auditing = db.SystemDefaults.First(d => d.cProperty == "Auditing");
+                auditing.lActive = active;
+                auditing.Update(db);
+            }
         }
     }
 }
