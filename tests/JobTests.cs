@@ -99,6 +99,24 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void AssetIsFoundInItsFindGrid()
+        {
+            DatabaseTests.Open();
+            var barcode = "F" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            using (var db = new CymeToDataContext())
+                foreach (var code in new[] { barcode, barcode + "X" })
+                    new Asset { nFacilityUID = new Guid("a0000000-0000-4000-8000-000000000002"), cBarcode = code, cDescription = "Thermometer" }.Insert(db);
+
+            var browser = SignIn();
+            var page = browser.Post("/Grid/LoadData", "Context", "FindAsset",
+                "Filter", "[{\"Column\":\"ast.cBarcode\",\"Operation\":\"=\",\"Value\":\"" + barcode + "\"}]");
+            Assert.Equal(1, (int)page["totalCount"]);
+            Assert.Equal(barcode, (string)page["records"][0]["cBarcode"]);
+            Assert.Equal("Thermometer", (string)page["records"][0]["cDescription"]);
+            browser.Get("/Authentication/LogOff");
+        }
+
         static void SetAuditing(int active)
         {
             DatabaseTests.Open();

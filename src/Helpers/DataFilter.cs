@@ -19,7 +19,7 @@ namespace bravator.Helpers
         private static readonly Regex related = new Regex(@"^'[0-9a-fA-F-]{36}',\s*\w+,\s*\d+$");
         private static readonly Regex suspicious = new Regex(@"<[a-z/!?]|&#|script:|\bon[a-z]+\s*=", RegexOptions.IgnoreCase);
         private static readonly Regex injection = new Regex(@"--|/\*|\*/|;|[\x00-\x1f]");
-        private static readonly Regex clauseEnd = new Regex(@"\b(GROUP\s+BY|ORDER\s+BY|HAVING)\b", RegexOptions.IgnoreCase);
+        private static readonly Regex clauseEnd = new Regex(@"\b(GROUP\s+BY|ORDER\s+BY|HAVING)\b|\bstrReplace\d+\s*$", RegexOptions.IgnoreCase);
         private static readonly Regex where = new Regex(@"\bWHERE\b", RegexOptions.IgnoreCase);
 
         public string Conjunction { get; set; }
@@ -125,7 +125,7 @@ namespace bravator.Helpers
 
         /// <summary>
         /// Adds the filter to the outermost WHERE of sql (or adds a WHERE), ahead of GROUP BY,
-        /// HAVING and ORDER BY.
+        /// HAVING, ORDER BY and a trailing strReplaceN token (a sort clause the caller substitutes).
         /// </summary>
         public static string FilterSQL(string sql, DataFilter filter)
         {
