@@ -1,10 +1,11 @@
 #!/usr/bin/env bash
 # Starts the program: the database (db/start.sh), Debian's fastcgi-mono-server4 on 127.0.0.1:9000 and
-# nginx on http://127.0.0.1:8080/ serving the web root src/. Build first (see README). Idempotent.
+# nginx on http://127.0.0.1:8080/ serving the web root src/, after building it. Idempotent.
 set -e
 top=$(cd "$(dirname "$0")" && pwd)
 run="$top/.run"; mkdir -p "$run/nginx"
-[ -x "$top/db/start.sh" ] && "$top/db/start.sh"
+dotnet build "$top/src/bravator.csproj" -nologo -v q > "$run/build.log" || { cat "$run/build.log"; exit 1; }
+"$top/db/start.sh"
 export MONO_IOMAP=all
 if ! (exec 3<>/dev/tcp/127.0.0.1/9000) 2>/dev/null; then
   nohup fastcgi-mono-server4 /applications=/:"$top/src" /socket=tcp:127.0.0.1:9000 \

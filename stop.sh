@@ -7,5 +7,5 @@ for p in nginx fastcgi; do
   for i in $(seq 1 20); do kill -0 "$pid" 2>/dev/null || break; sleep 0.5; done
   rm -f "$run/$p.pid"
 done
-[ -x "$top/db/start.sh" ] && "$top/db/start.sh" stop
+"$top/db/start.sh" stop
 true
