@@ -19,7 +19,8 @@ function postForm(form, url, passwords, done) {
       if (el.name) body.append(el.name, passwords.indexOf(el.name) >= 0 ? encrypt(form.getAttribute('data-key'), el.value) : el.value);
     });
     fetch(url, { method: 'POST', body: body, credentials: 'same-origin' }).then(function (r) { return r.json(); }).then(function (res) {
-      document.getElementById('message').textContent = res.message || '';
+      document.getElementById('message').textContent = res.message || res.msg ||
+        (res.errors || []).map(function (e) { return e.id + ': ' + e.msg; }).join('; ');
       if (res.success) done(res);
     });
   };

@@ -1,0 +1,6 @@
+<%@ Page Language="C#" MasterPageFile="~/Views/Shared/Site.Master" Inherits="System.Web.Mvc.ViewPage" %>
+<asp:Content ContentPlaceHolderID="MainContent" runat="server"><% Html.RenderPartial("EditForm", Model); %>
+<input type="hidden" form="edit" name="TypeProcedureDefaultsToClone" value="" />
+<input type="hidden" form="edit" name="ProcedureStandardsToClone" value="" />
+<input type="hidden" form="edit" name="ProcedurePartDefaultsToClone" value="" />
+</asp:Content>

@@ -1,0 +1,23 @@
+<%@ Control Language="C#" Inherits="System.Web.Mvc.ViewUserControl" %>
+<% var stamp = new System.Text.RegularExpressions.Regex("^(lAdded|lApproved|lDeleted|nAdd.*|nUpdate.*|t(Add|Update|Mobile|SystemUpdate)Time)$"); %>
+<%= Html.AntiForgeryToken() %>
+<form id="edit">
+<% foreach (var p in Model.GetType().GetProperties()) {
+     var column = (System.Data.Linq.Mapping.ColumnAttribute)Attribute.GetCustomAttribute(p, typeof(System.Data.Linq.Mapping.ColumnAttribute));
+     var type = Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType;
+     if (column == null || !p.CanWrite || stamp.IsMatch(p.Name) || !(type.IsPrimitive || type == typeof(string) || type == typeof(decimal) || type == typeof(DateTime) || type == typeof(Guid))) continue;
+     var value = p.GetValue(Model, null);
+     var text = value is DateTime ? ((DateTime)value).ToString("s") : Convert.ToString(value);
+     if (column.IsPrimaryKey) { %><input type="hidden" name="<%= p.Name %>" value="<%: text %>" /><% continue; } %>
+  <p><label><%: p.Name %> <% if (p.Name.StartsWith("l") && type == typeof(int)) { %><input type="checkbox"<%= text != "0" && text != "" ? " checked" : "" %> onchange="this.nextSibling.value = this.checked ? -1 : 0" /><input type="hidden" name="<%= p.Name %>" value="<%: text %>" /><% } else if (p.Name.StartsWith("m") && type == typeof(string)) { %><textarea name="<%= p.Name %>" rows="4" cols="60"><%: text %></textarea><% } else { %><input name="<%= p.Name %>" value="<%: text %>" /><% } %></label></p>
+<% } %>
+  <p><button type="submit"><%: L.__("SAVE") %></button></p>
+</form>
+<p id="message"></p>
+<script src="<%= Url.Content("~/Scripts/forms.js") %>"></script>
+<script>
+postForm(document.getElementById('edit'), location.href, [], function (res) {
+  var id = /[0-9a-f]{8}(-[0-9a-f]{4}){3}-[0-9a-f]{12}/i.exec(JSON.stringify(res));
+  if (id && !/\/Edit\/(?!0{8}-)[0-9a-f]{8}-/i.test(location.pathname)) location.href = '<%= Url.Action("Edit", new { id = "" }) %>/' + id[0] + location.search;
+});
+</script>

@@ -1,0 +1,5 @@
+<%@ Page Language="C#" MasterPageFile="~/Views/Shared/Site.Master" Inherits="System.Web.Mvc.ViewPage" %>
+<asp:Content ContentPlaceHolderID="MainContent" runat="server"><% Html.RenderPartial("EditForm", Model); %>
+<input type="hidden" form="edit" name="TypeProcedureDefaultsToClone" value="" />
+<input type="hidden" form="edit" name="TypeFilesToClone" value="" />
+</asp:Content>
