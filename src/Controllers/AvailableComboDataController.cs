@@ -76,7 +76,7 @@ namespace bravator.Controllers
 			try
 			{
 				Guid id = submitted.Insert();
-				return RedirectToAction( "Edit", id );
+				return RedirectToAction( "Edit", new { id } );
 			}
 			catch
 			{

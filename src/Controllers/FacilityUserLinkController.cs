@@ -101,7 +101,7 @@ namespace bravator.Controllers
             try
             {
                 var newGuid = submitted.Insert();
-                return RedirectToAction("Edit", newGuid);
+                return RedirectToAction("Edit", new { id = newGuid });
             }
             catch
             {
