@@ -117,6 +117,21 @@ namespace Tests
             browser.Get("/Authentication/LogOff");
         }
 
+        [Fact]
+        public void EditScreenShowsTheSavedRecord()
+        {
+            var browser = SignIn();
+            browser.Open("/Category/Create");
+            var created = browser.Post("/Category/Create", "cType", "Category", "cDescription", "Pressure gauges");
+            Assert.True((bool)created["success"], created.ToString());
+
+            var page = browser.Open("/Category/Edit/" + (string)created["message"]);
+            Assert.Contains("name=\"cDescription\" value=\"Pressure gauges\"", page);
+            Assert.True((bool)browser.Post("/Category/Edit/" + (string)created["message"], "cDescription", "Gauges")["success"]);
+            Assert.Contains("name=\"cDescription\" value=\"Gauges\"", browser.Get("/Category/Edit/" + (string)created["message"]));
+            browser.Get("/Authentication/LogOff");
+        }
+
         static void SetAuditing(int active)
         {
             DatabaseTests.Open();
