@@ -1,0 +1,14 @@
+<%@ Page Language="C#" MasterPageFile="~/Views/Shared/Site.Master" Inherits="System.Web.Mvc.ViewPage<bravator.Controllers.BatchChangeViewModel>" %>
+<asp:Content ContentPlaceHolderID="MainContent" runat="server">
+<% var ids = ((string)ViewData["CallSheetList"] ?? "").Replace("'", ""); %>
+<ul><% foreach (var s in ids.Split(',')) { Guid g; var cs = Guid.TryParse(s, out g) ? bravator.Models.CallSheet.Retrieve(g) : null; if (cs != null) { %>
+<li><a href="<%= Url.Action("Edit", "CallSheet", new { id = g }) %>"><%: cs.cCallSheetNumber %></a> <%: cs.cCallSheetStatus %></li><% } } %></ul>
+<form id="f"><%= Html.AntiForgeryToken() %>
+<input type="hidden" name="CallSheetList" value="<%: ids %>" />
+<p><label>ActiveTab <select name="ActiveTab"><option value="0">Status</option><option value="1">SubContractor</option><option value="2">Signatures</option><option value="3">Attributes</option></select></label></p>
+<% foreach (var p in Model.GetType().GetProperties().Where(p => p.CanWrite)) { %>
+<p><label><%: p.Name %> <% if (p.Name.StartsWith("m")) { %><textarea name="<%= p.Name %>" rows="3" cols="60"></textarea><% } else { %><input name="<%= p.Name %>" /><% } %></label></p>
+<% } %>
+<p><button type="submit"><%: L.__("SAVE") %></button></p></form>
+<% Html.RenderPartial("~/Views/Asset/Post.ascx"); %><script>send(document.getElementById('f'));</script>
+</asp:Content>

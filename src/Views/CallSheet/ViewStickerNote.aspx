@@ -1,0 +1,8 @@
+<%@ Page Language="C#" MasterPageFile="~/Views/Shared/Site.Master" Inherits="System.Web.Mvc.ViewPage<bravator.Models.CallSheet>" %>
+<asp:Content ContentPlaceHolderID="MainContent" runat="server">
+<form id="f"><%= Html.AntiForgeryToken() %>
+<p><%: Model.cCallSheetNumber %></p>
+<p><textarea name="mStickerNotes" rows="6" cols="60"><%: Model.mStickerNotes %></textarea></p>
+<p><button type="submit"><%: L.__("SAVE") %></button></p></form>
+<% Html.RenderPartial("~/Views/Asset/Post.ascx"); %><script>send(document.getElementById('f'));</script>
+</asp:Content>

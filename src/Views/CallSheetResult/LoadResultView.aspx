@@ -1,0 +1,20 @@
+<%@ Page Language="C#" MasterPageFile="~/Views/Shared/Site.Master" Inherits="System.Web.Mvc.ViewPage<bravator.Models.CallSheetResult>" %>
+<asp:Content ContentPlaceHolderID="MainContent" runat="server">
+<p><%: Model.cDescription %> | <%: Model.cStatus %> | <%: Model.cCallSheetResultType %> | <%: Model.cDataOrigin %> | <%: Model.tStartTime %> - <%: Model.tEndTime %></p>
+<p><%: Model.mNotes %></p>
+<form id="ctx"><%= Html.AntiForgeryToken() %><input type="hidden" name="nCallSheetResultUID" value="<%= Model.nCallSheetResultUID %>" />
+<select name="cContext"><option>GetMETCAL_Results_FullData</option><option<%= (Model.cDataOrigin ?? "").ToUpper().Contains("COMPASS") ? " selected" : "" %>>GetCOMPASS_Results</option></select>
+<input type="hidden" name="orderBy" /><button type="submit">LoadResultViewContext</button></form>
+<div id="points"></div>
+<% if ((bool)ViewBag.allowEditing) { %>
+<form id="upd"><input type="hidden" name="nCallSheetResultUID" value="<%= Model.nCallSheetResultUID %>" /><label>field <input name="field" /></label> <label>newVal <input name="newVal" /></label> <button type="submit">InstantUpdate</button></form>
+<form id="del"><label>nPointUID <input name="nPointUID" size="40" /></label> <button type="submit">DeletePoint</button></form>
+<% } %>
+<% Html.RenderPartial("~/Views/Asset/Post.ascx"); %>
+<script>
+var c = document.getElementById('ctx');
+send(c, '<%= Url.Action("LoadResultViewContext") %>', function (res) { grid((res.Store && res.Store.Data ? res.Store.Data.records : res.records) || [], document.getElementById('points'), 'nPointUID',
+  '<%= Url.Action("PointReadingsViewer", "Point", new { allowEditing = ViewBag.allowEditing, pointLocked = !(bool)ViewBag.workOrderUnlocked, nCallSheetUID = Model.nCallSheetUID }) %>&nPointUID='); });
+if (document.getElementById('upd')) { send(document.getElementById('upd'), '<%= Url.Action("InstantUpdate") %>'); send(document.getElementById('del'), '<%= Url.Action("DeletePoint") %>'); }
+</script>
+</asp:Content>

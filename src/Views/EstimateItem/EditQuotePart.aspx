@@ -1,0 +1,9 @@
+<%@ Page Language="C#" MasterPageFile="~/Views/Shared/Site.Master" Inherits="System.Web.Mvc.ViewPage<bravator.Models.QuotePartModel>" %>
+<asp:Content ContentPlaceHolderID="MainContent" runat="server">
+<% var item = Model.QuoteDefault; var isNew = item.nEstimateItemUID == Guid.Empty; %>
+<p>Part: <%: Model.Part.cPartNumber %> <%: Model.Part.cDescription %></p>
+<% Html.RenderPartial("EditForm", item); %>
+<script>postForm(document.getElementById('edit'), '<%= isNew ? Url.Action("Create") : Url.Action("Edit", new { id = item.nEstimateItemUID }) %>', [], function (res) {
+  if (res.id) location.href = '<%= Url.Action("EditQuotePart") %>?id=' + res.id;
+});</script>
+</asp:Content>

@@ -1,0 +1,17 @@
+<%@ Page Language="C#" MasterPageFile="~/Views/Shared/Site.Master" Inherits="System.Web.Mvc.ViewPage<bravator.Models.CallSheet>" %>
+<asp:Content ContentPlaceHolderID="MainContent" runat="server">
+<p><a href="<%= Url.Action("ColumnSelect") %>">ColumnSelect</a></p>
+<form id="work"><%= Html.AntiForgeryToken() %><input type="hidden" name="nUserUID" value="<%= Model.nTechnicianUID %>" />
+<label>tStartDate <input type="date" name="tStartDate" value="<%= DateTime.Today.AddDays(-30).ToString("yyyy-MM-dd") %>" /></label>
+<label>tEndDate <input type="date" name="tEndDate" value="<%= DateTime.Today.AddDays(1).ToString("yyyy-MM-dd") %>" /></label>
+<button type="submit">RetrieveWorkGrid</button></form>
+<div id="workGrid"></div>
+<form id="cs"><input type="hidden" name="nUserUID" value="<%= Model.nTechnicianUID %>" /><button type="submit">RetrieveCallSheetGrid</button></form>
+<div id="csGrid"></div>
+<% Html.RenderPartial("~/Views/Asset/Post.ascx"); %>
+<script>
+var edit = '<%= Url.Action("Edit", "CallSheet", new { id = "" }) %>/';
+send(document.getElementById('work'), '<%= Url.Action("RetrieveWorkGrid") %>', function (res) { grid(res.records || [], document.getElementById('workGrid'), 'nCallSheetUID', edit); });
+send(document.getElementById('cs'), '<%= Url.Action("RetrieveCallSheetGrid") %>', function (res) { grid(res.Data.records, document.getElementById('csGrid'), 'nCallSheetUID', edit); });
+</script>
+</asp:Content>

@@ -1,0 +1,14 @@
+<%@ Page Language="C#" MasterPageFile="~/Views/Shared/Site.Master" Inherits="System.Web.Mvc.ViewPage<System.Collections.Generic.List<bravator.Models.vw_Asset>>" %>
+<asp:Content ContentPlaceHolderID="MainContent" runat="server">
+<table><tr><th>cBarcode</th><th>cID</th><th>cDescription</th></tr>
+<% foreach (var a in Model) { %><tr><td><a href="<%= Url.Action("Edit", "Asset", new { id = a.nAssetUID }) %>"><%: a.cBarcode %></a></td><td><%: a.cID %></td><td><%: a.cDescription %></td></tr><% } %></table>
+<form id="fields"><%= Html.AntiForgeryToken() %><p>Work order fields for all:</p>
+<% for (var i = 0; i < 4; i++) { %><p><input name="keys" placeholder="field, e.g. cServiceReason" /> <input name="vals" /></p><% } %>
+<button type="submit">SubmitCheckedFields</button></form>
+<form id="process"><input type="hidden" name="nGroupUID" value="<%= Guid.NewGuid() %>" /><button type="submit">Process</button></form>
+<% Html.RenderPartial("~/Views/Asset/Post.ascx"); %>
+<script>
+send(document.getElementById('fields'), '<%= Url.Action("SubmitCheckedFields") %>', function () { document.getElementById('message').textContent = 'OK'; });
+send(document.getElementById('process'), '<%= Url.Action("Process") %>');
+</script>
+</asp:Content>
