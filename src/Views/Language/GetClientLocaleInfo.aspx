@@ -1,0 +1,3 @@
+<%@ Page Language="C#" Inherits="System.Web.Mvc.ViewPage" ContentType="text/javascript" %>
+<% var c = LocaleHelper.GetUserLocale() ?? System.Globalization.CultureInfo.GetCultureInfo("en-US"); var d = c.DateTimeFormat; var n = c.NumberFormat; %>
+var clientLocaleInfo = <%= Newtonsoft.Json.JsonConvert.SerializeObject(new { name = c.Name, shortDatePattern = d.ShortDatePattern, longDatePattern = d.LongDatePattern, shortTimePattern = d.ShortTimePattern, longTimePattern = d.LongTimePattern, dateSeparator = d.DateSeparator, timeSeparator = d.TimeSeparator, firstDayOfWeek = (int)d.FirstDayOfWeek, decimalSeparator = n.NumberDecimalSeparator, groupSeparator = n.NumberGroupSeparator }) %>;
