@@ -39,6 +39,9 @@ namespace bravator.Models {
             get {
                 return this._Children;
             }
+            private set {
+                this._Children = value;
+            }
         }
 
         public void AddChild(spl_Asset_Relationship_ListResult child) {

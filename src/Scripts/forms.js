@@ -1,5 +1,6 @@
-// Posts the sign-in forms as the controllers read them: passwords RSA-encrypted (PKCS#1 v1.5) with the
-// server's public key (data-key on the form), in hex; the anti-forgery token of the page goes along.
+// Posts forms as the controllers read them, with the page's anti-forgery token: the fields of the form (checked
+// boxes only), passwords RSA-encrypted (PKCS#1 v1.5) with the server's public key (data-key on the form), in hex;
+// the JSON answer's message goes into #message.
 function encrypt(hex, text) {
   var n = BigInt('0x' + hex), k = hex.length / 2, data = new TextEncoder().encode(text);
   var pad = new Uint8Array(k - 3 - data.length);
@@ -14,14 +15,32 @@ function postForm(form, url, passwords, done) {
   form.onsubmit = function (ev) {
     ev.preventDefault();
     var body = new URLSearchParams();
-    body.append('__RequestVerificationToken', document.querySelector('[name=__RequestVerificationToken]').value);
-    Array.from(form.elements).forEach(function (el) {
-      if (el.name) body.append(el.name, passwords.indexOf(el.name) >= 0 ? encrypt(form.getAttribute('data-key'), el.value) : el.value);
+    new FormData(form).forEach(function (v, k) {
+      body.append(k, (passwords || []).indexOf(k) >= 0 ? encrypt(form.getAttribute('data-key'), v) : v);
     });
-    fetch(url, { method: 'POST', body: body, credentials: 'same-origin' }).then(function (r) { return r.json(); }).then(function (res) {
+    if (!body.has('__RequestVerificationToken'))
+      body.append('__RequestVerificationToken', document.querySelector('[name=__RequestVerificationToken]').value);
+    fetch(url || location.href, { method: 'POST', body: body, credentials: 'same-origin' }).then(function (r) { return r.text(); }).then(function (t) {
+      var res;
+      try { res = JSON.parse(t); } catch (e) { res = { success: false, message: t }; }
       document.getElementById('message').textContent = res.message || res.msg ||
         (res.errors || []).map(function (e) { return e.id + ': ' + e.msg; }).join('; ');
-      if (res.success) done(res);
+      if (res.success !== false && done) done(res);
     });
   };
+}
+// Renders records as a table into el; the values of the column named link link to url + value.
+function grid(rows, el, link, url) {
+  el.innerHTML = '';
+  var t = el.appendChild(document.createElement('table')), keys = rows.length ? Object.keys(rows[0]) : [];
+  var head = t.insertRow();
+  keys.forEach(function (k) { head.appendChild(document.createElement('th')).textContent = k; });
+  rows.forEach(function (r) {
+    var tr = t.insertRow();
+    keys.forEach(function (k) {
+      var c = tr.insertCell(), v = r[k] == null ? '' : typeof r[k] == 'object' ? JSON.stringify(r[k]) : String(r[k]);
+      if (k === link && url) { c = c.appendChild(document.createElement('a')); c.href = url + v; }
+      c.textContent = v;
+    });
+  });
 }

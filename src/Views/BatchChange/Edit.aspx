@@ -10,5 +10,5 @@
 <p><label><%: p.Name %> <% if (p.Name.StartsWith("m")) { %><textarea name="<%= p.Name %>" rows="3" cols="60"></textarea><% } else { %><input name="<%= p.Name %>" /><% } %></label></p>
 <% } %>
 <p><button type="submit"><%: L.__("SAVE") %></button></p></form>
-<% Html.RenderPartial("~/Views/Asset/Post.ascx"); %><script>send(document.getElementById('f'));</script>
+<p id="message"></p><script src="<%= Url.Content("~/Scripts/forms.js") %>"></script><script>postForm(document.getElementById('f'));</script>
 </asp:Content>

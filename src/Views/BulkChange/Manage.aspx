@@ -12,12 +12,12 @@
 <% } %>
 <p><label>additionalNote <textarea name="additionalNote" rows="3" cols="60"></textarea></label></p>
 <p><button type="submit"><%: L.__("SAVE") %></button></p></form>
-<% Html.RenderPartial("~/Views/Asset/Post.ascx"); %>
+<p id="message"></p><script src="<%= Url.Content("~/Scripts/forms.js") %>"></script>
 <script>
 var f = document.getElementById('f');
 f.onchange = function () {
   f.contextElements.value = JSON.stringify(Array.from(f.querySelectorAll('[data-field]:checked'), function (c) { return { Copy: true, Field: c.getAttribute('data-field'), Form: 'Asset' }; }));
 };
-send(f);
+postForm(f);
 </script>
 </asp:Content>

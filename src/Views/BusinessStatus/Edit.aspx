@@ -5,8 +5,8 @@
 <label>filterJson <input name="filterJson" size="80" value='<%: "[{\"Conjunction\":\"AND\",\"Column\":\"nWorkingFacilityUID\",\"Operation\":\"=\",\"Quoted\":true,\"Value\":\"" + Model.nWorkingFacilityUID + "\"}]" %>' /></label>
 <button type="submit">GenerateGridData</button></p></form>
 <div id="grdCallSheet"></div><div id="grdAssets"></div>
-<% Html.RenderPartial("~/Views/Asset/Post.ascx"); %>
-<script>send(document.getElementById('f'), '<%= Url.Action("GenerateGridData") %>', function (res) {
+<p id="message"></p><script src="<%= Url.Content("~/Scripts/forms.js") %>"></script>
+<script>postForm(document.getElementById('f'), '<%= Url.Action("GenerateGridData") %>', [], function (res) {
   for (var k in res) grid(res[k].records || [], document.getElementById(k));
 });</script>
 </asp:Content>

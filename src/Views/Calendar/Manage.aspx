@@ -8,8 +8,8 @@
 <label>facilityFilter <select name="facilityFilter"><option value="0">All</option><option value="1">Current</option><option value="2">Mine</option></select></label>
 <button type="submit">GetTasks</button></form>
 <div id="tasks"></div>
-<% Html.RenderPartial("~/Views/Asset/Post.ascx"); %>
-<script>send(document.getElementById('f'), '<%= Url.Action("GetTasks") %>', function (res) {
+<p id="message"></p><script src="<%= Url.Content("~/Scripts/forms.js") %>"></script>
+<script>postForm(document.getElementById('f'), '<%= Url.Action("GetTasks") %>', [], function (res) {
   grid(res.records || [], document.getElementById('tasks'), 'nCalendarUID', '<%= Url.Action("Edit", new { id = "" }) %>/');
 });</script>
 </asp:Content>

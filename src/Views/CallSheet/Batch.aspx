@@ -15,5 +15,5 @@
 <label><input type="checkbox" name="processAttributes" value="true" /> processAttributes</label>
 <input type="hidden" name="clearSignatures" value="true" /></p>
 <p><button type="submit"><%: L.__("SAVE") %></button></p></form>
-<% Html.RenderPartial("~/Views/Asset/Post.ascx"); %><script>send(document.getElementById('f'));</script>
+<p id="message"></p><script src="<%= Url.Content("~/Scripts/forms.js") %>"></script><script>postForm(document.getElementById('f'));</script>
 </asp:Content>

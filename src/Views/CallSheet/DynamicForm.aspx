@@ -5,13 +5,13 @@
 <p><label><%: f.Label %> <input name="<%: f.Model + "." + f.Key %>" value="<%: HttpUtility.UrlDecode(f.Value ?? "") %>"<%= f.ReadOnly ? " readonly" : "" %><%= f.IsRequired ? " required" : "" %> /></label></p>
 <% } %>
 <p><button type="submit"><%: L.__("SAVE") %></button></p></form>
-<% Html.RenderPartial("~/Views/Asset/Post.ascx"); %>
+<p id="message"></p><script src="<%= Url.Content("~/Scripts/forms.js") %>"></script>
 <script>
 var f = document.getElementById('f'), vals = {};
 f.oninput = function () {
   Array.from(f.elements).forEach(function (el) { if (el.name && el.name.indexOf('.') > 0) vals[el.name] = el.value; });
   var q = new URLSearchParams(location.search); q.set('vals', JSON.stringify(vals));
-  send(f, location.pathname + '?' + q);
+  postForm(f, location.pathname + '?' + q);
 };
 f.oninput();
 </script>

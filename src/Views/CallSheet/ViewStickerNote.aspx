@@ -4,5 +4,5 @@
 <p><%: Model.cCallSheetNumber %></p>
 <p><textarea name="mStickerNotes" rows="6" cols="60"><%: Model.mStickerNotes %></textarea></p>
 <p><button type="submit"><%: L.__("SAVE") %></button></p></form>
-<% Html.RenderPartial("~/Views/Asset/Post.ascx"); %><script>send(document.getElementById('f'));</script>
+<p id="message"></p><script src="<%= Url.Content("~/Scripts/forms.js") %>"></script><script>postForm(document.getElementById('f'));</script>
 </asp:Content>

@@ -10,11 +10,11 @@
 <form id="upd"><input type="hidden" name="nCallSheetResultUID" value="<%= Model.nCallSheetResultUID %>" /><label>field <input name="field" /></label> <label>newVal <input name="newVal" /></label> <button type="submit">InstantUpdate</button></form>
 <form id="del"><label>nPointUID <input name="nPointUID" size="40" /></label> <button type="submit">DeletePoint</button></form>
 <% } %>
-<% Html.RenderPartial("~/Views/Asset/Post.ascx"); %>
+<p id="message"></p><script src="<%= Url.Content("~/Scripts/forms.js") %>"></script>
 <script>
 var c = document.getElementById('ctx');
-send(c, '<%= Url.Action("LoadResultViewContext") %>', function (res) { grid((res.Store && res.Store.Data ? res.Store.Data.records : res.records) || [], document.getElementById('points'), 'nPointUID',
+postForm(c, '<%= Url.Action("LoadResultViewContext") %>', [], function (res) { grid((res.Store && res.Store.Data ? res.Store.Data.records : res.records) || [], document.getElementById('points'), 'nPointUID',
   '<%= Url.Action("PointReadingsViewer", "Point", new { allowEditing = ViewBag.allowEditing, pointLocked = !(bool)ViewBag.workOrderUnlocked, nCallSheetUID = Model.nCallSheetUID }) %>&nPointUID='); });
-if (document.getElementById('upd')) { send(document.getElementById('upd'), '<%= Url.Action("InstantUpdate") %>'); send(document.getElementById('del'), '<%= Url.Action("DeletePoint") %>'); }
+if (document.getElementById('upd')) { postForm(document.getElementById('upd'), '<%= Url.Action("InstantUpdate") %>'); postForm(document.getElementById('del'), '<%= Url.Action("DeletePoint") %>'); }
 </script>
 </asp:Content>

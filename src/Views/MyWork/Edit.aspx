@@ -8,10 +8,10 @@
 <div id="workGrid"></div>
 <form id="cs"><input type="hidden" name="nUserUID" value="<%= Model.nTechnicianUID %>" /><button type="submit">RetrieveCallSheetGrid</button></form>
 <div id="csGrid"></div>
-<% Html.RenderPartial("~/Views/Asset/Post.ascx"); %>
+<p id="message"></p><script src="<%= Url.Content("~/Scripts/forms.js") %>"></script>
 <script>
 var edit = '<%= Url.Action("Edit", "CallSheet", new { id = "" }) %>/';
-send(document.getElementById('work'), '<%= Url.Action("RetrieveWorkGrid") %>', function (res) { grid(res.records || [], document.getElementById('workGrid'), 'nCallSheetUID', edit); });
-send(document.getElementById('cs'), '<%= Url.Action("RetrieveCallSheetGrid") %>', function (res) { grid(res.Data.records, document.getElementById('csGrid'), 'nCallSheetUID', edit); });
+postForm(document.getElementById('work'), '<%= Url.Action("RetrieveWorkGrid") %>', [], function (res) { grid(res.records || [], document.getElementById('workGrid'), 'nCallSheetUID', edit); });
+postForm(document.getElementById('cs'), '<%= Url.Action("RetrieveCallSheetGrid") %>', [], function (res) { grid(res.Data.records, document.getElementById('csGrid'), 'nCallSheetUID', edit); });
 </script>
 </asp:Content>

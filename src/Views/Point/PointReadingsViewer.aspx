@@ -7,9 +7,9 @@
 <% if ((bool)ViewBag.allowEditing && !(bool)ViewBag.pointLocked) { %>
 <form id="del"><label>nPointReadingUID <input name="nPointReadingUID" size="40" /></label> <button type="submit">DeletePointReading</button></form>
 <% } %>
-<% Html.RenderPartial("~/Views/Asset/Post.ascx"); %>
+<p id="message"></p><script src="<%= Url.Content("~/Scripts/forms.js") %>"></script>
 <script>
-send(document.getElementById('ctx'), '<%= Url.Action("PointReadingsViewerContext") %>', function (res) { grid((res.Store && res.Store.Data ? res.Store.Data.records : res.records) || [], document.getElementById('readings')); });
-if (document.getElementById('del')) send(document.getElementById('del'), '<%= Url.Action("DeletePointReading") %>');
+postForm(document.getElementById('ctx'), '<%= Url.Action("PointReadingsViewerContext") %>', [], function (res) { grid((res.Store && res.Store.Data ? res.Store.Data.records : res.records) || [], document.getElementById('readings')); });
+if (document.getElementById('del')) postForm(document.getElementById('del'), '<%= Url.Action("DeletePointReading") %>');
 </script>
 </asp:Content>

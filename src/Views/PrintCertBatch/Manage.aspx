@@ -8,9 +8,9 @@
 <label>nOutputType <select name="nOutputType"><option value="1">PDF</option><option value="2">Zip</option></select></label>
 <label>printType <select name="printType"><option>Print</option><option>Export</option></select></label>
 <button type="submit">PrintData</button></form>
-<% Html.RenderPartial("~/Views/Asset/Post.ascx"); %>
+<p id="message"></p><script src="<%= Url.Content("~/Scripts/forms.js") %>"></script>
 <script>
-send(document.getElementById('remove'), '<%= Url.Action("RemoveCallSheets") %>', function () { location.reload(); });
-send(document.getElementById('print'), '<%= Url.Action("PrintData") %>');
+postForm(document.getElementById('remove'), '<%= Url.Action("RemoveCallSheets") %>', [], function () { location.reload(); });
+postForm(document.getElementById('print'), '<%= Url.Action("PrintData") %>');
 </script>
 </asp:Content>

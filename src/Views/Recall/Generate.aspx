@@ -11,6 +11,6 @@
 <input type="hidden" name="excludeMsg" value="" /> <label>flat <select name="flat"><option>false</option><option>true</option></select></label></p>
 <p><button type="submit">Filter</button> <button type="button" onclick="window.open('<%= Url.Action("Print") %>?' + new URLSearchParams(new FormData(this.form)))">Print</button></p></form>
 <div id="grid"></div>
-<% Html.RenderPartial("~/Views/Asset/Post.ascx"); %>
-<script>send(document.getElementById('f'), '<%= Url.Action("Filter") %>', function (res) { grid(res.grid.records || [], document.getElementById('grid')); });</script>
+<p id="message"></p><script src="<%= Url.Content("~/Scripts/forms.js") %>"></script>
+<script>postForm(document.getElementById('f'), '<%= Url.Action("Filter") %>', [], function (res) { grid(res.grid.records || [], document.getElementById('grid')); });</script>
 </asp:Content>

@@ -9,13 +9,13 @@
 <% var label = L.__(bravator.Models.UCIData.GetFieldProperty("Assets", f, "Label", "").cValue); %><option value="<%: label %>"><%: label == "" ? f : label %></option><% } %></select></label></p>
 <div id="lineValues"></div>
 <p><button type="submit">Bulk</button> <a href="<%= Url.Action("Edit") %>">Edit</a></p></form>
-<% Html.RenderPartial("~/Views/Asset/Post.ascx"); %>
+<p id="message"></p><script src="<%= Url.Content("~/Scripts/forms.js") %>"></script>
 <script>
 var f = document.getElementById('f');
 document.getElementById('lines').oninput = function () {
   var d = document.getElementById('lineValues'); d.innerHTML = '';
   this.value.split(/\r?\n/).filter(function (l) { return l; }).forEach(function (l) { var i = d.appendChild(document.createElement('input')); i.type = 'hidden'; i.name = 'lines'; i.value = l; });
 };
-send(f, null, function () { location.href = '<%= Url.Action("Edit") %>'; });
+postForm(f, null, [], function () { location.href = '<%= Url.Action("Edit") %>'; });
 </script>
 </asp:Content>

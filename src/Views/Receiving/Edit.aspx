@@ -6,9 +6,9 @@
 <% for (var i = 0; i < 4; i++) { %><p><input name="keys" placeholder="field, e.g. cServiceReason" /> <input name="vals" /></p><% } %>
 <button type="submit">SubmitCheckedFields</button></form>
 <form id="process"><input type="hidden" name="nGroupUID" value="<%= Guid.NewGuid() %>" /><button type="submit">Process</button></form>
-<% Html.RenderPartial("~/Views/Asset/Post.ascx"); %>
+<p id="message"></p><script src="<%= Url.Content("~/Scripts/forms.js") %>"></script>
 <script>
-send(document.getElementById('fields'), '<%= Url.Action("SubmitCheckedFields") %>', function () { document.getElementById('message').textContent = 'OK'; });
-send(document.getElementById('process'), '<%= Url.Action("Process") %>');
+postForm(document.getElementById('fields'), '<%= Url.Action("SubmitCheckedFields") %>', [], function () { document.getElementById('message').textContent = 'OK'; });
+postForm(document.getElementById('process'), '<%= Url.Action("Process") %>');
 </script>
 </asp:Content>

@@ -4,6 +4,6 @@
 <% foreach (var cs in Model) { %><tr><td><a href="<%= Url.Action("Edit", "CallSheet", new { id = cs.nCallSheetUID }) %>"><%: cs.cCallSheetNumber %></a></td>
 <td><%: cs.cBarcode %></td><td><%: cs.cDescription %></td><td><%: cs.cCallSheetStatus %></td><td><%: cs.nCost %></td></tr><% } %></table>
 <form id="f"><%= Html.AntiForgeryToken() %><label>cReturnedTo <input name="cReturnedTo" /></label> <button type="submit">Process</button></form>
-<% Html.RenderPartial("~/Views/Asset/Post.ascx"); %>
-<script>send(document.getElementById('f'), '<%= Url.Action("Process") %>');</script>
+<p id="message"></p><script src="<%= Url.Content("~/Scripts/forms.js") %>"></script>
+<script>postForm(document.getElementById('f'), '<%= Url.Action("Process") %>');</script>
 </asp:Content>

@@ -5,11 +5,11 @@
 <div id="assignedGrid"></div>
 <form id="assign"><label>nCallSheetUID <input name="nCallSheetUID" size="40" /></label> <label>nUseruID <input name="nUseruID" value="<%= Model.nAssignedTechUID %>" size="40" /></label>
 <button type="submit">AssignWorkOrder</button></form>
-<% Html.RenderPartial("~/Views/Asset/Post.ascx"); %>
+<p id="message"></p><script src="<%= Url.Content("~/Scripts/forms.js") %>"></script>
 <script>
-send(document.getElementById('techs'), '<%= Url.Action("LoadTechGrid") %>', function (res) { grid(res.records || [], document.getElementById('techGrid')); });
-send(document.getElementById('assigned'), '<%= Url.Action("LoadAssignedTechGrid") %>', function (res) {
+postForm(document.getElementById('techs'), '<%= Url.Action("LoadTechGrid") %>', [], function (res) { grid(res.records || [], document.getElementById('techGrid')); });
+postForm(document.getElementById('assigned'), '<%= Url.Action("LoadAssignedTechGrid") %>', [], function (res) {
   grid(res.records || [], document.getElementById('assignedGrid'), 'nCallSheetUID', '<%= Url.Action("Edit", "CallSheet", new { id = "" }) %>/'); });
-send(document.getElementById('assign'), '<%= Url.Action("AssignWorkOrder") %>');
+postForm(document.getElementById('assign'), '<%= Url.Action("AssignWorkOrder") %>');
 </script>
 </asp:Content>

@@ -9,7 +9,7 @@
 <input type="hidden" name="modelsJson" />
 <label><input type="checkbox" name="updateAssets" value="true"<%= Model.IsReceiving ? " checked" : "" %> /> updateAssets</label><input type="hidden" name="updateAssets" value="false" />
 <p><button type="submit"><%: L.__("SAVE") %></button></p></form>
-<% Html.RenderPartial("~/Views/Asset/Post.ascx"); %>
+<p id="message"></p><script src="<%= Url.Content("~/Scripts/forms.js") %>"></script>
 <script>
 var records = <%= Newtonsoft.Json.JsonConvert.SerializeObject(Model.ToolAssignmentRecords) %> || [], f = document.getElementById('f');
 f.onchange = function () {
@@ -17,6 +17,6 @@ f.onchange = function () {
   f.modelsJson.value = JSON.stringify(records);
 };
 f.onchange();
-send(f, '<%= Url.Action("Edit") %>');
+postForm(f, '<%= Url.Action("Edit") %>');
 </script>
 </asp:Content>
