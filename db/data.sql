@@ -53,3 +53,14 @@ INSERT INTO Translations (nTranslationUID, nLineNumber, cLocale, cKey, mValue, l
     SELECT 33, 'RENDER_ERROR_MSG', 'An error occurred while processing the request.' UNION ALL
     SELECT 34, 'UNSUPPORTED', 'Unsupported' UNION ALL
     SELECT 35, 'UNSUPPORTED_MSG', 'This browser is not supported.') k;
+-- The folders the imports and the report lists use (@files: the folder beside the database's, made by db/start.sh),
+-- and the alert engine's and the mobile instance's settings rows, which the program reads by their fixed keys.
+INSERT INTO SystemDefaults (nSystemDefaultUID, cProperty, cValue, nOrder, lLocal, lSystemic, lWarehouse, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, tAddTime, nUpdateFacilityUID, nUpdateUserUID, tUpdateTime, tMobileTime)
+  SELECT UUID(), k.p, k.v, 1, 0, -1, 0, -1, 0, -1, 0, @f, @u, @now, @f, @u, @now, @now FROM (
+    SELECT 'Import - Data Directory' AS p, CONCAT(@files, '/import') AS v UNION ALL
+    SELECT 'Reports - Default Reports directory', CONCAT(@files, '/reports') UNION ALL
+    SELECT 'Reports - Default System directory', CONCAT(@files, '/reports')) k;
+INSERT INTO AlertEngineConfig (nAlertEngineConfigUID, lActive, nAddFacilityUID, nAddUserUID, nUpdateFacilityUID, nUpdateUserUID)
+  VALUES ('da0927ba-5cc0-4bda-9121-4b3b3e1ccfd1', -1, @f, @u, @f, @u);
+INSERT INTO MobileConfig (nMobileConfigUID, lActive, nAddFacilityUID, nAddUserUID, nUpdateFacilityUID, nUpdateUserUID)
+  VALUES ('97cbf366-5d63-4ef2-9f42-5f972bc01dd5', -1, @f, @u, @f, @u);

@@ -132,6 +132,36 @@ namespace Tests
             browser.Get("/Authentication/LogOff");
         }
 
+        [Theory]
+        [InlineData("MetTempIIImport", "mettempii.txt", 2)]
+        [InlineData("CompassImport", "compass.txt", 1)]
+        public void ResultFileIsImportedIntoAWorkOrder(string import, string sample, int results)
+        {
+            DatabaseTests.Open();
+            var asset = new Asset { nFacilityUID = new Guid("a0000000-0000-4000-8000-000000000002"), cBarcode = "I" + Guid.NewGuid().ToString("N").Substring(0, 10) };
+            using (var db = new CymeToDataContext())
+                asset.Insert(db);
+
+            var browser = SignIn();
+            var workOrder = (string)browser.Post("/Asset/Receive", "nAssetUID", asset.nAssetUID.ToString())["nCallSheetUID"];
+            browser.Open("/" + import + "/" + import + "?utcOffsetInHours=0&nCallSheetUID=" + workOrder);
+            browser.Upload("/" + import + "/" + import + "Upload", "iFile", System.IO.Path.Combine(Site.Root, "stubs/Fluke.Calibration/samples", sample));
+            Assert.True((bool)browser.Post("/" + import + "/Verify" + import + "File", "cFileName", sample, "nCallSheetUID", workOrder)["success"]);
+            var started = browser.Post("/" + import + "/" + import, "cFileName", sample, "nCallSheetUID", workOrder, "utcOffsetInHours", "0");
+            Assert.True((bool)started.GetValue("success", StringComparison.OrdinalIgnoreCase), started.ToString());
+
+            var state = browser.Post("/" + import + "/GetCurrentImportState", "nCallSheetUID", workOrder);
+            for (int i = 0; i < 60 && (int)state["Percentage"] < 100 && !(bool)state["Failed"]; i++)
+            {
+                System.Threading.Thread.Sleep(1000);
+                state = browser.Post("/" + import + "/GetCurrentImportState", "nCallSheetUID", workOrder);
+            }
+            Assert.Equal(100, (int)state["Percentage"]);
+            using (var db = new CymeToDataContext())
+                Assert.Equal(results, db.CallSheetResults.Count(r => r.nCallSheetUID == new Guid(workOrder) && r.lDeleted == 0));
+            browser.Get("/Authentication/LogOff");
+        }
+
         static void SetAuditing(int active)
         {
             DatabaseTests.Open();

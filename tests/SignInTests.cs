@@ -40,6 +40,28 @@ namespace Tests
             return Read(request);
         }
 
+        /// <summary>Uploads a file as a form's file field does (multipart/form-data).</summary>
+        public string Upload(string path, string field, string file)
+        {
+            var request = (HttpWebRequest)WebRequest.Create("http://127.0.0.1:8080" + path);
+            request.CookieContainer = cookies;
+            request.Method = "POST";
+            var boundary = Guid.NewGuid().ToString("N");
+            request.ContentType = "multipart/form-data; boundary=" + boundary;
+            var head = Encoding.UTF8.GetBytes("--" + boundary + "\r\nContent-Disposition: form-data; name=\"__RequestVerificationToken\"\r\n\r\n" + Token +
+                "\r\n--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + field + "\"; filename=\"" + Path.GetFileName(file) +
+                "\"\r\nContent-Type: text/plain\r\n\r\n");
+            var tail = Encoding.UTF8.GetBytes("\r\n--" + boundary + "--\r\n");
+            using (var stream = request.GetRequestStream())
+            {
+                stream.Write(head, 0, head.Length);
+                var bytes = File.ReadAllBytes(file);
+                stream.Write(bytes, 0, bytes.Length);
+                stream.Write(tail, 0, tail.Length);
+            }
+            return Read(request);
+        }
+
         static string Read(HttpWebRequest request)
         {
             request.Timeout = 120000;
