@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using bravator.Models;
+using Newtonsoft.Json.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -150,11 +151,13 @@ namespace Tests
             var started = browser.Post("/" + import + "/" + import, "cFileName", sample, "nCallSheetUID", workOrder, "utcOffsetInHours", "0");
             Assert.True((bool)started.GetValue("success", StringComparison.OrdinalIgnoreCase), started.ToString());
 
-            var state = browser.Post("/" + import + "/GetCurrentImportState", "nCallSheetUID", workOrder);
-            for (int i = 0; i < 60 && (int)state["Percentage"] < 100 && !(bool)state["Failed"]; i++)
+            // The state is there once the import's task has begun: until then the answer is empty.
+            JObject state = null;
+            for (int i = 0; i < 60 && (state == null || (int)state["Percentage"] < 100 && !(bool)state["Failed"]); i++)
             {
                 System.Threading.Thread.Sleep(1000);
-                state = browser.Post("/" + import + "/GetCurrentImportState", "nCallSheetUID", workOrder);
+                var text = browser.PostText("/" + import + "/GetCurrentImportState", "nCallSheetUID", workOrder);
+                state = text.Length > 0 ? JObject.Parse(text) : null;
             }
             Assert.Equal(100, (int)state["Percentage"]);
             using (var db = new CymeToDataContext())
