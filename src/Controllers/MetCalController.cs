@@ -54,7 +54,7 @@ namespace bravator.Controllers
                 return new RedirectResult("~/Error/Unsupported");
             }
             else
-                return RedirectToAction("LogOn", "Authentication", new { module = "METCAL", workstationName = workstationName, auth = auth, facilityUID = facilityUID });
+                return RedirectToAction("LogOn", "Authentication", new { source = "METCAL", workstationName = workstationName, auth = auth, facilityUID = facilityUID });
         }
 
         /// <summary>
