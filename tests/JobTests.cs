@@ -165,6 +165,22 @@ namespace Tests
             browser.Get("/Authentication/LogOff");
         }
 
+        [Fact]
+        public void MetCalWorkstationSignsInAndOut()
+        {
+            Site.Start();
+            var metcal = new Browser();
+            metcal.Open("/MetCal/SignIn?workstationName=WS-42");
+            var answer = metcal.LogOn("admin", "admin");
+            Assert.True((bool)answer["success"], answer.ToString());
+
+            var admin = SignIn();
+            Assert.Matches("<td>admin</td><td>MET/CAL</td>.*\\s*<td>WS-42</td>", admin.Open("/License/LoggedInUsers"));
+            metcal.Get("/MetCal/SignOut?access_token=" + (string)answer["access_token"]);
+            Assert.DoesNotContain("WS-42", admin.Open("/License/LoggedInUsers"));
+            admin.Get("/Authentication/LogOff");
+        }
+
         static void SetAuditing(int active)
         {
             DatabaseTests.Open();
