@@ -64,3 +64,15 @@ INSERT INTO AlertEngineConfig (nAlertEngineConfigUID, lActive, nAddFacilityUID, 
   VALUES ('da0927ba-5cc0-4bda-9121-4b3b3e1ccfd1', -1, @f, @u, @f, @u);
 INSERT INTO MobileConfig (nMobileConfigUID, lActive, nAddFacilityUID, nAddUserUID, nUpdateFacilityUID, nUpdateUserUID)
   VALUES ('97cbf366-5d63-4ef2-9f42-5f972bc01dd5', -1, @f, @u, @f, @u);
+-- The rows the program reads by the fixed keys of GuidHelper.KnownGuids: the blank unit and format, the procedures
+-- the result-file imports file their results under, and the manual point entry and decimal separator preferences.
+INSERT INTO Units (nUnitUID, cUnitSymbol, lActive, nAddFacilityUID, nAddUserUID, nUpdateFacilityUID, nUpdateUserUID)
+  VALUES ('5f8106e3-cc5a-47d0-8db9-2a0724b56530', '', -1, @f, @u, @f, @u);
+INSERT INTO Formats (nFormatUID, cFormatUI, lActive, nAddFacilityUID, nAddUserUID, nUpdateFacilityUID, nUpdateUserUID)
+  VALUES ('7ad29f3b-115f-46bd-8bd6-256bc603b7e0', '', -1, @f, @u, @f, @u);
+INSERT INTO Procedures (nProcedureUID, cProcedureName, lActive, nAddFacilityUID, nAddUserUID, nUpdateFacilityUID, nUpdateUserUID)
+  VALUES ('fb698595-b954-4759-bdb7-a71f8f673d7f', 'MET/TEMP II Import', -1, @f, @u, @f, @u),
+         ('d41d2e62-ebe9-4aab-819a-26cd646969d9', 'Compass Import', -1, @f, @u, @f, @u);
+INSERT INTO UserPreferences (nUserPreferenceUID, nUserUID, cProperty, cValue, lActive, nAddFacilityUID, nAddUserUID, nUpdateFacilityUID, nUpdateUserUID)
+  VALUES ('49e27c51-05a0-4335-881a-ed446a26c333', @u, 'Manual Point Entry', '0', -1, @f, @u, @f, @u),
+         ('754a5710-db59-4a2a-a367-1a1fc274ae6f', @u, 'Decimal Separator', '.', -1, @f, @u, @f, @u);

@@ -101,10 +101,11 @@ END$$
 CREATE OR REPLACE PROCEDURE spl_GetSecurityGroupsForUser(IN nUserUID CHAR(36), OUT RETURN_VALUE INT)
 BEGIN
   SET RETURN_VALUE = 0;
-  SELECT g.cGroupName, g.nSecurityGroupUID
-  FROM SecurityGroupMembers m
-  JOIN SecurityGroups g ON g.nSecurityGroupUID = m.nSecurityGroupUID AND g.lActive <> 0 AND g.lDeleted = 0
-  WHERE m.nUserUID = nUserUID AND m.lActive <> 0 AND m.lDeleted = 0;
+  -- every group, checked where the user is a member (the membership screen's list)
+  SELECT g.cGroupName, g.nSecurityGroupUID,
+    CASE WHEN EXISTS (SELECT 1 FROM SecurityGroupMembers m WHERE m.nSecurityGroupUID = g.nSecurityGroupUID
+      AND m.nUserUID = nUserUID AND m.lActive <> 0 AND m.lDeleted = 0) THEN 1 ELSE 0 END AS `checked`
+  FROM SecurityGroups g WHERE g.lActive <> 0 AND g.lDeleted = 0;
 END$$
 
 CREATE OR REPLACE PROCEDURE spl_Facilities_GetFacilitiesForUser(IN nUserUID CHAR(36), OUT RETURN_VALUE INT)

@@ -123,7 +123,7 @@ namespace bravator.Controllers
         [AcceptVerbs(HttpVerbs.Get)]
         public JsonResult GenerateBarcode()
         {
-            return Json(new { barcode = Asset.GetNextBarcode() });
+            return Json(new { barcode = Asset.GetNextBarcode() }, JsonRequestBehavior.AllowGet);
         }
 
 		public ActionResult Clone(Guid id, double utcOffset)
@@ -527,7 +527,7 @@ namespace bravator.Controllers
 				visibleRecords = listData.Paginate(recordStart, recordCount)
 			};
 
-			JsonResult result = Json(data);
+			JsonResult result = Json(data, JsonRequestBehavior.AllowGet);
 			return result;
 
 		}

@@ -424,7 +424,7 @@ namespace bravator.Controllers {
 			// The byte order mark is written ahead of the UTF-16 body so spreadsheet programs
 			// detect the encoding.
 			Response.BinaryWrite(Encoding.Unicode.GetPreamble());
-			Response.BinaryWrite(file);
+			if (file.Length > 0) Response.BinaryWrite(file); // Mono's BinaryWrite refuses an empty array
 			Response.End();
 
 			return null;

@@ -238,7 +238,7 @@ namespace bravator.Controllers
 					Total = 0,
 					Items = new List<spl_Facilities_GetFacilitiesForUserResult>()
 				};
-				return Json(ErrorResult);
+				return Json(ErrorResult, JsonRequestBehavior.AllowGet);
 			}
 
 			if (bravator.Helpers.ApplicationMode.Current == ModuleType.METTeamCustomerPortal)
@@ -258,7 +258,7 @@ namespace bravator.Controllers
 					Total = Facilities.Count(),
 					Items = Facilities
 				};
-				return Json(resultData);
+				return Json(resultData, JsonRequestBehavior.AllowGet);
 			}
 		}
 
@@ -275,7 +275,7 @@ namespace bravator.Controllers
 				Items = _assignedFacilities
 			};
 
-			JsonResult result = Json(resultData);
+			JsonResult result = Json(resultData, JsonRequestBehavior.AllowGet);
 			return result;
 		}
 

@@ -502,7 +502,7 @@ namespace bravator.Controllers
 				return;
 
 			var theSQL = GridHelper.GetContextQuery(context);
-			theSQL = theSQL.Replace("strReplace1", "'" + (strReplace1 ?? string.Empty).Replace("'", "''") + "'");
+			theSQL = theSQL.Replace("strReplace1", (strReplace1 ?? string.Empty).Replace("'", "''"));
 
 			var rs = SqlHelper.ExecuteDataSet(SqlHelper.ConnectionString, CommandType.Text, theSQL);
 			if (rs.Tables[0].Rows.Count == 0)

@@ -182,7 +182,7 @@ namespace bravator.Controllers
 					    fileName = "Labor.pdf";
 				    }
 				    Thread.CurrentThread.CurrentCulture = LocalizationService.GetDefaultCulture();
-					reportDocument = cc.RenderSQLReport(reportName, context, new string[]{string.Empty, $"'{nUserUID.ToEnString()}'"}, parameters, fileName, false, Response, filter);					
+					reportDocument = cc.RenderSQLReport(reportName, context, new string[]{string.Empty, nUserUID.ToEnString()}, parameters, fileName, false, Response, filter);					
 					break;
 				case cstTechCallSheetsContext:
                     if (reportType == "Export")
@@ -194,7 +194,7 @@ namespace bravator.Controllers
                         fileName = "MyWork.pdf";
                     }
 
-                    reportDocument = cc.RenderSQLReport(reportName, context, new string[]{$"'{nUserUID.ToEnString()}'", string.Empty}, parameters, fileName, false, Response);
+                    reportDocument = cc.RenderSQLReport(reportName, context, new string[]{nUserUID.ToEnString(), string.Empty}, parameters, fileName, false, Response);
                     break;
             }
 			

@@ -6,6 +6,6 @@
 <label><input type="checkbox" name="id" value="<%= cs.nCallSheetUID %>" /> <%: cs.cCallSheetNumber %> <%: cs.cCallSheetStatus %> <%: cs.tMaintDate %></label><br />
 <% } %>
 <p><button type="submit">CombineWorkOrders</button></p></form>
-<% Html.RenderPartial("Post"); %>
-<script>send(document.getElementById('f'), '<%= Url.Action("CombineWorkOrders", new { id = "" }) %>', function (res) { location.href = '<%= Url.Action("Edit", "CallSheet", new { id = "" }) %>/' + res.message; });</script>
+<p id="message"></p><script src="<%= Url.Content("~/Scripts/forms.js") %>"></script>
+<script>postForm(document.getElementById('f'), '<%= Url.Action("CombineWorkOrders", new { id = "" }) %>', [], function (res) { location.href = '<%= Url.Action("Edit", "CallSheet", new { id = "" }) %>/' + res.message; });</script>
 </asp:Content>

@@ -14,6 +14,6 @@
 <form class="act" data-action="DeleteConfiguredField"><label>ID <input name="ID" /></label> <button><%: L.__("DELETE") %></button></form>
 <% ViewData["Base"] = Url.Content("~/ExtendedData/"); Html.RenderPartial("~/Views/DataTool/Actions.ascx"); %>
 <script>
-fetch('<%= Url.Action("GetAvailableFields", new { typeIndex = ti }) %>', { credentials: 'same-origin' }).then(function (r) { return r.json(); }).then(function (l) { document.getElementById('available').textContent = l.join(', '); });
+fetch('<%= Url.Action("GetAvailableFields", new { typeIndex = ti }) %>', { method: 'POST', credentials: 'same-origin' }).then(function (r) { return r.json(); }).then(function (l) { document.getElementById('available').textContent = l.join(', '); });
 </script>
 </asp:Content>
