@@ -16,11 +16,21 @@ namespace Microsoft.Data.SqlClient
         const RegexOptions I = RegexOptions.IgnoreCase;
         static readonly Regex literalRe = new Regex(@"(?:(?<!\w)N)?'((?:[^']|'')*)'", I);
 
-        /// <summary>Hides the string literals (N dropped) so that rewriting cannot touch them.</summary>
+        static readonly string[] usDates = { "M/d/yyyy h:mm:ss tt", "M/d/yyyy" };
+
+        /// <summary>Hides the string literals (N dropped) so that rewriting cannot touch them. A date the program wrote
+        /// in SQL Server's default (US) form, which SQL Server converts where it compares it with a date, goes in ISO form.</summary>
         internal static string Protect(string sql, out List<string> literals)
         {
             var list = new List<string>();
-            string s = literalRe.Replace(sql ?? "", m => { list.Add("'" + m.Groups[1].Value + "'"); return Open + (list.Count - 1).ToString() + Close; });
+            string s = literalRe.Replace(sql ?? "", m =>
+            {
+                string v = m.Groups[1].Value;
+                if (DateTime.TryParseExact(v, usDates, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime date))
+                    v = date.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+                list.Add("'" + v + "'");
+                return Open + (list.Count - 1).ToString() + Close;
+            });
             literals = list;
             return s;
         }
