@@ -10,7 +10,7 @@ namespace Tests
     /// <summary>Jobs a signed-in user runs over HTTP against the started site.</summary>
     public class JobTests
     {
-        static Browser SignIn() => SignIn(out _);
+        internal static Browser SignIn() => SignIn(out _);
 
         static Browser SignIn(out string accessToken)
         {

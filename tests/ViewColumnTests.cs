@@ -1,0 +1,69 @@
+using System;
+using bravator.Models;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The database views' columns computed from the records they name, read over HTTP.</summary>
+    public class ViewColumnTests
+    {
+        static readonly Guid Facility = new Guid("a0000000-0000-4000-8000-000000000002");
+
+        [Fact]
+        public void AssetAndWorkOrderViewsCarryTheirTypeParentFacilitiesAndNextService()
+        {
+            DatabaseTests.Open();
+            string Code() => "V" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            Asset asset;
+            using (var db = new CymeToDataContext())
+            {
+                var maker = new Facility { cFacilityName = "Maker " + Code(), lManufacturer = -1 };
+                maker.Insert(db);
+                var department = new Facility { cFacilityName = "Department " + Code() };
+                department.Insert(db);
+                var type = new bravator.Models.Type { cModelNumber = "87V", cDescription = "Digital multimeter", cAuthority = "Maker", nManufacturerUID = maker.nFacilityUID };
+                type.Insert(db);
+                var parent = new Asset { nFacilityUID = Facility, cBarcode = Code(), cID = "Rack 1" };
+                parent.Insert(db);
+                asset = new Asset { nFacilityUID = Facility, nDepartmentUID = department.nFacilityUID, nTypeUID = type.nTypeUID,
+                    nManufacturerUID = maker.nFacilityUID, nParentUID = parent.nAssetUID, cBarcode = Code(), lActive = -1 };
+                asset.Insert(db);
+                var calibration = new ServiceType { cServiceName = "Calibration", cServiceType = "Calibration", lRecalled = -1, lActive = -1 };
+                calibration.Insert(db);
+                var maintenance = new ServiceType { cServiceName = "Cleaning " + Code(), cServiceType = "Maintenance " + Code(), lRecalled = -1, lActive = -1 };
+                maintenance.Insert(db);
+                new AssetService { nAssetUID = asset.nAssetUID, nServiceTypeUID = calibration.nServiceTypeUID, cInterval = "12", cIntervalUOM = "Months",
+                    tMaintDate = new DateTime(2026, 1, 5), tNextMaintDate = new DateTime(2027, 1, 5), lActive = -1 }.Insert(db);
+                // Due first, but inactive: the next service stays the calibration.
+                new AssetService { nAssetUID = asset.nAssetUID, nServiceTypeUID = maintenance.nServiceTypeUID, cInterval = "1", cIntervalUOM = "Months",
+                    tMaintDate = new DateTime(2026, 5, 1), tNextMaintDate = new DateTime(2026, 6, 1), lActive = 0 }.Insert(db);
+                parent = Asset.Retrieve(parent.nAssetUID, db);
+                Assert.Equal("Rack 1", parent.cID);
+
+                var browser = JobTests.SignIn();
+                var details = browser.Post("/BulkChange/RetrieveAssetDetails", "nAssetUID", asset.nAssetUID.ToString());
+                Assert.Equal("Digital multimeter", (string)details["cTyDescription"]);
+                Assert.Equal(maker.cFacilityName, (string)details["cTyManufacturer"]);
+                Assert.Equal(maker.cFacilityName, (string)details["cManufacturer"]);
+                Assert.Equal(department.cFacilityName, (string)details["cDepartment"]);
+                Assert.Equal(parent.cBarcode, (string)details["cParentBarcode"]);
+                Assert.Equal("Rack 1", (string)details["cParentID"]);
+                Assert.Equal("Calibration", (string)details["cNextMaintType"]);
+                Assert.Equal("12", (string)details["cInterval"]);
+                Assert.NotNull(details["tNextMaintDate"]);
+
+                var service = Newtonsoft.Json.Linq.JObject.Parse(browser.Get("/Remote/CALStdStatus?ID=" + asset.nAssetUID));
+                Assert.Equal("Calibration", (string)service["cServiceType"]);
+                Assert.Equal("12", (string)service["cInterval"]);
+
+                var workOrder = (string)browser.Post("/Asset/Receive", "nAssetUID", asset.nAssetUID.ToString())["nCallSheetUID"];
+                var view = browser.Post("/CallSheet/RetrieveView", "id", workOrder);
+                Assert.Equal(parent.cBarcode, (string)view["cParentBarcode"]);
+                Assert.Equal(maker.cFacilityName, (string)view["cManufacturer"]);
+                Assert.Equal("Calibration", (string)view["cNextMaintType"]);
+                Assert.NotNull(view["tAssetNextMaintDate"]);
+                browser.Get("/Authentication/LogOff");
+            }
+        }
+    }
+}
