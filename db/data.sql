@@ -76,3 +76,16 @@ INSERT INTO Procedures (nProcedureUID, cProcedureName, lActive, nAddFacilityUID,
 INSERT INTO UserPreferences (nUserPreferenceUID, nUserUID, cProperty, cValue, lActive, nAddFacilityUID, nAddUserUID, nUpdateFacilityUID, nUpdateUserUID)
   VALUES ('49e27c51-05a0-4335-881a-ed446a26c333', @u, 'Manual Point Entry', '0', -1, @f, @u, @f, @u),
          ('754a5710-db59-4a2a-a367-1a1fc274ae6f', @u, 'Decimal Separator', '.', -1, @f, @u, @f, @u);
+-- The reports each print names (placeholder files in src/Reporting/System, copied by db/start.sh into the report folder):
+-- the receiving and returning lists (nOrder 0 runs once for the group, any other once a work order), the tool room, recall,
+-- certificate and work-order reports.
+INSERT INTO SystemDefaults (nSystemDefaultUID, cProperty, cValue, nOrder, lLocal, lSystemic, lWarehouse, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, tAddTime, nUpdateFacilityUID, nUpdateUserUID, tUpdateTime, tMobileTime)
+  SELECT UUID(), k.p, k.v, 1, 0, -1, 0, -1, 0, -1, 0, @f, @u, @now, @f, @u, @now, @now FROM (
+    SELECT 'Receiving' AS p, 'Receiving.rpt' AS v UNION ALL
+    SELECT 'Returning', 'Returning.rpt' UNION ALL
+    SELECT 'ToolRoomReport', 'ToolRoom.rpt' UNION ALL
+    SELECT 'Recall', 'Recall.rpt' UNION ALL
+    SELECT 'Recall - No group', 'RecallNoGroup.rpt' UNION ALL
+    SELECT 'Recall - Customer Portal', 'RecallCustomerPortal.rpt' UNION ALL
+    SELECT 'Cert - Standard', 'CalCert.rpt' UNION ALL
+    SELECT 'Work Order Report', 'Worksheet_UID.rpt') k;

@@ -65,6 +65,7 @@ namespace Tests
         static string Read(HttpWebRequest request)
         {
             request.Timeout = 120000;
+            request.UserAgent = "Tests";
             HttpWebResponse response;
             try { response = (HttpWebResponse)request.GetResponse(); }
             catch (WebException e) when (e.Response != null) { response = (HttpWebResponse)e.Response; }

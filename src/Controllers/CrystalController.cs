@@ -462,7 +462,7 @@ namespace bravator.Controllers
         {
             string location = CrystalHelper.GetReportLocation(reportName);
 
-            int fileIndex = location.LastIndexOf("\\") + 1;
+            int fileIndex = location.LastIndexOf(Path.DirectorySeparatorChar) + 1;
             directory = location.Substring(0, fileIndex);
             fileName = newName ?? location.Substring(fileIndex);
             if (!(fileName.IndexOf('.') > 0))

@@ -189,7 +189,7 @@ namespace bravator.Controllers
 						: CrystalHelper.ReportToBytes(rptfile, parmList); //Export as .pdf
 
 					if (printBytes == null)
-						MTLogger.LogAndThrow(L.__("CRYSTAL_REPORT_DIDNOT_RETURN_EXPECTED_VALUE_MSG"));
+						throw MTLogger.LogAndThrow(L.__("CRYSTAL_REPORT_DIDNOT_RETURN_EXPECTED_VALUE_MSG"));
 
 					files.Add(new BatchFile() { FileData = printBytes, FileName = asset.cID + "_" + batchFileName });
 				}

@@ -144,12 +144,12 @@ namespace bravator.Controllers
             StringBuilder sbXsdsToSkip = new StringBuilder();
             foreach (string file in files)
                 if (file.ToLower().Contains(".xsd"))
-                    sbXsdsToSkip.Append(file.Substring(file.LastIndexOf('\\') + 1) + ";");
+                    sbXsdsToSkip.Append(file.Substring(file.LastIndexOf(Path.DirectorySeparatorChar) + 1) + ";");
             string xsdsToSkip = sbXsdsToSkip.ToString();
 
             foreach (String file in files)
             {
-                string realFile = file.Substring(file.LastIndexOf('\\') + 1);
+                string realFile = file.Substring(file.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                 realFile = realFile.ToLower().Replace(".rpt", String.Empty);
                 
                 if (xsdsToSkip.ToLower().Contains(realFile))
@@ -157,7 +157,7 @@ namespace bravator.Controllers
                     continue;
                 }
                 sb.Append("{ \"leaf\": true, \"text\": \"");
-                sb.Append(file.Substring(file.LastIndexOf('\\') + 1));
+                sb.Append(file.Substring(file.LastIndexOf(Path.DirectorySeparatorChar) + 1));
                 sb.Append("\"},");
             }
             if (sb.Length > 1)
@@ -216,7 +216,7 @@ namespace bravator.Controllers
             for (int i=0;i< combo.Count;i++)
             {
                 SimpleComboValue s = combo[i];
-                s.value = s.value.Substring(s.value.LastIndexOf("\\") + 1);
+                s.value = s.value.Substring(s.value.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                 combo[i] = s;
             }
 
