@@ -35,6 +35,7 @@ namespace bravator
     {
       routes.IgnoreRoute("favicon.ico");
       routes.IgnoreRoute("{resource}.axd/{*pathInfo}");
+      routes.IgnoreRoute("RemoteDataService.svc/{*pathInfo}"); // the OData data service's handler (Web.config)
 
       routes.MapRoute(
         "Default", // Route name

@@ -17,7 +17,6 @@ namespace bravator.Models
 	using System.Data.Linq.Mapping;
 	using System.ComponentModel;
 	using System.Data.Services.Common;
-	using System.Data.Services.Providers;
 	using System.Linq.Expressions;
 	using Microsoft.Data.SqlClient;
 	using Newtonsoft.Json;

@@ -1,0 +1,90 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The OData data service (/RemoteDataService.svc) as an outside client and the List pages call it.</summary>
+    public class DataServiceTests
+    {
+        const string Admin = "a0000000-0000-4000-8000-000000000001", Facility = "a0000000-0000-4000-8000-000000000002";
+
+        /// <summary>A request to the service with the token (and user) headers; the answer's status, headers and JSON.</summary>
+        static (HttpStatusCode status, WebHeaderCollection headers, JObject json) Call(string method, string path, string token, string body = null)
+        {
+            var request = (HttpWebRequest)WebRequest.Create("http://127.0.0.1:8080/RemoteDataService.svc/" + path);
+            request.Method = method;
+            request.Timeout = 120000;
+            if (token != null) request.Headers["token"] = token;
+            request.Headers["userid"] = Admin;
+            if (body != null)
+            {
+                request.ContentType = "application/json";
+                var bytes = Encoding.UTF8.GetBytes(body);
+                using (var stream = request.GetRequestStream())
+                    stream.Write(bytes, 0, bytes.Length);
+            }
+            HttpWebResponse response;
+            try { response = (HttpWebResponse)request.GetResponse(); }
+            catch (WebException e) when (e.Response != null) { response = (HttpWebResponse)e.Response; }
+            using (response)
+            using (var reader = new StreamReader(response.GetResponseStream()))
+            {
+                var text = reader.ReadToEnd();
+                return (response.StatusCode, response.Headers, text.Length > 0 ? JObject.Parse(text) : null);
+            }
+        }
+
+        static Browser SignIn(out string token)
+        {
+            Site.Start();
+            var browser = new Browser();
+            browser.Open("/Authentication/LogOn");
+            var answer = browser.LogOn("admin", "admin");
+            Assert.True((bool)answer["success"], answer.ToString());
+            token = (string)answer["access_token"];
+            return browser;
+        }
+
+        [Fact]
+        public void AssetsAreListedReadCreatedUpdatedAndDeleted()
+        {
+            var browser = SignIn(out string token);
+            Assert.Equal(HttpStatusCode.Unauthorized, Call("GET", "Assets", null).status);
+
+            var barcodes = Enumerable.Range(0, 26).Select(i => "OD" + Guid.NewGuid().ToString("N").Substring(0, 10)).ToArray();
+            foreach (var barcode in barcodes)
+            {
+                var created = Call("POST", "Assets", token, "{\"cBarcode\":\"" + barcode + "\",\"nFacilityUID\":\"" + Facility + "\",\"cDescription\":\"Gauge\"}");
+                Assert.Equal(HttpStatusCode.Created, created.status);
+                Assert.Equal("[]", created.headers["validation"]);
+            }
+            var page = Call("GET", "Assets", token);
+            Assert.Equal("[]", page.headers["validation"]);
+            Assert.Equal(25, ((JArray)page.json["d"]["results"]).Count);
+            Assert.Contains("$skip=25", Uri.UnescapeDataString((string)page.json["d"]["__next"]));
+
+            var found = Call("GET", "Assets?$filter=cBarcode eq '" + barcodes[0] + "'", token).json["d"]["results"].Single();
+            var key = "Assets(guid'" + (string)found["nAssetUID"] + "')";
+            Assert.Equal(barcodes[0], (string)Call("GET", key, token).json["d"]["cBarcode"]);
+            Assert.Contains(barcodes[0], browser.Get("/Asset/Edit/" + (string)found["nAssetUID"]));
+
+            Assert.Equal(HttpStatusCode.NoContent, Call("MERGE", key, token, "{\"cDescription\":\"Manometer\"}").status);
+            var merged = Call("GET", key, token).json["d"];
+            Assert.Equal("Manometer", (string)merged["cDescription"]);
+            Assert.Equal(barcodes[0], (string)merged["cBarcode"]);
+
+            var refused = Call("POST", "Assets", token, "{\"cBarcode\":\"" + barcodes[1] + "\",\"nFacilityUID\":\"" + Facility + "\"}");
+            Assert.Equal(HttpStatusCode.InternalServerError, refused.status);
+            Assert.Contains("cBarcode", refused.headers["validation"]);
+
+            Assert.Equal(HttpStatusCode.NoContent, Call("DELETE", key, token).status);
+            Assert.Equal(-1, (int)Call("GET", key, token).json["d"]["lDeleted"]);
+            browser.Get("/Authentication/LogOff");
+        }
+    }
+}
