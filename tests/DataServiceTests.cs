@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
+using System.Text.RegularExpressions;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -13,14 +14,17 @@ namespace Tests
     {
         const string Admin = "a0000000-0000-4000-8000-000000000001", Facility = "a0000000-0000-4000-8000-000000000002";
 
-        /// <summary>A request to the service with the token (and user) headers; the answer's status, headers and JSON.</summary>
-        static (HttpStatusCode status, WebHeaderCollection headers, JObject json) Call(string method, string path, string token, string body = null)
+        /// <summary>A request to the service with the token header, and the user's header or a page's session cookies;
+        /// the answer's status, headers and JSON.</summary>
+        static (HttpStatusCode status, WebHeaderCollection headers, JObject json) Call(string method, string path, string token, string body = null,
+            CookieContainer cookies = null)
         {
             var request = (HttpWebRequest)WebRequest.Create("http://127.0.0.1:8080/RemoteDataService.svc/" + path);
             request.Method = method;
             request.Timeout = 120000;
             if (token != null) request.Headers["token"] = token;
-            request.Headers["userid"] = Admin;
+            if (cookies != null) request.CookieContainer = cookies;
+            else request.Headers["userid"] = Admin;
             if (body != null)
             {
                 request.ContentType = "application/json";
@@ -84,6 +88,42 @@ namespace Tests
 
             Assert.Equal(HttpStatusCode.NoContent, Call("DELETE", key, token).status);
             Assert.Equal(-1, (int)Call("GET", key, token).json["d"]["lDeleted"]);
+            browser.Get("/Authentication/LogOff");
+        }
+
+        [Fact]
+        public void ManualTemplateAndItsRowsAreKeptAsTheListPagesDo()
+        {
+            var browser = SignIn(out _);
+            foreach (var page in new[] { 23, 24, 25, 26, 27, 29, 30, 31 })
+                browser.Get("/List/ccal" + page + "/" + Guid.NewGuid());
+            var token = Regex.Match(browser.Get("/List/ccal26"), "token = '([0-9a-f]+)'").Groups[1].Value;
+            Assert.NotEqual("", token);
+            var cookies = browser.cookies;
+
+            var template = Call("POST", "ManualTemplates", token, "{\"cTemplateName\":\"Torque\",\"mNotes\":null,\"lAllowActual\":0,\"lIsTransducer\":0,\"lActive\":-1}", cookies);
+            Assert.Equal(HttpStatusCode.Created, template.status);
+            Assert.Equal(Admin, (string)template.json["d"]["nAddUserUID"]);
+            var id = (string)template.json["d"]["nManualTemplateUID"];
+            var key = "ManualTemplates(guid'" + id + "')";
+            Assert.Equal(HttpStatusCode.NoContent, Call("MERGE", key, token, "{\"cTemplateName\":\"Torque wrench\",\"lAllowActual\":-1}", cookies).status);
+
+            var rows = new[] { "1", "2" }.Select(n => (string)Call("POST", "ManualTemplateRows", token, "{\"nManualTemplateUID\":\"" + id +
+                "\",\"nNominalUnitUID\":\"5f8106e3-cc5a-47d0-8db9-2a0724b56530\",\"nRefUnitUID\":\"5f8106e3-cc5a-47d0-8db9-2a0724b56530\",\"cLabel\":\"T" + n +
+                "\",\"nOrdinal\":\"" + n + "\",\"nLowerLimit\":\"9.5\",\"nRowType\":null,\"lActive\":-1}", cookies).json["d"]["nManualTemplateRowUID"]).ToArray();
+            Assert.Equal(HttpStatusCode.NoContent, Call("MERGE", "ManualTemplateRows(guid'" + rows[0] + "')", token, "{\"cNominal\":\"5 N m\",\"nUpperLimit\":\"10.5\"}", cookies).status);
+            Assert.Equal(HttpStatusCode.NoContent, Call("DELETE", "ManualTemplateRows(guid'" + rows[1] + "')", token, null, cookies).status);
+
+            var left = Call("GET", "ManualTemplateRows?$filter=nManualTemplateUID eq guid'" + id + "' and lDeleted eq 0&$orderby=nOrdinal", token, null, cookies).json["d"]["results"].Single();
+            Assert.Equal("T1", (string)left["cLabel"]);
+            Assert.Equal("5 N m", (string)left["cNominal"]);
+            Assert.Equal(10.5, (double)left["nUpperLimit"]);
+            var saved = Call("GET", key, token, null, cookies).json["d"];
+            Assert.Equal("Torque wrench", (string)saved["cTemplateName"]);
+            Assert.Equal(-1, (int)saved["lAllowActual"]);
+
+            Assert.Equal(HttpStatusCode.NoContent, Call("DELETE", key, token, null, cookies).status);
+            Assert.Empty(Call("GET", "ManualTemplates?$filter=lDeleted eq 0 and nManualTemplateUID eq guid'" + id + "'", token, null, cookies).json["d"]["results"]);
             browser.Get("/Authentication/LogOff");
         }
     }

@@ -13,7 +13,7 @@ namespace Tests
     /// <summary>A browser's side of the sign-in pages, over HTTP against the started site.</summary>
     class Browser
     {
-        readonly CookieContainer cookies = new CookieContainer();
+        internal readonly CookieContainer cookies = new CookieContainer();
         public string Token, Key;
 
         public string Get(string path)
