@@ -76,3 +76,5 @@ INSERT INTO Procedures (nProcedureUID, cProcedureName, lActive, nAddFacilityUID,
 INSERT INTO UserPreferences (nUserPreferenceUID, nUserUID, cProperty, cValue, lActive, nAddFacilityUID, nAddUserUID, nUpdateFacilityUID, nUpdateUserUID)
   VALUES ('49e27c51-05a0-4335-881a-ed446a26c333', @u, 'Manual Point Entry', '0', -1, @f, @u, @f, @u),
          ('754a5710-db59-4a2a-a367-1a1fc274ae6f', @u, 'Decimal Separator', '.', -1, @f, @u, @f, @u);
+-- The mobile check-in folder: InitiateCheckIn unzips a mobile side's backup there (db/start.sh makes it).
+UPDATE MobileConfig SET cCheckInDirectory = CONCAT(@files, '/checkin') WHERE nMobileConfigUID = '97cbf366-5d63-4ef2-9f42-5f972bc01dd5';

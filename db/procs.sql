@@ -4427,8 +4427,63 @@ INSERT INTO PointExLogicals (nPointExLogicalUID, nPointUID, lField001, lField002
 END$$
 CREATE PROCEDURE spl_MobileCheckIn(IN cBackupFile LONGTEXT, IN nPackageUID LONGTEXT, IN cWorkstationName LONGTEXT, OUT `RETURN_VALUE` INT)
 BEGIN
+-- Merges the mobile database's backup (JSON {"<table>": [{"<column>": value, ...}, ...], ...}, see the README) into
+-- this one in one transaction: for each table here with a one-column key, tAddTime and tUpdateTime, the rows added
+-- since the check-out are inserted and the rows changed since then updated, with the columns its first row holds.
+-- Answers 0 done, 10 key violation on insert, 20 on update (no such row here), 30 transfer failed; also as a result.
+DECLARE done, stage INT DEFAULT 0;
+DECLARE bkey, tbl, k VARCHAR(128);
+DECLARE doc, cols, defs, sets LONGTEXT;
+DECLARE since DATETIME(3);
+DECLARE c CURSOR FOR
+  SELECT b.name, t.TABLE_NAME, p.COLUMN_NAME FROM JSON_TABLE(JSON_KEYS(doc), '$[*]' COLUMNS (name VARCHAR(128) PATH '$')) b
+  JOIN information_schema.TABLES t ON t.TABLE_SCHEMA = DATABASE() AND t.TABLE_NAME = b.name AND t.TABLE_TYPE = 'BASE TABLE'
+  JOIN information_schema.COLUMNS p ON p.TABLE_SCHEMA = t.TABLE_SCHEMA AND p.TABLE_NAME = t.TABLE_NAME AND p.COLUMN_KEY = 'PRI'
+  WHERE (SELECT COUNT(*) FROM information_schema.COLUMNS d WHERE d.TABLE_SCHEMA = t.TABLE_SCHEMA AND d.TABLE_NAME = t.TABLE_NAME
+    AND (d.COLUMN_KEY = 'PRI' OR d.COLUMN_NAME IN ('tAddTime', 'tUpdateTime'))) = 3;
+DECLARE CONTINUE HANDLER FOR NOT FOUND SET done = 1;
+DECLARE EXIT HANDLER FOR 1062 BEGIN ROLLBACK; SET `RETURN_VALUE` = stage; SELECT stage; END;
+DECLARE EXIT HANDLER FOR SQLEXCEPTION BEGIN ROLLBACK; SET `RETURN_VALUE` = 30; SELECT 30; END;
+SET doc = CONVERT(LOAD_FILE(cBackupFile) USING utf8mb4);
+SET since = (SELECT IFNULL(p.tExportDate, w.tCheckoutDate) FROM PackageHistory p
+  LEFT JOIN Workstations w ON w.nWorkstationUID = p.nWorkstationUID WHERE p.nPackageHistoryUID = nPackageUID);
+IF doc IS NULL OR NOT JSON_VALID(doc) OR since IS NULL THEN
+  SIGNAL SQLSTATE '45000' SET MESSAGE_TEXT = 'No backup or no check-out date';
+END IF;
+START TRANSACTION;
+OPEN c;
+l: LOOP
+  FETCH c INTO bkey, tbl, k;
+  IF done THEN LEAVE l; END IF;
+  SET @rows = JSON_EXTRACT(doc, CONCAT('$.', JSON_QUOTE(bkey))), @since = since, cols = NULL;
+  SELECT GROUP_CONCAT('`', d.COLUMN_NAME, '`' ORDER BY d.ORDINAL_POSITION),
+    GROUP_CONCAT('`', d.COLUMN_NAME, '` ', d.COLUMN_TYPE, ' PATH ''$.', d.COLUMN_NAME, '''' ORDER BY d.ORDINAL_POSITION),
+    GROUP_CONCAT('t.`', d.COLUMN_NAME, '` = j.`', d.COLUMN_NAME, '`' ORDER BY d.ORDINAL_POSITION)
+    INTO cols, defs, sets FROM information_schema.COLUMNS d
+    WHERE d.TABLE_SCHEMA = DATABASE() AND d.TABLE_NAME = tbl AND JSON_CONTAINS(JSON_KEYS(@rows, '$[0]'), JSON_QUOTE(d.COLUMN_NAME));
+  IF cols IS NOT NULL THEN
+    SET @json = CONCAT(' FROM JSON_TABLE(?, ''$[*]'' COLUMNS (', defs, ')) j WHERE j.tAddTime ');
+    SET stage = 10, @sql = CONCAT('INSERT INTO `', tbl, '` (', cols, ') SELECT ', cols, @json, '> ?');
+    PREPARE s FROM @sql;
+    EXECUTE s USING @rows, @since;
+    SET stage = 20, @sql = CONCAT('SELECT COUNT(*) INTO @missing', @json, '<= ? AND j.tUpdateTime > ? AND NOT EXISTS (SELECT 1 FROM `',
+      tbl, '` t WHERE t.`', k, '` = j.`', k, '`)');
+    PREPARE s FROM @sql;
+    EXECUTE s USING @rows, @since, @since;
+    IF @missing > 0 THEN
+      SIGNAL SQLSTATE '23000' SET MYSQL_ERRNO = 1062, MESSAGE_TEXT = 'A changed row is not here';
+    END IF;
+    SET @sql = CONCAT('UPDATE `', tbl, '` t JOIN JSON_TABLE(?, ''$[*]'' COLUMNS (', defs, ')) j ON j.`', k, '` = t.`', k, '` SET ', sets,
+      ' WHERE j.tAddTime <= ? AND j.tUpdateTime > ?');
+    PREPARE s FROM @sql;
+    EXECUTE s USING @rows, @since, @since;
+    DEALLOCATE PREPARE s;
+  END IF;
+END LOOP;
+CLOSE c;
+COMMIT;
 SET `RETURN_VALUE` = 0;
-DO 0;
+SELECT 0;
 END$$
 CREATE PROCEDURE InsertPointExNumeric(IN nPointExNumericUID CHAR(36), IN nPointUID CHAR(36), IN nField001 DOUBLE, IN nField001UnitUID CHAR(36), IN nField001FormatUID CHAR(36), IN nField002 DOUBLE, IN nField002UnitUID CHAR(36), IN nField002FormatUID CHAR(36), IN nField003 DOUBLE, IN nField003UnitUID CHAR(36), IN nField003FormatUID CHAR(36), IN nField004 DOUBLE, IN nField004UnitUID CHAR(36), IN nField004FormatUID CHAR(36), IN nField005 DOUBLE, IN nField005UnitUID CHAR(36), IN nField005FormatUID CHAR(36), IN nField006 DOUBLE, IN nField006UnitUID CHAR(36), IN nField006FormatUID CHAR(36), IN nField007 DOUBLE, IN nField007UnitUID CHAR(36), IN nField007FormatUID CHAR(36), IN nField008 DOUBLE, IN nField008UnitUID CHAR(36), IN nField008FormatUID CHAR(36), IN nField009 DOUBLE, IN nField009UnitUID CHAR(36), IN nField009FormatUID CHAR(36), IN nField010 DOUBLE, IN nField010UnitUID CHAR(36), IN nField010FormatUID CHAR(36), IN nField011 DOUBLE, IN nField011UnitUID CHAR(36), IN nField011FormatUID CHAR(36), IN nField012 DOUBLE, IN nField012UnitUID CHAR(36), IN nField012FormatUID CHAR(36), IN nField013 DOUBLE, IN nField013UnitUID CHAR(36), IN nField013FormatUID CHAR(36), IN nField014 DOUBLE, IN nField014UnitUID CHAR(36), IN nField014FormatUID CHAR(36), IN nField015 DOUBLE, IN nField015UnitUID CHAR(36), IN nField015FormatUID CHAR(36), IN nField016 DOUBLE, IN nField016UnitUID CHAR(36), IN nField016FormatUID CHAR(36), IN nField017 DOUBLE, IN nField017UnitUID CHAR(36), IN nField017FormatUID CHAR(36), IN nField018 DOUBLE, IN nField018UnitUID CHAR(36), IN nField018FormatUID CHAR(36), IN nField019 DOUBLE, IN nField019UnitUID CHAR(36), IN nField019FormatUID CHAR(36), IN nField020 DOUBLE, IN nField020UnitUID CHAR(36), IN nField020FormatUID CHAR(36), IN nField021 DOUBLE, IN nField021UnitUID CHAR(36), IN nField021FormatUID CHAR(36), IN nField022 DOUBLE, IN nField022UnitUID CHAR(36), IN nField022FormatUID CHAR(36), IN nField023 DOUBLE, IN nField023UnitUID CHAR(36), IN nField023FormatUID CHAR(36), IN nField024 DOUBLE, IN nField024UnitUID CHAR(36), IN nField024FormatUID CHAR(36), IN nField025 DOUBLE, IN nField025UnitUID CHAR(36), IN nField025FormatUID CHAR(36), IN nField026 DOUBLE, IN nField026UnitUID CHAR(36), IN nField026FormatUID CHAR(36), IN nField027 DOUBLE, IN nField027UnitUID CHAR(36), IN nField027FormatUID CHAR(36), IN nField028 DOUBLE, IN nField028UnitUID CHAR(36), IN nField028FormatUID CHAR(36), IN nField029 DOUBLE, IN nField029UnitUID CHAR(36), IN nField029FormatUID CHAR(36), IN nField030 DOUBLE, IN nField030UnitUID CHAR(36), IN nField030FormatUID CHAR(36), IN nField031 DOUBLE, IN nField031UnitUID CHAR(36), IN nField031FormatUID CHAR(36), IN nField032 DOUBLE, IN nField032UnitUID CHAR(36), IN nField032FormatUID CHAR(36), IN nField033 DOUBLE, IN nField033UnitUID CHAR(36), IN nField033FormatUID CHAR(36), IN nField034 DOUBLE, IN nField034UnitUID CHAR(36), IN nField034FormatUID CHAR(36), IN nField035 DOUBLE, IN nField035UnitUID CHAR(36), IN nField035FormatUID CHAR(36), IN nField036 DOUBLE, IN nField036UnitUID CHAR(36), IN nField036FormatUID CHAR(36), IN nField037 DOUBLE, IN nField037UnitUID CHAR(36), IN nField037FormatUID CHAR(36), IN nField038 DOUBLE, IN nField038UnitUID CHAR(36), IN nField038FormatUID CHAR(36), IN nField039 DOUBLE, IN nField039UnitUID CHAR(36), IN nField039FormatUID CHAR(36), IN nField040 DOUBLE, IN nField040UnitUID CHAR(36), IN nField040FormatUID CHAR(36), IN nField041 DOUBLE, IN nField041UnitUID CHAR(36), IN nField041FormatUID CHAR(36), IN nField042 DOUBLE, IN nField042UnitUID CHAR(36), IN nField042FormatUID CHAR(36), IN nField043 DOUBLE, IN nField043UnitUID CHAR(36), IN nField043FormatUID CHAR(36), IN nField044 DOUBLE, IN nField044UnitUID CHAR(36), IN nField044FormatUID CHAR(36), IN nField045 DOUBLE, IN nField045UnitUID CHAR(36), IN nField045FormatUID CHAR(36), IN nField046 DOUBLE, IN nField046UnitUID CHAR(36), IN nField046FormatUID CHAR(36), IN nField047 DOUBLE, IN nField047UnitUID CHAR(36), IN nField047FormatUID CHAR(36), IN nField048 DOUBLE, IN nField048UnitUID CHAR(36), IN nField048FormatUID CHAR(36), IN nField049 DOUBLE, IN nField049UnitUID CHAR(36), IN nField049FormatUID CHAR(36), IN nField050 DOUBLE, IN nField050UnitUID CHAR(36), IN nField050FormatUID CHAR(36), IN nField051 DOUBLE, IN nField051UnitUID CHAR(36), IN nField051FormatUID CHAR(36), IN nField052 DOUBLE, IN nField052UnitUID CHAR(36), IN nField052FormatUID CHAR(36), IN nField053 DOUBLE, IN nField053UnitUID CHAR(36), IN nField053FormatUID CHAR(36), IN nField054 DOUBLE, IN nField054UnitUID CHAR(36), IN nField054FormatUID CHAR(36), IN nField055 DOUBLE, IN nField055UnitUID CHAR(36), IN nField055FormatUID CHAR(36), IN nField056 DOUBLE, IN nField056UnitUID CHAR(36), IN nField056FormatUID CHAR(36), IN nField057 DOUBLE, IN nField057UnitUID CHAR(36), IN nField057FormatUID CHAR(36), IN nField058 DOUBLE, IN nField058UnitUID CHAR(36), IN nField058FormatUID CHAR(36), IN nField059 DOUBLE, IN nField059UnitUID CHAR(36), IN nField059FormatUID CHAR(36), IN nField060 DOUBLE, IN nField060UnitUID CHAR(36), IN nField060FormatUID CHAR(36), IN lActive INT, IN lDeleted INT, IN lApproved INT, IN lAdded INT, IN nAddFacilityUID CHAR(36), IN nAddUserUID CHAR(36), IN nImportUID CHAR(36), OUT `RETURN_VALUE` INT)
 BEGIN

@@ -46,7 +46,7 @@ if [ -z "$($cli -N -e "SHOW DATABASES LIKE 'dbo'")" ]; then
     CREATE USER IF NOT EXISTS 'bravator'@'127.0.0.1' IDENTIFIED BY 'bravator';
     CREATE USER IF NOT EXISTS 'bravator'@'localhost' IDENTIFIED BY 'bravator';
     GRANT ALL ON *.* TO 'bravator'@'127.0.0.1'; GRANT ALL ON *.* TO 'bravator'@'localhost';"
-  files=$(cd "$dir/.." && pwd); mkdir -p "$files/import" "$files/reports"
+  files=$(cd "$dir/.." && pwd); mkdir -p "$files/import" "$files/reports" "$files/checkin"
   for f in schema procs logic data audit grids; do
     { echo "SET @files = '$files';"; cat "$here/$f.sql"; } | $cli dbo ||
       { $cli -e "DROP DATABASE dbo"; echo "loading db/$f.sql failed" >&2; exit 1; }

@@ -156,7 +156,7 @@ namespace bravator.Controllers
                               MobileLogger.Log(ex1, logStackTrace: true);
                               packageImport.nPackageType = (byte)PackageType.FailedDecompress;
                               packageImport.cSourceName = "Failed to uncompress mobile database.";
-                              packageImport.Update(ctx);
+                              packageImport.Update();
                               return;
                           }
                           var ret = MetMobile.CheckInDataSet(name, outPackageUid.Value, workstationName);
@@ -175,7 +175,7 @@ namespace bravator.Controllers
                                   {
                                       packageImport.nPackageType = (byte)PackageType.FailedReleaseMetCalLicense;
                                       packageImport.cSourceName = "Failed to release MET/CAL license.";
-                                      packageImport.Update(ctx);
+                                      packageImport.Update();
                                   }
                               }
                               if (ret != 0)
@@ -189,7 +189,7 @@ namespace bravator.Controllers
                                                   ? "Failure transferring records to the main database."
                                                   : "An unknown error occurred during Check In.";
                                   packageImport.nPackageType = (byte)PackageType.FailedCheckIn;
-                                  packageImport.Update(ctx);
+                                  packageImport.Update();
                               }
                           }
                           else
@@ -199,7 +199,7 @@ namespace bravator.Controllers
                                   : ret == -100 ? "PackageHistory record not found."
                                   : "An unknown error occurred during Check In.";
                               packageImport.nPackageType = (byte)PackageType.FailedUpload;
-                              packageImport.Update(ctx);
+                              packageImport.Update();
                           }
                       }
                       catch (Exception ex)
@@ -207,7 +207,7 @@ namespace bravator.Controllers
                           MobileLogger.Log(ex, logStackTrace: true);
                           packageImport.nPackageType = (byte)PackageType.Unexpected;
                           packageImport.cSourceName = "Unexpected error during Check In.";
-                          packageImport.Update(ctx);
+                          packageImport.Update();
                       }
                   });
 

@@ -70,9 +70,10 @@ namespace bravator.Helpers
         }
 
         /// <summary>
-        /// Merges the uploaded mobile database backup into this one. Returns -100 (no package), -200 (no
-        /// check-in directory), -300 (no backup file), else the code of spl_MobileCheckIn: 0 done,
-        /// 10/20 key violation on insert/update, 30 transfer failed.
+        /// Merges the uploaded mobile database backup (the file the zip held: the zip's name with the
+        /// extension .json, see the README) into this one. Returns -100 (no package), -200 (no check-in
+        /// directory), -300 (no backup file), else the code of spl_MobileCheckIn: 0 done, 10/20 key
+        /// violation on insert/update, 30 transfer failed.
         /// </summary>
         public static int CheckInDataSet(string name, Guid packageUid, string workstationName)
         {
@@ -83,7 +84,7 @@ namespace bravator.Helpers
             if (string.IsNullOrWhiteSpace(directory) || !Directory.Exists(directory))
                 return -200;
 
-            var backupFile = Path.Combine(directory, name);
+            var backupFile = Path.Combine(directory, Path.ChangeExtension(name, ".json"));
             if (!File.Exists(backupFile))
                 return -300;
 
