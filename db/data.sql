@@ -89,3 +89,5 @@ INSERT INTO SystemDefaults (nSystemDefaultUID, cProperty, cValue, nOrder, lLocal
     SELECT 'Recall - Customer Portal', 'RecallCustomerPortal.rpt' UNION ALL
     SELECT 'Cert - Standard', 'CalCert.rpt' UNION ALL
     SELECT 'Work Order Report', 'Worksheet_UID.rpt') k;
+-- The mobile check-in folder: InitiateCheckIn unzips a mobile side's backup there (db/start.sh makes it).
+UPDATE MobileConfig SET cCheckInDirectory = CONCAT(@files, '/checkin') WHERE nMobileConfigUID = '97cbf366-5d63-4ef2-9f42-5f972bc01dd5';
