@@ -41,6 +41,7 @@ namespace Microsoft.Data.SqlClient
                 b.GuidFormat = MySqlGuidFormat.Char36;
                 b.IgnoreCommandTransaction = true;
                 b.ConvertZeroDateTime = true;
+                b.NoBackslashEscapes = true; // as the server runs (db/start.sh): else a backslash or a 0 byte is stored escaped
                 if (b.ConnectionTimeout > 60) b.ConnectionTimeout = 60;
                 Inner.ConnectionString = b.ConnectionString;
             }
