@@ -1,6 +1,6 @@
 // Posts forms as the controllers read them, with the page's anti-forgery token: the fields of the form (checked
 // boxes only), passwords RSA-encrypted (PKCS#1 v1.5) with the server's public key (data-key on the form), in hex;
-// the JSON answer's message goes into #message.
+// multipart when the form has a file input; the JSON answer's message goes into #message.
 function encrypt(hex, text) {
   var n = BigInt('0x' + hex), k = hex.length / 2, data = new TextEncoder().encode(text);
   var pad = new Uint8Array(k - 3 - data.length);
@@ -14,7 +14,7 @@ function encrypt(hex, text) {
 function postForm(form, url, passwords, done) {
   form.onsubmit = function (ev) {
     ev.preventDefault();
-    var body = new URLSearchParams();
+    var body = Array.prototype.some.call(form.elements, function (e) { return e.type == 'file'; }) ? new FormData() : new URLSearchParams();
     new FormData(form).forEach(function (v, k) {
       body.append(k, (passwords || []).indexOf(k) >= 0 ? encrypt(form.getAttribute('data-key'), v) : v);
     });
