@@ -76,3 +76,8 @@ INSERT INTO Procedures (nProcedureUID, cProcedureName, lActive, nAddFacilityUID,
 INSERT INTO UserPreferences (nUserPreferenceUID, nUserUID, cProperty, cValue, lActive, nAddFacilityUID, nAddUserUID, nUpdateFacilityUID, nUpdateUserUID)
   VALUES ('49e27c51-05a0-4335-881a-ed446a26c333', @u, 'Manual Point Entry', '0', -1, @f, @u, @f, @u),
          ('754a5710-db59-4a2a-a367-1a1fc274ae6f', @u, 'Decimal Separator', '.', -1, @f, @u, @f, @u);
+-- The prompt types a prompt is saved under (Prompt/Save finds them by display text; Prompt/Create presets the first).
+INSERT INTO PromptTypes (nPromptTypeUID, cPromptTypeDisplay, nPromptValue, lActive, nAddFacilityUID, nAddUserUID, nUpdateFacilityUID, nUpdateUserUID)
+  VALUES ('9361a172-acd7-4e20-8e50-a21d1f413915', 'PRE_PROMPT', 1, -1, @f, @u, @f, @u),
+         ('794aa6bc-577d-4c07-ade6-a861bbb18f4a', 'PASS_PROMPT', 2, -1, @f, @u, @f, @u),
+         ('98c92fb6-42e7-4a0f-be24-fe14702ef9e0', 'FAIL_PROMPT', 3, -1, @f, @u, @f, @u);
