@@ -53,7 +53,7 @@ namespace bravator.Models
         {
             // Reads the posted text from the model state and not from the entity, so validation
             // sees what the user typed even when binding to the property failed.
-            string _cTokenName = state["cTokenName"]?.Value.AttemptedValue;
+            string _cTokenName = state["cTokenName"]?.Value?.AttemptedValue;
             // When the form posts no user or facility, the check falls back to the current user
             // and that user's active facility, so the uniqueness scope follows whoever is signed
             // in.
