@@ -41,7 +41,7 @@ namespace Tests
         }
 
         /// <summary>Uploads a file as a form's file field does (multipart/form-data).</summary>
-        public string Upload(string path, string field, string file)
+        public string Upload(string path, string field, string file, params string[] fields)
         {
             var request = (HttpWebRequest)WebRequest.Create("http://127.0.0.1:8080" + path);
             request.CookieContainer = cookies;
@@ -49,6 +49,8 @@ namespace Tests
             var boundary = Guid.NewGuid().ToString("N");
             request.ContentType = "multipart/form-data; boundary=" + boundary;
             var head = Encoding.UTF8.GetBytes("--" + boundary + "\r\nContent-Disposition: form-data; name=\"__RequestVerificationToken\"\r\n\r\n" + Token +
+                string.Concat(Enumerable.Range(0, fields.Length / 2).Select(i => "\r\n--" + boundary + "\r\nContent-Disposition: form-data; name=\"" +
+                    fields[2 * i] + "\"\r\n\r\n" + fields[2 * i + 1])) +
                 "\r\n--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + field + "\"; filename=\"" + Path.GetFileName(file) +
                 "\"\r\nContent-Type: text/plain\r\n\r\n");
             var tail = Encoding.UTF8.GetBytes("\r\n--" + boundary + "--\r\n");
