@@ -91,3 +91,8 @@ INSERT INTO SystemDefaults (nSystemDefaultUID, cProperty, cValue, nOrder, lLocal
     SELECT 'Work Order Report', 'Worksheet_UID.rpt') k;
 -- The mobile check-in folder: InitiateCheckIn unzips a mobile side's backup there (db/start.sh makes it).
 UPDATE MobileConfig SET cCheckInDirectory = CONCAT(@files, '/checkin') WHERE nMobileConfigUID = '97cbf366-5d63-4ef2-9f42-5f972bc01dd5';
+-- The prompt types a prompt is saved under (Prompt/Save finds them by display text; Prompt/Create presets the first).
+INSERT INTO PromptTypes (nPromptTypeUID, cPromptTypeDisplay, nPromptValue, lActive, nAddFacilityUID, nAddUserUID, nUpdateFacilityUID, nUpdateUserUID)
+  VALUES ('9361a172-acd7-4e20-8e50-a21d1f413915', 'PRE_PROMPT', 1, -1, @f, @u, @f, @u),
+         ('794aa6bc-577d-4c07-ade6-a861bbb18f4a', 'PASS_PROMPT', 2, -1, @f, @u, @f, @u),
+         ('98c92fb6-42e7-4a0f-be24-fe14702ef9e0', 'FAIL_PROMPT', 3, -1, @f, @u, @f, @u);
