@@ -151,7 +151,7 @@ namespace bravator.Controllers
             Response.ContentEncoding = System.Text.Encoding.Unicode;
             MTLogger.Log(string.Format("File length: {0}", file.Length), LogMessageVerbosity.Low);
 
-            Response.AddHeader("Content-Length", file.Length.ToString());
+            Response.AddHeader("Content-Length", (file.Length + System.Text.Encoding.Unicode.GetPreamble().Length).ToString());
 
             // Write byte-order mark prior to content
             MTLogger.Log(string.Format("Writing preamble: {0}", new System.Runtime.Remoting.Metadata.W3cXsd2001.SoapHexBinary(System.Text.Encoding.Unicode.GetPreamble())), LogMessageVerbosity.Low);

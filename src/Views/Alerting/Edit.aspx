@@ -19,7 +19,6 @@ if (/\/Clone/.test(location.pathname)) ['AlertEventsToClone', 'AlertRecipientsTo
 <% } %>
 </table>
 <form class="act" data-url="<%= Url.Action("AddRecipient", new { nAlertUID = id }) %>"><label>contactUID <input name="contactUID" /></label> <button><%: L.__("ADD") %></button></form>
-<form class="act" data-url="<%= Url.Action("Delete", new { id }) %>"><button><%: L.__("DELETE") %></button></form>
 <script>document.querySelectorAll('form.act').forEach(function (f) { postForm(f, f.getAttribute('data-url'), [], function () { location.reload(); }); });</script>
 <% } %>
 </asp:Content>

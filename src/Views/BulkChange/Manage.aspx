@@ -16,7 +16,7 @@
 <script>
 var f = document.getElementById('f');
 f.onchange = function () {
-  f.contextElements.value = JSON.stringify(Array.from(f.querySelectorAll('[data-field]:checked'), function (c) { return { Copy: true, Field: c.getAttribute('data-field'), Form: 'Asset' }; }));
+  f.contextElements.value = JSON.stringify(Array.from(f.querySelectorAll('[data-field]:checked'), function (c) { return { Copy: true, Field: c.getAttribute('data-field'), Label: c.parentNode.textContent.trim(), Form: 'Asset' }; }));
 };
 postForm(f);
 </script>

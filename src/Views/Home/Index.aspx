@@ -3,7 +3,22 @@
 <asp:Content ContentPlaceHolderID="MainContent" runat="server">
 <% if (Request.IsAuthenticated) { %>
 <p id="user"><%: Page.User.Identity.Name %></p>
-<p><%= Html.ActionLink(L.__("SELECT_ACTIVE_FACILITY"), "SelectActiveFacility", "Facility") %></p>
+<ul id="menu">
+<% foreach (var m in new[] { "ASSETS Asset/Find", "ASSET_SERVICES AssetService/Find", "WORK_ORDERS CallSheet/Find", "SHIPMENTS Shipment/Find",
+     "PROBLEM_REPORTS ProblemReport/Find", "QUOTES Quote/Find", "INVOICES Invoice/Edit", "PRICING Pricing/Find", "TYPES Type/Find",
+     "PROCEDURES Procedure/Find", "PARTS Part/Find", "FACILITIES Facility/Find", "CONTACTS Contact/Find", "JOB_NUMBERS JobNumber/Find",
+     "ACCREDITATIONS Accreditation/Find", "SERVICE_TYPES ServiceType/Find", "FILES File/Find", "SYSTEM_DEFAULTS SystemDefault/Find",
+     "MY_WORK MyWork/Edit", "RECEIVING Receiving/Find", "RETURNING Returning/Edit", "TECHNICIAN_ASSIGNMENT TechAssign/Edit",
+     "TOOL_ASSIGNMENTS ToolAssignment/Manage", "CALENDAR Calendar/Manage", "BUSINESS_STATUS BusinessStatus/Edit", "RECALL Recall/Generate",
+     "PRINT_CERTIFICATES_IN_BATCH PrintCertBatch/Manage", "REPORTS Report/ReportBrowser", "LICENSES License/Find",
+     "LOGGED_IN_USERS License/LoggedInUsers", "SECURITY_GROUPS SecurityGroup/UserMembership/" + bravator.Models.NorbetraUser.CurrentUser.nUserUID,
+     "SCREEN_CONFIGURATION UCI/List", "EXTENDED_DATA ExtendedData/Edit", "DROP_DOWN_LISTS AvailableComboData/List",
+     "DATA_CHECKS DataCheckSQL/Create", "DATA_TOOL DataTool/Edit", "MOBILE_CONFIGURATION Mobile/MobileConfig", "ALERTS Alerting/ListAll",
+     "ALERT_ENGINE Alerting/GetEngineConfig", "API_TOKENS Api/Select", "CATEGORIES Category/List", "QUICK_NOTES QuickNote/Find",
+     "PROMPTS Prompt/Create/" + Guid.NewGuid(), "HELP Help/EditHelp", "ABOUT Help/About", "SELECT_ACTIVE_FACILITY Facility/SelectActiveFacility" }) {
+     var item = m.Split(' '); %><li><a href="<%= Url.Content("~/" + item[1]) %>"><%: L.__(item[0]) %></a></li>
+<% } %>
+</ul>
 <p><%= Html.ActionLink(L.__("LOG_OFF"), "LogOff", "Authentication") %></p>
 <%= Html.AntiForgeryToken() %>
 <form id="changepassword" data-key="<%= bravator.Helpers.Encryption.GetClientRSAKey() %>">
@@ -15,6 +30,12 @@
 <p id="message"></p>
 <script src="<%= Url.Content("~/Scripts/forms.js") %>"></script>
 <script>
+document.querySelector('#menu a[href$="/PrintCertBatch/Manage"]').onclick = function (ev) {
+  var a = this; ev.preventDefault();
+  fetch('<%= Url.Action("GenerateBatchSession", "PrintCertBatch") %>', { method: 'POST', credentials: 'same-origin',
+    body: new URLSearchParams({ __RequestVerificationToken: document.querySelector('[name=__RequestVerificationToken]').value }) })
+    .then(function (r) { return r.json(); }).then(function (res) { location.href = a.href + '?sessionID=' + res.message; });
+};
 postForm(document.getElementById('changepassword'), '<%= Url.Action("ChangePassword", "Authentication") %>',
   ['CurrentPassword', 'NewPassword'], function () { document.getElementById('message').textContent = '<%: L.__("PASSWORD_CHANGED") %>'; });
 </script>

@@ -13,9 +13,15 @@
 <% } %>
   <p><button type="submit"><%: L.__("SAVE") %></button></p>
 </form>
+<% var id = Convert.ToString(ViewContext.RouteData.Values["id"]); Guid key; Func<string, bool> has = name => ViewContext.Controller.GetType().GetMethods().Any(m => m.Name == name);
+   if ((string)ViewContext.RouteData.Values["action"] == "Edit" && Guid.TryParse(id, out key) && key != Guid.Empty && has("Delete")) { %>
+<form id="delete"><button type="submit"><%: L.__("DELETE") %></button></form><% } %>
 <p id="message"></p>
 <script src="<%= Url.Content("~/Scripts/forms.js") %>"></script>
 <script>
+if (document.getElementById('delete')) postForm(document.getElementById('delete'), '<%= Url.Action("Delete", new { id }) %>', [], function () {
+  location.href = '<%= has("Find") ? Url.Action("Find") : Url.Content("~/") %>';
+});
 postForm(document.getElementById('edit'), location.href, [], function (res) {
   var id = /[0-9a-f]{8}(-[0-9a-f]{4}){3}-[0-9a-f]{12}/i.exec(JSON.stringify(res));
   if (id && !/\/Edit\/(?!0{8}-)[0-9a-f]{8}-/i.test(location.pathname)) location.href = '<%= Url.Action("Edit", new { id = "" }) %>/' + id[0] + location.search;

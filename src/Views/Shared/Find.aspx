@@ -4,6 +4,7 @@
 <% var controller = (string)ViewData["Controller"]; %>
 <%= Html.AntiForgeryToken() %>
 <form id="find"><button type="submit"><%: L.__("FIND") %></button></form>
+<p><button type="button" id="export"><%: L.__("EXPORT") %></button></p>
 <% if (ViewData["DisableAddButton"] == null) { %><p><a id="add" href="<%= Url.Action("Create", controller) %>"><%: L.__("ADD") %></a></p><% } %>
 <table id="results"></table>
 <script>
@@ -13,10 +14,16 @@ function post(action, data) {
   return fetch('<%= Url.Content("~/") %>' + action, { method: 'POST', body: new URLSearchParams(data), credentials: 'same-origin' }).then(function (r) { return r.json(); });
 }
 function cell(row, tag, text) { var c = row.appendChild(document.createElement(tag)); c.textContent = text == null ? '' : text; return c; }
-function load() {
-  var filter = Array.from(form.elements).filter(function (el) { return el.name && el.value; })
+function filter() {
+  return Array.from(form.elements).filter(function (el) { return el.name && el.value; })
     .map(function (el) { return { Column: el.name, Operation: 'CONTAINS', Value: el.value }; });
-  post('Grid/LoadData', { Context: context, Filter: JSON.stringify(filter), start: 0, limit: 100 }).then(function (res) {
+}
+document.getElementById('export').onclick = function () {
+  post('Grid/GenerateCSVFile', { context: context, filtersJson: JSON.stringify(filter()), fieldListJson: JSON.stringify(fields.map(function (f) { return f.fieldname; })),
+    timeZoneId: Intl.DateTimeFormat().resolvedOptions().timeZone }).then(function (res) { location.href = '<%= Url.Content("~/") %>' + res.message.replace(/^\//, ''); });
+};
+function load() {
+  post('Grid/LoadData', { Context: context, Filter: JSON.stringify(filter()), start: 0, limit: 100 }).then(function (res) {
     var table = document.getElementById('results'), head;
     table.innerHTML = '';
     head = table.insertRow();
