@@ -76,3 +76,8 @@ INSERT INTO Procedures (nProcedureUID, cProcedureName, lActive, nAddFacilityUID,
 INSERT INTO UserPreferences (nUserPreferenceUID, nUserUID, cProperty, cValue, lActive, nAddFacilityUID, nAddUserUID, nUpdateFacilityUID, nUpdateUserUID)
   VALUES ('49e27c51-05a0-4335-881a-ed446a26c333', @u, 'Manual Point Entry', '0', -1, @f, @u, @f, @u),
          ('754a5710-db59-4a2a-a367-1a1fc274ae6f', @u, 'Decimal Separator', '.', -1, @f, @u, @f, @u);
+-- The labels of the asset fields bulk receiving matches on (its choices and progress lines show them).
+INSERT INTO UCIData (nUCIDataUID, cModel, cField, cProperty, cValue, lActive, nAddFacilityUID, nAddUserUID, nUpdateFacilityUID, nUpdateUserUID)
+  VALUES ('3c1e7a52-0b6d-4f4e-9d2a-6a1f0c8e5b01', 'Assets', 'cBarcode', 'Label', 'Asset Number', -1, @f, @u, @f, @u),
+         ('3c1e7a52-0b6d-4f4e-9d2a-6a1f0c8e5b02', 'Assets', 'cID', 'Label', 'Asset ID', -1, @f, @u, @f, @u),
+         ('3c1e7a52-0b6d-4f4e-9d2a-6a1f0c8e5b03', 'Assets', 'cSerialNumber', 'Label', 'Serial Number', -1, @f, @u, @f, @u);

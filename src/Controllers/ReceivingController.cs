@@ -51,7 +51,7 @@ namespace bravator.Controllers
             Thread.CurrentThread.CurrentCulture = LocalizationService.GetUserCulture();
             if (assets == null)
             {
-                var assetsList = (List<Guid>)Session["ReceivingAssets"];
+                var assetsList = (List<Guid>)Session["ReceivingAssets"] ?? new List<Guid>();
                 assets = assetsList.ToArray();
             }
             var rec = new Receiving();
