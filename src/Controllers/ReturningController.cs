@@ -32,9 +32,8 @@ namespace bravator.Controllers
 
             if (nCallSheetUID == null)
             {
-                // With no ids posted, the list falls back to the session store; if the store was
-                // never filled or was reset, the cast gives null and ToArray throws.
-                List<Guid> WorkOrders = (List<Guid>)(Session["ReturningWorkOrders"]);
+                // With no ids posted, the list falls back to the session store (empty if never filled or reset).
+                List<Guid> WorkOrders = (List<Guid>)(Session["ReturningWorkOrders"]) ?? new List<Guid>();
                 nCallSheetUID = WorkOrders.ToArray();
             }
 
