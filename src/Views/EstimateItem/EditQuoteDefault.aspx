@@ -8,12 +8,15 @@
 <input type="hidden" name="nFacilityUID" value="<%= Model.nFacilityUID %>" /><input type="hidden" name="nEstimateUID" value="<%= Model.nEstimateUID %>" />
 <input type="hidden" name="nQuantity" value="<%= item.nQuantity %>" /><input type="hidden" name="ISOCert" value="false" />
 <button type="submit">GetCost</button> <span id="costs"></span></form>
-<script>postForm(document.getElementById('edit'), '<%= isNew ? Url.Action("Create") : Url.Action("Edit", new { id = item.nEstimateItemUID }) %>', [], function (res) {
-  if (res.id) location.href = '<%= Url.Action("EditQuoteDefault") %>?id=' + res.id;
+<script>postForm(document.getElementById('edit'), '<%= isNew ? Url.Action("Create") : Url.Action("Edit", new { id = item.nEstimateItemUID }) %>', [], function () {
+  location.href = '<%= Url.Action("Edit", "Quote", new { id = item.nEstimateUID }) %>';
 });
+var edit = document.getElementById('edit');
+edit.oninput = function () { edit.nTotal.value = (edit.nCost.value * edit.nQuantity.value).toFixed(2); };
+if (!edit.nTotal.value) edit.oninput();
 document.getElementById('cost').onsubmit = function (ev) {
   ev.preventDefault();
   fetch('<%= Url.Action("GetCost") %>', { method: 'POST', body: new URLSearchParams(new FormData(this)), credentials: 'same-origin' }).then(function (r) { return r.text(); })
-    .then(function (t) { document.getElementById('costs').textContent = t; });
+    .then(function (t) { document.getElementById('costs').textContent = t; edit.nCost.value = JSON.parse(t).UnitCost; edit.oninput(); });
 };</script>
 </asp:Content>

@@ -1,4 +1,36 @@
 <%@ Page Language="C#" MasterPageFile="~/Views/Shared/Site.Master" Inherits="System.Web.Mvc.ViewPage" %>
-<asp:Content ContentPlaceHolderID="MainContent" runat="server"><% Html.RenderPartial("EditForm", Model ?? new bravator.Models.Invoice()); %>
+<asp:Content ContentPlaceHolderID="MainContent" runat="server"><% var invoice = (bravator.Models.Invoice)Model ?? new bravator.Models.Invoice(); Html.RenderPartial("EditForm", invoice); %>
 <input type="hidden" form="edit" name="InvoiceItems" value="[]" />
+<% var json = new System.Web.Script.Serialization.JavaScriptSerializer(); %>
+<table id="lines"><tr><th>nCallSheetUID</th><th>cDescription</th><th>nQuantity</th><th>nCost</th><th>nExtendedAmount</th><th>lTaxable</th><th></th></tr>
+<% using (var db = new bravator.Models.CymeToDataContext()) { foreach (var item in invoice.nInvoiceUID == Guid.Empty ? new List<bravator.Models.InvoiceItem>() : db.InvoiceItems.Where(i => i.nInvoiceUID == invoice.nInvoiceUID && i.lDeleted == 0).ToList()) { %>
+<tr data-item="<%: json.Serialize(item) %>"><td><%: item.nCallSheetUID %></td><td><input name="cDescription" value="<%: item.cDescription %>" /></td><td><input name="nQuantity" value="<%: item.nQuantity %>" size="5" /></td>
+<td><input name="nCost" value="<%: item.nCost %>" size="8" /></td><td><input name="nExtendedAmount" value="<%: item.nExtendedAmount %>" size="8" /></td>
+<td><input type="checkbox" name="lTaxable"<%= item.lTaxable.GetValueOrDefault() != 0 ? " checked" : "" %> /></td>
+<td><button type="button" value="<%= item.nInvoiceItemUID %>"><%: L.__("DELETE") %></button></td></tr><% } %>
+<tr data-item="{}"><td><select name="nCallSheetUID"><option></option><% foreach (var cs in db.CallSheets.Where(c => c.nInvoiceUID == null && c.lClosed != 0 && c.lDeleted == 0).OrderBy(c => c.cCallSheetNumber).ToList()) { %><option value="<%= cs.nCallSheetUID %>"><%: cs.cCallSheetNumber %></option><% } %></select></td>
+<td><input name="cDescription" /></td><td><input name="nQuantity" size="5" /></td><td><input name="nCost" size="8" /></td><td><input name="nExtendedAmount" size="8" /></td><td><input type="checkbox" name="lTaxable" /></td><td></td></tr><% } %></table>
+<script>
+var edit = document.getElementById('edit');
+postForm(edit, location.href, [], function (res) { location.href = '<%= Url.Action("Edit", new { id = "" }) %>/' + res.message; });
+var send = edit.onsubmit;
+edit.onsubmit = function (ev) {
+  edit.InvoiceItems.value = JSON.stringify(Array.from(document.querySelectorAll('#lines tr[data-item]')).map(function (tr) {
+    var item = JSON.parse(tr.getAttribute('data-item'), function (k, v) { return /^\/Date\(/.test(v) ? undefined : v; }), entered = false;
+    tr.querySelectorAll('[name]').forEach(function (i) {
+      var v = i.type == 'checkbox' ? (i.checked ? -1 : 0) : i.value;
+      entered = entered || (i.type != 'checkbox' && v !== '');
+      item[i.name] = v === '' ? null : /^n(?!.*UID$)/.test(i.name) ? Number(v) : v;
+    });
+    return entered || item.nInvoiceItemUID ? item : null;
+  }).filter(function (item) { return item; }));
+  return send(ev);
+};
+document.querySelectorAll('#lines button').forEach(function (b) {
+  b.onclick = function () {
+    fetch('<%= Url.Action("Delete", "InvoiceItem", new { id = "" }) %>/' + b.value, { method: 'POST', credentials: 'same-origin',
+      body: new URLSearchParams({ __RequestVerificationToken: document.querySelector('[name=__RequestVerificationToken]').value }) }).then(function () { location.reload(); });
+  };
+});
+</script>
 </asp:Content>
