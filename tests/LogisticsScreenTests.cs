@@ -1,0 +1,244 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text.RegularExpressions;
+using File = System.IO.File;
+using bravator.Models;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The shipment, receiving, returning, My Work, technician, quote and invoice screens' steps, posted as their pages post them.</summary>
+    public class LogisticsScreenTests
+    {
+        const string Facility = "a0000000-0000-4000-8000-000000000002", Admin = "a0000000-0000-4000-8000-000000000001";
+
+        static Browser SignIn()
+        {
+            DatabaseTests.Open();
+            var browser = new Browser();
+            browser.Open("/Authentication/LogOn");
+            Assert.True((bool)browser.LogOn("admin", "admin")["success"]);
+            browser.Open("/Home/Index");
+            return browser;
+        }
+
+        static Asset NewAsset()
+        {
+            var code = Guid.NewGuid().ToString("N").Substring(0, 10);
+            var asset = new Asset { nFacilityUID = new Guid(Facility), cBarcode = "L" + code, cSerialNumber = "S" + code, cDescription = "Caliper" };
+            using (var db = new CymeToDataContext())
+                asset.Insert(db);
+            return asset;
+        }
+
+        static Guid WorkOrder(Browser browser) => new Guid((string)browser.Post("/Asset/Receive", "nAssetUID", NewAsset().nAssetUID.ToString())["nCallSheetUID"]);
+
+        [Fact]
+        public void ShipmentGetsAssetsIsUnlockedAndDeleted()
+        {
+            var browser = SignIn();
+            var asset = NewAsset();
+            browser.Open("/Shipment/Create");
+            var created = browser.Post("/Shipment/Edit/" + Guid.Empty, "cShipmentName", "To the lab", "nFromUID", Facility);
+            Assert.True((bool)created["success"], created.ToString());
+            var id = (string)created["message"];
+
+            Assert.Contains("BatchAddAssets", browser.Open("/Shipment/Edit/" + id));
+            Assert.True((bool)browser.Post("/Shipment/BatchAddAssets", "assets", asset.nAssetUID.ToString(), "nShipmentUID", id)["success"]);
+            var items = browser.Post("/Shipment/GetGridData/" + id);
+            Assert.Equal(asset.cBarcode, (string)items["records"].Single()["cBarcode"]);
+
+            var shipped = browser.Post("/Shipment/Edit/" + id, "lShipped", "-1", "tShippedDate", "2026-01-05");
+            Assert.True((bool)shipped["success"], shipped.ToString());
+            Assert.NotEqual(0, Shipment.Retrieve(new Guid(id)).lShipped);
+            Assert.True((bool)browser.Post("/Shipment/Unlock/" + id)["success"]);
+            Assert.Equal(0, Shipment.Retrieve(new Guid(id)).lShipped);
+            Assert.True((bool)browser.Post("/Shipment/Delete/" + id)["success"]);
+            Assert.NotEqual(0, Shipment.Retrieve(new Guid(id)).lDeleted);
+            browser.Get("/Authentication/LogOff");
+        }
+
+        [Fact]
+        public void ShipmentItemIsEditedAndDeleted()
+        {
+            var browser = SignIn();
+            var shipment = new Shipment { nFromUID = new Guid(Facility), cShipmentName = "Returns" };
+            var item = new ShipmentItem { cNomenclature = "Gauge", nQuantity = 1 };
+            using (var db = new CymeToDataContext())
+            {
+                item.nShipmentUID = shipment.Insert(db);
+                item.Insert(db);
+            }
+
+            var page = browser.Open("/ShipmentItem/Edit/" + item.nShipmentItemUID + "?nShipmentUID=" + item.nShipmentUID);
+            Assert.Contains("href=\"/Shipment/Edit/" + item.nShipmentUID + "\"", page);
+            Assert.True((bool)browser.Post("/ShipmentItem/Edit/" + item.nShipmentItemUID, "cNomenclature", "Pressure gauge")["success"]);
+            Assert.Equal("Pressure gauge", ShipmentItem.Retrieve(item.nShipmentItemUID).cNomenclature);
+            Assert.True((bool)browser.Post("/ShipmentItem/Delete/" + item.nShipmentItemUID)["success"]);
+            Assert.Empty(browser.Post("/Shipment/GetGridData/" + item.nShipmentUID)["records"]);
+            browser.Get("/Authentication/LogOff");
+        }
+
+        [Fact]
+        public void BulkReceivingMatchesTheUploadedFileOnTheChosenField()
+        {
+            var browser = SignIn();
+            var asset = NewAsset();
+            Assert.Contains("<option value=\"Serial Number\">", browser.Open("/Receiving/Bulk"));
+            var file = Path.GetTempFileName();
+            File.WriteAllText(file, "Serial;Note\n" + asset.cSerialNumber + ";new\nNOPE;lost\n");
+            var parsed = JObject.Parse((string)JObject.Parse(browser.Upload("/Receiving/ParseBulkImportFile", "iFile", file))["message"]);
+            File.Delete(file);
+            Assert.Equal(";", (string)parsed["Separator"]);
+
+            var fields = parsed["Lines"].SelectMany(l => new[] { "lines", (string)l }).Concat(new[] {
+                "SkipHeaderRows", "1", "Separator", ";", "ColumnToUse", "Serial", "DatabaseFieldToMatch", "Serial Number" });
+            var received = browser.Post("/Receiving/Bulk", fields.ToArray());
+            Assert.True((bool)received["success"], received.ToString());
+            Assert.StartsWith("'NOPE' (Serial Number) - ", (string)received["message"]);
+            Assert.Contains(">" + asset.cBarcode + "</a>", browser.Open("/Receiving/Edit"));
+            browser.Get("/Authentication/LogOff");
+        }
+
+        [Fact]
+        public void ReceivedAssetsBecomeWorkOrdersOfTheGroupThePrintLinkNames()
+        {
+            var browser = SignIn();
+            var asset = NewAsset();
+            var page = browser.Open("/Receiving/Edit?assets=" + asset.nAssetUID);
+            var group = Regex.Match(page, "name=\"nGroupUID\" value=\"([0-9a-f-]{36})\"").Groups[1].Value;
+            Assert.Contains("href=\"/Receiving/Print?nGroupUID=" + group + "\"", page);
+
+            Assert.True((bool)browser.Post("/Receiving/Process", "nGroupUID", group)["success"]);
+            using (var db = new CymeToDataContext())
+                Assert.Equal(new Guid(group), db.CallSheets.Single(c => c.nAssetUID == asset.nAssetUID).nGroupUID);
+            browser.Get("/Authentication/LogOff");
+        }
+
+        [Fact]
+        public void ReturningAddsRemovesAndReturnsWorkOrders()
+        {
+            var browser = SignIn();
+            Guid kept = WorkOrder(browser), removed = WorkOrder(browser);
+            browser.PostText("/Returning/AddReturningWorkOrder", "nCallSheetUID", removed.ToString());
+            browser.PostText("/Returning/AddReturningWorkOrder", "nCallSheetUID", kept.ToString());
+            browser.PostText("/Returning/RemoveReturningWorkOrder", "nCallSheetUID", removed.ToString());
+            var page = browser.Open("/Returning/Edit");
+            Assert.Contains("name=\"nCallSheetUID\" value=\"" + kept + "\"", page);
+            Assert.DoesNotContain(removed.ToString(), page);
+
+            var processed = browser.Post("/Returning/Process", "cReturnedTo", "Front desk");
+            Assert.True((bool)processed["success"], processed.ToString());
+            var returned = CallSheet.Retrieve(kept);
+            Assert.Equal(new object[] { "Closed", "Front desk", (string)processed["countNumber"] }, new object[] { returned.cCallSheetStatus, returned.cReturnedTo, returned.cLocation });
+            Assert.Equal(0, CallSheet.Retrieve(removed).lClosed);
+            browser.Get("/Authentication/LogOff");
+        }
+
+        [Fact]
+        public void TechnicianIsAssignedTheCheckedWorkOrders()
+        {
+            var browser = SignIn();
+            Guid first = WorkOrder(browser), second = WorkOrder(browser);
+            browser.Open("/TechAssign/Edit");
+            Assert.True((bool)browser.Post("/TechAssign/AssignCallSheets", "ids", first.ToString(), "ids", second.ToString(), "nUserUID", Admin)["success"]);
+            var assigned = JObject.Parse(browser.PostText("/TechAssign/LoadAssignedTechGrid", "nUserUID", Admin))["records"].Select(r => (string)r["UID"]).ToList();
+            Assert.Contains(first.ToString(), assigned);
+            Assert.Contains(second.ToString(), assigned);
+
+            Assert.True((bool)browser.Post("/TechAssign/AssignCallSheets", "ids", second.ToString(), "nUserUID", Admin)["success"]);
+            Assert.Null(CallSheet.Retrieve(first).nAssignedTechUID);
+            Assert.Equal(new Guid(Admin), CallSheet.Retrieve(second).nAssignedTechUID);
+            browser.Get("/Authentication/LogOff");
+        }
+
+        [Fact]
+        public void MyWorkReportListsTheAssignedWorkOrders()
+        {
+            var browser = SignIn();
+            var workOrder = CallSheet.Retrieve(WorkOrder(browser));
+            Assert.True((bool)browser.Post("/TechAssign/AssignWorkOrder", "nCallSheetUID", workOrder.nCallSheetUID.ToString(), "nUseruID", Admin)["success"]);
+            var report = Path.Combine(Site.Root, ".run", "reports", "Work" + Guid.NewGuid().ToString("N") + ".rpt");
+            File.WriteAllText(report, "");
+            try
+            {
+                var name = Path.GetFileName(report);
+                Assert.Contains("<option>" + name + "</option>", browser.Open("/MyWork/Edit"));
+                var pdf = browser.Get("/MyWork/RenderReport?nUserUID=" + Admin + "&tStartDate=2000-01-01&tEndDate=2100-01-01&context=FillTechCallSheets&utcOffsetInHours=0&reportName=" + name);
+                Assert.StartsWith("%PDF", pdf);
+                Assert.Contains("(" + workOrder.cCallSheetNumber + " |", pdf);
+            }
+            finally { File.Delete(report); }
+            browser.Get("/Authentication/LogOff");
+        }
+
+        [Fact]
+        public void QuoteListsItsLinesAndTotals()
+        {
+            var browser = SignIn();
+            var part = new Part { cPartNumber = "F" + Guid.NewGuid().ToString("N").Substring(0, 8), cDescription = "Fuse", nItemPrice = 2.5m };
+            using (var db = new CymeToDataContext())
+                part.Insert(db);
+            browser.Open("/Quote/Create");
+            var id = (string)browser.Post("/Quote/Create", "cEstimateNumber", "Q-" + part.cPartNumber, "nFacilityUID", Facility, "nCustomerDiscount", "10")["id"];
+            Assert.Contains("value=\"" + part.nPartUID + "\"", browser.Open("/Quote/Edit/" + id));
+
+            Assert.Contains("name=\"nCost\" value=\"2.50\"", browser.Open("/EstimateItem/EditQuotePart?nEstimateUID=" + id + "&nPartUID=" + part.nPartUID));
+            Assert.True((bool)browser.Post("/EstimateItem/Create", "nEstimateUID", id, "nPartUID", part.nPartUID.ToString(), "nQuantity", "2", "nCost", "2.50", "nTotal", "5.00")["success"]);
+            var lines = browser.Post("/Quote/RefreshEstimateItemGrid", "nEstimateUID", id)["records"];
+            Assert.Equal(5m, (decimal)lines.Single()["nTotal"]);
+            var totals = browser.Post("/Quote/CalculateValues", "nEstimateUID", id, "nDiscount", "10");
+            Assert.Equal(new[] { 5m, 4.5m }, new[] { (decimal)totals["nTotal"], (decimal)totals["nAfterDiscount"] });
+            browser.Get("/Authentication/LogOff");
+        }
+
+        [Fact]
+        public void QuoteLineForATypeIsCostedEditedAndDeleted()
+        {
+            var browser = SignIn();
+            var type = new bravator.Models.Type { cModelNumber = "T-" + Guid.NewGuid().ToString("N").Substring(0, 8), cDescription = "Thermometer" };
+            var quote = new Estimate { nFacilityUID = new Guid(Facility), cEstimateNumber = type.cModelNumber };
+            using (var db = new CymeToDataContext())
+            {
+                type.Insert(db);
+                quote.Insert(db);
+            }
+            browser.Open("/EstimateItem/EditQuoteDefault?nEstimateUID=" + quote.nEstimateUID + "&nFacilityUID=" + Facility + "&nTypeUID=" + type.nTypeUID);
+            Assert.True(browser.Post("/EstimateItem/GetCost", "nTypeUID", type.nTypeUID.ToString(), "nTypeProcedureDefaultUID", Guid.Empty.ToString(),
+                "nFacilityUID", Facility, "nEstimateUID", quote.nEstimateUID.ToString(), "nQuantity", "1", "ISOCert", "false").ContainsKey("UnitCost"));
+            var id = (string)browser.Post("/EstimateItem/Create", "nEstimateUID", quote.nEstimateUID.ToString(), "nTypeUID", type.nTypeUID.ToString(),
+                "nQuantity", "3", "nCost", "10", "nTotal", "30.00")["id"];
+
+            Assert.Contains("href=\"/Quote/Edit/" + quote.nEstimateUID + "\"", browser.Open("/EstimateItem/Edit/" + id));
+            Assert.True((bool)browser.Post("/EstimateItem/Edit/" + id, "cReference", "Bench 4")["success"]);
+            Assert.Equal("Bench 4", EstimateItem.Retrieve(new Guid(id)).cReference);
+            Assert.True((bool)browser.Post("/EstimateItem/Delete/" + id)["success"]);
+            Assert.Empty(browser.Post("/Quote/RefreshEstimateItemGrid", "nEstimateUID", quote.nEstimateUID.ToString())["records"]);
+            browser.Get("/Authentication/LogOff");
+        }
+
+        [Fact]
+        public void InvoiceKeepsTheLinesEntered()
+        {
+            var browser = SignIn();
+            browser.Open("/Invoice/Edit");
+            var saved = browser.Post("/Invoice/Edit", "cInvoiceNo", "I-" + Guid.NewGuid().ToString("N").Substring(0, 8),
+                "InvoiceItems", "[{\"cDescription\":\"Calibration\",\"nQuantity\":2,\"nCost\":50,\"nExtendedAmount\":100,\"lTaxable\":-1}]");
+            Assert.True((bool)saved["success"], saved.ToString());
+            var id = (string)saved["message"];
+
+            var line = JObject.Parse(WebUtility.HtmlDecode(Regex.Match(browser.Open("/Invoice/Edit/" + id), "data-item=\"(\\{[^\"]+)\"").Groups[1].Value));
+            Assert.Equal("Calibration", (string)line["cDescription"]);
+            foreach (var date in line.Properties().Where(p => p.Value.Type == JTokenType.Date).ToList())
+                date.Remove();
+            line["nExtendedAmount"] = 120;
+            Assert.True((bool)browser.Post("/Invoice/Edit/" + id, "InvoiceItems", new JArray(line).ToString())["success"]);
+            using (var db = new CymeToDataContext())
+                Assert.Equal(120m, db.InvoiceItems.Single(i => i.nInvoiceUID == new Guid(id) && i.lDeleted == 0).nExtendedAmount);
+            browser.Get("/Authentication/LogOff");
+        }
+    }
+}
