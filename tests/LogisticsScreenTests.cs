@@ -171,7 +171,7 @@ namespace Tests
                 Assert.StartsWith("%PDF", pdf);
                 Assert.Contains("(" + workOrder.cCallSheetNumber + " |", pdf);
             }
-            finally { File.Delete(report); }
+            finally { File.Delete(report); File.Delete(Path.ChangeExtension(report, ".xsd")); }
             browser.Get("/Authentication/LogOff");
         }
 
