@@ -96,3 +96,8 @@ INSERT INTO PromptTypes (nPromptTypeUID, cPromptTypeDisplay, nPromptValue, lActi
   VALUES ('9361a172-acd7-4e20-8e50-a21d1f413915', 'PRE_PROMPT', 1, -1, @f, @u, @f, @u),
          ('794aa6bc-577d-4c07-ade6-a861bbb18f4a', 'PASS_PROMPT', 2, -1, @f, @u, @f, @u),
          ('98c92fb6-42e7-4a0f-be24-fe14702ef9e0', 'FAIL_PROMPT', 3, -1, @f, @u, @f, @u);
+-- The labels of the asset fields bulk receiving matches on (its choices and progress lines show them).
+INSERT INTO UCIData (nUCIDataUID, cModel, cField, cProperty, cValue, lActive, nAddFacilityUID, nAddUserUID, nUpdateFacilityUID, nUpdateUserUID)
+  VALUES ('3c1e7a52-0b6d-4f4e-9d2a-6a1f0c8e5b01', 'Assets', 'cBarcode', 'Label', 'Asset Number', -1, @f, @u, @f, @u),
+         ('3c1e7a52-0b6d-4f4e-9d2a-6a1f0c8e5b02', 'Assets', 'cID', 'Label', 'Asset ID', -1, @f, @u, @f, @u),
+         ('3c1e7a52-0b6d-4f4e-9d2a-6a1f0c8e5b03', 'Assets', 'cSerialNumber', 'Label', 'Serial Number', -1, @f, @u, @f, @u);

@@ -32,7 +32,7 @@ namespace bravator.Controllers
 
             if (nCallSheetUID == null)
             {
-                // With no ids posted, the list falls back to the session store (empty if never filled).
+                // With no ids posted, the list falls back to the session store (empty if never filled or reset).
                 List<Guid> WorkOrders = (List<Guid>)(Session["ReturningWorkOrders"]) ?? new List<Guid>();
                 nCallSheetUID = WorkOrders.ToArray();
             }
