@@ -1931,9 +1931,7 @@ namespace bravator.Controllers
 
         public ActionResult Batch(Guid masterUID)
         {
-            var workOrders = (List<Guid>) Session["BatchWorkOrders"];
-
-            if (workOrders == null) return null;
+            var workOrders = (List<Guid>) Session["BatchWorkOrders"] ?? new List<Guid>();
 
             if (GuidHandler.IsNewRecord(masterUID)) return null;
 

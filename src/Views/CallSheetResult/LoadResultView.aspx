@@ -2,9 +2,8 @@
 <asp:Content ContentPlaceHolderID="MainContent" runat="server">
 <p><%: Model.cDescription %> | <%: Model.cStatus %> | <%: Model.cCallSheetResultType %> | <%: Model.cDataOrigin %> | <%: Model.tStartTime %> - <%: Model.tEndTime %></p>
 <p><%: Model.mNotes %></p>
-<form id="ctx"><%= Html.AntiForgeryToken() %><input type="hidden" name="nCallSheetResultUID" value="<%= Model.nCallSheetResultUID %>" />
-<select name="cContext"><option>GetMETCAL_Results_FullData</option><option<%= (Model.cDataOrigin ?? "").ToUpper().Contains("COMPASS") ? " selected" : "" %>>GetCOMPASS_Results</option></select>
-<input type="hidden" name="orderBy" /><button type="submit">LoadResultViewContext</button></form>
+<form id="ctx"><%= Html.AntiForgeryToken() %><input type="hidden" name="Tokens" value="<%= Model.nCallSheetResultUID %>" />
+<input type="hidden" name="Context" value="GetMETCAL_Results_FullData" /><input type="hidden" name="start" value="0" /><input type="hidden" name="limit" value="1000" /></form>
 <div id="points"></div>
 <% if ((bool)ViewBag.allowEditing) { %>
 <form id="upd"><input type="hidden" name="nCallSheetResultUID" value="<%= Model.nCallSheetResultUID %>" /><label>field <input name="field" /></label> <label>newVal <input name="newVal" /></label> <button type="submit">InstantUpdate</button></form>
@@ -13,8 +12,9 @@
 <p id="message"></p><script src="<%= Url.Content("~/Scripts/forms.js") %>"></script>
 <script>
 var c = document.getElementById('ctx');
-postForm(c, '<%= Url.Action("LoadResultViewContext") %>', [], function (res) { grid((res.Store && res.Store.Data ? res.Store.Data.records : res.records) || [], document.getElementById('points'), 'nPointUID',
+postForm(c, '<%= Url.Content("~/Grid/LoadData") %>', [], function (res) { grid(res.records || [], document.getElementById('points'), 'UID',
   '<%= Url.Action("PointReadingsViewer", "Point", new { allowEditing = ViewBag.allowEditing, pointLocked = !(bool)ViewBag.workOrderUnlocked, nCallSheetUID = Model.nCallSheetUID }) %>&nPointUID='); });
-if (document.getElementById('upd')) { postForm(document.getElementById('upd'), '<%= Url.Action("InstantUpdate") %>'); postForm(document.getElementById('del'), '<%= Url.Action("DeletePoint") %>'); }
+c.requestSubmit();
+if (document.getElementById('upd')) { postForm(document.getElementById('upd'), '<%= Url.Action("InstantUpdate") %>'); postForm(document.getElementById('del'), '<%= Url.Action("DeletePoint") %>', [], function () { c.requestSubmit(); }); }
 </script>
 </asp:Content>
