@@ -18,8 +18,8 @@
 <p id="message"></p>
 <h3><%: L.__("ADD") %></h3>
 <table><tr><th>cCallSheetNumber</th><th>cCallSheetStatus</th><th></th></tr>
-<% using (var db = new bravator.Models.CymeToDataContext()) foreach (var c in db.CallSheets.Where(c => c.lDeleted == 0 && c.lActive != 0 && c.cCallSheetStatus != "Closed" &&
-     (c.nProcedureUID ?? Guid.Empty) == Model.nProcedureUID && !Model.nCallSheetUIDS.Contains(c.nCallSheetUID)).OrderBy(c => c.cCallSheetNumber).Take(100).ToList()) { %>
+<% using (var db = new bravator.Models.CymeToDataContext()) foreach (var c in db.CallSheets.Where(c => c.lDeleted == 0 && c.lActive != 0 && (c.cCallSheetStatus ?? "") != "Closed" &&
+     (c.nProcedureUID ?? Guid.Empty) == Model.nProcedureUID && !Model.nCallSheetUIDS.Contains(c.nCallSheetUID)).OrderByDescending(c => c.cCallSheetNumber).Take(100).ToList()) { %>
 <tr><td><%: c.cCallSheetNumber %></td><td><%: c.cCallSheetStatus %></td><td><form class="add"><input type="hidden" name="nCallSheetUID" value="<%= c.nCallSheetUID %>" /><button type="submit"><%: L.__("ADD") %></button></form></td></tr><% } %></table>
 <form class="add" data-action="CreateBatchWorkOrders"><button type="submit">CreateBatchWorkOrders</button></form>
 <script src="<%= Url.Content("~/Scripts/forms.js") %>"></script><script>

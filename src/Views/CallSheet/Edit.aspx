@@ -8,6 +8,7 @@
 <a href="<%= Url.Action("ViewStickerNote", new { id }) %>">ViewStickerNote</a>
 <a href="<%= Url.Action("AmbientConditions") %>">AmbientConditions</a>
 <a href="<%= Url.Action("Batch", new { masterUID = id }) %>">Batch</a>
+<a href="<%= Url.Action("Edit", "BatchChange", new { CallSheets = id }) %>">BatchChange</a>
 <% if (bravator.Models.TagMapModel.HasTagMaps(id)) { %><a href="<%= Url.Action("ShowPartialProcedure", "TagMap", new { nCallSheetUID = id }) %>">ShowPartialProcedure</a><% } %>
 <% if (Model.IsClosed && !unlocked) { %><button id="unlock">Unlock</button><% } %>
 <% if (unlocked) { %><button id="relock">DestroyUnlockSession</button><% } %></p>

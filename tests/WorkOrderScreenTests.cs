@@ -1,0 +1,396 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text.RegularExpressions;
+using bravator.Models;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The jobs of a work order, run over HTTP as the work-order screen and the screens it opens post them.</summary>
+    public class WorkOrderScreenTests
+    {
+        static readonly Guid Facility = new Guid("a0000000-0000-4000-8000-000000000002");
+        static readonly Guid Admin = new Guid("a0000000-0000-4000-8000-000000000001");
+
+        static Browser SignIn()
+        {
+            Site.Start();
+            var browser = new Browser();
+            browser.Open("/Authentication/LogOn");
+            Assert.True((bool)browser.LogOn("admin", "admin")["success"]);
+            browser.Open("/Home/Index");
+            return browser;
+        }
+
+        /// <summary>A work order received for a new asset, as the asset screen makes one.</summary>
+        static string NewWorkOrder(Browser browser)
+        {
+            DatabaseTests.Open();
+            var asset = new Asset { nFacilityUID = Facility, cBarcode = "W" + Guid.NewGuid().ToString("N").Substring(0, 10) };
+            using (var db = new CymeToDataContext())
+                asset.Insert(db);
+            return (string)browser.Post("/Asset/Receive", "nAssetUID", asset.nAssetUID.ToString())["nCallSheetUID"];
+        }
+
+        static T Insert<T>(T model) where T : MetTrackModel
+        {
+            using (var db = new CymeToDataContext())
+                model.Insert(db);
+            return model;
+        }
+
+        static string Link(string page, string pattern) => WebUtility.HtmlDecode(Regex.Match(page, "href=\"(" + pattern + "[^\"]*)\"").Groups[1].Value);
+
+        static void Success(JObject answer) => Assert.True((bool)(answer["success"] ?? answer["Success"]), answer.ToString());
+
+        [Fact]
+        public void WorkOrderIsFoundAndOpenedFromItsFindScreen()
+        {
+            var browser = SignIn();
+            var id = NewWorkOrder(browser);
+            var number = CallSheet.Retrieve(new Guid(id)).cCallSheetNumber;
+            var found = browser.Post("/Grid/LoadData", "Context", "FindCallsheet",
+                "Filter", "[{\"Column\":\"cs.cCallSheetNumber\",\"Operation\":\"=\",\"Value\":\"" + number + "\"}]");
+            Assert.Equal(id, (string)found["records"][0]["UID"]);
+
+            var page = browser.Open("/CallSheet/Edit/" + id);
+            Assert.Contains(number, page);
+            Assert.Contains("/CallSheetLog/Create?CallSheetID=" + id, page);
+            Assert.Contains("/Labor/Create?CallSheetID=" + id, page);
+            browser.Get("/Authentication/LogOff");
+        }
+
+        [Fact]
+        public void WorkOrderIsClosedUnlockedAndItsSignaturesAndStickerNoteChanged()
+        {
+            var browser = SignIn();
+            var id = NewWorkOrder(browser);
+            Success(browser.Post("/CallSheet/Edit/" + id, "cCallSheetStatus", "Closed", "tMaintDate", "2026-01-05T00:00:00",
+                "nTechnicianApprovedByUID", Admin.ToString(), "revisionAnswer", "no", "isUnlockedFlag", "false"));
+            Assert.Contains("id=\"unlock\"", browser.Open("/CallSheet/Edit/" + id));
+
+            Success(browser.Post("/CallSheet/Unlock/" + id));
+            var page = browser.Open("/CallSheet/Edit/" + id);
+            Assert.Contains("id=\"relock\"", page);
+            Assert.Contains("/CallSheetLog/Create?CallSheetID=" + id + "&isUnlockedFlag=true", page);
+            Success(browser.Post("/CallSheet/DestroyUnlockSession"));
+            Assert.Contains("id=\"unlock\"", browser.Open("/CallSheet/Edit/" + id));
+
+            Success(browser.Post("/CallSheet/RemoveSignatures", "nCallSheetUID", id));
+            Success(browser.Post("/CallSheet/ViewStickerNote/" + id, "mStickerNotes", "Use below 50 C"));
+            var saved = CallSheet.Retrieve(new Guid(id));
+            Assert.Null(saved.nTechnicianApprovedByUID);
+            Assert.Equal("Use below 50 C", saved.mStickerNotes);
+            browser.Get("/Authentication/LogOff");
+        }
+
+        [Fact]
+        public void WorkOrderIsCreated()
+        {
+            var browser = SignIn();
+            DatabaseTests.Open();
+            var asset = Insert(new Asset { nFacilityUID = Facility, cBarcode = "C" + Guid.NewGuid().ToString("N").Substring(0, 10) });
+            browser.Open("/CallSheet/Create");
+            var created = browser.Post("/CallSheet/Create", "nAssetUID", asset.nAssetUID.ToString(), "nFacilityUID", Facility.ToString(),
+                "cCallSheetNumber", "N" + asset.cBarcode, "nCallSheetUID", Guid.Empty.ToString());
+            Success(created);
+            Assert.Contains("N" + asset.cBarcode, browser.Open("/CallSheet/Edit/" + (string)created["id"]));
+            browser.Get("/Authentication/LogOff");
+        }
+
+        [Fact]
+        public void WorkOrderIsDeletedByPost()
+        {
+            var browser = SignIn();
+            var id = NewWorkOrder(browser);
+            Assert.Contains("data-action=\"/CallSheet/Delete/" + id + "\"", browser.Open("/CallSheet/Edit/" + id));
+            Success(browser.Post("/CallSheet/Delete/" + id));
+            Assert.NotEqual(0, CallSheet.Retrieve(new Guid(id)).lDeleted);
+            browser.Get("/Authentication/LogOff");
+        }
+
+        [Fact]
+        public void BatchAddsAChildWorkOrderAndCopiesTheMastersFields()
+        {
+            var browser = SignIn();
+            var master = NewWorkOrder(browser);
+            var child = NewWorkOrder(browser);
+            Success(browser.Post("/CallSheet/ViewStickerNote/" + master, "mStickerNotes", "Batch note"));
+
+            var page = browser.Open("/CallSheet/Batch?masterUID=" + master);
+            Assert.Contains("value=\"" + child + "\"", page);
+            browser.PostText("/CallSheet/AddBatchWorkOrder", "nCallSheetUID", child);
+            Assert.Contains("name=\"cids\" value=\"" + child + "\" checked", browser.Open("/CallSheet/Batch?masterUID=" + master));
+
+            Success(browser.Post("/CallSheet/Batch?masterUID=" + master, "nMasterCallSheetUID", master, "cids", master, "cids", child,
+                "toCopy", "mStickerNotes", "clearSignatures", "true"));
+            Assert.Equal("Batch note", CallSheet.Retrieve(new Guid(child)).mStickerNotes);
+            browser.Get("/Authentication/LogOff");
+        }
+
+        [Fact]
+        public void BatchChangeSetsTheStatusOfTheWorkOrder()
+        {
+            var browser = SignIn();
+            var id = NewWorkOrder(browser);
+            browser.Open(Link(browser.Open("/CallSheet/Edit/" + id), "/BatchChange/Edit"));
+            Success(browser.Post("/BatchChange/Edit", "CallSheetList", id, "ActiveTab", "0", "cStatus", "In Progress", "mLogNote", "Started"));
+            Assert.Equal("In Progress", CallSheet.Retrieve(new Guid(id)).cCallSheetStatus);
+            browser.Get("/Authentication/LogOff");
+        }
+
+        [Fact]
+        public void StandardsAndAccreditationsAreAddedAndRemoved()
+        {
+            var browser = SignIn();
+            var id = NewWorkOrder(browser);
+            var standard = Insert(new Asset { nFacilityUID = Facility, cBarcode = "S" + Guid.NewGuid().ToString("N").Substring(0, 10), lStandard = -1 });
+            var accreditation = Insert(new Accreditation { cCode = "A" + Guid.NewGuid().ToString("N").Substring(0, 8), cDescription = "ISO/IEC 17025" });
+            var page = browser.Open("/CallSheet/Edit/" + id);
+            Assert.Contains("<option value=\"" + standard.nAssetUID + "\">", page);
+            Assert.Contains("<option value=\"" + accreditation.nAccreditationUID + "\">", page);
+
+            Success(browser.Post("/CallSheet/AddStandards", "nCallSheetUID", id, "nAssetUIDS", standard.nAssetUID.ToString()));
+            Success(browser.Post("/CallSheet/AddAccreditations?nCallSheetUID=" + id, "nAccreditationUIDS", accreditation.nAccreditationUID.ToString()));
+            page = browser.Open("/CallSheet/Edit/" + id);
+            var link = Regex.Match(page, "/CallSheetStandardLink/Edit/([0-9a-f-]{36})").Groups[1].Value;
+            Assert.Contains(standard.cBarcode, browser.Open("/CallSheetStandardLink/Edit/" + link) + page);
+            Success(browser.Post("/CallSheetStandardLink/Edit/" + link));
+            var accreditationLink = Regex.Match(page, "/CallSheet/RemoveAccreditation/([0-9a-f-]{36})").Groups[1].Value;
+
+            Success(browser.Post("/CallSheet/RemoveStandard/" + link));
+            Success(browser.Post("/CallSheet/RemoveAccreditation/" + accreditationLink));
+            page = browser.Open("/CallSheet/Edit/" + id);
+            Assert.DoesNotContain("/CallSheet/RemoveStandard/", page);
+            Assert.DoesNotContain("/CallSheet/RemoveAccreditation/", page);
+            browser.Get("/Authentication/LogOff");
+        }
+
+        [Fact]
+        public void FilesAreAttachedMarkedOpenedAndRemoved()
+        {
+            var browser = SignIn();
+            var id = NewWorkOrder(browser);
+            var file = Insert(new bravator.Models.File { cFileName = "cert.pdf", cFileType = "Work Order", iFile = new System.Data.Linq.Binary(new byte[] { 37, 80, 68, 70 }) });
+            var attached = browser.Post("/CallSheet/AttachFile?CallSheetID=" + id, "FileID", file.nFileUID.ToString());
+            Success(attached);
+            var link = (string)attached["id"];
+            Success(browser.Post("/CallSheet/MarkFilePrivate?FileID=" + link + "&Private=True"));
+            Success(browser.Post("/CallSheet/MarkFileCurrentCert?FileID=" + link + "&CallsheetUID=" + id + "&Current=True"));
+            var page = browser.Open("/CallSheet/Edit/" + id);
+            Assert.Equal("%PDF", browser.Get(Link(page, "/CallSheet/OpenFile")));
+            Assert.Contains("<td>cert.pdf</td>", Regex.Replace(page, "<a [^>]*>|</a>", ""));
+            Assert.Contains("<td>-1</td><td>0</td><td>-1</td>", page);
+
+            browser.Upload("/CallSheet/AttachAttributeFile?nCallSheetUID=" + id, "iAttributeFile", Path.Combine(Site.Root, "stubs/Fluke.Calibration/samples/compass.txt"));
+            page = browser.Open("/CallSheet/Edit/" + id);
+            Assert.StartsWith("# COMPASS", browser.Get(Link(page, "/CallSheet/OpenAttributeFile")));
+
+            Success(browser.Post("/CallSheet/RemoveFile?CallSheetID=" + id + "&CallSheetFileID=" + link));
+            Assert.DoesNotContain("FileID=" + link, browser.Open("/CallSheet/Edit/" + id));
+            browser.Get("/Authentication/LogOff");
+        }
+
+        [Fact]
+        public void WorkOrderIsPrintedThroughTheReportPreview()
+        {
+            var browser = SignIn();
+            var id = NewWorkOrder(browser);
+            string folder;
+            using (var db = new CymeToDataContext())
+                folder = db.SystemDefaults.First(d => d.cProperty == "Reports - Default Reports directory").cValue;
+            var report = Path.Combine(folder, "WorkOrderScreenTest.rpt");
+            System.IO.File.WriteAllText(report, "placeholder");
+            try
+            {
+                Assert.Contains("<option>WorkOrderScreenTest.rpt</option>", browser.Open("/CallSheet/Edit/" + id));
+                var page = browser.Open("/CallSheet/DoPrint?nCallSheetUID=" + id + "&id=WorkOrderScreenTest.rpt");
+                var render = Link(page, "/Crystal/RenderReport");
+                Assert.Contains("Crystal/InitialReportRender", page);
+                Assert.Equal("", browser.Get(render));
+                Success(browser.Post("/Crystal/InitialReportRender"));
+                var document = browser.Get(render);
+                Assert.StartsWith("%PDF", document);
+                Assert.Contains("WorkOrderScreenTest", document);
+            }
+            finally
+            {
+                System.IO.File.Delete(report);
+                browser.Get("/Authentication/LogOff");
+            }
+        }
+
+        [Fact]
+        public void DataSheetOfTheWorkOrdersTypeAndProcedureIsFound()
+        {
+            var browser = SignIn();
+            var id = NewWorkOrder(browser);
+            var sheet = Insert(new bravator.Models.File { cFileName = "sheet.xlsx", cFileType = "Data Sheet", iFile = new System.Data.Linq.Binary(new byte[] { 1 }) });
+            var type = Insert(new bravator.Models.Type { cModelNumber = "M" + Guid.NewGuid().ToString("N").Substring(0, 8) });
+            var procedure = Insert(new Procedure { cProcedureName = "P" + type.cModelNumber });
+            var tpd = Insert(new TypeProcedureDefault { nTypeUID = type.nTypeUID, nProcedureUID = procedure.nProcedureUID, nAttTemplateUID = sheet.nFileUID, lActive = -1 });
+            Success(browser.Post("/CallSheet/Edit/" + id, "nTypeUID", type.nTypeUID.ToString(), "nProcedureUID", procedure.nProcedureUID.ToString(),
+                "nTypeProcedureDefaultUID", tpd.nTypeProcedureDefaultUID.ToString(), "revisionAnswer", "no", "isUnlockedFlag", "false"));
+            var page = browser.Open("/CallSheet/Edit/" + id);
+            Assert.Contains("name=\"nTypeProcedureDefaultUID\" value=\"" + tpd.nTypeProcedureDefaultUID, page);
+
+            var fields = new[] { "nTypeUID", type.nTypeUID.ToString(), "nProcedureUID", procedure.nProcedureUID.ToString() };
+            Assert.Equal("3", browser.PostText("/CallSheet/GetDataSheetType", fields));
+            Assert.Equal(sheet.nFileUID.ToString(), (string)browser.Post("/CallSheet/GetDataSheetFileUID", fields)["message"], StringComparer.OrdinalIgnoreCase);
+            Assert.Equal(tpd.nTypeProcedureDefaultUID + ";" + procedure.cProcedureName,
+                browser.PostText("/CallSheet/GetDataSheetForTpd", "nTypeProcedureDefaultUID", tpd.nTypeProcedureDefaultUID.ToString()), StringComparer.OrdinalIgnoreCase);
+            browser.Get("/Authentication/LogOff");
+        }
+
+        [Fact]
+        public void DynamicFormOfAPromptSavesTheWorkOrder()
+        {
+            var browser = SignIn();
+            var id = NewWorkOrder(browser);
+            var name = "Ambient " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var promptType = Insert(new PromptType { cPromptTypeDisplay = "Work Order", nPromptValue = 1 });
+            var table = Insert(new PromptTable { cTableName = "CallSheets" });
+            var column = Insert(new PromptColumn { nPromptTableUID = table.nPromptTableUID, cColumnName = "cTemperature" });
+            var prompt = Insert(new Prompt { nPromptTypeUID = promptType.nPromptTypeUID, cPromptName = name });
+            Insert(new PromptField { nPromptUID = prompt.nPromptUID, nPromptColumnUID = column.nPromptColumnUID, nOrdinal = 1 });
+
+            var page = browser.Open("/CallSheet/Edit/" + id);
+            var json = WebUtility.HtmlDecode(Regex.Match(page, "<option value=\"([^\"]*)\">" + name + "</option>").Groups[1].Value);
+            var asset = Regex.Match(page, "name=\"nAssetUID\" value=\"([^\"]*)\"").Groups[1].Value;
+            var query = "?nCallSheetUID=" + id + "&nAssetUID=" + asset + "&prompt=" + Uri.EscapeDataString(json);
+            Assert.Contains("name=\"CallSheets.cTemperature\"", browser.Open("/CallSheet/DynamicForm" + query));
+            Success(browser.Post("/CallSheet/DynamicForm" + query + "&vals=" + Uri.EscapeDataString("{\"CallSheets.cTemperature\":\"23.5\"}"),
+                "CallSheets.cTemperature", "23.5"));
+            Assert.Equal("23.5", CallSheet.Retrieve(new Guid(id)).cTemperature);
+            browser.Get("/Authentication/LogOff");
+        }
+
+        [Fact]
+        public void LogEntryIsAddedEditedAndDeleted()
+        {
+            var browser = SignIn();
+            var id = NewWorkOrder(browser);
+            var create = Link(browser.Open("/CallSheet/Edit/" + id), "/CallSheetLog/Create");
+            browser.Open(create);
+            var created = browser.Post(create, "cStatus", "In Progress", "cType", "Note", "mLogNote", "Seals checked", "nUserUID", Admin.ToString(),
+                "tDate", "2026-01-05T10:00:00", "nCallSheetUID", id);
+            Success(created);
+            var log = (string)created["data"];
+            Success(browser.Post("/CallSheetLog/Edit/" + log, "mLogNote", "Seals and O-rings checked"));
+            Assert.Contains("<td>Seals and O-rings checked</td>", browser.Open("/CallSheet/Edit/" + id));
+
+            Success(browser.Post("/CallSheetLog/Delete/" + log));
+            Assert.DoesNotContain("Seals and O-rings checked", browser.Open("/CallSheet/Edit/" + id));
+            browser.Get("/Authentication/LogOff");
+        }
+
+        [Fact]
+        public void PartUsedIsAddedAndDeleted()
+        {
+            var browser = SignIn();
+            var id = NewWorkOrder(browser);
+            var part = Insert(new Part { cPartNumber = "F" + Guid.NewGuid().ToString("N").Substring(0, 8), cDescription = "Fuse" });
+            Assert.Contains("<option value=\"" + part.nPartUID + "\">", browser.Open("/CallSheet/Edit/" + id));
+            var create = "/CallSheetPartsLink/Create?CallSheetID=" + id + "&PartID=" + part.nPartUID;
+            browser.Open(create);
+            var created = browser.Post(create, "nQuantity", "2", "tUsedDate", "2026-01-05T00:00:00");
+            Success(created);
+            Assert.Contains("<td>2</td>", browser.Open("/CallSheet/Edit/" + id));
+
+            Success(browser.Post("/CallSheetPartsLink/Delete/" + (string)created["data"]));
+            Assert.DoesNotContain(part.cPartNumber + "</a>", browser.Open("/CallSheet/Edit/" + id));
+            browser.Get("/Authentication/LogOff");
+        }
+
+        [Fact]
+        public void LaborIsAddedAndDeleted()
+        {
+            var browser = SignIn();
+            var id = NewWorkOrder(browser);
+            var create = Link(browser.Open("/CallSheet/Edit/" + id), "/Labor/Create");
+            browser.Open(create);
+            var created = browser.Post(create, "nUserUID", Admin.ToString(), "tStartTime", "2026-01-05T10:00:00", "nDuration", "1.5", "cLaborAccount", "CAL");
+            Success(created);
+            Assert.Contains("<td>CAL</td>", browser.Open("/CallSheet/Edit/" + id));
+
+            Success(browser.Post("/Labor/Delete/" + (string)created["id"]));
+            Assert.DoesNotContain("<td>CAL</td>", browser.Open("/CallSheet/Edit/" + id));
+            browser.Get("/Authentication/LogOff");
+        }
+
+        /// <summary>A MET/TEMP II result file imported into a new work order as its import screen does; the work order.</summary>
+        static string Imported(Browser browser)
+        {
+            var id = NewWorkOrder(browser);
+            browser.Open(Link(browser.Open("/CallSheet/Edit/" + id), "/MetTempIIImport/MetTempIIImport") + "&utcOffsetInHours=0");
+            browser.Upload("/MetTempIIImport/MetTempIIImportUpload", "iFile", Path.Combine(Site.Root, "stubs/Fluke.Calibration/samples/mettempii.txt"));
+            Success(browser.Post("/MetTempIIImport/VerifyMetTempIIImportFile", "cFileName", "mettempii.txt", "nCallSheetUID", id));
+            Success(browser.Post("/MetTempIIImport/MetTempIIImport", "cFileName", "mettempii.txt", "nCallSheetUID", id, "utcOffsetInHours", "0"));
+            for (int i = 0; i < 60; i++)
+            {
+                System.Threading.Thread.Sleep(1000);
+                var text = browser.PostText("/MetTempIIImport/GetCurrentImportState", "nCallSheetUID", id);
+                if (text.Length > 0 && ((int)JObject.Parse(text)["Percentage"] == 100 || (bool)JObject.Parse(text)["Failed"]))
+                    break;
+            }
+            return id;
+        }
+
+        [Fact]
+        public void ResultViewListsTheImportedResultsPoints()
+        {
+            var browser = SignIn();
+            var id = Imported(browser);
+            var viewer = browser.Open(Link(browser.Open("/CallSheet/Edit/" + id), "/CallSheetResult/LoadResultView"));
+            var result = Regex.Match(viewer, "name=\"Tokens\" value=\"([^\"]*)\"").Groups[1].Value;
+            var context = Regex.Match(viewer, "name=\"Context\" value=\"([^\"]*)\"").Groups[1].Value;
+            Assert.Contains("Grid/LoadData", viewer);
+
+            var points = browser.Post("/Grid/LoadData", "Context", context, "Tokens", result, "start", "0", "limit", "1000");
+            Assert.Equal(2, (int)points["totalCount"]);
+            using (var db = new CymeToDataContext())
+                Assert.Equal(new Guid(result), db.Points.First(p => p.nPointUID == new Guid((string)points["records"][0]["UID"])).nCallSheetResultUID);
+            browser.Get("/Authentication/LogOff");
+        }
+
+        [Fact]
+        public void PointViewerListsThePointsReadings()
+        {
+            var browser = SignIn();
+            var id = Imported(browser);
+            Point point;
+            using (var db = new CymeToDataContext())
+            {
+                var results = db.CallSheetResults.Where(r => r.nCallSheetUID == new Guid(id)).Select(r => r.nCallSheetResultUID).ToList();
+                point = db.Points.First(p => results.Contains(p.nCallSheetResultUID));
+            }
+            Insert(new PointReading { nPointUID = point.nPointUID, nAssetUID = CallSheet.Retrieve(new Guid(id)).nAssetUID, nReadingOrdinal = 1, nReading = 0.0153, cReadingUnit = "C" });
+
+            var viewer = browser.Open("/Point/PointReadingsViewer?allowEditing=True&pointLocked=False&nCallSheetUID=" + id + "&nPointUID=" + point.nPointUID);
+            Assert.Contains("name=\"Context\" value=\"GetPointReadings\"", viewer);
+            var readings = browser.Post("/Grid/LoadData", "Context", "GetPointReadings", "Tokens", point.nPointUID.ToString(), "start", "0", "limit", "1000");
+            Assert.Equal(1, (int)readings["totalCount"]);
+            Assert.Equal(0.0153, (double)readings["records"][0]["nReading"]);
+            browser.Get("/Authentication/LogOff");
+        }
+
+        [Fact]
+        public void PartialProcedureShowsTheTagsOfAnAttachedTagMap()
+        {
+            var browser = SignIn();
+            var id = NewWorkOrder(browser);
+            var map = Insert(new bravator.Models.File { cFileName = "PRT sectioned", cFileType = "TagMap",
+                iFile = new System.Data.Linq.Binary(System.Text.Encoding.UTF8.GetBytes("<TagMap><Tag Name=\"Section1\" /><Tag Name=\"Section2\" /></TagMap>")) });
+            Assert.DoesNotContain("/TagMap/ShowPartialProcedure", browser.Open("/CallSheet/Edit/" + id));
+            Success(browser.Post("/CallSheet/AttachFile?CallSheetID=" + id, "FileID", map.nFileUID.ToString()));
+
+            var page = browser.Open(Link(browser.Open("/CallSheet/Edit/" + id), "/TagMap/ShowPartialProcedure"));
+            Assert.Contains("PRT sectioned (incomplete)", page);
+            Assert.Contains("<td>Section2</td><td>no</td>", page);
+            browser.Get("/Authentication/LogOff");
+        }
+    }
+}
