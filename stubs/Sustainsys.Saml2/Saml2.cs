@@ -1,6 +1,7 @@
 // Stand-in for Sustainsys.Saml2 (SAML2 service provider): metadata, sign-in redirect (HTTP-Redirect binding),
 // assertion consumer (HTTP-POST, signature checked against the configured identity provider certificate) and log-off.
-// appSettings: Saml2.EntityId (default: the site URL), Saml2.IdpUrl (sign-on URL), Saml2.IdpCertificate (.cer file).
+// appSettings: Saml2.EntityId (default: the site URL), Saml2.IdpUrl (sign-on URL), Saml2.IdpCertificate (.cer file),
+// Saml2.ReturnUrl (where the assertion consumer goes when the response has no RelayState; default: the site URL).
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -28,6 +29,7 @@ namespace Sustainsys.Saml2.Configuration
     string EntityId { get; }
     string IdpUrl { get; }
     X509Certificate2 IdpCertificate { get; }
+    string ReturnUrl { get; }
     Saml2Notifications Notifications { get; }
   }
 
@@ -45,6 +47,7 @@ namespace Sustainsys.Saml2.Configuration
       {
         EntityId = ConfigurationManager.AppSettings["Saml2.EntityId"],
         IdpUrl = ConfigurationManager.AppSettings["Saml2.IdpUrl"],
+        ReturnUrl = ConfigurationManager.AppSettings["Saml2.ReturnUrl"],
         IdpCertificate = string.IsNullOrEmpty(certificate) ? null : new X509Certificate2(HostingEnvironment.MapPath(certificate) ?? certificate)
       };
     });
@@ -54,6 +57,7 @@ namespace Sustainsys.Saml2.Configuration
     public string EntityId { get; private set; }
     public string IdpUrl { get; private set; }
     public X509Certificate2 IdpCertificate { get; private set; }
+    public string ReturnUrl { get; private set; }
     public Saml2Notifications Notifications { get; } = new Saml2Notifications();
   }
 }
@@ -140,7 +144,7 @@ namespace Sustainsys.Saml2.WebSso
             {
               HttpStatusCode = HttpStatusCode.SeeOther,
               Principal = ReadResponse(request.Form["SAMLResponse"], options),
-              Location = relayState != null && relayState.StartsWith("/") && !relayState.StartsWith("//") ? new Uri(request.ApplicationUrl, relayState) : request.ApplicationUrl
+              Location = relayState != null && relayState.StartsWith("/") && !relayState.StartsWith("//") ? new Uri(request.ApplicationUrl, relayState) : new Uri(request.ApplicationUrl, options.ReturnUrl ?? "")
             };
           case LogoutCommand:
             return new CommandResult { HttpStatusCode = HttpStatusCode.SeeOther, TerminateLocalSession = true, Location = request.ApplicationUrl };
@@ -211,7 +215,8 @@ namespace Sustainsys.Saml2.HttpModule
 
     public static void ApplyHeaders(this CommandResult result, HttpResponseBase response) => response.Cache.SetCacheability(HttpCacheability.NoCache);
 
-    // Starts the local session of a signed-in principal (a protected cookie of its claims) or ends it.
+    // Starts the local session of a signed-in principal (a protected cookie of its claims) or ends it (that cookie and
+    // the site's forms sign-in).
     public static void SignInOrOutSessionAuthenticationModule(this CommandResult result)
     {
       if (result.Principal != null)
@@ -221,7 +226,10 @@ namespace Sustainsys.Saml2.HttpModule
         HttpContext.Current.User = result.Principal;
       }
       else if (result.TerminateLocalSession)
+      {
         result.SessionCookie = new HttpCookie(SessionCookieName, "") { Expires = DateTime.UtcNow.AddYears(-1) };
+        FormsAuthentication.SignOut();
+      }
     }
 
     // Mono's HttpCookie has no SameSite, so emitSameSiteNone is not written.
