@@ -76,3 +76,13 @@ INSERT INTO Procedures (nProcedureUID, cProcedureName, lActive, nAddFacilityUID,
 INSERT INTO UserPreferences (nUserPreferenceUID, nUserUID, cProperty, cValue, lActive, nAddFacilityUID, nAddUserUID, nUpdateFacilityUID, nUpdateUserUID)
   VALUES ('49e27c51-05a0-4335-881a-ed446a26c333', @u, 'Manual Point Entry', '0', -1, @f, @u, @f, @u),
          ('754a5710-db59-4a2a-a367-1a1fc274ae6f', @u, 'Decimal Separator', '.', -1, @f, @u, @f, @u);
+-- The sign-in mode (0 forms, 1/2 Windows, 3/4 SAML2; set on the SystemDefault screen) and the labels of its pages.
+INSERT INTO SystemDefaults (nSystemDefaultUID, cProperty, cValue, nOrder, lLocal, lSystemic, lWarehouse, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, tAddTime, nUpdateFacilityUID, nUpdateUserUID, tUpdateTime, tMobileTime)
+  VALUES (UUID(), 'Login - Use Windows Authentication', '0', 1, 0, -1, 0, -1, 0, -1, 0, @f, @u, @now, @f, @u, @now, @now);
+INSERT INTO Translations (nTranslationUID, nLineNumber, cLocale, cKey, mValue, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, tAddTime, nUpdateFacilityUID, nUpdateUserUID, tUpdateTime, tMobileTime)
+  SELECT UUID(), k.n, 'EN', k.k, k.v, -1, 0, -1, 0, @f, @u, @now, @f, @u, @now, @now FROM (
+    SELECT 2101 n, 'AUTO_LOGIN_ERROR_MSG' k, 'No Windows user with an account here was signed in: log on with a user name and password.' v UNION ALL
+    SELECT 2102, 'CHECK_DIRECTORY_PASSWORD', 'Check the password with the directory' UNION ALL
+    SELECT 2103, 'DIRECTORY_PASSWORD_ACCEPTED', 'The directory accepted the password.' UNION ALL
+    SELECT 2104, 'AD_CONNECTION_ERROR_MSG', 'The directory connection (ADConnection) is not configured.' UNION ALL
+    SELECT 2105, 'NOT_VALIDATE_PASSWORD_MSG', 'The password could not be validated.') k;

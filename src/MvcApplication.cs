@@ -205,6 +205,10 @@ namespace bravator
       // change to use our fancy meta data provider
       ModelMetadataProviders.Current = new CustomModelMetadataProvider();
 
+      // A SAML2 user is a claims identity: anti-forgery tokens name it by the claim its sign-in reads, on every page.
+      System.Web.Helpers.AntiForgeryConfig.UniqueClaimTypeIdentifier = System.Configuration.ConfigurationManager.AppSettings["SamlClaimIdentityType"]
+        ?? System.Security.Claims.ClaimTypes.NameIdentifier;
+
       ModelBinders.Binders.Add(typeof(Decimal), new DecimalModelBinder(false));
       ModelBinders.Binders.Add(typeof(Decimal?), new DecimalModelBinder(true));
 
