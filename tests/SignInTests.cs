@@ -20,7 +20,6 @@ namespace Tests
         {
             var request = (HttpWebRequest)WebRequest.Create("http://127.0.0.1:8080" + path);
             request.CookieContainer = cookies;
-            request.UserAgent = "Mozilla/5.0 (Tests)";
             return Read(request);
         }
 
