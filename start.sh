@@ -1,6 +1,7 @@
 #!/usr/bin/env bash
 # Starts the program: the database (db/start.sh), Debian's fastcgi-mono-server4 on 127.0.0.1:9000 and
 # nginx on http://127.0.0.1:8080/ serving the web root src/, after building it. Idempotent.
+# With --portal, also the customer portal: the same web root with ApplicationMode METTeamCustomerPortal (see below).
 set -e
 top=$(cd "$(dirname "$0")" && pwd)
 run="$top/.run"; mkdir -p "$run/nginx"
@@ -40,3 +41,23 @@ for i in $(seq 1 60); do
   sleep 1
 done
 echo "serving http://127.0.0.1:8080/"
+[ "$1" = --portal ] || exit 0
+# The portal's root .run/portal links to every file of src/ but Web.config, a copy that adds the ApplicationMode
+# setting; its own FastCGI server on 127.0.0.1:9001 and nginx on 127.0.0.1:8081; the same database.
+portal="$run/portal"; mkdir -p "$portal"
+for f in "$top"/src/*; do case "${f##*/}" in Web.config|web.config|Logs) ;; *) ln -sfn "$f" "$portal/";; esac; done
+sed 's|<appSettings>|&<add key="ApplicationMode" value="METTeamCustomerPortal" />|' "$top/src/Web.config" > "$portal/Web.config"
+ln -sfn Web.config "$portal/web.config"
+if ! (exec 3<>/dev/tcp/127.0.0.1/9001) 2>/dev/null; then
+  nohup fastcgi-mono-server4 /applications=/:"$portal" /socket=tcp:127.0.0.1:9001 \
+    /logfile="$run/portal-fastcgi.log" /loglevels=Standard > "$run/portal-fastcgi.out" 2>&1 &
+  echo $! > "$run/portal-fastcgi.pid"
+fi
+sed -e "s|8080|8081|; s|9000|9001|; s|$run/nginx.pid|$run/portal-nginx.pid|; s|root $top/src|root $portal|" \
+  "$run/nginx.conf" > "$run/portal-nginx.conf"
+if ! (exec 3<>/dev/tcp/127.0.0.1/8081) 2>/dev/null; then nginx -c "$run/portal-nginx.conf"; fi
+for i in $(seq 1 60); do
+  (exec 3<>/dev/tcp/127.0.0.1/9001) 2>/dev/null && (exec 3<>/dev/tcp/127.0.0.1/8081) 2>/dev/null && break
+  sleep 1
+done
+echo "serving the customer portal at http://127.0.0.1:8081/"

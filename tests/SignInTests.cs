@@ -15,10 +15,12 @@ namespace Tests
     {
         internal readonly CookieContainer cookies = new CookieContainer();
         public string Token, Key;
+        /// <summary>The site's address (the customer portal's is http://127.0.0.1:8081).</summary>
+        public string Address = "http://127.0.0.1:8080";
 
         public string Get(string path)
         {
-            var request = (HttpWebRequest)WebRequest.Create("http://127.0.0.1:8080" + path);
+            var request = (HttpWebRequest)WebRequest.Create(Address + path);
             request.CookieContainer = cookies;
             return Read(request);
         }
@@ -27,7 +29,7 @@ namespace Tests
 
         public string PostText(string path, params string[] fields)
         {
-            var request = (HttpWebRequest)WebRequest.Create("http://127.0.0.1:8080" + path);
+            var request = (HttpWebRequest)WebRequest.Create(Address + path);
             request.CookieContainer = cookies;
             request.Method = "POST";
             request.ContentType = "application/x-www-form-urlencoded";
@@ -43,7 +45,7 @@ namespace Tests
         /// <summary>Uploads a file as a form's file field does (multipart/form-data).</summary>
         public string Upload(string path, string field, string file)
         {
-            var request = (HttpWebRequest)WebRequest.Create("http://127.0.0.1:8080" + path);
+            var request = (HttpWebRequest)WebRequest.Create(Address + path);
             request.CookieContainer = cookies;
             request.Method = "POST";
             var boundary = Guid.NewGuid().ToString("N");

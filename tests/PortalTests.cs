@@ -1,0 +1,106 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The customer portal (start.sh --portal, http://127.0.0.1:8081/) and its user, made as the README says.</summary>
+    public class PortalTests
+    {
+        const string Facility = "a0000000-0000-4000-8000-000000000002";
+
+        static readonly Lazy<int> started = new Lazy<int>(() =>
+        {
+            var p = Process.Start(new ProcessStartInfo("bash", Path.Combine(Site.Root, "start.sh") + " --portal") { UseShellExecute = false });
+            p.WaitForExit();
+            return p.ExitCode;
+        });
+
+        /// <summary>A call of the staff site's data service with the admin's token and session; the answer's "d".</summary>
+        static JToken OData(Browser admin, string method, string path, string token, string body)
+        {
+            var request = (HttpWebRequest)WebRequest.Create("http://127.0.0.1:8080/RemoteDataService.svc/" + path);
+            request.Method = method;
+            request.Timeout = 120000;
+            request.Headers["token"] = token;
+            request.CookieContainer = admin.cookies;
+            request.ContentType = "application/json";
+            var bytes = Encoding.UTF8.GetBytes(body);
+            using (var stream = request.GetRequestStream())
+                stream.Write(bytes, 0, bytes.Length);
+            HttpWebResponse response;
+            try { response = (HttpWebResponse)request.GetResponse(); }
+            catch (WebException e) when (e.Response != null) { response = (HttpWebResponse)e.Response; }
+            using (response)
+            using (var reader = new StreamReader(response.GetResponseStream()))
+            {
+                var text = reader.ReadToEnd();
+                Assert.True(response.Headers["validation"] == "[]", path + ": " + text);
+                return text.Length > 0 ? JObject.Parse(text)["d"] : null;
+            }
+        }
+
+        [Fact]
+        public void PortalUserSignsInChoosesFacilitySeesOwnRecordsAndIsRefusedStaffScreens()
+        {
+            Site.Start();
+            Assert.Equal(0, started.Value);
+            var name = "portal" + Guid.NewGuid().ToString("N").Substring(0, 8);
+
+            // The staff site, as admin: the user, its contact linked to the facility; an asset there, its work order and tool assignment
+            var admin = new Browser();
+            admin.Open("/Authentication/LogOn");
+            var signedIn = admin.LogOn("admin", "admin");
+            Assert.True((bool)signedIn["success"], signedIn.ToString());
+            var token = (string)signedIn["access_token"];
+            var user = (string)OData(admin, "POST", "Users", token,
+                "{\"cUsername\":\"" + name + "\",\"cFirstName\":\"Carl\",\"cLastName\":\"Customer\",\"cInitials\":\"CC\",\"cPassword\":\"-\"}")["nUserUID"];
+            OData(admin, "MERGE", "Users(guid'" + user + "')", token,
+                "{\"cPassword\":\"" + bravator.Helpers.Encryption.HashPassword("secret", new Guid(user)) + "\"}");
+            admin.Open("/Contact/Edit/" + Guid.Empty);
+            var contact = admin.Post("/Contact/Edit/" + Guid.Empty, "cFirstName", "Carl", "cLastName", "Customer", "nUserUID", user);
+            Assert.True((bool)contact["success"], contact.ToString());
+            Assert.True((bool)admin.Post("/FacilityContactLink/CreateLink", "nContactUID", (string)contact["message"], "nFacilityUID", Facility)["success"]);
+            var barcode = name.ToUpper();
+            var asset = (string)OData(admin, "POST", "Assets", token,
+                "{\"cBarcode\":\"" + barcode + "\",\"nFacilityUID\":\"" + Facility + "\",\"cDescription\":\"Gauge\"}")["nAssetUID"];
+            var workOrder = (string)OData(admin, "POST", "CallSheets", token,
+                "{\"nAssetUID\":\"" + asset + "\",\"nFacilityUID\":\"" + Facility + "\",\"cCallSheetNumber\":\"" + barcode + "\"}")["nCallSheetUID"];
+            OData(admin, "POST", "ToolAssignments", token,
+                "{\"nAssetUID\":\"" + asset + "\",\"nContactUID\":\"" + (string)contact["message"] + "\",\"cAssignmentNumber\":\"TA-" + barcode + "\",\"tLoanDate\":\"2026-01-01T00:00:00\"}");
+            admin.Get("/Authentication/LogOff");
+
+            // The portal, as that user
+            var portal = new Browser { Address = "http://127.0.0.1:8081" };
+            portal.Open("/Authentication/LogOn");
+            Assert.False((bool)portal.LogOn("admin", "admin")["success"]);
+            var answer = portal.LogOn(name, "secret");
+            Assert.True((bool)answer["isPortalUser"], answer.ToString());
+            Assert.Contains(barcode, portal.Get("/Asset/ListCustomerData"));
+
+            var choice = "<option value=\"" + Facility + "\"";
+            Assert.Contains(choice + ">", portal.Open("/Facility/SelectActiveFacility"));
+            Assert.True((bool)portal.Post("/Facility/SelectActiveFacility", "facilityUID", Facility)["success"]);
+            Assert.Contains(choice + " selected>", portal.Open("/Facility/SelectActiveFacility"));
+            Assert.Equal("\"" + Facility + "\"", portal.PostText("/Facility/GetPortalCurrentFacilities"));
+
+            Assert.Contains("value=\"" + barcode + "\"", portal.Open("/Asset/Edit/" + asset));
+            Assert.True((bool)portal.Post("/Asset/CustomerEdit/" + asset, "cDescription", "Portal gauge")["success"]);
+            Assert.Contains("value=\"Portal gauge\"", portal.Get("/Asset/Edit/" + asset));
+            Assert.Contains("<td>" + barcode + "</td>", portal.Get("/CallSheet/Edit/" + workOrder));
+            Assert.Contains("TA-" + barcode, portal.Get("/ToolAssignment/CustomerAssetEdit?assetId=" + asset));
+            Assert.Contains("RecallCustomerPortal", portal.Get("/Recall/CustomerRecallPrint?nFacilityUID=" + Facility + "&startDate=2026-01-01&endDate=2026-12-31&reportType=PDF"));
+            portal.Open("/Report/CustomerReportBrowser");
+            Assert.Contains("\"CalCert.rpt\"", portal.PostText("/Report/GetCustomerReportList"));
+            Assert.Contains("<title>Unauthorized</title>", portal.Get("/Facility/Edit/" + Facility));
+
+            Assert.Contains("/Authentication/LogOn", portal.Get("/Authentication/LogOff"));
+            Assert.DoesNotContain("/Authentication/LogOff", portal.Get("/Home/Index"));
+        }
+    }
+}
