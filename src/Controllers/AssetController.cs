@@ -506,7 +506,7 @@ namespace bravator.Controllers
 			IQueryable<Asset> listData = Asset.GetList(includeInactive);
 			if (NorbetraUser.CurrentUser.ActiveFacility.IsExistingRecord())
 			{
-				listData = listData.Where(string.Format("nFacilityUID = {0}", NorbetraUser.CurrentUser.ActiveFacility));
+				listData = listData.Where("nFacilityUID = @0", NorbetraUser.CurrentUser.ActiveFacility);
 			}
 			else
 			{

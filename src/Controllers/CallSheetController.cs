@@ -1395,8 +1395,7 @@ namespace bravator.Controllers
             var revisionOption = SystemDefault.IsActive("Work Order - Revision Tracking");
             var revisionValue = SystemDefault.GetValue("Work Order - Revision Tracking", string.Empty);
 
-            if (model.IsClosed && !isUnlocked)
-                ModelState.AddModelError("cCallSheetStatus", L.__("THIS_WORK_ORDER_IS_LOCKED_MSG"));
+            var isLocked = model.IsClosed && !isUnlocked;
 
             // Create a new Revision of the callsheet...
             bool revisionLock = false;
@@ -1416,6 +1415,8 @@ namespace bravator.Controllers
             }
 
             UpdateModel(model, submitted);
+            if (isLocked)
+                ModelState.AddModelError("cCallSheetStatus", L.__("THIS_WORK_ORDER_IS_LOCKED_MSG"));
 
             if (string.IsNullOrEmpty(model.cCertificationNumber))
                 model.cCertificationNumber = model.cCallSheetNumber;

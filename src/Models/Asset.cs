@@ -503,7 +503,7 @@ namespace bravator.Models
             {
                 // The attempted value is the raw posted text, which may differ from cBarcode if
                 // binding changed it.
-                var barcode = state["cBarcode"].Value.AttemptedValue;
+                var barcode = state["cBarcode"].Value?.AttemptedValue;
                 var exists = db.Assets.Where(asset => asset.cBarcode == barcode).Select(asset => asset.nAssetUID).Any();
 
                 if (exists)
