@@ -5,8 +5,9 @@ set -e
 top=$(cd "$(dirname "$0")" && pwd)
 run="$top/.run"; mkdir -p "$run/nginx"
 dotnet build "$top/src/bravator.csproj" -nologo -v q > "$run/build.log" || { cat "$run/build.log"; exit 1; }
+gcc -shared -fPIC -O2 -o "$top/src/bin/libkernel32.so" "$top/stubs/kernel32/kernel32.c"  # "kernel32" for Mono (stubs/kernel32)
 "$top/db/start.sh"
-export MONO_IOMAP=all
+export MONO_IOMAP=all LD_LIBRARY_PATH="$top/src/bin${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"  # Mono finds libkernel32.so there
 if ! (exec 3<>/dev/tcp/127.0.0.1/9000) 2>/dev/null; then
   nohup fastcgi-mono-server4 /applications=/:"$top/src" /socket=tcp:127.0.0.1:9000 \
     /logfile="$run/fastcgi.log" /loglevels=Standard > "$run/fastcgi.out" 2>&1 &
