@@ -76,3 +76,19 @@ INSERT INTO Procedures (nProcedureUID, cProcedureName, lActive, nAddFacilityUID,
 INSERT INTO UserPreferences (nUserPreferenceUID, nUserUID, cProperty, cValue, lActive, nAddFacilityUID, nAddUserUID, nUpdateFacilityUID, nUpdateUserUID)
   VALUES ('49e27c51-05a0-4335-881a-ed446a26c333', @u, 'Manual Point Entry', '0', -1, @f, @u, @f, @u),
          ('754a5710-db59-4a2a-a367-1a1fc274ae6f', @u, 'Decimal Separator', '.', -1, @f, @u, @f, @u);
+-- The data tool's tables (those its duplicate merge handles) in their plainest form: the whole table, its rows not
+-- deleted, its key; and, to choose the duplicate markers from, every column of each but the key and the record stamps.
+INSERT INTO ConfigTables (nConfigTableUID, cTableName, cFromClause, cWhereClause, cUIDColumn, lActive, nAddFacilityUID, nAddUserUID, nUpdateFacilityUID, nUpdateUserUID)
+  SELECT UUID(), t.n, CONCAT('FROM ', t.n), 'WHERE lDeleted = 0', c.COLUMN_NAME, -1, @f, @u, @f, @u FROM (SELECT 'Accreditations' n UNION ALL
+    SELECT 'Addresses' UNION ALL SELECT 'Assets' UNION ALL SELECT 'AssetServices' UNION ALL SELECT 'AvailableComboData' UNION ALL SELECT 'Calendar' UNION ALL
+    SELECT 'CallSheets' UNION ALL SELECT 'Category' UNION ALL SELECT 'ComboData' UNION ALL SELECT 'Contacts' UNION ALL SELECT 'DataCheckSQL' UNION ALL
+    SELECT 'Estimates' UNION ALL SELECT 'Facilities' UNION ALL SELECT 'FacilityJobLink' UNION ALL SELECT 'Files' UNION ALL SELECT 'Invoices' UNION ALL
+    SELECT 'JobNumbers' UNION ALL SELECT 'Parts' UNION ALL SELECT 'ProcedurePartDefaults' UNION ALL SELECT 'Procedures' UNION ALL SELECT 'ServiceTypes' UNION ALL
+    SELECT 'Shipments' UNION ALL SELECT 'SubCategory' UNION ALL SELECT 'TypeProcedureDefaults' UNION ALL SELECT 'Types' UNION ALL SELECT 'Units' UNION ALL
+    SELECT 'Users' UNION ALL SELECT 'Validations') t
+  JOIN information_schema.COLUMNS c ON c.TABLE_SCHEMA = DATABASE() AND c.TABLE_NAME = t.n AND c.COLUMN_KEY = 'PRI';
+INSERT INTO AvailableConfigTableColumns (nAvailableConfigTableColumnUID, nConfigTableUID, cTableColumnName, lActive, nAddFacilityUID, nAddUserUID, nUpdateFacilityUID, nUpdateUserUID)
+  SELECT UUID(), t.nConfigTableUID, c.COLUMN_NAME, -1, @f, @u, @f, @u
+  FROM ConfigTables t JOIN information_schema.COLUMNS c ON c.TABLE_SCHEMA = DATABASE() AND c.TABLE_NAME = t.cTableName
+  WHERE c.COLUMN_NAME <> t.cUIDColumn AND c.COLUMN_NAME NOT IN ('lActive', 'lDeleted', 'lApproved', 'lAdded', 'nAddFacilityUID', 'nAddUserUID',
+    'tAddTime', 'nUpdateFacilityUID', 'nUpdateUserUID', 'tUpdateTime', 'tMobileTime', 'tSystemUpdateTime', 'nImportUID');

@@ -204,6 +204,7 @@ BEGIN
   SET RETURN_VALUE = 0;
   DELETE FROM DataToolDelWIP;
   DELETE FROM DataToolDupsWIP;
+  DELETE FROM DataToolLogWip;
 END$$
 
 -- readable text for any record key: the cache that spl_CacheAuditDisplay2 fills
@@ -285,6 +286,50 @@ BEGIN
   CLOSE c;
 END$$
 
+-- the groups of rows alike in the columns chosen for their table (ConfigTableColumns), one row a group, keyed by
+-- the hash of those columns; DataToolConflictWIP counts each group for the record selection
+CREATE OR REPLACE PROCEDURE spl_Find_Duplicates(OUT RETURN_VALUE INT)
+BEGIN
+  DECLARE done INT DEFAULT 0;
+  DECLARE tn, kc VARCHAR(128);
+  DECLARE fc, wc VARCHAR(4000);
+  DECLARE cols LONGTEXT;
+  DECLARE c CURSOR FOR
+    SELECT ct.cTableName, ct.cFromClause, ct.cWhereClause, ct.cUIDColumn,
+      GROUP_CONCAT(CONCAT('IFNULL(', a.cTableColumnName, ', '''')') ORDER BY ctc.nOrder SEPARATOR ', ')
+    FROM ConfigTables ct
+    JOIN AvailableConfigTableColumns a ON a.nConfigTableUID = ct.nConfigTableUID AND a.lActive <> 0 AND a.lDeleted = 0
+    JOIN ConfigTableColumns ctc ON ctc.nAvailableConfigTableColumnUID = a.nAvailableConfigTableColumnUID AND ctc.lActive <> 0 AND ctc.lDeleted = 0
+    WHERE ct.lActive <> 0 AND ct.lDeleted = 0
+    GROUP BY ct.nConfigTableUID, ct.cTableName, ct.cFromClause, ct.cWhereClause, ct.cUIDColumn;
+  DECLARE CONTINUE HANDLER FOR NOT FOUND SET done = 1;
+  SET RETURN_VALUE = 0, SESSION group_concat_max_len = 16777216;
+  DELETE FROM DataToolDupsWIP;
+  DELETE FROM DataToolConflictWIP;
+  OPEN c;
+  l: LOOP
+    FETCH c INTO tn, fc, wc, kc, cols;
+    IF done THEN LEAVE l; END IF;
+    SET @sql = CONCAT('INSERT INTO DataToolDupsWIP (TableName, MD5, nCount, UIDs) SELECT ?, d.h, COUNT(*), GROUP_CONCAT(d.u) FROM (SELECT UPPER(MD5(CONCAT_WS(''|'', ',
+      cols, '))) AS h, ', kc, ' AS u ', fc, ' ', wc, ') d GROUP BY d.h HAVING COUNT(*) > 1');
+    SET @t = tn;
+    PREPARE s FROM @sql;
+    EXECUTE s USING @t;
+    DEALLOCATE PREPARE s;
+  END LOOP;
+  CLOSE c;
+  INSERT INTO DataToolConflictWIP (TableName, MD5, nCount) SELECT w.TableName, w.MD5, w.nCount FROM DataToolDupsWIP w;
+END$$
+
+-- the data tool's logs written since StartDate (all of them without one)
+CREATE OR REPLACE PROCEDURE spl_Find_DataToolLogs(IN StartDate DATETIME(3), OUT RETURN_VALUE INT)
+BEGIN
+  SET RETURN_VALUE = 0;
+  DELETE FROM DataToolLogWip;
+  INSERT INTO DataToolLogWip (nDataToolLogUID, cType, tAddTime)
+  SELECT l.nDataToolLogUID, l.cType, l.tAddTime FROM DataToolLogs l WHERE l.lDeleted = 0 AND (StartDate IS NULL OR l.tAddTime >= StartDate);
+END$$
+
 -- each listed asset's service interval, from its type's first default procedure, kept per user in ConfiguredInstrumentsWip
 CREATE OR REPLACE PROCEDURE GetAssetIntervals(IN assets LONGTEXT, IN cUserUID VARCHAR(36), OUT RETURN_VALUE INT)
 BEGIN
@@ -303,6 +348,7 @@ DELIMITER ;
 CREATE TABLE AuditDisplayCache (nRecordUID CHAR(36) NOT NULL PRIMARY KEY, cTableName VARCHAR(128), cDisplay VARCHAR(255));
 CREATE TABLE IF NOT EXISTS DataToolDelWIP (TableName VARCHAR(128), TableNameDisplay VARCHAR(128), UIDColumn VARCHAR(128), nCount INT, UIDs LONGTEXT, nOrder INT);
 CREATE TABLE IF NOT EXISTS DataToolDupsWIP (TableName VARCHAR(128), TableNameDisplay VARCHAR(128), MD5 VARCHAR(32), nCount INT, UIDs LONGTEXT, Winner CHAR(36));
+CREATE TABLE IF NOT EXISTS DataToolLogWip (nDataToolLogUID CHAR(36) NOT NULL PRIMARY KEY, cType VARCHAR(50), tAddTime DATETIME(3));
 CREATE TABLE IF NOT EXISTS Version (nVersionUID CHAR(36) NOT NULL PRIMARY KEY, cVersion VARCHAR(50), lActive INT NOT NULL, tUpdateTime DATETIME(3));
 
 -- What the helpers' T-SQL reads from SQL Server's catalogue

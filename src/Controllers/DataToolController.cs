@@ -58,7 +58,7 @@ namespace bravator.Controllers {
 			var configModel = new ConfigModel();
 			configModel.init();
 
-			return Json(configModel.nodes);
+			return Json(configModel.nodes, JsonRequestBehavior.AllowGet);
 		}
 
 		[HttpPost]

@@ -288,6 +288,7 @@ namespace bravator.Helpers
                 if (Vals.Count == 0)
                 {
                     msgRet = L.__("NO_RECORDS_SELECTED");
+                    if (session != null) SetState(KnownGuids.GuidNewRecord, new DataToolState(msgRet, 100, false), session);
                     return false;
                 }
 
@@ -399,6 +400,7 @@ namespace bravator.Helpers
                 if (Vals.Count == 0)
                 {
                     msgRet = L.__("NO_RECORDS_SELECTED");
+                    if (session != null) SetState(KnownGuids.GuidNewRecord, new DataToolState(msgRet, 100, false), session);
                     return false;
                 }
 

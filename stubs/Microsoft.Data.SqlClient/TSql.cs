@@ -242,9 +242,9 @@ namespace Microsoft.Data.SqlClient
             return false;
         }
 
-        static readonly Regex topRe = new Regex(@"\bSELECT(\s+DISTINCT)?\s+TOP\s*(?:\(\s*([^)]+?)\s*\)|(\d+))(\s+PERCENT)?", I);
+        static readonly Regex topRe = new Regex(@"\b(SELECT(?:\s+DISTINCT)?|DELETE)\s+TOP\s*(?:\(\s*([^)]+?)\s*\)|(\d+))(\s+PERCENT)?", I);
 
-        // TOP (n) becomes LIMIT n at the end of its own SELECT.
+        // TOP (n) becomes LIMIT n at the end of its own SELECT (or DELETE).
         static string Tops(string s)
         {
             var ms = topRe.Matches(s).Cast<Match>().ToList();
@@ -252,7 +252,7 @@ namespace Microsoft.Data.SqlClient
             {
                 var m = ms[k];
                 string n = m.Groups[2].Success ? m.Groups[2].Value : m.Groups[3].Value;
-                string head = "SELECT" + m.Groups[1].Value;
+                string head = m.Groups[1].Value;
                 int depth = 0, end = s.Length;
                 for (int i = m.Index + m.Length; i < s.Length; i++)
                 {
