@@ -59,7 +59,7 @@ INSERT INTO g VALUES
 ('FillgrdServicesDue-Band0', 'va.cFacilityName=Owner;va.cFacilityNumber=Owner Number;COUNT(va.nAssetUID)=Due', 'FROM vw_Assets va WHERE va.lDeleted = 0 strReplace1 GROUP BY va.nFacilityUID, va.cFacilityName, va.cFacilityNumber', 'va.nFacilityUID', 0, NULL),
 ('FillgrdServicesDue-Band1', 'va.cBarcode=Asset Number;va.cDescription=Description;va.cPhysicalLocation=Location;va.cNextMaintType=Service;va.tNextMaintDate=Due Date;va.nFacilityUID=Owner=0', 'FROM vw_Assets va WHERE va.lDeleted = 0 strReplace2', 'va.nAssetUID', 0, 'va.lActive'),
 ('fillGrdAssignments', 'ta.cAssignmentNumber=Assignment Number;ta.cBarcode=Asset Number;ta.cLastName=Assigned To;ta.tLoanDate=Loan Date;ta.tExpectedReturnDate=Expected Return', 'FROM vw_ToolAssignments ta WHERE ta.lDeleted = 0 AND ta.nAssetUID <> strReplace1', 'ta.nToolAssignmentUID', 0, 'ta.lActive'),
-('AuditHistory-Band0', 'al.PostedDateTime=Date;au.TableName=Table;us.cUsername=User;ah.RowKey=Record', 'FROM AuditLog al JOIN AuditHistory2 ah ON ah.AuditLogID = al.AuditLogID JOIN AuditTables au ON au.TableID = al.TableID LEFT JOIN Users us ON us.nUserUID = al.nUpdateUserUID WHERE ah.RowKey LIKE ''%strReplace1''', 'al.AuditLogID', 0, NULL);
+('AuditHistory-Band0', 'al.PostedDateTime=Date;au.TableName=Table;us.cUsername=User;ah.RowKey=Record', 'FROM AuditLog al JOIN AuditHistory2 ah ON ah.AuditLogID = al.AuditLogID JOIN AuditTables au ON au.TableID = al.TableID LEFT JOIN Users us ON us.nUserUID = al.nUpdateUserUID WHERE ah.RowKey LIKE ''%strReplace2''', 'al.AuditLogID', 0, NULL);
 
 -- the columns, one row each
 CREATE TEMPORARY TABLE gf AS
