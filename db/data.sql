@@ -92,3 +92,14 @@ INSERT INTO AvailableConfigTableColumns (nAvailableConfigTableColumnUID, nConfig
   FROM ConfigTables t JOIN information_schema.COLUMNS c ON c.TABLE_SCHEMA = DATABASE() AND c.TABLE_NAME = t.cTableName
   WHERE c.COLUMN_NAME <> t.cUIDColumn AND c.COLUMN_NAME NOT IN ('lActive', 'lDeleted', 'lApproved', 'lAdded', 'nAddFacilityUID', 'nAddUserUID',
     'tAddTime', 'nUpdateFacilityUID', 'nUpdateUserUID', 'tUpdateTime', 'tMobileTime', 'tSystemUpdateTime', 'nImportUID');
+-- The help tree: one category of the screens, each node naming its screen (its help page in Content/help_doc).
+INSERT INTO Help (nHelpUID, cTitle, lActive, nAddFacilityUID, nAddUserUID, nUpdateFacilityUID, nUpdateUserUID)
+  VALUES ('b0000000-0000-4000-8000-000000000001', 'Screens', -1, @f, @u, @f, @u);
+INSERT INTO HelpNode (nHelpNodeUID, nHelpParentUID, cModel, cView, cTitle, cContent, lActive, nAddFacilityUID, nAddUserUID, nUpdateFacilityUID, nUpdateUserUID)
+  SELECT UUID(), 'b0000000-0000-4000-8000-000000000001', h.m, h.v, h.t,
+    CONCAT('<p>', h.c, '</p><p><a href="/Help/GetHelp?theModel=', h.m, '&amp;theView=', h.v, '">', h.t, '</a></p>'), -1, @f, @u, @f, @u FROM (
+    SELECT 'Asset' m, 'Find' v, 'Assets' t, 'Find, open and receive the instruments the laboratory keeps.' c UNION ALL
+    SELECT 'CallSheet', 'Edit', 'Work orders', 'Open, unlock and save the work order of an asset.' UNION ALL
+    SELECT 'DataTool', 'Edit', 'Data tool', 'Remove deleted records, merge duplicates and purge old data.' UNION ALL
+    SELECT 'Auditing', 'ViewLog', 'Audit trail', 'The changes made to a record.' UNION ALL
+    SELECT 'Help', 'About', 'About', 'The version and the licence of the program.') h;

@@ -460,17 +460,17 @@ namespace bravator.Controllers
             string[] HelpFiles = Directory.GetFiles( Request.MapPath( "~/Content/help_doc" ), "*.htm" );
             // Help files are tried in three passes of decreasing precision: plural prefix,
             // singular prefix, then substring; the first match in directory order wins.
-            string FileURL = HelpFiles.FirstOrDefault( w => w.Substring( w.LastIndexOf( '\\' ) + 1 ).ToLower().StartsWith( modelPlural ) );
+            string FileURL = HelpFiles.FirstOrDefault( w => Path.GetFileName( w ).ToLower().StartsWith( modelPlural ) );
 
             MTLogger.Log(@"After plural StartsWith check: " + FileURL);
 
             if( FileURL == null )
-                FileURL = HelpFiles.FirstOrDefault( w => w.Substring( w.LastIndexOf( '\\' ) + 1 ).ToLower().StartsWith( model.ToLower() ) );
+                FileURL = HelpFiles.FirstOrDefault( w => Path.GetFileName( w ).ToLower().StartsWith( model.ToLower() ) );
 
             MTLogger.Log(@"After StartsWith check: " + FileURL);
 
             if( FileURL == null )
-                FileURL = HelpFiles.FirstOrDefault( w => w.Substring( w.LastIndexOf( '\\' ) + 1 ).ToLower().Contains( model.ToLower() ) );
+                FileURL = HelpFiles.FirstOrDefault( w => Path.GetFileName( w ).ToLower().Contains( model.ToLower() ) );
 
             MTLogger.Log(@"After Contains check: " + FileURL);
 
@@ -479,9 +479,9 @@ namespace bravator.Controllers
             else
             {
                 MTLogger.Log(@"Parsing URL...");
-                if( FileURL.Contains( "\\" ) )
+                if( FileURL.Contains( Path.DirectorySeparatorChar ) )
                 {
-                    FileURL = FileURL.Substring( FileURL.LastIndexOf( "\\" ) + 1 );
+                    FileURL = Path.GetFileName( FileURL );
                     if( FileURL.Contains( "." ) )
                         FileURL = FileURL.Substring( 0, FileURL.IndexOf( '.' ) );
                     FileURL = "#!" + FileURL;
