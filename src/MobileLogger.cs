@@ -20,7 +20,7 @@ namespace bravator
     static MobileLogger()
     {
       _instance = new Logger();
-      string logDirectory = HostingEnvironment.MapPath("~/Mobile");
+      string logDirectory = HostingEnvironment.MapPath("~/Mobile") ?? System.IO.Path.Combine(HttpRuntime.AppDomainAppPath, "Mobile");
       _instance.SetLogDirectory(logDirectory);
       _instance.SetLogName("installation_log");
       _instance.SetLogId(string.Format("{0}", DateTime.UtcNow.Ticks));

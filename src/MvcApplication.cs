@@ -213,12 +213,13 @@ namespace bravator
       ModelBinders.Binders.Add(typeof(Double), new DoubleModelBinder(false));
       ModelBinders.Binders.Add(typeof(Double?), new DoubleModelBinder(true));
 
-      // establish logging timer - one minute updates
+      // establish logging timer - one minute updates; it also frees the seats of sessions idle past the timeout
       logTimer = new System.Timers.Timer(1000 * 60);
       logTimer.Elapsed +=
           new ElapsedEventHandler((object sender, ElapsedEventArgs args) => {
               MTLogger.UpdateSettings();
               MobileLogger.UpdateSettings();
+              Licensing.CleanupExpiredLicenses();
           });
       logTimer.Start();
 

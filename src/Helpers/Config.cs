@@ -18,7 +18,7 @@ namespace bravator.Helpers
 		{
 			int timeout = 15; // Default session timeout is 15 minutes
 			string configFilePath = "~/web.config";
-			string path = HostingEnvironment.MapPath(configFilePath);
+			string path = HostingEnvironment.MapPath(configFilePath) ?? Path.Combine(System.Web.HttpRuntime.AppDomainAppPath, "web.config");
 
 			using (StreamReader reader = new StreamReader(path))
 			{
