@@ -103,3 +103,208 @@ INSERT INTO HelpNode (nHelpNodeUID, nHelpParentUID, cModel, cView, cTitle, cCont
     SELECT 'DataTool', 'Edit', 'Data tool', 'Remove deleted records, merge duplicates and purge old data.' UNION ALL
     SELECT 'Auditing', 'ViewLog', 'Audit trail', 'The changes made to a record.' UNION ALL
     SELECT 'Help', 'About', 'About', 'The version and the licence of the program.') h;
+-- English texts of the messages the code formats with values (String.Format(L.__(key), ...)), with their placeholders.
+INSERT INTO Translations (nTranslationUID, nLineNumber, cLocale, cKey, mValue, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, tAddTime, nUpdateFacilityUID, nUpdateUserUID, tUpdateTime, tMobileTime)
+  SELECT UUID(), k.n, 'EN', k.k, k.v, -1, 0, -1, 0, @f, @u, @now, @f, @u, @now, @now FROM (
+    SELECT 1001 n, 'ADDRESS_FOUND_MSG' k, 'Address found: {0}' v UNION ALL
+    SELECT 1002, 'ADDRESS_UPDATED_MSG', 'Address updated: {0}' UNION ALL
+    SELECT 1003, 'ALREADY_ASSIGNED_ASSET_MSG', 'Asset {0} is already assigned to {1} since {2}.' UNION ALL
+    SELECT 1004, 'ALREADY_EXISTS_IN_THE_SYSTEM_MSG', '{0} already exists in the system.' UNION ALL
+    SELECT 1005, 'ARE_YOU_SURE_YOU_WANT_TO_UPDATE_PRICE_MSG', 'Are you sure you want to update the price to {0}?' UNION ALL
+    SELECT 1006, 'ASSET_EX_FOUND_MSG', 'Asset extended data found for {0} ({1})' UNION ALL
+    SELECT 1007, 'ASSET_EX_UPDATED_FOR_MSG', 'Asset extended data updated for {0} ({1})' UNION ALL
+    SELECT 1008, 'ASSET_FILE_FOUND_FOR_MSG', 'Asset file found: {0}' UNION ALL
+    SELECT 1009, 'ASSET_FILE_UPDATED_MSG', 'Asset file updated: asset {0}, file {1}' UNION ALL
+    SELECT 1010, 'ASSET_FOUND_MSG', 'Asset found: {0} ({1})' UNION ALL
+    SELECT 1011, 'ASSET_LOG_FOUND_MSG', 'Asset log found for {0} ({1})' UNION ALL
+    SELECT 1012, 'ASSET_LOG_NOT_DEFINED_ERORR_MSG', 'No asset log could be found or made for {0}.' UNION ALL
+    SELECT 1013, 'ASSET_LOG_UPDATED_FOR_MSG', 'Asset log updated for {0} ({1})' UNION ALL
+    SELECT 1014, 'ASSET_SERVICE_DELETED_MSG', 'Asset service of {0} deleted' UNION ALL
+    SELECT 1015, 'ASSET_SERVICE_FOUND_FOR_MSG', 'Asset service {0} found for {1} ({2})' UNION ALL
+    SELECT 1016, 'ASSET_SERVICE_UPDATED_MSG', 'Asset service {0} updated for {1} ({2})' UNION ALL
+    SELECT 1017, 'ASSET_UNDELETED_MSG', 'Asset restored: {0} ({1})' UNION ALL
+    SELECT 1018, 'ASSET_UPDATED_MSG', 'Asset updated: {0} ({1})' UNION ALL
+    SELECT 1019, 'AVAILABLE_COMBO_DATA_FOUND_MSG', 'List value found: {0}' UNION ALL
+    SELECT 1020, 'BATCH_A_WORK_ORDER_VALIDATION_ERROR', 'Work order {0} did not pass validation.' UNION ALL
+    SELECT 1021, 'BATCH_MANY_WORK_ORDERS_VALIDATION_ERROR', '{0} work orders did not pass validation.' UNION ALL
+    SELECT 1022, 'CALLSHEET_FILE_FOUND_FOR_MSG', 'Work order file found: {0}' UNION ALL
+    SELECT 1023, 'CALLSHEET_FILE_UPDATED_MSG', 'Work order file updated: work order {0}, file {1}' UNION ALL
+    SELECT 1024, 'CANNOT_IMPORT_TABLE_FIELD', 'The field {0}.{1} cannot be imported.' UNION ALL
+    SELECT 1025, 'CANNOT_LOCATED_REPORT_TEXT', 'The report {0} cannot be found.' UNION ALL
+    SELECT 1026, 'CATEGORY_FOUND_MSG', 'Category found: {0}' UNION ALL
+    SELECT 1027, 'COMBO_DATA_FOUND_MSG', 'List value {0} found for {1}' UNION ALL
+    SELECT 1028, 'CONTACT_FOUND_MSG', 'Contact found: {0}' UNION ALL
+    SELECT 1029, 'CONTACT_UPDATED_MSG', 'Contact updated: {0}' UNION ALL
+    SELECT 1030, 'COULD_NOT_FIND_DATA_DEFINITION_FOR_MSG', 'No extended data definition was found for {0}.' UNION ALL
+    SELECT 1031, 'COULD_NOT_RETRIEVE_METADATA_FOR_MSG', 'The metadata of {0} could not be read.' UNION ALL
+    SELECT 1032, 'FACILITY_CONTACT_LINK_FOUND_FOR_MSG', 'Facility contact link found for {0}' UNION ALL
+    SELECT 1033, 'FACILITY_CONTACT_LINK_UPDATED_MSG', 'Facility contact link updated for {0}' UNION ALL
+    SELECT 1034, 'FACILITY_EX_FOUND_MSG', 'Facility extended data found for {0}' UNION ALL
+    SELECT 1035, 'FACILITY_EX_UPDATED_FOR_MSG', 'Facility extended data updated for {0}' UNION ALL
+    SELECT 1036, 'FACILITY_FLAGS_UPDATED_MSG', 'Facility settings updated: {0}' UNION ALL
+    SELECT 1037, 'FACILITY_FOUND_MSG', 'Facility found: {0}' UNION ALL
+    SELECT 1038, 'FACILITY_UPDATED_MSG', 'Facility updated: {0}' UNION ALL
+    SELECT 1039, 'FACILITY_USER_LINK_FOUND_FOR_MSG', 'Facility user link found for {0}' UNION ALL
+    SELECT 1040, 'FACILITY_USER_LINK_UPDATED_MSG', 'Facility user link updated: facility {0}, user {1}' UNION ALL
+    SELECT 1041, 'FILE_FOUND_MSG', 'File found: {0}' UNION ALL
+    SELECT 1042, 'FILE_UPDATED_FOR_MSG', 'File updated: {0}' UNION ALL
+    SELECT 1043, 'FOREIGN_KEY_INFORMATION_IS_NOT_AVAILABLE_FOR_MSG', 'No foreign key information is available for {0}.' UNION ALL
+    SELECT 1044, 'FORMAT_NOT_FOUND_FOR_SCALE_MSG', 'No format was found for the scale {0}.' UNION ALL
+    SELECT 1045, 'IMPORT_COMPLETE_TXT', 'Import complete in {0}.' UNION ALL
+    SELECT 1046, 'IMPORT_MISSING_NULL_VALUE_MSG', '{0} of work order {1} was empty: the import time was used.' UNION ALL
+    SELECT 1047, 'IMPORT_MISSING_TECH_SIGNATURE_MSG', 'Work order {0} has no technician signature.' UNION ALL
+    SELECT 1048, 'IMPORT_REPLACE_FIELD_MSG', '{0} of work order {1} replaced: {2} becomes {3}.' UNION ALL
+    SELECT 1049, 'IMPORT_TECH_SIGNATURE_NOT_INCLUDED_MSG', 'The technician signature of work order {0} is not in the import.' UNION ALL
+    SELECT 1050, 'INITIATED_SYSTEM_WIDE_BROADCAST_MSG', '{0} sent a message to all users: {1}' UNION ALL
+    SELECT 1051, 'INVALID_STORAGE_LAB', '{0} is not a valid storage laboratory.' UNION ALL
+    SELECT 1052, 'INVOICE_FOUND_MSG', 'Invoice found: {0}' UNION ALL
+    SELECT 1053, 'IS_REQUIRED_MSG', '{0} is required.' UNION ALL
+    SELECT 1054, 'ITEM_FOUND_MSG', '{0} found: {1}' UNION ALL
+    SELECT 1055, 'JOB_NUMBER_FOUND_MSG', 'Job number found: {0}' UNION ALL
+    SELECT 1056, 'JOB_NUMBER_UPDATED_MSG', 'Job number updated: {0}' UNION ALL
+    SELECT 1057, 'LABOR_FOUND_MSG', 'Labor found: {0}' UNION ALL
+    SELECT 1058, 'LABOR_UPDATED_MSG', 'Labor updated: {0}' UNION ALL
+    SELECT 1059, 'MASTER_WORK_ORDER_NUMBER_TEXT', 'Master work order: {0}' UNION ALL
+    SELECT 1060, 'MASTER_WORK_ORDER_WAS_MSG', 'Batch processed from the master work order: {0} {1}, {2} {3}' UNION ALL
+    SELECT 1061, 'MET_TEAM_APPLICATION_LICENSE_WARNING_MSG', 'The application licence expires in {0} days.' UNION ALL
+    SELECT 1062, 'MOBILE_APPLICATION_LICENSE_WARNING_MSG', 'The mobile licence expires in {0} days.' UNION ALL
+    SELECT 1063, 'MUST_BE_AFTER_MAINT_DATE_MSG', '{0} must be after {1}.' UNION ALL
+    SELECT 1064, 'NEW_ADDRESS_CREATED_MSG', 'New address created: {0}' UNION ALL
+    SELECT 1065, 'NEW_ASSET_CREATED_MSG', 'New asset created: {0}' UNION ALL
+    SELECT 1066, 'NEW_ASSET_EX_CREATED_FOR_MSG', 'New asset extended data created for {0} ({1})' UNION ALL
+    SELECT 1067, 'NEW_ASSET_FILE_CREATED_FOR_MSG', 'New asset file created for {0}' UNION ALL
+    SELECT 1068, 'NEW_ASSET_FILE_CREATED_MSG', 'New asset file created: asset {0}, file {1}' UNION ALL
+    SELECT 1069, 'NEW_ASSET_LOG_CREATED_FOR_MSG', 'New asset log created for {0} ({1})' UNION ALL
+    SELECT 1070, 'NEW_ASSET_SERVICE_CREATED_FOR_MSG', 'New asset service {0} created for {1} ({2})' UNION ALL
+    SELECT 1071, 'NEW_AVAILABLE_COMBO_DATA_CREATED_MSG', 'New list value created: {0}' UNION ALL
+    SELECT 1072, 'NEW_CALLSHEET_FILE_CREATED_FOR_MSG', 'New work order file created for {0}' UNION ALL
+    SELECT 1073, 'NEW_CALLSHEET_FILE_CREATED_MSG', 'New work order file created: work order {0}, file {1}' UNION ALL
+    SELECT 1074, 'NEW_CATEGORY_CREATED_MSG', 'New category created: {0}' UNION ALL
+    SELECT 1075, 'NEW_COMBO_DATA_CREATED_MSG', 'New list value {0} created for {1}' UNION ALL
+    SELECT 1076, 'NEW_CONTACT_CREATED_MSG', 'New contact created: {0}' UNION ALL
+    SELECT 1077, 'NEW_FACILITY_CONTACT_LINK_CREATED_FOR_MSG', 'New facility contact link created for {0}' UNION ALL
+    SELECT 1078, 'NEW_FACILITY_CREATED_MSG', 'New facility created: {0}' UNION ALL
+    SELECT 1079, 'NEW_FACILITY_EX_CREATED_FOR_MSG', 'New facility extended data created for {0}' UNION ALL
+    SELECT 1080, 'NEW_FACILITY_USER_LINK_CREATED_FOR_MSG', 'New facility user link created for {0}' UNION ALL
+    SELECT 1081, 'NEW_FILE_CREATED_FOR_MSG', 'New file created: {0}' UNION ALL
+    SELECT 1082, 'NEW_INVOICE_CREATED_MSG', 'New invoice created: {0}' UNION ALL
+    SELECT 1083, 'NEW_ITEM_CREATED_MSG', 'New {0} created: {1}' UNION ALL
+    SELECT 1084, 'NEW_JOB_NUMBER_CREATED_MSG', 'New job number created: {0}' UNION ALL
+    SELECT 1085, 'NEW_LABOR_CREATED_MSG', 'New labor created: {0}' UNION ALL
+    SELECT 1086, 'NEW_PART_CREATED_MSG', 'New part created: {0}' UNION ALL
+    SELECT 1087, 'NEW_POINT_AMBIENT_CREATED_FOR_MSG', 'New ambient conditions created for point {0}' UNION ALL
+    SELECT 1088, 'NEW_POINT_CREATED_MSG', 'New point created: {0}' UNION ALL
+    SELECT 1089, 'NEW_POINT_EX_LOGICAL_CREATED_FOR_MSG', 'New logical point data created for {0}' UNION ALL
+    SELECT 1090, 'NEW_POINT_EX_NUMERIC_CREATED_FOR_MSG', 'New numeric point data created for {0}' UNION ALL
+    SELECT 1091, 'NEW_POINT_EX_STRING_CREATED_FOR_MSG', 'New text point data created for {0}' UNION ALL
+    SELECT 1092, 'NEW_POINT_READING_CREATED_FOR_MSG', 'New point reading created for {0}' UNION ALL
+    SELECT 1093, 'NEW_POINT_STATISTIC_CREATED_FOR_MSG', 'New point statistic created for {0}' UNION ALL
+    SELECT 1094, 'NEW_POINT_TOLERANCE_CREATED_FOR_MSG', 'New point tolerance created for {0}' UNION ALL
+    SELECT 1095, 'NEW_POINT_UNCERTAINTY_CREATED_FOR_MSG', 'New point uncertainty created for {0}' UNION ALL
+    SELECT 1096, 'NEW_PROCEDURE_CREATED_MSG', 'New procedure created: {0}' UNION ALL
+    SELECT 1097, 'NEW_SERVICE_TYPE_CREATED_MSG', 'New service type created: {0} ({1})' UNION ALL
+    SELECT 1098, 'NEW_SUB_CATEGORY_CREATED_MSG', 'New subcategory created: {0}' UNION ALL
+    SELECT 1099, 'NEW_TOOL_ASSIGNMENT_CREATED_FOR_MSG', 'New tool assignment created for {0}' UNION ALL
+    SELECT 1100, 'NEW_TOOL_ASSIGNMENT_CREATED_MSG', 'New tool assignment created: {0}' UNION ALL
+    SELECT 1101, 'NEW_TOOL_ASSIGNMENT_EX_CREATED_FOR_MSG', 'New tool assignment extended data created for {0}' UNION ALL
+    SELECT 1102, 'NEW_TYPES_EX_CREATED_FOR_MSG', 'New type extended data created for {0}' UNION ALL
+    SELECT 1103, 'NEW_TYPE_CREATED_MSG', 'New type created: {0}' UNION ALL
+    SELECT 1104, 'NEW_TYPE_PART_LINK_CREATED_FOR_MSG', 'New type part link created for {0}' UNION ALL
+    SELECT 1105, 'NEW_TYPE_PART_LINK_CREATED_MSG', 'New type part link created: type {0}, part {1}' UNION ALL
+    SELECT 1106, 'NEW_TYPE_PROCEDURE_DEFAULT_CREATED_FOR_MSG', 'New type procedure default created: type {0}, procedure {1}' UNION ALL
+    SELECT 1107, 'NEW_TYPE_PROCEDURE_DEFAULT_CREATED_MSG', 'New type procedure default created: type {0}, procedure {1}' UNION ALL
+    SELECT 1108, 'NEW_UNIT_CREATED_MSG', 'New unit created: {0}' UNION ALL
+    SELECT 1109, 'NEW_USER_CREATED_MSG', 'New user created: {0}' UNION ALL
+    SELECT 1110, 'NEW_WORK_ORDER_CREATED_FOR_MSG', 'New work order created for {0} ({1})' UNION ALL
+    SELECT 1111, 'NEW_WORK_ORDER_CREATED_MSG', 'New work order created: {0}' UNION ALL
+    SELECT 1112, 'NEW_WORK_ORDER_EX_CREATED_FOR_MSG', 'New work order extended data created for {0}' UNION ALL
+    SELECT 1113, 'NEW_WORK_ORDER_PART_LINK_CREATED_FOR_MSG', 'New work order part link created for {0}' UNION ALL
+    SELECT 1114, 'NEW_WORK_ORDER_PART_LINK_CREATED_MSG', 'New work order part link created: work order {0}, part {1}' UNION ALL
+    SELECT 1115, 'NEW_WORK_ORDER_RESULT_CREATED_FOR_MSG', 'New work order result created for {0}' UNION ALL
+    SELECT 1116, 'NEW_WORK_ORDER_RESULT_CREATED_MSG', 'New work order result created: {0}' UNION ALL
+    SELECT 1117, 'NEW_WORK_ORDER_RESULT_STANDARD_LINK_CREATED_FOR_MSG', 'New result standard link created for {0}' UNION ALL
+    SELECT 1118, 'NEW_WORK_ORDER_RESULT_STANDARD_LINK_CREATED_MSG', 'New result standard link created: standard link {0}, result {1}' UNION ALL
+    SELECT 1119, 'NEW_WORK_ORDER_STANDARD_LINK_CREATED_FOR_MSG', 'New work order standard link created for {0}' UNION ALL
+    SELECT 1120, 'PART_FOUND_MSG', 'Part found: {0}' UNION ALL
+    SELECT 1121, 'PART_UPDATED_MSG', 'Part updated: {0}' UNION ALL
+    SELECT 1122, 'POINT_AMBIENT_FOUND_MSG', 'Ambient conditions found for point {0}' UNION ALL
+    SELECT 1123, 'POINT_AMBIENT_UPDATED_FOR_MSG', 'Ambient conditions updated for point {0}' UNION ALL
+    SELECT 1124, 'POINT_EX_LOGICAL_FOUND_MSG', 'Logical point data found for {0}' UNION ALL
+    SELECT 1125, 'POINT_EX_LOGICAL_UPDATED_FOR_MSG', 'Logical point data updated for {0}' UNION ALL
+    SELECT 1126, 'POINT_EX_NUMERIC_FOUND_MSG', 'Numeric point data found for {0}' UNION ALL
+    SELECT 1127, 'POINT_EX_NUMERIC_UPDATED_FOR_MSG', 'Numeric point data updated for {0}' UNION ALL
+    SELECT 1128, 'POINT_EX_STRING_FOUND_MSG', 'Text point data found for {0}' UNION ALL
+    SELECT 1129, 'POINT_EX_STRING_UPDATED_FOR_MSG', 'Text point data updated for {0}' UNION ALL
+    SELECT 1130, 'POINT_FOUND_MSG', 'Point found: {0}' UNION ALL
+    SELECT 1131, 'POINT_READING_UPDATED_FOR_MSG', 'Point reading updated for {0}' UNION ALL
+    SELECT 1132, 'POINT_STATISTIC_FOUND_FOR_MSG', 'Point statistic found for {0}' UNION ALL
+    SELECT 1133, 'POINT_STATISTIC_UPDATED_FOR_MSG', 'Point statistic updated for {0}' UNION ALL
+    SELECT 1134, 'POINT_TOLERANCE_UPDATED_FOR_MSG', 'Point tolerance updated for {0}' UNION ALL
+    SELECT 1135, 'POINT_UNCERTAINTY_FOUND_MSG', 'Point uncertainty found for {0}' UNION ALL
+    SELECT 1136, 'POINT_UNCERTAINTY_UPDATED_FOR_MSG', 'Point uncertainty updated for {0}' UNION ALL
+    SELECT 1137, 'POINT_UPDATED_MSG', 'Point updated: {0}' UNION ALL
+    SELECT 1138, 'PROCEDURE_FOUND_MSG', 'Procedure found: {0}' UNION ALL
+    SELECT 1139, 'PROCEDURE_UPDATED_MSG', 'Procedure updated: {0}' UNION ALL
+    SELECT 1140, 'PROCESSING_TABLE', 'Processing table {0}: {1} records' UNION ALL
+    SELECT 1141, 'PROCESS_TEST_POINT', 'Processing test point {0} of {1}' UNION ALL
+    SELECT 1142, 'RECORDS_WERE_PROCESSED_MSG', '{0} records were processed.' UNION ALL
+    SELECT 1143, 'SEPARATOR_NOT_FOUND_IN_DATA_FILE_MSG', 'The separator {0} was not found in the data file.' UNION ALL
+    SELECT 1144, 'SERVICE_TYPE_FOUND_MSG', 'Service type found: {0} ({1})' UNION ALL
+    SELECT 1145, 'SERVICE_TYPE_UPDATED_MSG', 'Service type updated: {0} ({1})' UNION ALL
+    SELECT 1146, 'STANDARD_HAS_EXCEEDED_THE_USE_COUNT_TEXT', 'The standard {0} has exceeded its use count.' UNION ALL
+    SELECT 1147, 'STANDARD_HAS_NO_DUE_DATE_TEXT', 'The standard {0} has no due date.' UNION ALL
+    SELECT 1148, 'STANDARD_NO_SCHEDULED_CALIBRATION_SERVICES_TEXT', 'The standard {0} has no scheduled calibration service.' UNION ALL
+    SELECT 1149, 'STANDARD_OVERDUE_ON_THE_SERVICE_DATE_TEXT', 'The standard {0} is overdue on the service date.' UNION ALL
+    SELECT 1150, 'STARTING_REDUCE_CLEANUP', 'Starting the purge of old records from {0}' UNION ALL
+    SELECT 1151, 'SUB_CATEGORY_FOUND_MSG', 'Subcategory found: {0}' UNION ALL
+    SELECT 1152, 'SUCCESSFULLY_REMOVED_N_RECORDS', '{0} records removed.' UNION ALL
+    SELECT 1153, 'SUCCESSFULLY_REMOVED_N_RECORDS_HOWEVER', '{0} records removed; {1} could not be removed (see the log).' UNION ALL
+    SELECT 1154, 'TABLE_FIELD_NOT_RECOGNIZED', 'The field {0}.{1} is not recognized.' UNION ALL
+    SELECT 1155, 'THIS_ASSET_ALREADY_HAS_SERVICE_TYPE_OF_MSG', 'This asset already has a service of the type {0}.' UNION ALL
+    SELECT 1156, 'THIS_MODULE_CANNOT_BE_REGISTERED_IN', 'cannot be registered in {0}.' UNION ALL
+    SELECT 1157, 'TOOL_ASSIGNMENT_EX_FOUND_MSG', 'Tool assignment extended data found for {0}' UNION ALL
+    SELECT 1158, 'TOOL_ASSIGNMENT_EX_UPDATED_FOR_MSG', 'Tool assignment extended data updated for {0}' UNION ALL
+    SELECT 1159, 'TOOL_ASSIGNMENT_FOUND_FOR_MSG', 'Tool assignment found for {0}' UNION ALL
+    SELECT 1160, 'TOOL_ASSIGNMENT_UPDATED_MSG', 'Tool assignment updated: {0}' UNION ALL
+    SELECT 1161, 'TOO_LONG_MAXIMUM_LENGTH_IS_MSG', 'Too long: the maximum length is {0}.' UNION ALL
+    SELECT 1162, 'TYPES_EX_FOUND_MSG', 'Type extended data found for {0}' UNION ALL
+    SELECT 1163, 'TYPES_EX_UPDATED_FOR_MSG', 'Type extended data updated for {0}' UNION ALL
+    SELECT 1164, 'TYPE_FOUND_MSG', 'Type found: {0}' UNION ALL
+    SELECT 1165, 'TYPE_PART_LINK_FOUND_FOR_MSG', 'Type part link found: {0}' UNION ALL
+    SELECT 1166, 'TYPE_PART_LINK_UPDATED_MSG', 'Type part link updated: type {0}, part {1}' UNION ALL
+    SELECT 1167, 'TYPE_PROCEDURE_DEFAULT_FOUND_FOR_MSG', 'Type procedure default found: type {0}, procedure {1}' UNION ALL
+    SELECT 1168, 'TYPE_PROCEDURE_DEFAULT_UPDATED_MSG', 'Type procedure default updated: type {0}, procedure {1}' UNION ALL
+    SELECT 1169, 'TYPE_UPDATED_MSG', 'Type updated: {0}' UNION ALL
+    SELECT 1170, 'UNHANDLED_DATA_TYPE_DISCOVERED_MSG', 'Unhandled data type: {0}' UNION ALL
+    SELECT 1171, 'UNIT_FOUND_MSG', 'Unit found: {0}' UNION ALL
+    SELECT 1172, 'UNIT_UNDELETED_MSG', 'Unit restored: {0}' UNION ALL
+    SELECT 1173, 'UNIT_UPDATED_MSG', 'Unit updated: {0}' UNION ALL
+    SELECT 1174, 'UNKNOWN_TYPE_MSG', 'Unknown type: {0}' UNION ALL
+    SELECT 1175, 'UPDATED_RECORDS_IN_BULK', '{0} records of {1} processed' UNION ALL
+    SELECT 1176, 'USER_FOUND_MSG', 'User found: {0}' UNION ALL
+    SELECT 1177, 'USER_TEXT_HAS_PERFORMED_BULK_CHANGE_OPERATION_TEXT', '{0} made a bulk change on {1}.' UNION ALL
+    SELECT 1178, 'USER_UPDATED_MSG', 'User updated: {0}' UNION ALL
+    SELECT 1179, 'UTC_TO_LOCAL_OFFSET_APPLIED', 'Times converted from UTC to the time zone {0}.' UNION ALL
+    SELECT 1180, 'WARNING_NO_FILE_MSG', 'Warning: the file {0} does not exist.' UNION ALL
+    SELECT 1181, 'WORK_ORDER_DELETED_MSG', 'Work order deleted: {0}' UNION ALL
+    SELECT 1182, 'WORK_ORDER_EX_DELETED_MSG', 'Work order extended data deleted for {0}' UNION ALL
+    SELECT 1183, 'WORK_ORDER_EX_FOUND_FOR_MSG', 'Work order extended data found for {0}' UNION ALL
+    SELECT 1184, 'WORK_ORDER_EX_UPDATED_FOR_MSG', 'Work order extended data updated for {0}' UNION ALL
+    SELECT 1185, 'WORK_ORDER_FOUND_FOR_MSG', 'Work order found for {0}' UNION ALL
+    SELECT 1186, 'WORK_ORDER_NUMBER_TEXT', 'Work order: {0}' UNION ALL
+    SELECT 1187, 'WORK_ORDER_PART_LINK_FOUND_FOR_MSG', 'Work order part link found: {0}' UNION ALL
+    SELECT 1188, 'WORK_ORDER_PART_LINK_UPDATED_MSG', 'Work order part link updated: work order {0}, part {1}' UNION ALL
+    SELECT 1189, 'WORK_ORDER_PREFIX_MSG', 'Work order {0}:' UNION ALL
+    SELECT 1190, 'WORK_ORDER_RESULT_FOUND_FOR_MSG', 'Work order result found: {0}' UNION ALL
+    SELECT 1191, 'WORK_ORDER_RESULT_STANDARD_LINK_FOUND_FOR_MSG', 'Result standard link found for {0}' UNION ALL
+    SELECT 1192, 'WORK_ORDER_RESULT_STANDARD_LINK_UPDATED_MSG', 'Result standard link updated: standard link {0}, result {1}' UNION ALL
+    SELECT 1193, 'WORK_ORDER_RESULT_UPDATED_MSG', 'Work order result updated: {0}' UNION ALL
+    SELECT 1194, 'WORK_ORDER_STANDARD_LINK_FOUND_FOR_MSG', 'Work order standard link found: {0}' UNION ALL
+    SELECT 1195, 'WORK_ORDER_STANDARD_LINK_UPDATED_MSG', 'Work order standard link updated: standard link {0}, result {1}' UNION ALL
+    SELECT 1196, 'WORK_ORDER_UPDATED_MSG', 'Work order updated: {0}' UNION ALL
+    SELECT 1197, 'YOU_MUST_REGISTER_A_LICENSE_BEFORE', 'You must register a {0} or {1} licence before registering {2}.' UNION ALL
+    SELECT 1198, 'RECORD_UPDATED', 'Record updated: {0}' UNION ALL
+    SELECT 1199, 'RECORD_MARKED_LDELETED', 'Record marked as deleted: {0}' UNION ALL
+    SELECT 1200, 'RECORD_DELETED', 'Record deleted: {0}' UNION ALL
+    SELECT 1201, 'RECORD_TO_KEEP', 'Record kept: {0}' UNION ALL
+    SELECT 1202, 'SUCCESSFULLY_PROCESSED_WORKORDERS_MSG', '{0} work orders processed.') k;
