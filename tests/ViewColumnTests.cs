@@ -28,7 +28,7 @@ namespace Tests
                 asset = new Asset { nFacilityUID = Facility, nDepartmentUID = department.nFacilityUID, nTypeUID = type.nTypeUID,
                     nManufacturerUID = maker.nFacilityUID, nParentUID = parent.nAssetUID, cBarcode = Code(), lActive = -1 };
                 asset.Insert(db);
-                var calibration = new ServiceType { cServiceName = "Calibration", cServiceType = "Calibration", lRecalled = -1, lActive = -1 };
+                var calibration = new ServiceType { cServiceName = "Calibration " + Code(), cServiceType = "Calibration", lRecalled = -1, lActive = -1 };
                 calibration.Insert(db);
                 var maintenance = new ServiceType { cServiceName = "Cleaning " + Code(), cServiceType = "Maintenance " + Code(), lRecalled = -1, lActive = -1 };
                 maintenance.Insert(db);
@@ -48,7 +48,7 @@ namespace Tests
                 Assert.Equal(department.cFacilityName, (string)details["cDepartment"]);
                 Assert.Equal(parent.cBarcode, (string)details["cParentBarcode"]);
                 Assert.Equal("Rack 1", (string)details["cParentID"]);
-                Assert.Equal("Calibration", (string)details["cNextMaintType"]);
+                Assert.Equal(calibration.cServiceName, (string)details["cNextMaintType"]);
                 Assert.Equal("12", (string)details["cInterval"]);
                 Assert.NotNull(details["tNextMaintDate"]);
 
@@ -60,7 +60,7 @@ namespace Tests
                 var view = browser.Post("/CallSheet/RetrieveView", "id", workOrder);
                 Assert.Equal(parent.cBarcode, (string)view["cParentBarcode"]);
                 Assert.Equal(maker.cFacilityName, (string)view["cManufacturer"]);
-                Assert.Equal("Calibration", (string)view["cNextMaintType"]);
+                Assert.Equal(calibration.cServiceName, (string)view["cNextMaintType"]);
                 Assert.NotNull(view["tAssetNextMaintDate"]);
                 browser.Get("/Authentication/LogOff");
             }
