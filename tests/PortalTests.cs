@@ -81,13 +81,15 @@ namespace Tests
             Assert.False((bool)portal.LogOn("admin", "admin")["success"]);
             var answer = portal.LogOn(name, "secret");
             Assert.True((bool)answer["isPortalUser"], answer.ToString());
-            Assert.Contains(barcode, portal.Get("/Asset/ListCustomerData"));
+            var list = "/Asset/ListCustomerData?filterColumn=cBarcode&filterValue=" + barcode;
+            Assert.Contains(barcode, portal.Get(list));
 
             var choice = "<option value=\"" + Facility + "\"";
             Assert.Contains(choice + ">", portal.Open("/Facility/SelectActiveFacility"));
             Assert.True((bool)portal.Post("/Facility/SelectActiveFacility", "facilityUID", Facility)["success"]);
             Assert.Contains(choice + " selected>", portal.Open("/Facility/SelectActiveFacility"));
             Assert.Equal("\"" + Facility + "\"", portal.PostText("/Facility/GetPortalCurrentFacilities"));
+            Assert.Contains(barcode, portal.Get(list));
 
             Assert.Contains("value=\"" + barcode + "\"", portal.Open("/Asset/Edit/" + asset));
             Assert.True((bool)portal.Post("/Asset/CustomerEdit/" + asset, "cDescription", "Portal gauge")["success"]);

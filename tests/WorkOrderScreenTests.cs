@@ -68,7 +68,7 @@ namespace Tests
         {
             var browser = SignIn();
             var id = NewWorkOrder(browser);
-            Success(browser.Post("/CallSheet/Edit/" + id, "cCallSheetStatus", "Closed", "tMaintDate", "2026-01-05T00:00:00",
+            Success(browser.Post("/CallSheet/Edit/" + id, "cCallSheetStatus", "Closed", "tMaintDate", "2026-01-05T00:00:00", "tMaintNextDate", "2027-01-05T00:00:00",
                 "nTechnicianApprovedByUID", Admin.ToString(), "revisionAnswer", "no", "isUnlockedFlag", "false"));
             Assert.Contains("id=\"unlock\"", browser.Open("/CallSheet/Edit/" + id));
 
