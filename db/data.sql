@@ -89,3 +89,9 @@ INSERT INTO SystemDefaults (nSystemDefaultUID, cProperty, cValue, nOrder, lLocal
     SELECT 'Recall - Customer Portal', 'RecallCustomerPortal.rpt' UNION ALL
     SELECT 'Cert - Standard', 'CalCert.rpt' UNION ALL
     SELECT 'Work Order Report', 'Worksheet_UID.rpt') k;
+-- The automated import: the security group whose members start the watchdog at their log-on (AuthenticationController
+-- checks this UID), and the folder the import engine takes an imported record's attached files from.
+INSERT INTO SecurityGroups (nSecurityGroupUID, cGroupName, lSystemGroup, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, tAddTime, nUpdateFacilityUID, nUpdateUserUID, tUpdateTime, tMobileTime)
+  VALUES ('0c6709b1-1633-4759-b372-f6027aa561f3', 'Automated Import', -1, -1, 0, -1, 0, @f, @u, @now, @f, @u, @now, @now);
+INSERT INTO SystemDefaults (nSystemDefaultUID, cProperty, cValue, nOrder, lLocal, lSystemic, lWarehouse, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, tAddTime, nUpdateFacilityUID, nUpdateUserUID, tUpdateTime, tMobileTime)
+  VALUES (UUID(), 'Import - Files Directory', CONCAT(@files, '/import/files'), 1, 0, -1, 0, -1, 0, -1, 0, @f, @u, @now, @f, @u, @now, @now);

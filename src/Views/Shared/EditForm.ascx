@@ -18,6 +18,6 @@
 <script>
 postForm(document.getElementById('edit'), location.href, [], function (res) {
   var id = /[0-9a-f]{8}(-[0-9a-f]{4}){3}-[0-9a-f]{12}/i.exec(JSON.stringify(res));
-  if (id && !/\/Edit\/(?!0{8}-)[0-9a-f]{8}-/i.test(location.pathname)) location.href = '<%= Url.Action("Edit", new { id = "" }) %>/' + id[0] + location.search;
+  if (id && !/\/Edit\/(?!0{8}-)[0-9a-f]{8}-/i.test(location.pathname)) location.href = '<%= ViewData["EditAction"] ?? Url.Action("Edit", new { id = "" }) %>/' + id[0] + location.search;
 });
 </script>
