@@ -343,3 +343,9 @@ INSERT INTO Translations (nTranslationUID, nLineNumber, cLocale, cKey, mValue, l
     SELECT 1200, 'RECORD_DELETED', 'Record deleted: {0}' UNION ALL
     SELECT 1201, 'RECORD_TO_KEEP', 'Record kept: {0}' UNION ALL
     SELECT 1202, 'SUCCESSFULLY_PROCESSED_WORKORDERS_MSG', '{0} work orders processed.') k;
+-- The automated import: the security group whose members start the watchdog at their log-on (AuthenticationController
+-- checks this UID), and the folder the import engine takes an imported record's attached files from.
+INSERT INTO SecurityGroups (nSecurityGroupUID, cGroupName, lSystemGroup, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, tAddTime, nUpdateFacilityUID, nUpdateUserUID, tUpdateTime, tMobileTime)
+  VALUES ('0c6709b1-1633-4759-b372-f6027aa561f3', 'Automated Import', -1, -1, 0, -1, 0, @f, @u, @now, @f, @u, @now, @now);
+INSERT INTO SystemDefaults (nSystemDefaultUID, cProperty, cValue, nOrder, lLocal, lSystemic, lWarehouse, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, tAddTime, nUpdateFacilityUID, nUpdateUserUID, tUpdateTime, tMobileTime)
+  VALUES (UUID(), 'Import - Files Directory', CONCAT(@files, '/import/files'), 1, 0, -1, 0, -1, 0, -1, 0, @f, @u, @now, @f, @u, @now, @now);
