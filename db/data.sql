@@ -349,3 +349,112 @@ INSERT INTO SecurityGroups (nSecurityGroupUID, cGroupName, lSystemGroup, lActive
   VALUES ('0c6709b1-1633-4759-b372-f6027aa561f3', 'Automated Import', -1, -1, 0, -1, 0, @f, @u, @now, @f, @u, @now, @now);
 INSERT INTO SystemDefaults (nSystemDefaultUID, cProperty, cValue, nOrder, lLocal, lSystemic, lWarehouse, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, tAddTime, nUpdateFacilityUID, nUpdateUserUID, tUpdateTime, tMobileTime)
   VALUES (UUID(), 'Import - Files Directory', CONCAT(@files, '/import/files'), 1, 0, -1, 0, -1, 0, -1, 0, @f, @u, @now, @f, @u, @now, @now);
+-- The screens' labels and menu entries (English).
+INSERT INTO Translations (nTranslationUID, nLineNumber, cLocale, cKey, mValue, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, tAddTime, nUpdateFacilityUID, nUpdateUserUID, tUpdateTime, tMobileTime)
+  SELECT UUID(), k.n, 'EN', k.k, k.v, -1, 0, -1, 0, @f, @u, @now, @f, @u, @now, @now FROM (
+    SELECT 2200 n, 'ABOUT' k, 'About' v UNION ALL
+    SELECT 2201, 'ACCREDITATIONS', 'Accreditations' UNION ALL
+    SELECT 2202, 'ADD', 'Add' UNION ALL
+    SELECT 2203, 'ALERTS', 'Alerts' UNION ALL
+    SELECT 2204, 'ALERT_ENGINE', 'Alert engine' UNION ALL
+    SELECT 2205, 'AN_OCCURED_PLEASE_TRY_AGAIN_MSG', 'An error occurred, please try again.' UNION ALL
+    SELECT 2206, 'API_TOKENS', 'API tokens' UNION ALL
+    SELECT 2207, 'ARCHIVE_LOG_FILES', 'Archive log files' UNION ALL
+    SELECT 2208, 'ASSETS', 'Assets' UNION ALL
+    SELECT 2209, 'ASSET_SERVICES', 'Asset services' UNION ALL
+    SELECT 2210, 'ATTACH_FILE', 'Attach file' UNION ALL
+    SELECT 2211, 'BACK', 'Back' UNION ALL
+    SELECT 2212, 'BOOT_USER', 'Boot user' UNION ALL
+    SELECT 2213, 'BULK_CHANGE', 'Bulk change' UNION ALL
+    SELECT 2214, 'BUSINESS_STATUS', 'Business status' UNION ALL
+    SELECT 2215, 'CALENDAR', 'Calendar' UNION ALL
+    SELECT 2216, 'CANCEL', 'Cancel' UNION ALL
+    SELECT 2217, 'CATEGORIES', 'Categories' UNION ALL
+    SELECT 2218, 'COMPANY_NAME', 'Company name' UNION ALL
+    SELECT 2219, 'CONFIGURATION', 'Configuration' UNION ALL
+    SELECT 2220, 'CONTACTS', 'Contacts' UNION ALL
+    SELECT 2221, 'CONTACT_NAME', 'Contact name' UNION ALL
+    SELECT 2222, 'COUNTRY', 'Country' UNION ALL
+    SELECT 2223, 'CURRENT_CERT', 'Current certificate' UNION ALL
+    SELECT 2224, 'DATA_CHECKS', 'Data checks' UNION ALL
+    SELECT 2225, 'DATA_SHEET', 'Data sheet' UNION ALL
+    SELECT 2226, 'DATA_TOOL', 'Data tool' UNION ALL
+    SELECT 2227, 'DELETE', 'Delete' UNION ALL
+    SELECT 2228, 'DROP_DOWN_LISTS', 'Drop down lists' UNION ALL
+    SELECT 2229, 'EXPORT', 'Export' UNION ALL
+    SELECT 2230, 'EXTENDED_DATA', 'Extended data' UNION ALL
+    SELECT 2231, 'FACILITIES', 'Facilities' UNION ALL
+    SELECT 2232, 'FACILITY', 'Facility' UNION ALL
+    SELECT 2233, 'FILE', 'File' UNION ALL
+    SELECT 2234, 'FILES', 'Files' UNION ALL
+    SELECT 2235, 'FIND', 'Find' UNION ALL
+    SELECT 2236, 'GENERATE_REQUEST', 'Generate request' UNION ALL
+    SELECT 2237, 'GOLD_NUMBER', 'Gold number' UNION ALL
+    SELECT 2238, 'HELP', 'Help' UNION ALL
+    SELECT 2239, 'IMPORT', 'Import' UNION ALL
+    SELECT 2240, 'IMPORT_DEFINITIONS', 'Import definitions' UNION ALL
+    SELECT 2241, 'IMPORT_LICENSE', 'Import license' UNION ALL
+    SELECT 2242, 'IMPORT_SETUPS', 'Import setups' UNION ALL
+    SELECT 2243, 'INSTRUMENT_ATTRIBUTES', 'Instrument attributes' UNION ALL
+    SELECT 2244, 'INVALID_RECORD_SELECTED', 'The record selected is not valid.' UNION ALL
+    SELECT 2245, 'INVALID_SOURCE_FILE_MSG', 'The source file is not valid.' UNION ALL
+    SELECT 2246, 'INVOICES', 'Invoices' UNION ALL
+    SELECT 2247, 'JOB_NUMBERS', 'Job numbers' UNION ALL
+    SELECT 2248, 'LABOR', 'Labor' UNION ALL
+    SELECT 2249, 'LAST_ACTIVITY', 'Last activity' UNION ALL
+    SELECT 2250, 'LICENSES', 'Licenses' UNION ALL
+    SELECT 2251, 'LICENSE_REQUEST', 'License request' UNION ALL
+    SELECT 2252, 'LICENSE_TYPE', 'License type' UNION ALL
+    SELECT 2253, 'LOAD', 'Load' UNION ALL
+    SELECT 2254, 'LOGGED_IN_USERS', 'Logged in users' UNION ALL
+    SELECT 2255, 'LOG_NOTES', 'Log notes' UNION ALL
+    SELECT 2256, 'MAILING_ADDRESS', 'Mailing address' UNION ALL
+    SELECT 2257, 'MANUAL_TEMPLATES', 'Manual templates' UNION ALL
+    SELECT 2258, 'MANUAL_TEMPLATE_ROWS', 'Manual template rows' UNION ALL
+    SELECT 2259, 'MOBILE_CONFIGURATION', 'Mobile configuration' UNION ALL
+    SELECT 2260, 'MY_WORK', 'My work' UNION ALL
+    SELECT 2261, 'OK', 'OK' UNION ALL
+    SELECT 2262, 'PARAMETERS', 'Parameters' UNION ALL
+    SELECT 2263, 'PARTS', 'Parts' UNION ALL
+    SELECT 2264, 'PREVIEW', 'Preview' UNION ALL
+    SELECT 2265, 'PRICING', 'Pricing' UNION ALL
+    SELECT 2266, 'PRINT', 'Print' UNION ALL
+    SELECT 2267, 'PRINT_CERTIFICATES_IN_BATCH', 'Print certificates in batch' UNION ALL
+    SELECT 2268, 'PRIVATE', 'Private' UNION ALL
+    SELECT 2269, 'PROBLEM_REPORTS', 'Problem reports' UNION ALL
+    SELECT 2270, 'PROCEDURES', 'Procedures' UNION ALL
+    SELECT 2271, 'PRODUCT_CODES', 'Product codes' UNION ALL
+    SELECT 2272, 'PROMPT', 'Prompt' UNION ALL
+    SELECT 2273, 'PROMPTS', 'Prompts' UNION ALL
+    SELECT 2274, 'QUICK_NOTES', 'Quick notes' UNION ALL
+    SELECT 2275, 'QUOTE', 'Quote' UNION ALL
+    SELECT 2276, 'QUOTES', 'Quotes' UNION ALL
+    SELECT 2277, 'RECALL', 'Recall' UNION ALL
+    SELECT 2278, 'RECEIVING', 'Receiving' UNION ALL
+    SELECT 2279, 'REGISTER_LICENSE', 'Register license' UNION ALL
+    SELECT 2280, 'REMOVE', 'Remove' UNION ALL
+    SELECT 2281, 'REPORTS', 'Reports' UNION ALL
+    SELECT 2282, 'RESULTS', 'Results' UNION ALL
+    SELECT 2283, 'RETURNING', 'Returning' UNION ALL
+    SELECT 2284, 'SAVE', 'Save' UNION ALL
+    SELECT 2285, 'SAVED', 'Saved' UNION ALL
+    SELECT 2286, 'SCHEDULE', 'Schedule' UNION ALL
+    SELECT 2287, 'SCREEN_CONFIGURATION', 'Screen configuration' UNION ALL
+    SELECT 2288, 'SECURITY_GROUPS', 'Security groups' UNION ALL
+    SELECT 2289, 'SEND_LICENSE_REQUEST_TO', 'Send license request to' UNION ALL
+    SELECT 2290, 'SERVICES', 'Services' UNION ALL
+    SELECT 2291, 'SERVICE_TYPES', 'Service types' UNION ALL
+    SELECT 2292, 'SHIPMENT', 'Shipment' UNION ALL
+    SELECT 2293, 'SHIPMENTS', 'Shipments' UNION ALL
+    SELECT 2294, 'SHIPMENT_ITEMS', 'Shipment items' UNION ALL
+    SELECT 2295, 'SIGNATURES', 'Signatures' UNION ALL
+    SELECT 2296, 'SIGN_IN', 'Sign in' UNION ALL
+    SELECT 2297, 'STANDARDS', 'Standards' UNION ALL
+    SELECT 2298, 'SYSTEM_DEFAULTS', 'System defaults' UNION ALL
+    SELECT 2299, 'TECHNICIAN_ASSIGNMENT', 'Technician assignment' UNION ALL
+    SELECT 2300, 'TELEPHONE', 'Telephone' UNION ALL
+    SELECT 2301, 'TOOL_ASSIGNMENTS', 'Tool assignments' UNION ALL
+    SELECT 2302, 'TYPES', 'Types' UNION ALL
+    SELECT 2303, 'WORKSTATION', 'Workstation' UNION ALL
+    SELECT 2304, 'WORK_ORDERS', 'Work orders' UNION ALL
+    SELECT 2305, 'ZIP', 'ZIP code') k;

@@ -13,7 +13,8 @@
      "PRINT_CERTIFICATES_IN_BATCH PrintCertBatch/Manage", "REPORTS Report/ReportBrowser", "LICENSES License/Find",
      "LOGGED_IN_USERS License/LoggedInUsers", "SECURITY_GROUPS SecurityGroup/UserMembership/" + bravator.Models.NorbetraUser.CurrentUser.nUserUID,
      "SCREEN_CONFIGURATION UCI/List", "EXTENDED_DATA ExtendedData/Edit", "DROP_DOWN_LISTS AvailableComboData/List",
-     "DATA_CHECKS DataCheckSQL/Create", "DATA_TOOL DataTool/Edit", "MOBILE_CONFIGURATION Mobile/MobileConfig", "ALERTS Alerting/ListAll",
+     "DATA_CHECKS DataCheckSQL/Create", "DATA_TOOL DataTool/Edit", "IMPORT_DEFINITIONS ImportDefinition/Create",
+     "IMPORT_SETUPS ImportSetup/Create", "MANUAL_TEMPLATES List/ccal26", "MOBILE_CONFIGURATION Mobile/MobileConfig", "ALERTS Alerting/ListAll",
      "ALERT_ENGINE Alerting/GetEngineConfig", "API_TOKENS Api/Select", "CATEGORIES Category/List", "QUICK_NOTES QuickNote/Find",
      "PROMPTS Prompt/Create/" + Guid.NewGuid(), "HELP Help/EditHelp", "ABOUT Help/About", "SELECT_ACTIVE_FACILITY Facility/SelectActiveFacility" }) {
      var item = m.Split(' '); %><li><a href="<%= Url.Content("~/" + item[1]) %>"><%: L.__(item[0]) %></a></li>

@@ -9,7 +9,9 @@
   <p><button type="button" onclick="addField({})">Add field</button> <button type="submit"><%: L.__("SAVE") %></button></p>
 </form>
 <% if (!isNew) { %><form id="delete"><button type="submit"><%: L.__("DELETE") %></button></form><% } %>
-<p><a href="<%= Url.Action("Create", "ImportSetup", new { area = "" }) %>">Import setup</a></p>
+<ul><% foreach (var d in bravator.Models.ImportDefinition.GetList()) { %><li><a href="<%= Url.Action("Edit", "ImportDefinition", new { area = "", id = d.nImportDefinitionUID }) %>"><%: d.cDescription %></a></li><% } %>
+<li><a href="<%= Url.Action("Create", "ImportDefinition", new { area = "" }) %>"><%: L.__("ADD") %></a></li></ul>
+<p><a href="<%= Url.Action("Create", "ImportSetup", new { area = "" }) %>"><%: L.__("IMPORT_SETUPS") %></a></p>
 <p id="message"></p>
 <script src="<%= Url.Content("~/Scripts/forms.js") %>"></script>
 <script>
