@@ -457,4 +457,5 @@ INSERT INTO Translations (nTranslationUID, nLineNumber, cLocale, cKey, mValue, l
     SELECT 2302, 'TYPES', 'Types' UNION ALL
     SELECT 2303, 'WORKSTATION', 'Workstation' UNION ALL
     SELECT 2304, 'WORK_ORDERS', 'Work orders' UNION ALL
-    SELECT 2305, 'ZIP', 'ZIP code') k;
+    SELECT 2305, 'ZIP', 'ZIP code' UNION ALL
+    SELECT 2306, 'CHECK_OUT', 'Check out') k;

@@ -63,9 +63,9 @@ namespace Tests
 
             var attached = browser.Post("/Asset/AttachFile", "assetID", asset, "fileID", file, "lPrivate", "false");
             var assetFile = (string)attached["id"];
-            Assert.DoesNotContain(name + "</a> PRIVATE", browser.Get("/Asset/Edit/" + asset));
+            Assert.DoesNotContain(name + "</a> Private", browser.Get("/Asset/Edit/" + asset));
             Assert.True((bool)browser.Post("/Asset/MarkFilePrivate?fileID=" + assetFile + "&lPrivate=True")["success"]);
-            Assert.Contains(name + "</a> PRIVATE", browser.Get("/Asset/Edit/" + asset));
+            Assert.Contains(name + "</a> Private", browser.Get("/Asset/Edit/" + asset));
             Assert.True((bool)browser.Post("/Asset/RemoveAssetFile?assetFileID=" + assetFile)["success"]);
             Assert.DoesNotContain(name + "</a>", browser.Get("/Asset/Edit/" + asset));
             browser.Get("/Authentication/LogOff");

@@ -110,6 +110,10 @@ namespace Tests
             using (var db = new CymeToDataContext())
             {
                 var workOrder = (string)browser.Post("/Asset/Receive", "nAssetUID", NewAsset(db).nAssetUID.ToString())["nCallSheetUID"];
+                // The work order's certificate format names the report (else its procedure default's, or 'Cert - Standard').
+                var callSheet = CallSheet.Retrieve(new Guid(workOrder), db);
+                callSheet.cCertFormat = "CalCert";
+                callSheet.Update(db);
                 var session = (string)browser.Post("/PrintCertBatch/GenerateBatchSession")["message"];
                 browser.PostText("/PrintCertBatch/AddCallSheets", "sessionID", session, "callsheets", workOrder);
                 Assert.Contains(CallSheet.Retrieve(new Guid(workOrder), db).cCallSheetNumber, browser.Open("/PrintCertBatch/Manage?sessionID=" + session));

@@ -199,28 +199,18 @@ namespace Tests
         {
             var browser = SignIn();
             var id = NewWorkOrder(browser);
-            string folder;
-            using (var db = new CymeToDataContext())
-                folder = db.SystemDefaults.First(d => d.cProperty == "Reports - Default Reports directory").cValue;
-            var report = Path.Combine(folder, "WorkOrderScreenTest.rpt");
-            System.IO.File.WriteAllText(report, "placeholder");
-            try
-            {
-                Assert.Contains("<option>WorkOrderScreenTest.rpt</option>", browser.Open("/CallSheet/Edit/" + id));
-                var page = browser.Open("/CallSheet/DoPrint?nCallSheetUID=" + id + "&id=WorkOrderScreenTest.rpt");
-                var render = Link(page, "/Crystal/RenderReport");
-                Assert.Contains("Crystal/InitialReportRender", page);
-                Assert.Equal("", browser.Get(render));
-                Success(browser.Post("/Crystal/InitialReportRender"));
-                var document = browser.Get(render);
-                Assert.StartsWith("%PDF", document);
-                Assert.Contains("WorkOrderScreenTest", document);
-            }
-            finally
-            {
-                System.IO.File.Delete(report);
-                browser.Get("/Authentication/LogOff");
-            }
+            Assert.Contains("<option>Trace.rpt</option>", browser.Open("/CallSheet/Edit/" + id));
+            var page = browser.Open("/CallSheet/DoPrint?nCallSheetUID=" + id + "&id=Trace.rpt");
+            var render = Link(page, "/Crystal/RenderReport");
+            Assert.Contains("Crystal/InitialReportRender", page);
+            Assert.Equal("", browser.Get(render));
+            Success(browser.Post("/Crystal/InitialReportRender"));
+            var document = browser.Get(render);
+            Assert.StartsWith("%PDF", document);
+            Assert.Contains("Trace", document);
+            Assert.Contains("@cTraceDirection: Forward", document);
+            Assert.Contains("@nUserUID: " + Admin, document);
+            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]

@@ -173,12 +173,21 @@ namespace bravator.Helpers
             private readonly List<DataSet> data = new List<DataSet>();
             public readonly string Name;
 
-            public ReportDocument(string path) { Name = Path.GetFileNameWithoutExtension(path); }
+            private readonly List<string> declared;
 
             /// <summary>
-            /// The parameters given so far; the report file declares none that can be read.
+            /// A report file here is a placeholder: its lines, if any, name the parameters the report declares.
             /// </summary>
-            public List<IReportParameter> GetParameters() { return values.Keys.Select(k => (IReportParameter)new ReportParameter(k)).ToList(); }
+            public ReportDocument(string path)
+            {
+                Name = Path.GetFileNameWithoutExtension(path);
+                declared = System.IO.File.ReadAllLines(path).Select(l => l.Trim()).Where(l => l.Length > 0).ToList();
+            }
+
+            /// <summary>
+            /// The parameters the report file declares and those given so far.
+            /// </summary>
+            public List<IReportParameter> GetParameters() { return declared.Union(values.Keys).Select(k => (IReportParameter)new ReportParameter(k)).ToList(); }
             public void SetParameter(string name, string value) { values[name] = value; }
             public void SetData(DataSet data) { this.data.Add(data); }
             public void SetDataArray(DataSet[] data) { this.data.AddRange(data); }

@@ -12,6 +12,8 @@
 <a href="<%= Url.Action("CombineWorkOrders", new { id = a.nAssetUID }) %>">CombineWorkOrders</a>
 <a href="<%= Url.Action("ListRelationships", new { id = a.nAssetUID }) %>">ListRelationships</a>
 <a href="<%= Url.Action("Clone", new { id = a.nAssetUID, utcOffset = 0 }) %>">Clone</a>
+<a href="<%= Url.Action("AssetEdit", "ToolAssignment", new { assetId = a.nAssetUID }) %>"><%: L.__("TOOL_ASSIGNMENTS") %></a>
+<a href="<%= Url.Action("AddMode", "ToolAssignment", new { id = a.nAssetUID }) %>"><%: L.__("CHECK_OUT") %></a>
 <button type="button" id="receive">Receive</button> <a id="workorder"></a></p><% } %>
 <% Html.RenderPartial("EditForm", a); %>
 <% if (a.nAssetUID != Guid.Empty && (string)ViewContext.RouteData.Values["action"] == "Edit")

@@ -8,7 +8,8 @@
 <td><input data-name="<%= n %>" value="<%: v is DateTime ? ((DateTime)v).ToString("s") : Convert.ToString(v) %>" /></td><% } %></tr><% } %></table>
 <input type="hidden" name="modelsJson" />
 <label><input type="checkbox" name="updateAssets" value="true"<%= Model.IsReceiving ? " checked" : "" %> /> updateAssets</label><input type="hidden" name="updateAssets" value="false" />
-<p><button type="submit"><%: L.__("SAVE") %></button></p></form>
+<p><button type="submit"><%: L.__("SAVE") %></button>
+<a target="_blank" href="<%= Url.Action("Print") %>?<%= string.Join("&", (Model.ToolAssignmentRecords ?? new System.Collections.Generic.List<bravator.Models.ToolAssignment>()).Where(t => t.nToolAssignmentUID != Guid.Empty).Select(t => "toolAssignmentUIDs=" + t.nToolAssignmentUID)) %>"><%: L.__("PRINT") %></a></p></form>
 <p id="message"></p><script src="<%= Url.Content("~/Scripts/forms.js") %>"></script>
 <script>
 var records = <%= Newtonsoft.Json.JsonConvert.SerializeObject(Model.ToolAssignmentRecords) %> || [], f = document.getElementById('f');
