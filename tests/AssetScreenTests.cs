@@ -10,15 +10,7 @@ namespace Tests
     {
         const string Facility = "a0000000-0000-4000-8000-000000000002";
 
-        static Browser SignIn()
-        {
-            Site.Start();
-            var browser = new Browser();
-            browser.Open("/Authentication/LogOn");
-            Assert.True((bool)browser.LogOn("admin", "admin")["success"]);
-            browser.Open("/Home/Index");
-            return browser;
-        }
+        static Browser SignIn() => JobTests.SignIn();
 
         static string NewAsset(Browser browser, string description, string parent = "")
         {

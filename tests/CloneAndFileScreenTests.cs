@@ -13,14 +13,7 @@ namespace Tests
     {
         const string CompassProcedure = "d41d2e62-ebe9-4aab-819a-26cd646969d9";
 
-        static Browser SignIn()
-        {
-            Site.Start();
-            var browser = new Browser();
-            browser.Open("/Authentication/LogOn");
-            Assert.True((bool)browser.LogOn("admin", "admin")["success"]);
-            return browser;
-        }
+        static Browser SignIn() => JobTests.SignIn();
 
         /// <summary>The fields the page's edit form posts (its inputs and those with form="edit"), changed where given (null: left out).</summary>
         static string[] Form(string page, params string[] changes)

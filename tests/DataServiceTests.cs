@@ -43,21 +43,11 @@ namespace Tests
             }
         }
 
-        static Browser SignIn(out string token)
-        {
-            Site.Start();
-            var browser = new Browser();
-            browser.Open("/Authentication/LogOn");
-            var answer = browser.LogOn("admin", "admin");
-            Assert.True((bool)answer["success"], answer.ToString());
-            token = (string)answer["access_token"];
-            return browser;
-        }
 
         [Fact]
         public void AssetsAreListedReadCreatedUpdatedAndDeleted()
         {
-            var browser = SignIn(out string token);
+            var browser = JobTests.SignIn(out string token);
             Assert.Equal(HttpStatusCode.Unauthorized, Call("GET", "Assets", null).status);
 
             var barcodes = Enumerable.Range(0, 26).Select(i => "OD" + Guid.NewGuid().ToString("N").Substring(0, 10)).ToArray();
@@ -94,7 +84,7 @@ namespace Tests
         [Fact]
         public void ManualTemplateAndItsRowsAreKeptAsTheListPagesDo()
         {
-            var browser = SignIn(out _);
+            var browser = JobTests.SignIn(out _);
             foreach (var page in new[] { 23, 24, 25, 26, 27, 29, 30, 31 })
                 browser.Get("/List/ccal" + page + "/" + Guid.NewGuid());
             var token = Regex.Match(browser.Get("/List/ccal26"), "token = '([0-9a-f]+)'").Groups[1].Value;

@@ -12,7 +12,7 @@ namespace Tests
     {
         internal static Browser SignIn() => SignIn(out _);
 
-        static Browser SignIn(out string accessToken)
+        internal static Browser SignIn(out string accessToken)
         {
             Site.Start();
             var browser = new Browser();

@@ -18,11 +18,7 @@ namespace Tests
         static Browser SignIn()
         {
             DatabaseTests.Open();
-            var browser = new Browser();
-            browser.Open("/Authentication/LogOn");
-            Assert.True((bool)browser.LogOn("admin", "admin")["success"]);
-            browser.Open("/Home/Index");
-            return browser;
+            return JobTests.SignIn();
         }
 
         static Asset NewAsset()

@@ -17,15 +17,7 @@ namespace Tests
     {
         static readonly Guid Facility = new Guid("a0000000-0000-4000-8000-000000000002");
 
-        static Browser SignIn()
-        {
-            Site.Start();
-            var browser = new Browser();
-            browser.Open("/Authentication/LogOn");
-            Assert.True((bool)browser.LogOn("admin", "admin")["success"]);
-            browser.Open("/Home/Index");
-            return browser;
-        }
+        static Browser SignIn() => JobTests.SignIn();
 
         static Asset NewAsset()
         {

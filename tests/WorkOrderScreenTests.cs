@@ -15,15 +15,7 @@ namespace Tests
         static readonly Guid Facility = new Guid("a0000000-0000-4000-8000-000000000002");
         static readonly Guid Admin = new Guid("a0000000-0000-4000-8000-000000000001");
 
-        static Browser SignIn()
-        {
-            Site.Start();
-            var browser = new Browser();
-            browser.Open("/Authentication/LogOn");
-            Assert.True((bool)browser.LogOn("admin", "admin")["success"]);
-            browser.Open("/Home/Index");
-            return browser;
-        }
+        static Browser SignIn() => JobTests.SignIn();
 
         /// <summary>A work order received for a new asset, as the asset screen makes one.</summary>
         static string NewWorkOrder(Browser browser)
