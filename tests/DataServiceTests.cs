@@ -16,7 +16,7 @@ namespace Tests
 
         /// <summary>A request to the service with the token header, and the user's header or a page's session cookies;
         /// the answer's status, headers and JSON.</summary>
-        static (HttpStatusCode status, WebHeaderCollection headers, JObject json) Call(string method, string path, string token, string body = null,
+        internal static (HttpStatusCode status, WebHeaderCollection headers, JObject json) Call(string method, string path, string token, string body = null,
             CookieContainer cookies = null)
         {
             var request = (HttpWebRequest)WebRequest.Create("http://127.0.0.1:8080/RemoteDataService.svc/" + path);

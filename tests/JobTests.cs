@@ -181,7 +181,7 @@ namespace Tests
             admin.Get("/Authentication/LogOff");
         }
 
-        static void SetAuditing(int active)
+        internal static void SetAuditing(int active)
         {
             DatabaseTests.Open();
             using (var db = new CymeToDataContext())

@@ -24,25 +24,9 @@ namespace Tests
         /// <summary>A call of the staff site's data service with the admin's token and session; the answer's "d".</summary>
         static JToken OData(Browser admin, string method, string path, string token, string body)
         {
-            var request = (HttpWebRequest)WebRequest.Create("http://127.0.0.1:8080/RemoteDataService.svc/" + path);
-            request.Method = method;
-            request.Timeout = 120000;
-            request.Headers["token"] = token;
-            request.CookieContainer = admin.cookies;
-            request.ContentType = "application/json";
-            var bytes = Encoding.UTF8.GetBytes(body);
-            using (var stream = request.GetRequestStream())
-                stream.Write(bytes, 0, bytes.Length);
-            HttpWebResponse response;
-            try { response = (HttpWebResponse)request.GetResponse(); }
-            catch (WebException e) when (e.Response != null) { response = (HttpWebResponse)e.Response; }
-            using (response)
-            using (var reader = new StreamReader(response.GetResponseStream()))
-            {
-                var text = reader.ReadToEnd();
-                Assert.True(response.Headers["validation"] == "[]", path + ": " + text);
-                return text.Length > 0 ? JObject.Parse(text)["d"] : null;
-            }
+            var answer = DataServiceTests.Call(method, path, token, body, admin.cookies);
+            Assert.True(answer.headers["validation"] == "[]", path + ": " + answer.json);
+            return answer.json?["d"];
         }
 
         [Fact]

@@ -173,7 +173,7 @@ namespace Tests
         public void AuditViewOfARecordListsItsChange()
         {
             var browser = SignIn();
-            SetAuditing(-1);
+            JobTests.SetAuditing(-1);
             try
             {
                 var id = (string)browser.Post("/Address/Create", "cType", "Billing", "cCity", "Everett", "nFacilityUID", Facility.ToString())["message"];
@@ -187,7 +187,7 @@ namespace Tests
             }
             finally
             {
-                SetAuditing(0);
+                JobTests.SetAuditing(0);
                 browser.Get("/Authentication/LogOff");
             }
         }
@@ -236,17 +236,6 @@ namespace Tests
                 Assert.Contains(CallSheet.Retrieve(new Guid(ids[0])).cCallSheetNumber, note);
             }
             browser.Get("/Authentication/LogOff");
-        }
-
-        static void SetAuditing(int active)
-        {
-            DatabaseTests.Open();
-            using (var db = new CymeToDataContext())
-            {
-                var auditing = db.SystemDefaults.First(d => d.cProperty == "Auditing");
-                auditing.lActive = active;
-                auditing.Update(db);
-            }
         }
     }
 }
