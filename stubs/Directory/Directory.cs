@@ -61,7 +61,7 @@ static class Directory
                     string user = UserOf(Ber.Text(bind[1].Value)), password = Ber.Text(bind[2].Value);
                     bool ok = bind[2].Tag == 0x80 && user != null && password.Length > 0 && passwords.TryGetValue(user, out var known) && known == password;
                     boundAs = ok ? user : null;
-                    Send(stream, id, Result(0x61, ok ? 0 : 49, ok ? "" : "80090308: LdapErr: DSID-0C09044E, comment: AcceptSecurityContext error, data 52e"));
+                    Send(stream, id, Result(0x61, ok ? 0 : 49, ok ? "" : "invalid user name or password"));
                     break;
                 case 0x42: // UnbindRequest
                     return;
@@ -71,19 +71,19 @@ static class Directory
                     var search = Ber.Children(op.Value);
                     if (boundAs == null)
                     {
-                        Send(stream, id, Result(0x65, 1, "000004DC: LdapErr: DSID-0C090A5C, comment: In order to perform this operation a successful bind must be completed on the connection."));
+                        Send(stream, id, Result(0x65, 1, "bind first"));
                         break;
                     }
                     string searchBase = Ber.Text(search[0].Value);
-                    int scope = (int)Ber.Integer(search[1].Value), limit = (int)Ber.Integer(search[3].Value);
+                    int limit = (int)Ber.Integer(search[3].Value);
                     var wanted = Ber.Children(search[7].Value).Select(a => Ber.Text(a.Value)).ToList();
                     if (!entries.Any(e => Same(e.Key, searchBase)))
                     {
-                        Send(stream, id, Result(0x65, 32, "0000208D: NameErr: DSID-0310020A, problem 2001 (NO_OBJECT)"));
+                        Send(stream, id, Result(0x65, 32, "no such entry"));
                         break;
                     }
                     int count = 0;
-                    foreach (var entry in entries.Where(e => InScope(e.Key, searchBase, scope) && Matches(search[6], e.Value)))
+                    foreach (var entry in entries.Where(e => Under(e.Key, searchBase) && Matches(search[6], e.Value)))
                     {
                         if (limit > 0 && count++ == limit) break;
                         var attributes = entry.Value.Where(a => wanted.Count == 0 || wanted.Contains("*") || wanted.Contains(a.Key, StringComparer.OrdinalIgnoreCase))
@@ -114,44 +114,13 @@ static class Directory
 
     static bool Same(string a, string b) => string.Equals(a.Replace(" ", ""), b.Replace(" ", ""), StringComparison.OrdinalIgnoreCase);
 
-    static bool InScope(string dn, string searchBase, int scope)
-    {
-        if (Same(dn, searchBase)) return scope != 1;
-        if (!dn.Replace(" ", "").EndsWith("," + searchBase.Replace(" ", ""), StringComparison.OrdinalIgnoreCase)) return false;
-        return scope == 2 || dn.Split(',').Length == searchBase.Split(',').Length + 1;
-    }
+    // The whole subtree of the search base (the scope the callers send).
+    static bool Under(string dn, string searchBase)
+        => Same(dn, searchBase) || dn.Replace(" ", "").EndsWith("," + searchBase.Replace(" ", ""), StringComparison.OrdinalIgnoreCase);
 
-    // Filters: and [0], or [1], not [2], equalityMatch [3], substrings [4], present [7]; others match nothing.
+    // Filters: present [7] (what the callers send: objectClass=*); others match nothing.
     static bool Matches(Ber.Node filter, Dictionary<string, string[]> attributes)
-    {
-        switch (filter.Tag)
-        {
-            case 0xa0: return Ber.Children(filter.Value).All(f => Matches(f, attributes));
-            case 0xa1: return Ber.Children(filter.Value).Any(f => Matches(f, attributes));
-            case 0xa2: return !Matches(Ber.Children(filter.Value)[0], attributes);
-            case 0x87: return attributes.ContainsKey(Ber.Text(filter.Value));
-            case 0xa3:
-                var pair = Ber.Children(filter.Value);
-                return attributes.TryGetValue(Ber.Text(pair[0].Value), out var values)
-                    && values.Contains(Ber.Text(pair[1].Value), StringComparer.OrdinalIgnoreCase);
-            case 0xa4:
-                var sub = Ber.Children(filter.Value);
-                if (!attributes.TryGetValue(Ber.Text(sub[0].Value), out var candidates)) return false;
-                return candidates.Any(v =>
-                {
-                    int at = 0;
-                    foreach (var piece in Ber.Children(sub[1].Value))
-                    {
-                        string text = Ber.Text(piece.Value);
-                        if (piece.Tag == 0x80) { if (!v.StartsWith(text, StringComparison.OrdinalIgnoreCase)) return false; at = text.Length; }
-                        else if (piece.Tag == 0x81) { int i = v.IndexOf(text, at, StringComparison.OrdinalIgnoreCase); if (i < 0) return false; at = i + text.Length; }
-                        else if (!v.Substring(at).EndsWith(text, StringComparison.OrdinalIgnoreCase)) return false;
-                    }
-                    return true;
-                });
-            default: return false;
-        }
-    }
+        => filter.Tag == 0x87 && attributes.ContainsKey(Ber.Text(filter.Value));
 
     static byte[] Result(int tag, int code, string message) => Ber.Make(tag, Ber.Make(0x0a, (byte)code), Ber.String(""), Ber.String(message));
 

@@ -1,5 +1,4 @@
-// Replaces the maker's number/unit helpers (Fluke.Calibration.MigrationFunctions.MetTeam), which callers also
-// reach under the older name Selmetra.Calibration.MigrationFunctions.
+// Replaces the maker's number/unit helpers (Fluke.Calibration.MigrationFunctions.MetTeam).
 using System;
 using System.Globalization;
 

@@ -21,8 +21,6 @@ namespace Microsoft.Data.SqlClient
         SqlTransaction transaction;
         List<KeyValuePair<MySqlParameter, SqlParameter>> outputs;
 
-        public SqlCommand() { }
-        public SqlCommand(string cmdText) { CommandText = cmdText; }
         public SqlCommand(string cmdText, SqlConnection connection) { CommandText = cmdText; this.connection = connection; }
 
         public override string CommandText { get; set; }

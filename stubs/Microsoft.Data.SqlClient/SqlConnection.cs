@@ -14,7 +14,6 @@ namespace Microsoft.Data.SqlClient
         internal readonly MySqlConnection Inner;
         string connectionString;
 
-        public SqlConnection() : this(null) { }
         public SqlConnection(string connectionString)
         {
             Inner = new MySqlConnection();

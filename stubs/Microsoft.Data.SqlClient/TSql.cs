@@ -242,7 +242,7 @@ namespace Microsoft.Data.SqlClient
             return false;
         }
 
-        static readonly Regex topRe = new Regex(@"\b(SELECT(?:\s+DISTINCT)?|DELETE)\s+TOP\s*(?:\(\s*([^)]+?)\s*\)|(\d+))(\s+PERCENT)?", I);
+        static readonly Regex topRe = new Regex(@"\b(SELECT(?:\s+DISTINCT)?|DELETE)\s+TOP\s*(?:\(\s*([^)]+?)\s*\)|(\d+))", I);
 
         // TOP (n) becomes LIMIT n at the end of its own SELECT (or DELETE).
         static string Tops(string s)
@@ -260,8 +260,7 @@ namespace Microsoft.Data.SqlClient
                     else if (s[i] == ')' && depth-- == 0) { end = i; break; }
                     else if (s[i] == ';' && depth == 0) { end = i; break; }
                 }
-                string limit = m.Groups[4].Success ? "" : " LIMIT " + n;
-                s = s.Substring(0, m.Index) + head + s.Substring(m.Index + m.Length, end - m.Index - m.Length) + limit + s.Substring(end);
+                s = s.Substring(0, m.Index) + head + s.Substring(m.Index + m.Length, end - m.Index - m.Length) + " LIMIT " + n + s.Substring(end);
             }
             return s;
         }

@@ -66,7 +66,6 @@ namespace Sustainsys.Saml2.WebSso
 {
   public class HttpRequestData
   {
-    public Uri Url { get; set; }
     public Uri ApplicationUrl { get; set; }
     public NameValueCollection Form { get; set; }
     public NameValueCollection QueryString { get; set; }
@@ -202,7 +201,6 @@ namespace Sustainsys.Saml2.HttpModule
     public static HttpRequestData ToHttpRequestData(this HttpRequestBase request, string binPath)
       => new HttpRequestData
       {
-        Url = request.Url,
         ApplicationUrl = new Uri(request.Url, request.ApplicationPath.TrimEnd('/') + "/"),
         Form = request.Form,
         QueryString = request.QueryString
