@@ -459,3 +459,352 @@ INSERT INTO Translations (nTranslationUID, nLineNumber, cLocale, cKey, mValue, l
     SELECT 2304, 'WORK_ORDERS', 'Work orders' UNION ALL
     SELECT 2305, 'ZIP', 'ZIP code' UNION ALL
     SELECT 2306, 'CHECK_OUT', 'Check out') k;
+-- English texts of the messages, labels and choices the code looks up (L.__, also through a delete result's in-use key, a
+-- validation attribute's message and a string's __()) that had none. A few are followed by a value the code appends.
+INSERT INTO Translations (nTranslationUID, nLineNumber, cLocale, cKey, mValue, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, tAddTime, nUpdateFacilityUID, nUpdateUserUID, tUpdateTime, tMobileTime)
+  SELECT UUID(), k.n, 'EN', k.k, k.v, -1, 0, -1, 0, @f, @u, @now, @f, @u, @now, @now FROM (
+    SELECT 3001 n, 'ACCESS_DENIED_USER_DOES_NOT_HAVE_ADMINISTRATOR_PERMISSIONS_MSG' k, 'Access denied: the user does not have administrator permissions.' v UNION ALL
+    SELECT 3002, 'ACCESS_DENIED_USER_DOES_NOT_HAVE_CONFIGURATION_PERMISSION_MSG', 'Access denied: the user does not have configuration permission.' UNION ALL
+    SELECT 3003, 'Accreditation', 'Accreditation' UNION ALL
+    SELECT 3004, 'ACCREDITATION_SAVED', 'Accreditation saved.' UNION ALL
+    SELECT 3005, 'ADDRESS_FACILITY_MISSING_IN_DEFINITION_MSG', 'The import definition does not map the address''s facility (Addresses.nFacilityUID).' UNION ALL
+    SELECT 3006, 'ADDRESS_MISSING_DEFINITION_ERROR_MSG', 'The import definition does not map the address (Addresses.cAddress1).' UNION ALL
+    SELECT 3007, 'ADDRESS_NOT_DEFINED_ERROR_MSG', 'The address could not be found or created.' UNION ALL
+    SELECT 3008, 'ADDRESS_TYPE_MISSING_DEFINITION_ERROR_MSG', 'The import definition does not map the address type (Addresses.cType).' UNION ALL
+    SELECT 3009, 'ADD_ONE_SHIPMENT_ITEM_BEFORE_MARKING_THIS_RECORD_AS_SHIPPED_MSG', 'Add at least one shipment item before marking this shipment as shipped.' UNION ALL
+    SELECT 3010, 'ADMINISTRATION_EVENT_TITLE', 'Message from the administrator' UNION ALL
+    SELECT 3011, 'ALERT_NAME_EXISTS_MSG', 'An alert with this name already exists.' UNION ALL
+    SELECT 3012, 'All My Facilities', 'All My Facilities' UNION ALL
+    SELECT 3013, 'AN_ERROR_HAS_OCCURED_MSG', 'An error has occurred: ' UNION ALL
+    SELECT 3014, 'AN_ERROR_OCCURED_MSG', 'An error occurred.' UNION ALL
+    SELECT 3015, 'AN_ERROR_SAVING_THE_DAT_MSG', 'An error occurred while saving the data.' UNION ALL
+    SELECT 3016, 'ASSET', 'Asset' UNION ALL
+    SELECT 3017, 'ASSETLOG_BARCODE_MISSING_IN_DEFINITION_MSG', 'The import definition does not map the asset log''s asset number (AssetLog.cBarcode).' UNION ALL
+    SELECT 3018, 'ASSETLOG_CHANGED_BY_MISSING_IN_DEFINITION_MSG', 'The import definition does not map who made the asset log entry (AssetLog.cChangedBy).' UNION ALL
+    SELECT 3019, 'ASSETLOG_LOG_DATE_MISSING_IN_DEFINITION_MSG', 'The import definition does not map the asset log date (AssetLog.tLogDate).' UNION ALL
+    SELECT 3020, 'ASSETSERVICE_SAVED_MSG', 'Asset service saved.' UNION ALL
+    SELECT 3021, 'ASSET_CANNOT_BE_RECEIVED_MSG', 'This asset cannot be received.' UNION ALL
+    SELECT 3022, 'ASSET_DOES_NOT_EXIST_MSG', 'The asset does not exist' UNION ALL
+    SELECT 3023, 'ASSET_EX_NOT_DEFINED_ERROR_MSG', 'The asset''s extended data could not be found or created.' UNION ALL
+    SELECT 3024, 'ASSET_NOT_DEFINED_ERROR_MSG', 'The asset could not be determined from the imported data.' UNION ALL
+    SELECT 3025, 'ASSET_SAVED_MSG', 'Asset saved.' UNION ALL
+    SELECT 3026, 'ASSET_SERVICE_MAINTENANCE_DATE_MISSING_DEFINITION_MSG', 'The import definition does not map the asset service''s service date (AssetServices.tMaintDate).' UNION ALL
+    SELECT 3027, 'ASSET_SERVICE_NOT_DEFINED_ERROR_MSG', 'The asset service could not be found or created.' UNION ALL
+    SELECT 3028, 'ASSET_SERVICE_SERVICE_TYPE_MISSING_DEFINITION_MSG', 'The import definition does not map the asset service''s service type (AssetServices.nServiceTypeUID).' UNION ALL
+    SELECT 3029, 'ASSOCIATED_WORK_ORDER_CLOSED_MSG', 'The work order this record belongs to is closed.' UNION ALL
+    SELECT 3030, 'AUTOMATED_ORDER_DUP', 'Another automated import setup already has this order.' UNION ALL
+    SELECT 3031, 'AUTOMATED_ORDER_GT_ZERO', 'The automated order must be greater than zero.' UNION ALL
+    SELECT 3032, 'AVAILABLECOMBODATA_SAVED_MSG', 'Drop down list item saved.' UNION ALL
+    SELECT 3033, 'BARCODE', 'Barcode' UNION ALL
+    SELECT 3034, 'BATCH_WORK_ORDERS_VALIDATION_ERROR', 'These work orders did not pass validation:' UNION ALL
+    SELECT 3035, 'BEGINNING_OF_MONTH', 'Beginning of Month' UNION ALL
+    SELECT 3036, 'CALENDAR_SAVED_MSG', 'Calendar entry saved.' UNION ALL
+    SELECT 3037, 'CALLSHEETLOG_SAVED_MSG', 'Work order log saved.' UNION ALL
+    SELECT 3038, 'CALLSHEETPARTSLINK_SAVED_MSG', 'Work order part saved.' UNION ALL
+    SELECT 3039, 'CALLSHEET_SAVED_MSG', 'Work order saved.' UNION ALL
+    SELECT 3040, 'CALL_SHEET_EX_NOT_DEFINED_ERROR_MSG', 'The work order''s extended data could not be found or created.' UNION ALL
+    SELECT 3041, 'CALL_SHEET_RESULT_STANDARD_LINK_NOT_DEFINED_ERROR_MSG', 'The link between the work order result and its standard could not be found or created.' UNION ALL
+    SELECT 3042, 'CANNOT_ALTER_THE_RELATIONSHIP_ITEM_MSG', 'This item is part of a relationship and cannot be changed.' UNION ALL
+    SELECT 3043, 'CANNOT_BE_EMPTY_MSG', 'This value cannot be empty.' UNION ALL
+    SELECT 3044, 'CANNOT_BE_IN_THE_FUTURE_MSG', 'This cannot be in the future.' UNION ALL
+    SELECT 3045, 'CANNOT_BE_MORE_THAN_24_HOURS_MSG', 'The duration cannot be more than 24 hours.' UNION ALL
+    SELECT 3046, 'CANNOT_LINK_THAT_ITEM_MSG', 'That item cannot be linked.' UNION ALL
+    SELECT 3047, 'CANNOT_SET_ACTIVE_FACILITY_TO_FACILITY_THAT_HAS_NOT_BEEN_ASSIGNED_USER_MSG', 'The active facility cannot be set to a facility the user is not assigned to.' UNION ALL
+    SELECT 3048, 'CATEGORYNAME_ALREADY_USED_MSG', 'This category name is already used.' UNION ALL
+    SELECT 3049, 'CATEGORY_SAVED_MSG', 'Category saved.' UNION ALL
+    SELECT 3050, 'Checklist', 'Checklist' UNION ALL
+    SELECT 3051, 'CLOSE_THE_CALLSHEET_AND_TRY_AGAIN_MSG', 'Close the work order and try again.' UNION ALL
+    SELECT 3052, 'COLUMN_TO_USE_NOT_FOUND_MSG', 'The column to use was not found in the file.' UNION ALL
+    SELECT 3053, 'COMBINED_WORK_ORDER_COMPRISING_TEXT', 'This combined work order comprises the following work orders:' UNION ALL
+    SELECT 3054, 'COMPASS_DATA_FILE_DISCREPANCY_CONFIRMATION', 'The instrument in the data file does not match the asset. Compare them below before you continue.' UNION ALL
+    SELECT 3055, 'CONTACT_MISSING_DEFINITION_ERROR_MSG', 'The import definition does not map the contact (Contacts.cEmail2).' UNION ALL
+    SELECT 3056, 'CONTACT_NOT_DEFINED_ERROR_MSG', 'The contact could not be found or created.' UNION ALL
+    SELECT 3057, 'CONTACT_SAVED_MSG', 'Contact saved.' UNION ALL
+    SELECT 3058, 'CONTENT_UNAVAILABLE_MSG', 'This content is not available.' UNION ALL
+    SELECT 3059, 'COPY', 'Copy' UNION ALL
+    SELECT 3060, 'COULD_NOT_FIND_INVOICE_PLEASE_TRY_AGAIN', 'The invoice could not be found. Please try again.' UNION ALL
+    SELECT 3061, 'COULD_NOT_FIND_RETRIEVE_METHOD_FOR_TABLE_MSG', 'No Retrieve method was found for the table: ' UNION ALL
+    SELECT 3062, 'COULD_NOT_FIND_TABLE_MSG', 'The table could not be found: ' UNION ALL
+    SELECT 3063, 'COULD_NOT_LOAD_GRID_DATA_ERRORMSG', 'The grid data could not be loaded.' UNION ALL
+    SELECT 3064, 'COULD_NOT_LOCATED_SHIPMENT_RECORD_MSG', 'The shipment record could not be located.' UNION ALL
+    SELECT 3065, 'COULD_NOT_LOCATE_ADDRESS_MSG', 'Could not locate the address.' UNION ALL
+    SELECT 3066, 'COULD_NOT_LOCATE_RECORD_TO_DELETE_PLEASE_TRY_AGAIN', 'Could not locate the record to delete. Please try again.' UNION ALL
+    SELECT 3067, 'CRYSTAL_NOT_RENDER_FILENAME_NOT_SUPPLIED_MSG', 'The report cannot be rendered: no file name was supplied.' UNION ALL
+    SELECT 3068, 'CRYSTAL_REPORT_DIDNOT_RETURN_EXPECTED_VALUE_MSG', 'The report did not return the expected value.' UNION ALL
+    SELECT 3069, 'CSSL_REPLACED_MSG', 'Standard replaced. Results that use it:' UNION ALL
+    SELECT 3070, 'CURRENT_EXPORT_CERT_NOT_ACTIVE', 'The current export certificate is not active.' UNION ALL
+    SELECT 3071, 'CURRENT_PRINT_CERT_NOT_ACTIVE', 'The current print certificate is not active.' UNION ALL
+    SELECT 3072, 'CUSTOM REPORTS', 'Custom reports' UNION ALL
+    SELECT 3073, 'Customer', 'Customer' UNION ALL
+    SELECT 3074, 'DATA_FILE_IS_EMPTY', 'The data file is empty.' UNION ALL
+    SELECT 3075, 'DATA_NOT_FOUND_MSG', 'The data was not found.' UNION ALL
+    SELECT 3076, 'DATA_TEXT', 'Data' UNION ALL
+    SELECT 3077, 'DATE_CANNOT_BE_IN_THE_FUTURE_ERROR_MESSAGE', 'The date cannot be in the future.' UNION ALL
+    SELECT 3078, 'DEFAULT_REPORTS_DIRECTORY_MSG', 'Default reports directory' UNION ALL
+    SELECT 3079, 'DEFAULT_SYSTEM_DIRECTORY_MSG', 'Default system directory' UNION ALL
+    SELECT 3080, 'DELETE_RECORD_SUPPORTING_OTHER_RECORDS_SAVED_MSG', 'This record cannot be deleted: other records depend on it.' UNION ALL
+    SELECT 3081, 'DEMO_LICENSE_OK_BUTTON_MSG', 'Click OK to continue with the trial.' UNION ALL
+    SELECT 3082, 'Due Date', 'Due Date' UNION ALL
+    SELECT 3083, 'EDIT', 'Edit' UNION ALL
+    SELECT 3084, 'END_OF_MONTH', 'End of Month' UNION ALL
+    SELECT 3085, 'ENTER_VALID_UNIT', 'Enter a valid unit.' UNION ALL
+    SELECT 3086, 'ERROR', 'Error' UNION ALL
+    SELECT 3087, 'ERROR_ATTEMPTING_GENERATE_REPORT_MSG', 'An error occurred while generating the report.' UNION ALL
+    SELECT 3088, 'ERROR_INVALID_NTYPEPROCEDUREDEFAULTUID_IN_THE_RETRIEVE_METHOD', 'No type procedure default has the key given to' UNION ALL
+    SELECT 3089, 'ERROR_READING_SETTING_FROM_APPLICATION_SETTINGS', 'could not be read from the application settings.' UNION ALL
+    SELECT 3090, 'ERROR_RECORD_NOT_FOUND_PLEASE_TRY_AGAIN_MSG', 'Error: the record was not found. Please try again.' UNION ALL
+    SELECT 3091, 'ERROR_THE_FILES_GRID_CANNOT_BE_LOADED', 'Error: the files grid cannot be loaded.' UNION ALL
+    SELECT 3092, 'ERROR_THE_TYPEPROCEDUREDEFAULT_GRID_IN_THE_TYPE_SCREEN_CANNOT_BE_LOADED', 'Error: the grid of default procedures on the type screen cannot be loaded.' UNION ALL
+    SELECT 3093, 'ERROR_TITLE', 'Error' UNION ALL
+    SELECT 3094, 'ERROR_WHILE_UPDATING_QUANTITY_MSG', 'An error occurred while updating the quantity.' UNION ALL
+    SELECT 3095, 'ESTIMATEITEM_SAVED_MSG', 'Quote item saved.' UNION ALL
+    SELECT 3096, 'EXCLUDING_TXT', 'excluding' UNION ALL
+    SELECT 3097, 'EXPECTED_DATA_TYPE', 'Expected data type' UNION ALL
+    SELECT 3098, 'EX_DEF_INVALID_DATA_TYPE', 'This data type is not valid for the extended field.' UNION ALL
+    SELECT 3099, 'FACILITYJOBLINK_SAVED_MSG', 'Facility job number saved.' UNION ALL
+    SELECT 3100, 'FACILITYUSERLINK_SAVED_MSG', 'Facility user saved.' UNION ALL
+    SELECT 3101, 'FACILITY_CONTACT_LINK_NOT_DEFINED_ERROR_MSG', 'The link between the facility and the contact could not be found or created.' UNION ALL
+    SELECT 3102, 'FACILITY_EX_NOT_DEFINED_ERROR_MSG', 'The facility''s extended data could not be found or created.' UNION ALL
+    SELECT 3103, 'FACILITY_JOB_LINK_ALREADY_EXISTS', 'This job number is already linked to the facility.' UNION ALL
+    SELECT 3104, 'FACILITY_NAME_MISSING_DEFINITION_MSG', 'The import definition does not map the facility name (Facilities.cFacilityName).' UNION ALL
+    SELECT 3105, 'FACILITY_NOT_DEFINED_ERROR_MSG', 'The facility could not be found or created.' UNION ALL
+    SELECT 3106, 'FACILITY_SAVED_MSG', 'Facility saved.' UNION ALL
+    SELECT 3107, 'FACILITY_USER_LINK_NOT_DEFINED_ERROR_MSG', 'The link between the facility and the user could not be found or created.' UNION ALL
+    SELECT 3108, 'FAILED_CREATE_SHIPMENT_MSG', 'The shipment could not be created.' UNION ALL
+    SELECT 3109, 'FAILED_GENERATE_SCHEMA_MSG', 'The schema could not be generated.' UNION ALL
+    SELECT 3110, 'FAILED_LOCATE_RECORD_TO_DELETE_MSG', 'Failed to locate the record to delete.' UNION ALL
+    SELECT 3111, 'FAILED_TO_CREATE_NEW_RECORD_PLEASE_TRY_AGAIN', 'Failed to create the new record. Please try again.' UNION ALL
+    SELECT 3112, 'FAILED_TO_DELETE_RECORD_ARE_YOU_SURE_THIS_RECORD_EXISTS', 'Failed to delete the record. Are you sure it exists?' UNION ALL
+    SELECT 3113, 'FAILED_TO_PROCESS_RECORD', 'Failed to process the record.' UNION ALL
+    SELECT 3114, 'FAILED_TO_PROCESS_RECORDS_MSG', 'Failed to process the records.' UNION ALL
+    SELECT 3115, 'FAIL_PROMPT', 'Fail prompt' UNION ALL
+    SELECT 3116, 'Field', 'Field' UNION ALL
+    SELECT 3117, 'FILE_DOES_NOT_EXIST_MSG', 'The file does not exist.' UNION ALL
+    SELECT 3118, 'FILE_EXTENSION', 'File extension' UNION ALL
+    SELECT 3119, 'FILE_EXTENSION_DUP', 'Another automated import setup already uses this file extension.' UNION ALL
+    SELECT 3120, 'FILE_MISSING_IN_DEFINITION_ERROR_MSG', 'The import definition does not map the file name.' UNION ALL
+    SELECT 3121, 'FILE_NOT_DEFINED_ERROR_MSG', 'The file could not be found or created.' UNION ALL
+    SELECT 3122, 'FILE_REMOVED_AND_DELETED', 'The file was removed and deleted.' UNION ALL
+    SELECT 3123, 'FILE_SAVED', 'File saved.' UNION ALL
+    SELECT 3124, 'FILE_TYPE_MISSING_IN_DEFINITION_ERROR_MSG', 'The import definition maps files but not their file type (Files.cFileType).' UNION ALL
+    SELECT 3125, 'FILE_UPLOAD_ERROR_TOO_BIG', 'The file could not be uploaded: it is too big.' UNION ALL
+    SELECT 3126, 'FROM', 'From' UNION ALL
+    SELECT 3127, 'Image', 'Image' UNION ALL
+    SELECT 3128, 'IMPORT_CANCELED_MSG', 'Import canceled.' UNION ALL
+    SELECT 3129, 'IMPORT_CANCELED_USER_MSG', 'The import was canceled by the user.' UNION ALL
+    SELECT 3130, 'INDICATED_ATTRIBUTE_DOES_NOT_EXIST_MSG', 'The indicated attribute does not exist.' UNION ALL
+    SELECT 3131, 'INDICATED_FILE_DOES_NOT_EXIST_MSG', 'The indicated file does not exist.' UNION ALL
+    SELECT 3132, 'INVALID_DATE_FORMAT_MSG', 'The date format is not valid' UNION ALL
+    SELECT 3133, 'INVALID_FILE_NAME_DETECTED', 'An invalid file name was detected.' UNION ALL
+    SELECT 3134, 'INVALID_ID', 'The key is not valid.' UNION ALL
+    SELECT 3135, 'INVALID_IDENTIFIER', 'The identifier is not valid.' UNION ALL
+    SELECT 3136, 'INVALID_LICENSE_DATA', 'The licence data is not valid.' UNION ALL
+    SELECT 3137, 'INVALID_LICENSE_DATA_VERSION', 'The licence data is for another version of the application.' UNION ALL
+    SELECT 3138, 'INVALID_LIST_ERROR_MSG', 'The list is not valid.' UNION ALL
+    SELECT 3139, 'INVALID_ORDER_VALUE_MSG', 'The order value is not valid.' UNION ALL
+    SELECT 3140, 'INVALID_RECORD_MSG', 'Invalid record.' UNION ALL
+    SELECT 3141, 'INVALID_URL_FILE', 'The file path does not agree with the URL setting.' UNION ALL
+    SELECT 3142, 'INVALID_VALUE', 'The value is not valid.' UNION ALL
+    SELECT 3143, 'Job Number', 'Job Number' UNION ALL
+    SELECT 3144, 'JOB_NUMBER_MISSING_DEFINITION_MSG', 'The import definition does not map the job number (JobNumbers.cJobOrderNumber).' UNION ALL
+    SELECT 3145, 'JOB_NUMBER_NOT_DEFINED_ERROR_MSG', 'The job number could not be found or created.' UNION ALL
+    SELECT 3146, 'JOB_NUMBER_REQUIRED_TEXT', 'A job number is required.' UNION ALL
+    SELECT 3147, 'KEY', 'Key' UNION ALL
+    SELECT 3148, 'LABOR_MISSING_IN_DEFINITION_MSG', 'The import definition does not map the labor account (Labor.cLaborAccount).' UNION ALL
+    SELECT 3149, 'LABOR_NOT_DEFINED_ERROR_MSG', 'The labor record could not be found or created.' UNION ALL
+    SELECT 3150, 'LABOR_SAVED', 'Labor saved.' UNION ALL
+    SELECT 3151, 'LICENSE_REGISTER_BUTTON_MSG', 'Click Register to register a licence.' UNION ALL
+    SELECT 3152, 'LICENSE_RESET_MESSAGE', 'This release needs a new licence: the existing licences have been reset.' UNION ALL
+    SELECT 3153, 'LOG_SESSION_EXPIRED_MESSAGE', 'Your session has expired. Please log on again.' UNION ALL
+    SELECT 3154, 'Manual Template', 'Manual Template' UNION ALL
+    SELECT 3155, 'MANUAL_TEMPLATE_NAME_MISSING_IN_DEFINITION_ERROR_MSG', 'The import definition does not map the manual template name.' UNION ALL
+    SELECT 3156, 'MANUAL_TEMPLATE_NOT_DEFINED_ERROR_MSG', 'The manual template could not be found or created.' UNION ALL
+    SELECT 3157, 'MANUAL_TEMPLATE_ROW_NOT_DEFINED_ERROR_MSG', 'The manual template row could not be found or created.' UNION ALL
+    SELECT 3158, 'MANUAL_TEMPLATE_ROW_NOT_FOUND', 'The manual template row was not found.' UNION ALL
+    SELECT 3159, 'MANUAL_TEMPLATE_ROW_ORDINAL_MISSING_IN_DEFINITION_ERROR_MSG', 'The import definition does not map the manual template row''s ordinal.' UNION ALL
+    SELECT 3160, 'MANUAL_TEMPLATE_UNSUPPORTED_ROW_TYPE', 'This manual template row type is not supported.' UNION ALL
+    SELECT 3161, 'MANUFACTURER', 'Manufacturer' UNION ALL
+    SELECT 3162, 'MARK_PRIVATE', 'Mark private' UNION ALL
+    SELECT 3163, 'MARK_PUBLIC', 'Mark public' UNION ALL
+    SELECT 3164, 'MEASUREMENT_NAN', 'The measurement is not a number.' UNION ALL
+    SELECT 3165, 'MERGE_PDF_FILE_EMPTY_MSG', 'The PDF file to merge is empty.' UNION ALL
+    SELECT 3166, 'MET_TEAM_APPLICATION_LICENSE_APPLIED_DATE_MSG', 'The application licence is not valid yet: its start date is in the future.' UNION ALL
+    SELECT 3167, 'MET_TEAM_APPLICATION_LICENSE_EXPIRED_MSG', 'The application licence has expired.' UNION ALL
+    SELECT 3168, 'MISSING_VALUE_ON_LINE_MSG', 'Missing value on line' UNION ALL
+    SELECT 3169, 'Model Number', 'Model Number' UNION ALL
+    SELECT 3170, 'MULTIPLE_MATCHING_ASSETS_FOUND_MSG', 'More than one matching asset was found.' UNION ALL
+    SELECT 3171, 'MUST_BE_GREATER_THAN_0_MSG', 'This must be greater than 0.' UNION ALL
+    SELECT 3172, 'MUST_SPECIFY_A_COUNTER_NAME', 'A counter name must be specified.' UNION ALL
+    SELECT 3173, 'No', 'No' UNION ALL
+    SELECT 3174, 'None', 'None' UNION ALL
+    SELECT 3175, 'NOT_AUTHORIZED_TO_USE_METCAL_MSG', 'You are not authorized to use MetCal.' UNION ALL
+    SELECT 3176, 'NOT_CURRENT_CERT', 'Not current certificate' UNION ALL
+    SELECT 3177, 'NOT_RECALL_SERVICE_MSG', 'This service type is not a recall service.' UNION ALL
+    SELECT 3178, 'NOT_VALID_NUMBER_MSG', 'This is not a valid number.' UNION ALL
+    SELECT 3179, 'NO_ASSET_FIELDS_SELECTED_MSG', 'No asset fields are selected.' UNION ALL
+    SELECT 3180, 'NO_CALLSHEETS_FIELDS_SELECTED_MSG', 'No work order fields are selected.' UNION ALL
+    SELECT 3181, 'NO_CALLSHEETS_WERE_SPECIFIED_MSG', 'No work orders were specified.' UNION ALL
+    SELECT 3182, 'NO_FILE_ATTACHED_MSG', 'No file is attached.' UNION ALL
+    SELECT 3183, 'NO_FILE_TYPE_WHEN_MT', 'Do not map a file type (Files.cFileType) when the definition imports manual templates.' UNION ALL
+    SELECT 3184, 'NO_LOG_FILES_TO_ARCHIVE_MSG', 'There are no log files to archive.' UNION ALL
+    SELECT 3185, 'NO_MATCHING_ASSET_FOUND_MSG', 'No matching asset was found.' UNION ALL
+    SELECT 3186, 'NO_MATCHING_LOOKUP_VALUE_ERROR_MSG', 'No matching lookup value was found.' UNION ALL
+    SELECT 3187, 'NO_RECORDS_SELECTED', 'No records selected' UNION ALL
+    SELECT 3188, 'NO_RECORDS_TO_DISPLAY', 'No records to display' UNION ALL
+    SELECT 3189, 'NO_WORK_ORDERS_HAVE_BEEN_SELECTED_MSG', 'No work orders have been selected.' UNION ALL
+    SELECT 3190, 'ONE_SIGNATURE_IS_REQUIRED_MSG', 'At least one signature is required.' UNION ALL
+    SELECT 3191, 'ONLY_ADMIN_FACILITY_CANT_BE_INACTIVE_MSG', 'This facility is an administrator''s only facility and cannot be made inactive.' UNION ALL
+    SELECT 3192, 'OOT', 'Out of tolerance' UNION ALL
+    SELECT 3193, 'Part', 'Part' UNION ALL
+    SELECT 3194, 'PART_MISSING_IN_DEFINITION_MSG', 'The import definition does not map the part number (Parts.cPartNumber).' UNION ALL
+    SELECT 3195, 'PART_NOT_DEFINED_ERROR_MSG', 'The part could not be found or created.' UNION ALL
+    SELECT 3196, 'PART_SAVED_MSG', 'Part saved.' UNION ALL
+    SELECT 3197, 'PASSWORD_SAVED', 'Password saved.' UNION ALL
+    SELECT 3198, 'PASS_PROMPT', 'Pass prompt' UNION ALL
+    SELECT 3199, 'PDF_MERGE_FAILED_MSG', 'The PDF files could not be merged.' UNION ALL
+    SELECT 3200, 'PLEASE_CONFIGURE_FOLLOWING_SYSTEM_DEFAULTS_MSG', 'Please configure the following system defaults before configuring alerts:' UNION ALL
+    SELECT 3201, 'PLEASE_ENSURE_MASTER_RECORD_IS_SELECTED_MSG', 'Please make sure a master work order is selected.' UNION ALL
+    SELECT 3202, 'POINT_AMBIENT_NOT_DEFINED_ERROR_MSG', 'The point''s ambient conditions could not be found or created.' UNION ALL
+    SELECT 3203, 'POINT_DESCRIPTION_MISSING_IN_DEFINITION_MSG', 'The import definition does not map the point description (Points.cPointDescription).' UNION ALL
+    SELECT 3204, 'POINT_EX_LOGICAL_NOT_DEFINED_ERROR_MSG', 'The point''s extended logical data could not be found or created.' UNION ALL
+    SELECT 3205, 'POINT_EX_NUMERIC_NOT_DEFINED_ERROR_MSG', 'The point''s extended numeric data could not be found or created.' UNION ALL
+    SELECT 3206, 'POINT_EX_STRING_NOT_DEFINED_ERROR_MSG', 'The point''s extended text data could not be found or created.' UNION ALL
+    SELECT 3207, 'POINT_NOT_DEFINED_ERROR_MSG', 'The point could not be found or created.' UNION ALL
+    SELECT 3208, 'POINT_ORDINAL_MISSING_IN_DEFINITION_MSG', 'The import definition does not map the point ordinal (Points.nPointOrdinal).' UNION ALL
+    SELECT 3209, 'POINT_READING_NOT_DEFINED_ERROR_MSG', 'The point reading could not be found or created.' UNION ALL
+    SELECT 3210, 'POINT_READING_ORDINAL_MISSING_IN_DEFINITION_MSG', 'The import definition does not map the reading ordinal (PointReadings.nReadingOrdinal).' UNION ALL
+    SELECT 3211, 'POINT_STATISTIC_NOT_DEFINED_ERROR_MSG', 'The point statistics could not be found or created.' UNION ALL
+    SELECT 3212, 'POINT_TOLERANCE_NOT_DEFINED_ERROR_MSG', 'The point tolerance could not be found or created.' UNION ALL
+    SELECT 3213, 'POINT_UNCERTAINTY_NOT_DEFINED_ERROR_MSG', 'The point uncertainty could not be found or created.' UNION ALL
+    SELECT 3214, 'PREVIOUS_SUNDAY', 'Previous Sunday' UNION ALL
+    SELECT 3215, 'PRE_PROMPT', 'Pre-prompt' UNION ALL
+    SELECT 3216, 'PRICING_SAVED_MSG', 'Pricing saved.' UNION ALL
+    SELECT 3217, 'Problem Report', 'Problem Report' UNION ALL
+    SELECT 3218, 'PROBLEMREPORTFILE_SAVED_MSG', 'Problem report file saved.' UNION ALL
+    SELECT 3219, 'PROBLEMREPORT_SAVED_MSG', 'Problem report saved.' UNION ALL
+    SELECT 3220, 'PROBLEM_REPORT_DOES_NOT_EXIST_MSG', 'The problem report does not exist.' UNION ALL
+    SELECT 3221, 'Procedure', 'Procedure' UNION ALL
+    SELECT 3222, 'PROCEDURE_MISSING_IN_DEFINITION_MSG', 'The import definition does not map the procedure name (Procedures.cProcedureName).' UNION ALL
+    SELECT 3223, 'PROCEDURE_NOT_DEFINED_ERROR_MSG', 'The procedure could not be found or created.' UNION ALL
+    SELECT 3224, 'PROCEDURE_SAVED_MSG', 'Procedure saved.' UNION ALL
+    SELECT 3225, 'PROCESS_FAILED_FOR_FOLLOWING_REASON_MSG', 'The process failed for the following reason:' UNION ALL
+    SELECT 3226, 'PROCESS_TEXT', 'Process' UNION ALL
+    SELECT 3227, 'Project', 'Project' UNION ALL
+    SELECT 3228, 'PUBLIC', 'Public' UNION ALL
+    SELECT 3229, 'QC_SIGNATURE_NOT_APPLIED_MSG', 'QC signature not applied: the work order has no technician signature.' UNION ALL
+    SELECT 3230, 'QC_SIGNATURE_REMOVED_MSG', 'QC signature removed.' UNION ALL
+    SELECT 3231, 'QC_SIGNATURE_REPLACED_MSG', 'QC signature replaced.' UNION ALL
+    SELECT 3232, 'QC_SIGNATURE_TEXT', 'QC signature' UNION ALL
+    SELECT 3233, 'QUICKNOTE_SAVED_MSG', 'Quick note saved.' UNION ALL
+    SELECT 3234, 'QUOTE_SAVED_MSG', 'Quote saved.' UNION ALL
+    SELECT 3235, 'READING_COMPASS_DATA_FILE', 'Reading the data file...' UNION ALL
+    SELECT 3236, 'RECORD_CANNOT_BE_DELETED_CHECK_FOR_PROBLEM_REPORTS_MSG', 'The record cannot be deleted. Check for problem reports that refer to it.' UNION ALL
+    SELECT 3237, 'RECORD_CANNOT_BE_DELETED_REFERENCING_DATA_MSG', 'The record cannot be deleted: other data refers to it.' UNION ALL
+    SELECT 3238, 'RECORD_CANNOT_BE_DELETED_USE_BY_OTHER_RECORDS_MSG', 'The record cannot be deleted: other records in the system use it.' UNION ALL
+    SELECT 3239, 'RECORD_COULD_NOT_BE_FOUND_MSG', 'The record could not be found.' UNION ALL
+    SELECT 3240, 'RECORD_DOES_NOT_EXIST_MSG', 'The record does not exist.' UNION ALL
+    SELECT 3241, 'RECORD_NOT_LOCATED_MSG', 'The record could not be located.' UNION ALL
+    SELECT 3242, 'RECORD_SUCCESSFULLY_DELETED_MSG', 'The record was deleted.' UNION ALL
+    SELECT 3243, 'REPRINT_THE_REPORT_IS_NOT_AVAILABLE_MSG', 'A reprint of the report is not available.' UNION ALL
+    SELECT 3244, 'REVIEW_NOTES_BEFORE_CONTINUING', 'Review these receiving notes before continuing:' UNION ALL
+    SELECT 3245, 'RHT_INI_FILE_ACCESS_DENIED_MSG', 'Access to the temperature and humidity file was denied.' UNION ALL
+    SELECT 3246, 'RHT_INI_FILE_ERROR', 'The temperature and humidity file could not be opened:' UNION ALL
+    SELECT 3247, 'RHT_INI_FILE_EXCEPTION', 'The temperature and humidity file could not be read:' UNION ALL
+    SELECT 3248, 'RHT_INI_FILE_INVALID_FORMAT_OR_NO_DATA', 'The temperature and humidity file has an invalid format or holds no data.' UNION ALL
+    SELECT 3249, 'RHT_INI_FILE_NO DATA', 'The temperature and humidity file holds no readings.' UNION ALL
+    SELECT 3250, 'RHT_INI_FILE_NOT_FOUND_MSG', 'The temperature and humidity file was not found.' UNION ALL
+    SELECT 3251, 'SAVED_RECORD', 'Record saved.' UNION ALL
+    SELECT 3252, 'SECURITYGROUP_SAVED_MSG', 'Security group saved.' UNION ALL
+    SELECT 3253, 'SECURITY_GROUP_NO_CHANGE_DEFAULTS', 'The system security groups cannot be changed.' UNION ALL
+    SELECT 3254, 'SEPARATOR', 'Separator' UNION ALL
+    SELECT 3255, 'SEPARATOR_MAY_BE_INCORRECT_SELECTED_MSG', 'The separator selected may be incorrect' UNION ALL
+    SELECT 3256, 'Serial Number', 'Serial Number' UNION ALL
+    SELECT 3257, 'Service Date', 'Service Date' UNION ALL
+    SELECT 3258, 'SERVICE_TYPE_NOT_DEFINED_ERROR_MSG', 'The service type could not be found or created.' UNION ALL
+    SELECT 3259, 'SERVICE_TYPE_SERVICE_NAME_MISSING_IN_DEFINITION_MSG', 'The import definition does not map the service name (ServiceTypes.cServiceName).' UNION ALL
+    SELECT 3260, 'SERVICE_TYPE_SERVICE_TYPE_MISSING_IN_DEFINITION_MSG', 'The import definition does not map the service type (ServiceTypes.cServiceType).' UNION ALL
+    SELECT 3261, 'Session object destroyed', 'The unlock session has ended.' UNION ALL
+    SELECT 3262, 'SHIPMENTITEM_SAVED_MSG', 'Shipment item saved.' UNION ALL
+    SELECT 3263, 'SHIPMENT_SAVED_MSG', 'Shipment saved.' UNION ALL
+    SELECT 3264, 'SHOWING_OF', 'Showing {0} - {1} of {2}' UNION ALL
+    SELECT 3265, 'SPECIFY_SHIP_DATE_IF_YOU_WANT_TO_MARK_RECORD_SHIPPED_MSG', 'Specify a ship date to mark this shipment as shipped.' UNION ALL
+    SELECT 3266, 'STANDARD', 'Standard' UNION ALL
+    SELECT 3267, 'STANDARD_NO_PRINT', 'Standard/No Print' UNION ALL
+    SELECT 3268, 'STARTING_DELETED_CLEANUP', 'Starting the cleanup of deleted records' UNION ALL
+    SELECT 3269, 'STARTING_DUPLICATE_CLEANUP', 'Starting the cleanup of duplicate records' UNION ALL
+    SELECT 3270, 'STARTING_IMPORT_MSG', 'Starting import' UNION ALL
+    SELECT 3271, 'STATUS_IN_ORDER_TO_CHANGE_LOCATION_MSG', 'A status is required in order to change the location.' UNION ALL
+    SELECT 3272, 'SUB_CATEGORY_NAME_HAS_ALREADY_BEEN_USED_MSG', 'This subcategory name has already been used.' UNION ALL
+    SELECT 3273, 'SUB_CATEGORY_SAVED_MSG', 'Subcategory saved.' UNION ALL
+    SELECT 3274, 'SUCCESS', 'Success' UNION ALL
+    SELECT 3275, 'SUCCESSFULLY_ASSIGNED_CALLSHEET_RECORDS', 'The work orders were assigned.' UNION ALL
+    SELECT 3276, 'SUCCESSFULLY_UPDATED_ALL_ASSETS_MSG', 'All assets were updated.' UNION ALL
+    SELECT 3277, 'SUGGESTED_MSG', 'Suggested' UNION ALL
+    SELECT 3278, 'SYSTEM_RECORD_CANNOT_BE_DELETED_MSG', 'A system record cannot be deleted.' UNION ALL
+    SELECT 3279, 'SYSTEM_REPORTS', 'System reports' UNION ALL
+    SELECT 3280, 'Task Complete', 'Task complete' UNION ALL
+    SELECT 3281, 'TECHNICIAN_SIGNATURE_REPLACED_MSG', 'Technician signature replaced.' UNION ALL
+    SELECT 3282, 'TECH_SIGNATURE_TEXT', 'Technician signature' UNION ALL
+    SELECT 3283, 'THERE_ARE_MULTIPLE_CONTRACT_PRICING_RECORDS_UNABLE_TO_DETERMINE_WHICH_APPLIES', 'There are several contract pricing records; which one applies cannot be determined.' UNION ALL
+    SELECT 3284, 'THE_END_DATE_MUST_BE_AFTER_THE_START_DATE', 'The end date must be after the start date.' UNION ALL
+    SELECT 3285, 'THE_SYSTEM_DEFAULT_TOOLROOMREPORT_WAS_NOT_SETUP_PROPERLY', 'The tool room report system default is not set up properly.' UNION ALL
+    SELECT 3286, 'THIS_DATA_CHECK_CANNOT_BE_RUN_FROM_CODE_IT_IS_NOT_SET_AS', 'This data check cannot be run from code: it is not set as runnable.' UNION ALL
+    SELECT 3287, 'THIS_RECORD_WILL_BE_SAVED_MSG', 'This record will be saved, but alerts cannot run until these settings are configured.' UNION ALL
+    SELECT 3288, 'THIS_SERVICE_NAME_ALREADY_EXISTS_MSG', 'This service name already exists.' UNION ALL
+    SELECT 3289, 'THIS_VALUE_IS_REQUIRED_MSG', 'This value is required.' UNION ALL
+    SELECT 3290, 'THIS_WORK_ORDER_IS_LOCKED_MSG', 'This work order is locked.' UNION ALL
+    SELECT 3291, 'Tool Assignment', 'Tool Assignment' UNION ALL
+    SELECT 3292, 'TOOL_ASSIGNMENT_EX_NOT_DEFINED_ERROR_MSG', 'The tool assignment''s extended data could not be found or created.' UNION ALL
+    SELECT 3293, 'TOOL_ASSIGNMENT_LOAN_DATE_MISSING_IN_DEFINITION_MSG', 'The import definition does not map the loan date (ToolAssignments.tLoanDate).' UNION ALL
+    SELECT 3294, 'TOOL_ASSIGNMENT_NOT_DEFINED_ERROR_MSG', 'The tool assignment could not be found or created.' UNION ALL
+    SELECT 3295, 'Type', 'Type' UNION ALL
+    SELECT 3296, 'TypePartsLink_SAVED_MSG', 'Type part saved.' UNION ALL
+    SELECT 3297, 'TYPES_EX_NOT_DEFINED_ERROR_MSG', 'The type''s extended data could not be found or created.' UNION ALL
+    SELECT 3298, 'TYPE_DESC_MISSING_IN_DEFINITION_MSG', 'The import definition does not map the type description (Types.cDescription).' UNION ALL
+    SELECT 3299, 'TYPE_MANUFACTURER_MISSING_IN_DEFINITION_MSG', 'The import definition does not map the type''s manufacturer (Types.nManufacturerUID).' UNION ALL
+    SELECT 3300, 'TYPE_MODEL_MISSING_IN_DEFINITION_MSG', 'The import definition does not map the model number (Types.cModelNumber).' UNION ALL
+    SELECT 3301, 'TYPE_NOT_DEFINED_ERROR_MSG', 'The type could not be found or created.' UNION ALL
+    SELECT 3302, 'TYPE_PROCEDURE_DEFAULT_NOT_DEFINED_ERROR_MSG', 'The type''s default procedure could not be found or created.' UNION ALL
+    SELECT 3303, 'TYPE_SAVED', 'Type saved.' UNION ALL
+    SELECT 3304, 'UNABLE_TO_READ_COMPASS_DATA_FILE', 'The data file could not be read.' UNION ALL
+    SELECT 3305, 'UNABLE_TO_UNLOCK', 'Unable to unlock the record.' UNION ALL
+    SELECT 3306, 'UNEXPECTED_ERROR', 'An unexpected error occurred.' UNION ALL
+    SELECT 3307, 'UNIT_ALREADY_EXISTS_MSG', 'This unit already exists.' UNION ALL
+    SELECT 3308, 'UNIT_MISSING_IN_DEFINITION_MSG', 'The import definition does not map the unit (Units.cBaseUnit).' UNION ALL
+    SELECT 3309, 'UNIT_NOT_DEFINED_ERROR_MSG', 'The unit could not be found or created.' UNION ALL
+    SELECT 3310, 'UNSUPPORTED_COLUMN_TYPE', 'This column type is not supported.' UNION ALL
+    SELECT 3311, 'UOM_NONE_MUST_BE_ZERO', 'When the interval unit is None, the interval must be 0.' UNION ALL
+    SELECT 3312, 'UPDATES_ARE_DISABLED_MSG', 'Updates of existing data are disabled.' UNION ALL
+    SELECT 3313, 'UPDATES_ARE_ENABLED_MSG', 'Updates of existing data are enabled.' UNION ALL
+    SELECT 3314, 'USER_ATTEMPTED_TO_USE_AN_UNLICENSED_MODULE_MSG', 'The user attempted to use a module that is not licensed.' UNION ALL
+    SELECT 3315, 'USER_DEFINED_VALUE', 'User defined value' UNION ALL
+    SELECT 3316, 'USER_ERROR_STATUS_MSG', 'The invoice amounts could not be updated.' UNION ALL
+    SELECT 3317, 'USER_EXISTS_ERROR', 'A user with this user name already exists.' UNION ALL
+    SELECT 3318, 'USER_MISSING_IN_DEFINITION_MSG', 'The import definition does not map the user name (Users.cUserName).' UNION ALL
+    SELECT 3319, 'USER_MUST_BE_ASSIGNED_TO_AT_LEAST_ONE_FACILITY_MSG', 'The user must be assigned to at least one facility.' UNION ALL
+    SELECT 3320, 'USER_NOT_DEFINED_ERROR_MSG', 'The user could not be found or created.' UNION ALL
+    SELECT 3321, 'USE_SKIP_FOR_COLUMNS_TO_IGNORE_MSG', 'Every column must be mapped: use Skip for the columns to ignore.' UNION ALL
+    SELECT 3322, 'VALIDATING_IMPORT_DEFINITIONS_MSG', 'Validating the import definitions...' UNION ALL
+    SELECT 3323, 'VALIDATING_IMPORT_SETUP_MSG', 'Validating the import setup...' UNION ALL
+    SELECT 3324, 'VALIDATIONS_FAILED_MSG', 'Validation failed.' UNION ALL
+    SELECT 3325, 'VALIDATION_CERT_ERROR', 'The certificate files could not be created.' UNION ALL
+    SELECT 3326, 'VALIDATION_ERROR_MSG_UNIQUE', 'This value must be unique.' UNION ALL
+    SELECT 3327, 'VALIDATION_FIELD_REQUIRED', 'This field is required.' UNION ALL
+    SELECT 3328, 'VALUE', 'Value' UNION ALL
+    SELECT 3329, 'Work Order', 'Work Order' UNION ALL
+    SELECT 3330, 'WORK_ORDER_CANNOT_BE_COMPLETE_MSG', 'The work order cannot be completed under this job number.' UNION ALL
+    SELECT 3331, 'WORK_ORDER_DOES_NOT_EXIST', 'The work order does not exist.' UNION ALL
+    SELECT 3332, 'WORK_ORDER_DOES_NOT_EXIST_MSG', 'The work order does not exist.' UNION ALL
+    SELECT 3333, 'WORK_ORDER_IS_CLOSED_MSG', 'The work order is closed.' UNION ALL
+    SELECT 3334, 'WORK_ORDER_MAINT_DATE_MISSING_IN_DEFINITION_MSG', 'The import definition does not map the work order''s service date (CallSheets.tMaintDate).' UNION ALL
+    SELECT 3335, 'WORK_ORDER_NOT_DEFINED_ERROR_MSG', 'The work order could not be found or created.' UNION ALL
+    SELECT 3336, 'WORK_ORDER_WAS_USED_AS_MASTER_MSG', 'This work order was used as the master for these work orders:' UNION ALL
+    SELECT 3337, 'Yes', 'Yes' UNION ALL
+    SELECT 3338, 'YOU_CANNOT_ADD_AN_EXISTING_RECORD_MSG', 'You cannot add a record that already exists.' UNION ALL
+    SELECT 3339, 'YOU_CANNOT_SUPPLY_BLANK_FACILITY_NAME_MSG', 'The facility name cannot be blank.' UNION ALL
+    SELECT 3340, 'YOU_MUST_SELECT_SERVICE_TYPE_MSG', 'You must select a service type.' UNION ALL
+    SELECT 3341, 'YOU_MUST_SUPPLY_DESCRIPTION_MSG', 'You must supply a description.' UNION ALL
+    SELECT 3342, 'YOU_MUST_SUPPLY_JOB_NUMBER_MSG', 'You must supply a job number.' UNION ALL
+    SELECT 3343, 'YOU_MUST_SUPPLY_PART_NUMBER_MSG', 'You must supply a part number.' UNION ALL
+    SELECT 3344, 'YOU_MUST_SUPPLY_PROCEDURE_NAME_MSG', 'You must supply a procedure name.' UNION ALL
+    SELECT 3345, 'YOU_MUST_SUPPLY_SERVICE_NAME_MSG', 'You must supply a service name.') k;
