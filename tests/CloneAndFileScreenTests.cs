@@ -145,7 +145,7 @@ namespace Tests
             var browser = SignIn();
             var empty = browser.Post("/Api/Edit/00000000-0000-0000-0000-000000000000", Form(browser.Open("/Api/Create"), "cToken", null));
             Assert.False((bool)empty["success"]);
-            Assert.Equal("VALIDATION_FIELD_REQUIRED", (string)empty["errors"][0]["msg"]);
+            Assert.Equal("This field is required.", (string)empty["errors"][0]["msg"]);
 
             var name = "robot " + Guid.NewGuid().ToString("N").Substring(0, 8);
             var made = browser.Post("/Api/Edit/00000000-0000-0000-0000-000000000000", Form(browser.Open("/Api/Create"), "cToken", null, "cTokenName", name));

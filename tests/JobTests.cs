@@ -51,7 +51,7 @@ namespace Tests
             var file = "--- Begin License Data ---\n" + Convert.ToBase64String(new byte[48]) + "\n--- End License Data ---\n";
             var imported = browser.Post("/License/Import", "LicenseData", file);
             Assert.False((bool)imported["success"]);
-            Assert.Equal("INVALID_LICENSE_DATA", (string)imported["message"]);
+            Assert.Equal("The licence data is not valid.", (string)imported["message"]);
 
             browser.Open("/License/Register");
             var request = browser.Post("/License/GenerateRequest", "CompanyName", "Acme Calibration", "MailingAddress", "1 Main St",

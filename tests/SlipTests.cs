@@ -84,7 +84,7 @@ namespace Tests
                 var readings = browser.Post("/CallSheet/getAmbConditionsGridData");
                 Assert.True((bool)readings["success"], readings.ToString());
                 Assert.Equal("Sensor 1|23.1|45.2;Sensor 2|22.8|47.0", string.Join(";", readings["records"].Select(r => r["Sensor"] + "|" + r["Temperature"] + "|" + r["Humidity"])));
-                Assert.Equal("RHT_INI_FILE_INVALID_FORMAT_OR_NO_DATA", (string)browser.Post("/CallSheet/checkForSingleSection")["msg"]);
+                Assert.Equal("The temperature and humidity file has an invalid format or holds no data.", (string)browser.Post("/CallSheet/checkForSingleSection")["msg"]);
             }
             finally
             {
@@ -155,7 +155,7 @@ namespace Tests
 
             // Nothing left to process: the screen is told so instead of waiting.
             browser.PostText("/DataTool/ProcessDeleted");
-            Assert.Equal("NO_RECORDS_SELECTED", (string)Poll(browser, "/DataTool/GetCurrentState")["message"]);
+            Assert.Equal("No records selected", (string)Poll(browser, "/DataTool/GetCurrentState")["message"]);
 
             DatabaseTests.Open();
             Func<int> logs = () => { using (var db = new CymeToDataContext()) return db.ExecuteQuery<int>("SELECT COUNT(*) FROM DataToolLogWip").Single(); };
