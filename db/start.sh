@@ -17,6 +17,7 @@ fi
 cat > "$cnf" <<CNF
 [mariadbd]
 datadir=$dir/data
+tmpdir=$dir
 socket=$sock
 port=$port
 bind-address=127.0.0.1
