@@ -10,6 +10,6 @@
 <div id="tasks"></div>
 <p id="message"></p><script src="<%= Url.Content("~/Scripts/forms.js") %>"></script>
 <script>postForm(document.getElementById('f'), '<%= Url.Action("GetTasks") %>', [], function (res) {
-  grid(res.records || [], document.getElementById('tasks'), 'nCalendarUID', '<%= Url.Action("Edit", new { id = "" }) %>/');
+  grid(res.records || [], document.getElementById('tasks'), 'UID', '<%= Url.Action("Edit", new { id = "" }) %>/');
 });</script>
 </asp:Content>
