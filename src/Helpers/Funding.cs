@@ -676,7 +676,7 @@ namespace bravator.Helpers
             if (f == null) {
                 return (false);
             }
-            if (f.lNoTax == 0) {
+            if ((f.lNoTax ?? 0) == 0) {
                 dblTaxRate = (double)(f.nTaxRate ?? 0);
                 return (true);
             }

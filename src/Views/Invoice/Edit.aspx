@@ -12,9 +12,37 @@
 <td><input name="cDescription" /></td><td><input name="nQuantity" size="5" /></td><td><input name="nCost" size="8" /></td><td><input name="nExtendedAmount" size="8" /></td><td><input type="checkbox" name="lTaxable" /></td><td></td></tr><% } %></table>
 <script>
 var edit = document.getElementById('edit');
-postForm(edit, location.href, [], function (res) { location.href = '<%= Url.Action("Edit", new { id = "" }) %>/' + res.message; });
+function post(action, data) {
+  var body = new URLSearchParams(data); body.append('__RequestVerificationToken', document.querySelector('[name=__RequestVerificationToken]').value);
+  return fetch('<%= Url.Content("~/Invoice/") %>' + action, { method: 'POST', body: body, credentials: 'same-origin' }).then(function (r) { return r.json(); });
+}
+// the rates: the facility's tax rate (ship-to, bill-to, then the working facility) and the VAT rate, where the invoice has none
+function taxRate(always) {
+  if (always || edit.nTaxRate.value === '') post('GetFacilityTaxRate', { nServiceFacilityUID: edit.nWorkingFacilityUID.value, nBillToUID: edit.nFacilityUID.value,
+    nShipToUID: edit.nShipToUID.value }).then(function (res) { if (res.success) edit.nTaxRate.value = res.message; });
+}
+taxRate(false);
+edit.nFacilityUID.onchange = edit.nShipToUID.onchange = function () { taxRate(true); };
+if (edit.nVATRate.value === '') post('GetVATRate', {}).then(function (res) { edit.nVATRate.value = res.message; });
+// the amounts from the lines: tax on the taxable lines, VAT on all, the invoice amount and what is left to pay
+function amounts() {
+  var total = 0, taxable = 0, n = function (name) { return Number(edit[name].value) || 0; }, round = function (v) { return Math.round(v * 100) / 100; };
+  document.querySelectorAll('#lines tr[data-item]').forEach(function (tr) {
+    var amount = Number(tr.querySelector('[name=nExtendedAmount]').value) || 0;
+    total += amount; if (tr.querySelector('[name=lTaxable]').checked) taxable += amount;
+  });
+  edit.nTaxAmount.value = round(taxable * n('nTaxRate') / 100);
+  edit.nVATAmount.value = round(total * n('nVATRate') / 100);
+  edit.nInvoiceAmount.value = round(total + n('nTaxAmount') + n('nVATAmount'));
+  edit.nBalance.value = round(n('nInvoiceAmount') - n('nPaidAmount'));
+}
+postForm(edit, location.href, [], function (res) {
+  post('UpdateAmount', { nInovoiceID: res.message, nTaxAmount: edit.nTaxAmount.value, nVATAmount: edit.nVATAmount.value, nInvoiceAmount: edit.nInvoiceAmount.value,
+    nBalance: edit.nBalance.value }).then(function () { location.href = '<%= Url.Action("Edit", new { id = "" }) %>/' + res.message; });
+});
 var send = edit.onsubmit;
 edit.onsubmit = function (ev) {
+  amounts();
   edit.InvoiceItems.value = JSON.stringify(Array.from(document.querySelectorAll('#lines tr[data-item]')).map(function (tr) {
     var item = JSON.parse(tr.getAttribute('data-item'), function (k, v) { return /^\/Date\(/.test(v) ? undefined : v; }), entered = false;
     tr.querySelectorAll('[name]').forEach(function (i) {
