@@ -59,7 +59,7 @@ INSERT INTO SystemDefaults (nSystemDefaultUID, cProperty, cValue, nOrder, lLocal
   SELECT UUID(), k.p, k.v, 1, 0, -1, 0, -1, 0, -1, 0, @f, @u, @now, @f, @u, @now, @now FROM (
     SELECT 'Import - Data Directory' AS p, CONCAT(@files, '/import') AS v UNION ALL
     SELECT 'Reports - Default Reports directory', CONCAT(@files, '/reports') UNION ALL
-    SELECT 'Reports - Default System directory', CONCAT(@files, '/reports')) k;
+    SELECT 'Reports - Default System directory', CONCAT(@files, '/systemreports')) k;
 INSERT INTO AlertEngineConfig (nAlertEngineConfigUID, lActive, nAddFacilityUID, nAddUserUID, nUpdateFacilityUID, nUpdateUserUID)
   VALUES ('da0927ba-5cc0-4bda-9121-4b3b3e1ccfd1', -1, @f, @u, @f, @u);
 INSERT INTO MobileConfig (nMobileConfigUID, lActive, nAddFacilityUID, nAddUserUID, nUpdateFacilityUID, nUpdateUserUID)

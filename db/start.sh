@@ -47,7 +47,7 @@ if [ -z "$($cli -N -e "SHOW DATABASES LIKE 'dbo'")" ]; then
     CREATE USER IF NOT EXISTS 'bravator'@'127.0.0.1' IDENTIFIED BY 'bravator';
     CREATE USER IF NOT EXISTS 'bravator'@'localhost' IDENTIFIED BY 'bravator';
     GRANT ALL ON *.* TO 'bravator'@'127.0.0.1'; GRANT ALL ON *.* TO 'bravator'@'localhost';"
-  files=$(cd "$dir/.." && pwd); mkdir -p "$files/import/files" "$files/reports" "$files/checkin"
+  files=$(cd "$dir/.." && pwd); mkdir -p "$files/import/files" "$files/reports" "$files/systemreports" "$files/checkin"
   cp -n "$here/../src/Reporting/System/"*.rpt "$files/reports/"
   for f in schema procs logic data audit grids; do
     { echo "SET @files = '$files';"; cat "$here/$f.sql"; } | $cli dbo ||

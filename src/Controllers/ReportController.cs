@@ -17,6 +17,17 @@ namespace bravator.Controllers
     public class ReportController : Controller
     {
         /// <summary>
+        /// ReportToPdf and ReportToExportExcel answer their bytes as the file (MVC would answer a byte[] as its type's name).
+        /// </summary>
+        protected override IActionInvoker CreateActionInvoker() => new FileActionInvoker();
+
+        class FileActionInvoker : System.Web.Mvc.Async.AsyncControllerActionInvoker
+        {
+            protected override ActionResult CreateActionResult(ControllerContext context, ActionDescriptor action, object value) => value is byte[] bytes ?
+                new FileContentResult(bytes, action.ActionName == "ReportToPdf" ? "application/pdf" : "text/csv") : base.CreateActionResult(context, action, value);
+        }
+
+        /// <summary>
         /// View Report Browser Form [in metrology reports]
         /// </summary>
         /// <returns></returns>

@@ -114,7 +114,7 @@ namespace bravator.Helpers
         {
             if (document == null) return null;
             if (parameters != null)
-                foreach (var p in parameters) document.SetParameter(p.Key, p.Value == null ? null : Convert.ToString(p.Value, System.Globalization.CultureInfo.InvariantCulture));
+                foreach (var p in parameters) document.SetParameter(p.Key, p.Value == null ? null : p.Value is string[] values ? string.Join(",", values) : Convert.ToString(p.Value, System.Globalization.CultureInfo.InvariantCulture));
             var doc = (ReportDocument)document;
             return excel ? Encoding.UTF8.GetBytes(doc.ToCsv()) : Pdf(doc.ToLines());
         }

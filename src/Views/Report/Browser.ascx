@@ -1,7 +1,8 @@
 <%@ Control Language="C#" Inherits="System.Web.Mvc.ViewUserControl" %>
 <%= Html.AntiForgeryToken() %>
 <ul id="reports"></ul>
-<form id="params" action="<%= Url.Action("PreviewReport") %>" hidden><input type="hidden" name="id" /><p></p><button type="submit"><%: L.__("PREVIEW") %></button></form>
+<form id="params" action="<%= Url.Action("PreviewReport") %>" hidden><input type="hidden" name="id" /><p></p><button type="submit"><%: L.__("PREVIEW") %></button>
+<button type="submit" formaction="<%= Url.Action("ReportToPdf") %>">PDF</button> <button type="submit" formaction="<%= Url.Action("ReportToExportExcel") %>"><%: L.__("EXPORT") %></button></form>
 <script>
 function post(url, data) {
   var body = new URLSearchParams(data);
