@@ -416,6 +416,7 @@ INSERT INTO Translations (nTranslationUID, nLineNumber, cLocale, cKey, mValue, l
     SELECT 2261, 'OK', 'OK' UNION ALL
     SELECT 2262, 'PARAMETERS', 'Parameters' UNION ALL
     SELECT 2263, 'PARTS', 'Parts' UNION ALL
+    SELECT 2307, 'PDF', 'PDF' UNION ALL
     SELECT 2264, 'PREVIEW', 'Preview' UNION ALL
     SELECT 2265, 'PRICING', 'Pricing' UNION ALL
     SELECT 2266, 'PRINT', 'Print' UNION ALL

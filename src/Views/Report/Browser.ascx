@@ -2,7 +2,7 @@
 <%= Html.AntiForgeryToken() %>
 <ul id="reports"></ul>
 <form id="params" action="<%= Url.Action("PreviewReport") %>" hidden><input type="hidden" name="id" /><p></p><button type="submit"><%: L.__("PREVIEW") %></button>
-<button type="submit" formaction="<%= Url.Action("ReportToPdf") %>">PDF</button> <button type="submit" formaction="<%= Url.Action("ReportToExportExcel") %>"><%: L.__("EXPORT") %></button></form>
+<button type="submit" formaction="<%= Url.Action("ReportToPdf") %>"><%: L.__("PDF") %></button> <button type="submit" formaction="<%= Url.Action("ReportToExportExcel") %>"><%: L.__("EXPORT") %></button></form>
 <script>
 function post(url, data) {
   var body = new URLSearchParams(data);
