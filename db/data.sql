@@ -459,3 +459,8 @@ INSERT INTO Translations (nTranslationUID, nLineNumber, cLocale, cKey, mValue, l
     SELECT 2304, 'WORK_ORDERS', 'Work orders' UNION ALL
     SELECT 2305, 'ZIP', 'ZIP code' UNION ALL
     SELECT 2306, 'CHECK_OUT', 'Check out') k;
+-- The administration screens' labels (English).
+INSERT INTO Translations (nTranslationUID, nLineNumber, cLocale, cKey, mValue, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, tAddTime, nUpdateFacilityUID, nUpdateUserUID, tUpdateTime, tMobileTime)
+  SELECT UUID(), k.n, 'EN', k.k, k.v, -1, 0, -1, 0, @f, @u, @now, @f, @u, @now, @now FROM (
+    SELECT 3000 n, 'SAVE_ROLES' k, 'Save roles' v UNION ALL
+    SELECT 3001, 'NEW_SECURITY_GROUP', 'New security group') k;

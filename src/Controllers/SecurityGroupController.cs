@@ -102,7 +102,7 @@ namespace bravator.Controllers
 
         }
 
-        [AcceptVerbs(HttpVerbs.Get | HttpVerbs.Post)]
+        [HttpPost]
         public JsonResult AssignMemberRoles(Guid User, string Roles)
         {
             using (var dc = new CymeToDataContext())
