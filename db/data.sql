@@ -463,4 +463,5 @@ INSERT INTO Translations (nTranslationUID, nLineNumber, cLocale, cKey, mValue, l
 INSERT INTO Translations (nTranslationUID, nLineNumber, cLocale, cKey, mValue, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, tAddTime, nUpdateFacilityUID, nUpdateUserUID, tUpdateTime, tMobileTime)
   SELECT UUID(), k.n, 'EN', k.k, k.v, -1, 0, -1, 0, @f, @u, @now, @f, @u, @now, @now FROM (
     SELECT 3000 n, 'SAVE_ROLES' k, 'Save roles' v UNION ALL
-    SELECT 3001, 'NEW_SECURITY_GROUP', 'New security group') k;
+    SELECT 3001, 'NEW_SECURITY_GROUP', 'New security group' UNION ALL
+    SELECT 3002, 'CLIENT_SCREENS', 'Client screens') k;

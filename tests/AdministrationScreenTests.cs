@@ -8,7 +8,7 @@ namespace Tests
     /// <summary>The administration screens' jobs, posted as their pages post them.</summary>
     public class AdministrationScreenTests
     {
-        const string Admin = "a0000000-0000-4000-8000-000000000001";
+        const string Admin = "a0000000-0000-4000-8000-000000000001", Administrator = "a0000000-0000-4000-8000-000000000003";
 
         static Browser SignIn() => JobTests.SignIn();
 
@@ -32,6 +32,43 @@ namespace Tests
                 browser.Open("/SecurityGroup/Edit/" + group);
                 Assert.True((bool)browser.Post("/SecurityGroup/Delete/" + group)["success"]);
                 Assert.DoesNotContain(group, browser.PostText("/SecurityGroup/ListSecurityGroups?User=" + Admin));
+            }
+            finally
+            {
+                browser.Get("/Authentication/LogOff");
+            }
+        }
+
+        [Fact]
+        public void ControlSecurityIsSavedForAGroupAndShownChecked()
+        {
+            var browser = SignIn();
+            try
+            {
+                var screen = "Screen" + Guid.NewGuid().ToString("N");
+                browser.Open("/SecurityGroup/EditControlSecurity?Screen=" + screen + "&Control=cField");
+                Assert.True((bool)browser.Post("/SecurityGroup/SaveControlSecurity", "screen", screen, "control", "cField", "enabledGroups", Administrator, "visibleGroups", "-1")["success"]);
+                Assert.Contains("class=\"Enabled\" value=\"" + Administrator + "\" checked", browser.Open("/SecurityGroup/EditControlSecurity?Screen=" + screen + "&Control=cField"));
+                Assert.Equal("Cannot set control security. This control has not been explicitly named", (string)browser.Post(
+                    "/SecurityGroup/SaveControlSecurity", "screen", "X", "control", "ext-comp-1001", "enabledGroups", Administrator, "visibleGroups", "-1")["error"]);
+            }
+            finally
+            {
+                browser.Get("/Authentication/LogOff");
+            }
+        }
+
+        [Fact]
+        public void FieldConfigurationSavesALabelThatTheLabelReadAnswers()
+        {
+            var browser = SignIn();
+            try
+            {
+                var field = "c" + Guid.NewGuid().ToString("N");
+                browser.Open("/Config/Edit");
+                Assert.True((bool)browser.Post("/Config/UpdateFieldConfig", "Model", "Assets", "Field", field, "Label", "Field label", "Tooltip", "",
+                    "Type", "", "Hidden", "false", "Disabled", "true")["success"]);
+                Assert.Equal("Field label", (string)browser.Post("/Label/GetLabel", "Table", "Assets", "Column", field)["Text"]);
             }
             finally
             {

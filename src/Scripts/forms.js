@@ -23,7 +23,7 @@ function postForm(form, url, passwords, done) {
     fetch(url || location.href, { method: 'POST', body: body, credentials: 'same-origin' }).then(function (r) { return r.text(); }).then(function (t) {
       var res;
       try { res = JSON.parse(t); } catch (e) { res = { success: false, message: t }; }
-      document.getElementById('message').textContent = res.message || res.msg ||
+      document.getElementById('message').textContent = res.message || res.msg || res.error ||
         (res.errors || []).map(function (e) { return e.id + ': ' + e.msg; }).join('; ');
       if (res.success !== false && done) done(res);
     });

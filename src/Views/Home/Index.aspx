@@ -12,7 +12,7 @@
      "TOOL_ASSIGNMENTS ToolAssignment/Manage", "CALENDAR Calendar/Manage", "BUSINESS_STATUS BusinessStatus/Edit", "RECALL Recall/Generate",
      "PRINT_CERTIFICATES_IN_BATCH PrintCertBatch/Manage", "REPORTS Report/ReportBrowser", "LICENSES License/Find",
      "LOGGED_IN_USERS License/LoggedInUsers", "SECURITY_GROUPS SecurityGroup/UserMembership/" + bravator.Models.NorbetraUser.CurrentUser.nUserUID,
-     "SCREEN_CONFIGURATION UCI/List", "EXTENDED_DATA ExtendedData/Edit", "DROP_DOWN_LISTS AvailableComboData/List",
+     "SCREEN_CONFIGURATION Config/Edit", "CLIENT_SCREENS Config/EditMetCal", "EXTENDED_DATA ExtendedData/Edit", "DROP_DOWN_LISTS AvailableComboData/List",
      "DATA_CHECKS DataCheckSQL/Create", "DATA_TOOL DataTool/Edit", "IMPORT_DEFINITIONS ImportDefinition/Create",
      "IMPORT_SETUPS ImportSetup/Create", "MANUAL_TEMPLATES List/ccal26", "MOBILE_CONFIGURATION Mobile/MobileConfig", "ALERTS Alerting/ListAll",
      "ALERT_ENGINE Alerting/GetEngineConfig", "API_TOKENS Api/Select", "CATEGORIES Category/List", "QUICK_NOTES QuickNote/Find",

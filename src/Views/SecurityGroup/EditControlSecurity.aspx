@@ -25,6 +25,6 @@ form.addEventListener('submit', function () {
     form[k.toLowerCase() + 'Groups'].value = ids.length ? ids.join(',') : '-1';
   });
 }, true);
-postForm(form, '<%= Url.Action("SaveControlSecurity") %>', [], function () {});
+postForm(form, '<%= Url.Action("SaveControlSecurity") %>', [], function () { document.getElementById('message').textContent = '<%: L.__("SAVED") %>'; });
 </script>
 </asp:Content>
