@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -69,6 +70,30 @@ namespace Tests
                 Assert.True((bool)browser.Post("/Config/UpdateFieldConfig", "Model", "Assets", "Field", field, "Label", "Field label", "Tooltip", "",
                     "Type", "", "Hidden", "false", "Disabled", "true")["success"]);
                 Assert.Equal("Field label", (string)browser.Post("/Label/GetLabel", "Table", "Assets", "Column", field)["Text"]);
+            }
+            finally
+            {
+                browser.Get("/Authentication/LogOff");
+            }
+        }
+    
+        [Fact]
+        public void ExtendedFieldOfAChosenTypeIsListedAndDeleted()
+        {
+            var browser = SignIn();
+            try
+            {
+                // The list posts the page's parameters and its address's query (the chosen type).
+                var page = browser.Open("/ExtendedData/Edit?Type=Part");
+                var query = (Regex.Match(page, "new URLSearchParams\\('([^']*)'").Groups[1].Value + "&Type=Part").Split('&', '=');
+                Func<JToken> list = () => browser.Post("/ExtendedData/GetDefinedFields", query)["data"];
+                var field = JArray.Parse(browser.PostText("/ExtendedData/GetAvailableFields?typeIndex=3")).Select(f => (string)f).First(f => f.StartsWith("c"));
+                var saved = browser.Post("/ExtendedData/UpdateFieldDefinition", "ID", Guid.Empty.ToString(), "typeIndex", "3", "FieldName", field,
+                    "DisplayName", "Part field", "Visible", "true", "DataType", "2", "Mode", "");
+                Assert.True((bool)saved["success"], saved.ToString());
+                Assert.Contains((string)saved["ID"], list().Select(f => (string)f["nExDefUID"]));
+                Assert.True((bool)browser.Post("/ExtendedData/DeleteConfiguredField", "ID", (string)saved["ID"])["success"]);
+                Assert.DoesNotContain((string)saved["ID"], list().Select(f => (string)f["nExDefUID"]));
             }
             finally
             {
