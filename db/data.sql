@@ -464,4 +464,7 @@ INSERT INTO Translations (nTranslationUID, nLineNumber, cLocale, cKey, mValue, l
   SELECT UUID(), k.n, 'EN', k.k, k.v, -1, 0, -1, 0, @f, @u, @now, @f, @u, @now, @now FROM (
     SELECT 3000 n, 'SAVE_ROLES' k, 'Save roles' v UNION ALL
     SELECT 3001, 'NEW_SECURITY_GROUP', 'New security group' UNION ALL
-    SELECT 3002, 'CLIENT_SCREENS', 'Client screens') k;
+    SELECT 3002, 'CLIENT_SCREENS', 'Client screens' UNION ALL
+    SELECT 3003, 'VALIDATE', 'Validate' UNION ALL
+    SELECT 3004, 'EXECUTE_SQL', 'Execute SQL' UNION ALL
+    SELECT 3005, 'RUN', 'Run') k;

@@ -100,5 +100,30 @@ namespace Tests
                 browser.Get("/Authentication/LogOff");
             }
         }
+    
+        [Fact]
+        public void SqlDataCheckSavedTwiceIsOneRowAndItsCheckIsListedAndRun()
+        {
+            var browser = SignIn();
+            try
+            {
+                var function = "F" + Guid.NewGuid().ToString("N");
+                var check = (string)browser.Post("/Remote/Insert?Type=Validation", "cFormName", "runnable", "cControlName", "none", "cMode", "run",
+                    "cFunctionName", function, "cCode", "ExecuteSQL('" + function + "', function (rows) { pass(); });")["newID"];
+                browser.Open("/DataCheckSQL/Create");
+                var id = (string)browser.Post("/DataCheckSQL/Edit/" + Guid.Empty, "nDataCheckUID", check, "cFunctionName", function, "mSQL", "SELECT 1 AS n", "lActive", "-1")["message"];
+                Assert.True((bool)browser.Post("/DataCheckSQL/Edit/" + id, "nDataCheckUID", check, "cFunctionName", function, "mSQL", "SELECT 2 AS n", "lActive", "-1")["success"]);
+                DatabaseTests.Open();
+                using (var db = new bravator.Models.CymeToDataContext())
+                    Assert.Equal("SELECT 2 AS n", db.DataCheckSQL.Single(d => d.cFunctionName == function).mSQL);
+
+                Assert.Contains(check, JArray.Parse(browser.PostText("/DataCheck/GetDataChecks", "model", "runnable")).Select(c => (string)c["nValidationUID"]));
+                Assert.Equal("", browser.PostText("/DataCheck/ExecuteRunnable", "id", check));
+            }
+            finally
+            {
+                browser.Get("/Authentication/LogOff");
+            }
+        }
     }
 }

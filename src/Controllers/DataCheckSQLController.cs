@@ -44,7 +44,7 @@ public class DataCheckSQLController : ControllerBase
       this.LogError(ex, "");
       return (ActionResult) this.Json((object) new SimpleAjaxResult(false, L.__("AN_ERROR_SAVING_THE_DAT_MSG")));
     }
-    return (ActionResult) this.Json((object) new SimpleAjaxResult(true, L.__("")));
+    return (ActionResult) this.Json((object) new SimpleAjaxResult(true, data.nDataCheckSQLUID.ToString()));
   }
 
   public ActionResult Delete(Guid id) => (ActionResult) this.Json((object) this.DeleteModel((MetTrackModel) DataCheckSQL.Retrieve(id), "RECORD_CANNOT_BE_DELETED_USE_BY_OTHER_RECORDS_MSG"));
