@@ -467,4 +467,5 @@ INSERT INTO Translations (nTranslationUID, nLineNumber, cLocale, cKey, mValue, l
     SELECT 3002, 'CLIENT_SCREENS', 'Client screens' UNION ALL
     SELECT 3003, 'VALIDATE', 'Validate' UNION ALL
     SELECT 3004, 'EXECUTE_SQL', 'Execute SQL' UNION ALL
-    SELECT 3005, 'RUN', 'Run') k;
+    SELECT 3005, 'RUN', 'Run' UNION ALL
+    SELECT 3006, 'CLONE', 'Clone') k;

@@ -125,5 +125,40 @@ namespace Tests
                 browser.Get("/Authentication/LogOff");
             }
         }
+    
+        [Fact]
+        public void ReportAlertSavesItsParametersAndItsCloneTakesRecipientsAndSchedules()
+        {
+            var browser = SignIn();
+            try
+            {
+                browser.Open("/Alerting/Create");
+                string[] alert = { "cAlertName", "Alert " + Guid.NewGuid().ToString("N"), "cAlertType", "Report", "AlertReportType", "Report",
+                    "cReportName", "CalCert.rpt", "cEmailSubject", "Subject", "cEmailBody", "Body", "lActive", "-1" };
+                var id = (string)browser.Post("/Alerting/Edit/" + Guid.Empty, alert)["message"];
+                Assert.True((bool)browser.Post("/Alerting/Edit/" + id, alert)["success"]);
+                // The report declares no parameters: the parameter screen posts none.
+                browser.Open("/Alerting/GetParameters/CalCert.rpt?nAlertUID=" + id);
+                Assert.True((bool)browser.Post("/Alerting/GetParameters?nAlertUID=" + id, "nAlertParameterSheetUID", Guid.Empty.ToString(), "parameterFields", "")["success"]);
+                browser.Open("/Alerting/Edit/" + id);
+                Assert.True((bool)browser.Post("/Alerting/AddRecipient?nAlertUID=" + id, "contactUID", Guid.NewGuid().ToString())["success"]);
+                Assert.True((bool)browser.Post("/Alerting/EditSchedule/" + Guid.Empty, "nAlertUID", id, "nIntervalType", "1", "nIntervalTarget", "1",
+                    "tDeliveryTime", "2030-01-01T08:00:00", "nUTCAdjustment", "0")["success"]);
+
+                var page = browser.Open("/Alerting/Clone/" + id + "?utcOffset=0");
+                var copy = Regex.Matches(page, "\\['(Alert\\w+ToClone)', '([^']*)'\\]").Cast<Match>().SelectMany(m => new[] { m.Groups[1].Value, m.Groups[2].Value });
+                var clone = (string)browser.Post("/Alerting/Clone/" + id + "?utcOffset=0", alert.Concat(copy).ToArray())["message"];
+                DatabaseTests.Open();
+                using (var db = new bravator.Models.CymeToDataContext())
+                {
+                    Assert.Equal(1, db.AlertRecipients.Count(r => r.nAlertUID == new Guid(clone) && r.lDeleted == 0));
+                    Assert.Equal(1, db.AlertEvents.Count(e => e.nAlertUID == new Guid(clone) && e.lDeleted == 0));
+                }
+            }
+            finally
+            {
+                browser.Get("/Authentication/LogOff");
+            }
+        }
     }
 }

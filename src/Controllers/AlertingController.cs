@@ -143,7 +143,7 @@ namespace bravator.Controllers
                 }
 
                 var parameters = submitted["parameterFields"];
-                var parameterFields = (parameters.Split(';')).ToList();
+                var parameterFields = parameters.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).ToList();
                 foreach (String field in parameterFields)
                 {
                     string key = field.Split('|')[0];

@@ -1,13 +1,31 @@
 <%@ Page Language="C#" MasterPageFile="~/Views/Shared/Site.Master" Inherits="System.Web.Mvc.ViewPage<bravator.Models.Alert>" %>
 <asp:Content ContentPlaceHolderID="MainContent" runat="server">
-<% Html.RenderPartial("EditForm", Model); var id = Model.nAlertUID; %>
+<% Html.RenderPartial("EditForm", Model); var id = Model.nAlertUID; Guid source; Guid.TryParse(Convert.ToString(ViewContext.RouteData.Values["id"]), out source);
+   Func<IEnumerable<Guid>, string> uids = l => string.Join(",", l); %>
 <script>
-if (/\/Clone/.test(location.pathname)) ['AlertEventsToClone', 'AlertRecipientsToClone', 'AlertParametersToClone'].forEach(function (n) {
-  var i = document.getElementById('edit').appendChild(document.createElement('input')); i.type = 'hidden'; i.name = n;
-});
+var edit = document.getElementById('edit');
+if (/\/Clone/.test(location.pathname)) {
+  // The copy's fields come from the alert (cEmailBody holds it as JSON, then ")::(" and its key); its events, recipients and parameters come along.
+  var copy = edit.cEmailBody.value.split(')::('), alert = JSON.parse(copy[0]);
+  Object.keys(alert).forEach(function (k) {
+    var el = edit.elements[k];
+    if (!el) return;
+    el.value = alert[k] == null ? '' : alert[k];
+    if (el.previousSibling && el.previousSibling.type == 'checkbox') el.previousSibling.checked = el.value != '0' && el.value != '';
+  });
+  [['AlertEventsToClone', '<%= uids(bravator.Models.AlertEvent.GetList(e => e.nAlertUID == source).Select(e => e.nAlertEventUID)) %>'],
+   ['AlertRecipientsToClone', '<%= uids(bravator.Models.AlertRecipient.GetList(r => r.nAlertUID == source).Select(r => r.nAlertRecipientUID)) %>'],
+   ['AlertParametersToClone', '<%= uids(bravator.Models.AlertParameter.GetList(p => p.nAlertUID == source).Select(p => p.nAlertParameterUID)) %>']].forEach(function (n) {
+    var i = edit.appendChild(document.createElement('input')); i.type = 'hidden'; i.name = n[0]; i.value = n[1];
+  });
+}
+// The alert's type is read from AlertReportType.
+var type = edit.appendChild(document.createElement('input')); type.type = 'hidden'; type.name = 'AlertReportType';
+edit.addEventListener('submit', function () { type.value = edit.cAlertType.value; }, true);
 </script>
 <% if (id != Guid.Empty && !Request.Path.Contains("/Clone")) { %>
-<p><a href="<%= Url.Action("GetParameters", new { id = Model.cReportName, nAlertParameterSheetUID = Model.nAlertParameterSheetUID, nAlertUID = id }) %>"><%: L.__("PARAMETERS") %></a>
+<p><a id="clone" href="<%= Url.Action("Clone", new { id, utcOffset = 0 }) %>"><%: L.__("CLONE") %></a>
+ <a href="<%= Url.Action("GetParameters", new { id = Model.cReportName, nAlertParameterSheetUID = Model.nAlertParameterSheetUID, nAlertUID = id }) %>"><%: L.__("PARAMETERS") %></a>
  <a href="<%= Url.Action("CreateSchedule", new { nAlertUID = id }) %>"><%: L.__("ADD") %> <%: L.__("SCHEDULE") %></a></p>
 <table>
 <% foreach (var e in bravator.Models.AlertEvent.GetList(e => e.nAlertUID == id)) { %>
