@@ -257,7 +257,7 @@ BEGIN
   WHERE c.TABLE_SCHEMA = DATABASE() AND c.TABLE_NAME = REPLACE(TableName, 'dbo.', '') ORDER BY c.ORDINAL_POSITION;
 END$$
 
--- the soft-deleted rows up to EndDate, per table; tables that others refer to come last
+-- the soft-deleted rows up to EndDate's day (that day too), per table; tables that others refer to come last
 CREATE OR REPLACE PROCEDURE spl_Find_Deleted(IN EndDate DATETIME(3), OUT RETURN_VALUE INT)
 BEGIN
   DECLARE done INT DEFAULT 0;
@@ -277,7 +277,7 @@ BEGIN
   l: LOOP
     FETCH c INTO t, k, n;
     IF done THEN LEAVE l; END IF;
-    SET @sql = CONCAT('INSERT INTO DataToolDelWIP (TableName, UIDColumn, nCount, UIDs, nOrder) SELECT ?, ?, COUNT(*), GROUP_CONCAT(x.`', k, '`), ? FROM `', t, '` x WHERE x.lDeleted <> 0 AND x.tUpdateTime <= ? HAVING COUNT(*) > 0');
+    SET @sql = CONCAT('INSERT INTO DataToolDelWIP (TableName, UIDColumn, nCount, UIDs, nOrder) SELECT ?, ?, COUNT(*), GROUP_CONCAT(x.`', k, '`), ? FROM `', t, '` x WHERE x.lDeleted <> 0 AND DATE(x.tUpdateTime) <= ? HAVING COUNT(*) > 0');
     SET @t = t, @k = k, @n = n, @e = EndDate;
     PREPARE s FROM @sql;
     EXECUTE s USING @t, @k, @n, @e;

@@ -160,5 +160,50 @@ namespace Tests
                 browser.Get("/Authentication/LogOff");
             }
         }
+    
+        [Fact]
+        public void DataToolShowsADuplicateGroupExportsItAndPurgesADeletedRecord()
+        {
+            var browser = SignIn();
+            try
+            {
+                browser.Open("/DataTool/Config");
+                var field = browser.Post("/DataTool/GetTableFields", "tableName", "Category")["fields"].FirstOrDefault(f => (string)f["name"] == "cDescription");
+                if (field != null)
+                    browser.Post("/DataTool/AddConfigurationField", "nAvailableTableColumnUID", (string)field["uid"]);
+                var description = "Dup " + Guid.NewGuid().ToString("N");
+                var keep = (string)browser.Post("/Category/Create", "cType", "Category", "cDescription", description)["message"];
+                browser.Post("/Category/Create", "cType", "Category", "cDescription", description);
+                var gone = (string)browser.Post("/Category/Create", "cType", "Category", "cDescription", description + " gone")["message"];
+                browser.Post("/Category/Delete/" + gone);
+
+                var page = browser.Open("/DataTool/Edit");
+                var today = Regex.Match(page, "name=\"tDelEndDate\" value=\"([^\"]*)\"").Groups[1].Value;
+                browser.PostText("/DataTool/Refresh", "tab", "duplicatestab", "tDelEndDate", today, "tLogStartDate", today);
+                string md5;
+                using (var hash = System.Security.Cryptography.MD5.Create())
+                    md5 = string.Concat(hash.ComputeHash(System.Text.Encoding.UTF8.GetBytes(description)).Select(b => b.ToString("X2")));
+                var plugin = browser.PostText("/DataTool/RenderRecordSelectionGridPlugin", "tableName", "Category", "md5", md5);
+                var tokens = Regex.Match(plugin, "var tokens = '([^']*)'").Groups[1].Value;
+                var group = browser.Post("/Grid/LoadData", "Context", "DupsSelection-Band1", "Filter", "[]", "Tokens", "," + tokens, "start", "0", "limit", "100")["records"];
+                Assert.Contains(keep, (string)group.Single()["UIDs"]);
+
+                var file = (string)browser.Post("/DataTool/ExportRecordSelectionData")["message"];
+                Assert.True(int.Parse(file.Substring(file.IndexOf('=') + 1)) > 0, file);
+                Assert.Contains(keep, browser.Get(file));
+
+                browser.PostText("/DataTool/Refresh", "tab", "deletedtab", "tDelEndDate", today, "tLogStartDate", today);
+                browser.PostText("/DataTool/ProcessDeleted");
+                for (int i = 0; i < 60 && (int)browser.Post("/DataTool/GetCurrentState")["percentage"] < 100; i++)
+                    System.Threading.Thread.Sleep(500);
+                DatabaseTests.Open();
+                using (var db = new bravator.Models.CymeToDataContext())
+                    Assert.False(db.Category.Any(c => c.nCategoryUID == new Guid(gone)));
+            }
+            finally
+            {
+                browser.Get("/Authentication/LogOff");
+            }
+        }
     }
 }

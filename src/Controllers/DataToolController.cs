@@ -349,9 +349,9 @@ namespace bravator.Controllers {
 
 					var sql = columnConfig.ToList()[0].cValue;
 					// The stored grid query carries placeholder tokens; the table name is pasted
-					// in, while the hash is passed as a parameter.
+					// in, while the hash is passed as a parameter (in place of its quoted token).
 					sql = sql.Replace("strReplace2", table.TableName);
-					sql = sql.Replace("strReplace3", "@md5");
+					sql = sql.Replace("'strReplace3'", "@md5");
 
 					var ds = Helpers.SqlHelper.ExecuteDataSet(Helpers.SqlHelper.ConnectionString, CommandType.Text, sql, new SqlParameter("@md5", table.MD5 ?? string.Empty));
 
@@ -391,9 +391,9 @@ namespace bravator.Controllers {
 
 		private int AddFile(byte[] file) {
 
-			// Key is the current UTC time in whole seconds, cast to int; on a clash it is bumped
-			// until free.
-			var key = (int)(DateTime.UtcNow.Ticks / 1e7);
+			// Key is the current UTC time in whole seconds, kept within an int (the seconds since
+			// year 1 are more than an int holds); on a clash it is bumped until free.
+			var key = (int)(DateTime.UtcNow.Ticks / 10000000 % int.MaxValue);
 
 			// Export files are held in application memory keyed by id until RetrieveFile collects
 			// them once.

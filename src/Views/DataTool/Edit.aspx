@@ -11,5 +11,21 @@
 <form action="<%= Url.Action("ViewLogFile") %>"><label>id <input name="id" /></label> <button>ViewLogFile</button></form>
 <p><a href="<%= Url.Action("RecordSelection") %>">RecordSelection</a> <a href="<%= Url.Action("Config") %>">Config</a></p>
 <% Html.RenderPartial("Actions"); %>
-<% ViewData["NestedGridContext"] = "DupsWIP-Band1"; ViewData["PluginName"] = "nestedDupsWip"; Html.RenderPartial("~/Views/Grid/NestedGridPlugin.ascx"); %>
+<div id="plugin"><% ViewData["NestedGridContext"] = "DupsWIP-Band1"; ViewData["PluginName"] = "nestedDupsWip"; ViewData["NestedGridListener"] = "dupesListener"; Html.RenderPartial("~/Views/Grid/NestedGridPlugin.ascx"); %></div>
+<script>
+// The duplicates found by a refresh are shown again (RenderGridPlugin); a group opens its record selection.
+document.querySelector('form[data-action=Refresh]').done = function () {
+  act('RenderGridPlugin', {}).then(function (html) {
+    var div = document.getElementById('plugin'); div.innerHTML = html;
+    div.querySelectorAll('script').forEach(function (s) { var n = document.createElement('script'); n.textContent = s.textContent; s.replaceWith(n); });
+  });
+};
+function dupesListener(table, records) {
+  records.forEach(function (rec, i) {
+    var cell = table.rows[i + 1].cells[Object.keys(rec).indexOf('UID')], a = document.createElement('a');
+    a.href = '<%= Url.Action("RecordSelection") %>?' + new URLSearchParams({ tableName: rec.TableName, md5: rec.UID });
+    a.textContent = cell.textContent; cell.textContent = ''; cell.appendChild(a);
+  });
+}
+</script>
 </asp:Content>
