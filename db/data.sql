@@ -468,4 +468,6 @@ INSERT INTO Translations (nTranslationUID, nLineNumber, cLocale, cKey, mValue, l
     SELECT 3003, 'VALIDATE', 'Validate' UNION ALL
     SELECT 3004, 'EXECUTE_SQL', 'Execute SQL' UNION ALL
     SELECT 3005, 'RUN', 'Run' UNION ALL
-    SELECT 3006, 'CLONE', 'Clone') k;
+    SELECT 3006, 'CLONE', 'Clone' UNION ALL
+    SELECT 3007, 'AUDIT_LOG', 'Audit log' UNION ALL
+    SELECT 3008, 'UPDATE_REASON', 'Update reason') k;

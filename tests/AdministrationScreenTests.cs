@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Net;
 using System.Text.RegularExpressions;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -202,6 +203,33 @@ namespace Tests
             }
             finally
             {
+                browser.Get("/Authentication/LogOff");
+            }
+        }
+    
+        [Fact]
+        public void RecordScreenLinksItsAuditLogWhoseUpdateReasonIsPrinted()
+        {
+            var browser = SignIn();
+            JobTests.SetAuditing(-1);
+            try
+            {
+                var id = (string)browser.Post("/Category/Create", "cType", "Category", "cDescription", "Audited")["message"];
+                Assert.True((bool)browser.Post("/Category/Edit/" + id, "cType", "Category", "cDescription", "Audited again")["success"]);
+                var page = browser.Open("/Category/Edit/" + id);
+                Assert.Contains("/Help/GetHelp?theModel=Category&theView=Edit", WebUtility.HtmlDecode(page));
+                var log = WebUtility.HtmlDecode(Regex.Match(page, "id=\"audit\" href=\"([^\"]*)\"").Groups[1].Value);
+                Assert.Equal("/Auditing/ViewLog?table=Category&uid=" + id, log);
+
+                var view = browser.Open(log);
+                var table = Regex.Match(view, "name=\"tableName\" value=\"([^\"]*)\"").Groups[1].Value;
+                Assert.True((bool)browser.Post("/Auditing/DoUpdateReason", "reason", "Typo mended", "tableName", table)["success"]);
+                var print = WebUtility.HtmlDecode(Regex.Match(view, "href=\"(/Auditing/DoPrint[^\"]*)\"").Groups[1].Value);
+                Assert.Contains("\tAudited\tAudited again\tTypo mended", browser.Get(print));
+            }
+            finally
+            {
+                JobTests.SetAuditing(0);
                 browser.Get("/Authentication/LogOff");
             }
         }

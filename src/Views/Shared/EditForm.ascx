@@ -16,6 +16,10 @@
 <% var id = Convert.ToString(ViewContext.RouteData.Values["id"]); Guid key; Func<string, bool> has = name => ViewContext.Controller.GetType().GetMethods().Any(m => m.Name == name);
    if ((string)ViewContext.RouteData.Values["action"] == "Edit" && Guid.TryParse(id, out key) && key != Guid.Empty && has("Delete")) { %>
 <form id="delete"><button type="submit"><%: L.__("DELETE") %></button></form><% } %>
+<% var table = (System.Data.Linq.Mapping.TableAttribute)Attribute.GetCustomAttribute(Model.GetType(), typeof(System.Data.Linq.Mapping.TableAttribute)); bool audited;
+   var uid = Model.GetType().GetProperties().Where(p => (Attribute.GetCustomAttribute(p, typeof(System.Data.Linq.Mapping.ColumnAttribute)) as System.Data.Linq.Mapping.ColumnAttribute)?.IsPrimaryKey == true).Select(p => p.GetValue(Model, null)).FirstOrDefault() as Guid?;
+   using (var db = new bravator.Models.CymeToDataContext()) audited = bravator.Helpers.AuditHelper.AuditingEnabled(db);
+   if (audited && table != null && uid.HasValue && uid != Guid.Empty) { %><p><a id="audit" href="<%= Url.Action("ViewLog", "Auditing", new { table = table.Name.Replace("dbo.", ""), uid, area = "" }) %>"><%: L.__("AUDIT_LOG") %></a></p><% } %>
 <p id="message"></p>
 <script src="<%= Url.Content("~/Scripts/forms.js") %>"></script>
 <script>
