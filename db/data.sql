@@ -809,3 +809,15 @@ INSERT INTO Translations (nTranslationUID, nLineNumber, cLocale, cKey, mValue, l
     SELECT 3343, 'YOU_MUST_SUPPLY_PART_NUMBER_MSG', 'You must supply a part number.' UNION ALL
     SELECT 3344, 'YOU_MUST_SUPPLY_PROCEDURE_NAME_MSG', 'You must supply a procedure name.' UNION ALL
     SELECT 3345, 'YOU_MUST_SUPPLY_SERVICE_NAME_MSG', 'You must supply a service name.') k;
+-- The administration screens' labels (English).
+INSERT INTO Translations (nTranslationUID, nLineNumber, cLocale, cKey, mValue, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, tAddTime, nUpdateFacilityUID, nUpdateUserUID, tUpdateTime, tMobileTime)
+  SELECT UUID(), k.n, 'EN', k.k, k.v, -1, 0, -1, 0, @f, @u, @now, @f, @u, @now, @now FROM (
+    SELECT 3400 n, 'SAVE_ROLES' k, 'Save roles' v UNION ALL
+    SELECT 3401, 'NEW_SECURITY_GROUP', 'New security group' UNION ALL
+    SELECT 3402, 'CLIENT_SCREENS', 'Client screens' UNION ALL
+    SELECT 3403, 'VALIDATE', 'Validate' UNION ALL
+    SELECT 3404, 'EXECUTE_SQL', 'Execute SQL' UNION ALL
+    SELECT 3405, 'RUN', 'Run' UNION ALL
+    SELECT 3406, 'CLONE', 'Clone' UNION ALL
+    SELECT 3407, 'AUDIT_LOG', 'Audit log' UNION ALL
+    SELECT 3408, 'UPDATE_REASON', 'Update reason') k;
