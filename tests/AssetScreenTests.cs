@@ -28,7 +28,10 @@ namespace Tests
             var links = Regex.Matches(menu, "href=\"([^\"]+)\"").Cast<Match>().Select(m => m.Groups[1].Value).ToList();
             Assert.True(links.Count > 40, menu);
             foreach (var link in links)
-                browser.Get(link);
+            {
+                var page = browser.Get(link);
+                Assert.False(page.Contains("<title>Unauthorized</title>") || page.Contains("<title>Not Licensed</title>"), link);
+            }
             browser.Get("/Authentication/LogOff");
         }
 
@@ -88,6 +91,7 @@ namespace Tests
             var id = Regex.Match(created.ToString(), "[0-9a-f]{8}(-[0-9a-f]{4}){3}-[0-9a-f]{12}").Value;
             Assert.True(id != "", created.ToString());
             Assert.True((bool)browser.Post("/AssetService/Edit/" + id, "cServiceName", service, "cInterval", "6")["success"]);
+            Assert.Contains("name=\"cInterval\" value=\"6\"", browser.Get("/AssetService/Edit/" + id));
             Assert.Contains("/AssetService/Edit/" + id + "\">" + service, browser.Get("/Asset/Edit/" + asset));
             Assert.True((bool)browser.Post("/AssetService/Delete/" + id)["success"]);
             Assert.DoesNotContain("/AssetService/Edit/" + id, browser.Get("/Asset/Edit/" + asset));

@@ -49,6 +49,7 @@ namespace Tests
             Assert.True((bool)browser.Post("/ImportSetup/Delete/" + setup)["success"]);
             Assert.True((bool)browser.Post("/ImportDefinition/Delete/" + definition)["success"]);
             Assert.NotEqual(0, ImportSetup.Retrieve(new Guid(setup)).lDeleted);
+            Assert.NotEqual(0, ImportDefinition.Retrieve(new Guid(definition)).lDeleted);
             browser.Get("/Authentication/LogOff");
         }
 

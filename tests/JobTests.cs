@@ -39,6 +39,7 @@ namespace Tests
 
             var deleted = browser.Post("/Address/Delete/" + id);
             Assert.True((bool)deleted["success"], deleted.ToString());
+            Assert.Equal(-1, (int)browser.Post("/Address/Retrieve/" + id)["lDeleted"]);
             browser.Get("/Authentication/LogOff");
         }
     

@@ -10,8 +10,8 @@ namespace Tests
         [Fact]
         public void TrialPastItsExpiryIsRefused()
         {
-            var trial = NorbetraLicense.GenerateTrialLicense(ModuleType.METTeamApi, true);
-            Assert.Equal(CheckLicenseResult.AboutToExpire, Check(trial));
+            var trial = NorbetraLicense.GenerateTrialLicense(ApplicationMode.Current, true);
+            Assert.Equal(CheckLicenseResult.Available, Check(trial));
 
             trial.LicenseAdded = DateTime.Today.AddDays(-40);
             trial.Expiration = DateTime.Today.AddDays(-10);
@@ -22,7 +22,7 @@ namespace Tests
         [Fact]
         public void ClockSetBackBeforeTheTrialStartIsRefused()
         {
-            var trial = NorbetraLicense.GenerateTrialLicense(ModuleType.METTeamApi, true);
+            var trial = NorbetraLicense.GenerateTrialLicense(ApplicationMode.Current, true);
             trial.LicenseAdded = DateTime.UtcNow.AddDays(3);
             Assert.Equal(CheckLicenseResult.LicenseExpired, Check(trial));
         }
@@ -30,11 +30,11 @@ namespace Tests
         [Fact]
         public void FullTrialHasNoFreeSeat()
         {
-            var trial = NorbetraLicense.GenerateTrialLicense(ModuleType.METTeamApi, true, 1);
+            var trial = NorbetraLicense.GenerateTrialLicense(ApplicationMode.Current, true, 1);
             Assert.True(trial.ReserveLicense("first", Guid.NewGuid(), ""));
             Assert.Equal(CheckLicenseResult.NoAvailableSlots, Check(trial));
             trial.ReleaseLicense("first", false);
-            Assert.Equal(CheckLicenseResult.AboutToExpire, Check(trial));
+            Assert.Equal(CheckLicenseResult.Available, Check(trial));
         }
 
         [Fact]
@@ -45,11 +45,13 @@ namespace Tests
             Assert.Null(Licensing.DeserializeLicense(new StringReader("not a licence")));
         }
 
+        /// <summary>The licence's availability as the sign-in checks it, the licence being the one of the current mode's module
+        /// (whose days left the check reads).</summary>
         static CheckLicenseResult Check(NorbetraLicense license)
         {
-            Licensing.licensedModules[ModuleType.METTeamApi] = license;
-            try { return Licensing.CheckLicenseAvailability(ModuleType.METTeamApi); }
-            finally { Licensing.licensedModules.Remove(ModuleType.METTeamApi); }
+            Licensing.licensedModules[license.Module] = license;
+            try { return Licensing.CheckLicenseAvailability(license.Module); }
+            finally { Licensing.licensedModules.Remove(license.Module); }
         }
     }
 }

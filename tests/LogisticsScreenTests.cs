@@ -201,12 +201,16 @@ namespace Tests
             {
                 type.Insert(db);
                 quote.Insert(db);
+                // The type's calibration, at its standard price: the cost of a line without a contract price.
+                new TypeProcedureDefault { nTypeUID = type.nTypeUID, nProcedureUID = new Guid("d41d2e62-ebe9-4aab-819a-26cd646969d9"), cMaintenanceType = "Calibration",
+                    nStandardPrice = 12.5m, lActive = -1 }.Insert(db);
             }
             browser.Open("/EstimateItem/EditQuoteDefault?nEstimateUID=" + quote.nEstimateUID + "&nFacilityUID=" + Facility + "&nTypeUID=" + type.nTypeUID);
-            Assert.True(browser.Post("/EstimateItem/GetCost", "nTypeUID", type.nTypeUID.ToString(), "nTypeProcedureDefaultUID", Guid.Empty.ToString(),
-                "nFacilityUID", Facility, "nEstimateUID", quote.nEstimateUID.ToString(), "nQuantity", "1", "ISOCert", "false").ContainsKey("UnitCost"));
+            var cost = browser.Post("/EstimateItem/GetCost", "nTypeUID", type.nTypeUID.ToString(), "nTypeProcedureDefaultUID", Guid.Empty.ToString(),
+                "nFacilityUID", Facility, "nEstimateUID", quote.nEstimateUID.ToString(), "nQuantity", "3", "ISOCert", "false");
+            Assert.Equal(new[] { 12.5, 37.5 }, new[] { (double)cost["UnitCost"], (double)cost["Cost"] });
             var id = (string)browser.Post("/EstimateItem/Create", "nEstimateUID", quote.nEstimateUID.ToString(), "nTypeUID", type.nTypeUID.ToString(),
-                "nQuantity", "3", "nCost", "10", "nTotal", "30.00")["id"];
+                "nQuantity", "3", "nCost", "12.50", "nTotal", "37.50")["id"];
 
             Assert.Contains("href=\"/Quote/Edit/" + quote.nEstimateUID + "\"", browser.Open("/EstimateItem/Edit/" + id));
             Assert.True((bool)browser.Post("/EstimateItem/Edit/" + id, "cReference", "Bench 4")["success"]);

@@ -46,7 +46,11 @@ namespace Tests
         {
             Site.Start();
             using (var response = Site.Get("/"))
-                Assert.NotNull(response.Headers["Content-Type"]);
+            using (var reader = new StreamReader(response.GetResponseStream()))
+            {
+                Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+                Assert.Contains("<a href=\"/Authentication/LogOn\">", reader.ReadToEnd());
+            }
         }
     }
 }

@@ -183,7 +183,7 @@ namespace Tests
                 var tokens = WebUtility.UrlDecode(Regex.Match(page, "Context=AuditHistory-Band0&start=0&limit=100&Tokens=([^']*)").Groups[1].Value);
                 var log = browser.Post("/Grid/LoadData", "Context", "AuditHistory-Band0", "start", "0", "limit", "100", "Tokens", tokens);
                 Assert.True((int)log["totalCount"] > 0, log.ToString());
-                Assert.All(log["records"], r => Assert.Equal("Addresses", (string)r["TableName"]));
+                Assert.All(log["records"], r => Assert.Equal("Addresses|nAddressUID=" + id.ToUpperInvariant(), r["TableName"] + "|" + r["RowKey"]));
             }
             finally
             {

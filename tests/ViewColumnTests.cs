@@ -37,8 +37,6 @@ namespace Tests
                 // Due first, but inactive: the next service stays the calibration.
                 new AssetService { nAssetUID = asset.nAssetUID, nServiceTypeUID = maintenance.nServiceTypeUID, cInterval = "1", cIntervalUOM = "Months",
                     tMaintDate = new DateTime(2026, 5, 1), tNextMaintDate = new DateTime(2026, 6, 1), lActive = 0 }.Insert(db);
-                parent = Asset.Retrieve(parent.nAssetUID, db);
-                Assert.Equal("Rack 1", parent.cID);
 
                 var browser = JobTests.SignIn();
                 var details = browser.Post("/BulkChange/RetrieveAssetDetails", "nAssetUID", asset.nAssetUID.ToString());
@@ -50,7 +48,7 @@ namespace Tests
                 Assert.Equal("Rack 1", (string)details["cParentID"]);
                 Assert.Equal(calibration.cServiceName, (string)details["cNextMaintType"]);
                 Assert.Equal("12", (string)details["cInterval"]);
-                Assert.NotNull(details["tNextMaintDate"]);
+                Assert.Equal(new DateTime(2027, 1, 5), (DateTime)details["tNextMaintDate"]);
 
                 var service = Newtonsoft.Json.Linq.JObject.Parse(browser.Get("/Remote/CALStdStatus?ID=" + asset.nAssetUID));
                 Assert.Equal("Calibration", (string)service["cServiceType"]);
@@ -61,7 +59,7 @@ namespace Tests
                 Assert.Equal(parent.cBarcode, (string)view["cParentBarcode"]);
                 Assert.Equal(maker.cFacilityName, (string)view["cManufacturer"]);
                 Assert.Equal(calibration.cServiceName, (string)view["cNextMaintType"]);
-                Assert.NotNull(view["tAssetNextMaintDate"]);
+                Assert.Equal(new DateTime(2027, 1, 5), (DateTime)view["tAssetNextMaintDate"]);
                 browser.Get("/Authentication/LogOff");
             }
         }

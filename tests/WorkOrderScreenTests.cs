@@ -149,7 +149,7 @@ namespace Tests
             Success(browser.Post("/CallSheet/AddAccreditations?nCallSheetUID=" + id, "nAccreditationUIDS", accreditation.nAccreditationUID.ToString()));
             page = browser.Open("/CallSheet/Edit/" + id);
             var link = Regex.Match(page, "/CallSheetStandardLink/Edit/([0-9a-f-]{36})").Groups[1].Value;
-            Assert.Contains(standard.cBarcode, browser.Open("/CallSheetStandardLink/Edit/" + link) + page);
+            Assert.Contains("name=\"nAssetUID\" value=\"" + standard.nAssetUID + "\"", browser.Open("/CallSheetStandardLink/Edit/" + link));
             Success(browser.Post("/CallSheetStandardLink/Edit/" + link));
             var accreditationLink = Regex.Match(page, "/CallSheet/RemoveAccreditation/([0-9a-f-]{36})").Groups[1].Value;
 
@@ -280,7 +280,7 @@ namespace Tests
             browser.Open(create);
             var created = browser.Post(create, "nQuantity", "2", "tUsedDate", "2026-01-05T00:00:00");
             Success(created);
-            Assert.Contains("<td>2</td>", browser.Open("/CallSheet/Edit/" + id));
+            Assert.Contains(part.cPartNumber + "</a></td><td>Fuse</td><td>2</td>", browser.Open("/CallSheet/Edit/" + id));
 
             Success(browser.Post("/CallSheetPartsLink/Delete/" + (string)created["data"]));
             Assert.DoesNotContain(part.cPartNumber + "</a>", browser.Open("/CallSheet/Edit/" + id));
