@@ -16,15 +16,19 @@ namespace Tests
             trial.LicenseAdded = DateTime.Today.AddDays(-40);
             trial.Expiration = DateTime.Today.AddDays(-10);
             Assert.Equal(CheckLicenseResult.LicenseExpired, Check(trial));
+            Assert.False(Reserve(trial));
             Assert.False(trial.ReserveLicense("token", Guid.NewGuid(), "workstation"));
         }
 
         [Fact]
-        public void ClockSetBackBeforeTheTrialStartIsRefused()
+        public void ClockSetBackBeforeTheTrialStartIsDetectedAndGetsNoSeat()
         {
             var trial = NorbetraLicense.GenerateTrialLicense(ApplicationMode.Current, true);
             trial.LicenseAdded = DateTime.UtcNow.AddDays(3);
-            Assert.Equal(CheckLicenseResult.LicenseExpired, Check(trial));
+            Assert.Equal(CheckLicenseResult.ClockTamperingDetected, Check(trial));
+            Assert.False(Reserve(trial));
+            Assert.False(trial.ReserveLicense("token", Guid.NewGuid(), "workstation"));
+            Assert.Empty(trial.GetLoggedInUsers());
         }
 
         [Fact]
@@ -47,10 +51,15 @@ namespace Tests
 
         /// <summary>The licence's availability as the sign-in checks it, the licence being the one of the current mode's module
         /// (whose days left the check reads).</summary>
-        static CheckLicenseResult Check(NorbetraLicense license)
+        static CheckLicenseResult Check(NorbetraLicense license) => Loaded(license, () => Licensing.CheckLicenseAvailability(license.Module));
+
+        /// <summary>A seat reserved as the sign-in reserves it once the check has passed.</summary>
+        static bool Reserve(NorbetraLicense license) => Loaded(license, () => Licensing.ReserveLicense(license.Module, "token", Guid.NewGuid(), "workstation"));
+
+        static T Loaded<T>(NorbetraLicense license, Func<T> call)
         {
             Licensing.licensedModules[license.Module] = license;
-            try { return Licensing.CheckLicenseAvailability(license.Module); }
+            try { return call(); }
             finally { Licensing.licensedModules.Remove(license.Module); }
         }
     }

@@ -318,12 +318,8 @@ namespace bravator.Helpers
                         return false;
                     }
                 }
-                else
-                {
-                    // The return value of ReserveLicense is not checked, so this path always
-                    // reports success to the caller.
-                    license.ReserveLicense(accessToken, UserUID, workstationName);
-                }
+                else if (!license.ReserveLicense(accessToken, UserUID, workstationName))
+                    return false;
 
 
                 //Save reassignment data if mobile reservation

@@ -25,13 +25,17 @@ namespace bravator.Helpers
         public string METTEAMVersion { get; set; }
 
         /// <summary>
-        /// Past its expiry, or added more than a day after the current clock (the clock was set back).
-        /// A licence with no expiry never expires.
+        /// Past its expiry. A licence with no expiry never expires.
         /// </summary>
-        public bool IsExpired =>
+        public bool IsExpired => Expiration != DateTime.MinValue && Expiration < DateTime.Today;
+
+        /// <summary>
+        /// Added more than a day after the current clock (by LicenseAdded, or by the database row's date when that is
+        /// unset): the clock was set back, which Licensing.GetDemoDaysLeft reports as -1. Not for a licence with no expiry.
+        /// </summary>
+        public bool IsClockSetBack =>
             Expiration != DateTime.MinValue &&
-            (Expiration < DateTime.Today || LicenseAdded.Date > DateTime.UtcNow.AddDays(1) ||
-             (LicenseAdded.Equals(DateTime.MinValue) && DatabaseAddedDate.Date > DateTime.UtcNow.AddDays(1)));
+            (LicenseAdded.Date > DateTime.UtcNow.AddDays(1) || (LicenseAdded.Equals(DateTime.MinValue) && DatabaseAddedDate.Date > DateTime.UtcNow.AddDays(1)));
 
         public class UsageInfo
         {
@@ -151,7 +155,7 @@ namespace bravator.Helpers
         }
 
         /// <summary>
-        /// Takes a seat for the token; false when the licence has expired or has no free seat.
+        /// Takes a seat for the token; false when the licence has expired, the clock was set back or it has no free seat.
         /// </summary>
         public bool ReserveLicense(string accessToken, Guid userUid, string workstationName)
         {
@@ -163,7 +167,7 @@ namespace bravator.Helpers
                     return true;
                 }
 
-                if (IsExpired || GetAvailableLicenseCount() == 0)
+                if (IsExpired || IsClockSetBack || GetAvailableLicenseCount() == 0)
                     return false;
 
                 var offset = sessionMinutes(AuthenticationController.TimeZoneOffsetCookieName);
