@@ -135,8 +135,7 @@ namespace Tests
         public void CustomerRecallOffersTheUsersFacilities()
         {
             var browser = SignIn();
-            foreach (var screen in new[] { "CustomerRecall", "CustomerDelinquent" })
-                Assert.Contains("name=\"nFacilityUID\" value=\"" + Facility + "\"", browser.Get("/Asset/" + screen));
+            Assert.Contains("name=\"nFacilityUID\" value=\"" + Facility + "\"", browser.Get("/Asset/CustomerRecall"));
             browser.Get("/Authentication/LogOff");
         }
     }

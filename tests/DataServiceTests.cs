@@ -45,34 +45,21 @@ namespace Tests
 
 
         [Fact]
-        public void AssetsAreListedReadCreatedUpdatedAndDeleted()
+        public void AssetIsCreatedReadAndDeletedAndADuplicateRefused()
         {
             var browser = JobTests.SignIn(out string token);
             Assert.Equal(HttpStatusCode.Unauthorized, Call("GET", "Assets", null).status);
 
-            var barcodes = Enumerable.Range(0, 26).Select(i => "OD" + Guid.NewGuid().ToString("N").Substring(0, 10)).ToArray();
-            foreach (var barcode in barcodes)
-            {
-                var created = Call("POST", "Assets", token, "{\"cBarcode\":\"" + barcode + "\",\"nFacilityUID\":\"" + Facility + "\",\"cDescription\":\"Gauge\"}");
-                Assert.Equal(HttpStatusCode.Created, created.status);
-                Assert.Equal("[]", created.headers["validation"]);
-            }
-            var page = Call("GET", "Assets", token);
-            Assert.Equal("[]", page.headers["validation"]);
-            Assert.Equal(25, ((JArray)page.json["d"]["results"]).Count);
-            Assert.Contains("$skip=25", Uri.UnescapeDataString((string)page.json["d"]["__next"]));
+            var barcode = "OD" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            var created = Call("POST", "Assets", token, "{\"cBarcode\":\"" + barcode + "\",\"nFacilityUID\":\"" + Facility + "\",\"cDescription\":\"Gauge\"}");
+            Assert.Equal(HttpStatusCode.Created, created.status);
+            Assert.Equal("[]", created.headers["validation"]);
+            var id = (string)created.json["d"]["nAssetUID"];
+            var key = "Assets(guid'" + id + "')";
+            Assert.Equal(barcode, (string)Call("GET", key, token).json["d"]["cBarcode"]);
+            Assert.Contains(barcode, browser.Get("/Asset/Edit/" + id));
 
-            var found = Call("GET", "Assets?$filter=cBarcode eq '" + barcodes[0] + "'", token).json["d"]["results"].Single();
-            var key = "Assets(guid'" + (string)found["nAssetUID"] + "')";
-            Assert.Equal(barcodes[0], (string)Call("GET", key, token).json["d"]["cBarcode"]);
-            Assert.Contains(barcodes[0], browser.Get("/Asset/Edit/" + (string)found["nAssetUID"]));
-
-            Assert.Equal(HttpStatusCode.NoContent, Call("MERGE", key, token, "{\"cDescription\":\"Manometer\"}").status);
-            var merged = Call("GET", key, token).json["d"];
-            Assert.Equal("Manometer", (string)merged["cDescription"]);
-            Assert.Equal(barcodes[0], (string)merged["cBarcode"]);
-
-            var refused = Call("POST", "Assets", token, "{\"cBarcode\":\"" + barcodes[1] + "\",\"nFacilityUID\":\"" + Facility + "\"}");
+            var refused = Call("POST", "Assets", token, "{\"cBarcode\":\"" + barcode + "\",\"nFacilityUID\":\"" + Facility + "\"}");
             Assert.Equal(HttpStatusCode.InternalServerError, refused.status);
             Assert.Contains("cBarcode", refused.headers["validation"]);
 

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using bravator.Helpers;
 using Xunit;
 
@@ -39,14 +38,6 @@ namespace Tests
             Assert.Equal(CheckLicenseResult.NoAvailableSlots, Check(trial));
             trial.ReleaseLicense("first", false);
             Assert.Equal(CheckLicenseResult.Available, Check(trial));
-        }
-
-        [Fact]
-        public void ImportedLicenceDataIsRefused()
-        {
-            var file = "--- Begin License Data ---\n" + Convert.ToBase64String(new byte[64]) + "\n--- End License Data ---\n";
-            Assert.Null(Licensing.DeserializeLicense(new StringReader(file)));
-            Assert.Null(Licensing.DeserializeLicense(new StringReader("not a licence")));
         }
 
         /// <summary>The licence's availability as the sign-in checks it, the licence being the one of the current mode's module

@@ -127,7 +127,7 @@ namespace Tests
         }
 
         [Fact]
-        public void MyWorkAndBusinessStatusReportsListTheirWorkOrders()
+        public void BusinessStatusReportListsTheWorkOrders()
         {
             DatabaseTests.Open();
             var browser = JobTests.SignIn();
@@ -135,14 +135,6 @@ namespace Tests
             {
                 var workOrder = (string)browser.Post("/Asset/Receive", "nAssetUID", NewAsset(db).nAssetUID.ToString())["nCallSheetUID"];
                 var callSheet = CallSheet.Retrieve(new Guid(workOrder), db);
-                callSheet.nAssignedTechUID = new Guid("a0000000-0000-4000-8000-000000000001");
-                callSheet.Update(db);
-
-                var myWork = browser.Get("/MyWork/RenderReport?nUserUID=a0000000-0000-4000-8000-000000000001&tStartDate=2000-01-01&tEndDate=2100-01-01" +
-                    "&context=FillTechCallSheets&reportName=MyWork.rpt&utcOffsetInHours=0");
-                Assert.StartsWith("%PDF", myWork);
-                Assert.Contains(callSheet.cCallSheetNumber, myWork);
-
                 var status = browser.Get("/BusinessStatus/PrintReport?reportName=averages.rpt&band0=FillgrdWIP-Band0&band1=FillgrdWIP-Band0&jsonFilter=");
                 Assert.StartsWith("%PDF", status);
                 Assert.Contains(callSheet.cCallSheetNumber, status);

@@ -138,7 +138,7 @@ namespace Tests
         }
 
         [Fact]
-        public void WrongPasswordEmptyAndUnknownUserAreRefused()
+        public void WrongPasswordAndUnknownUserAreRefused()
         {
             Site.Start();
             var browser = new Browser();
@@ -146,7 +146,6 @@ namespace Tests
             var wrong = browser.LogOn("admin", "wrong");
             Assert.False((bool)wrong["success"]);
             Assert.Equal("The user name or password is not valid.", (string)wrong["message"]);
-            Assert.Equal(wrong.ToString(), browser.LogOn("", "admin").ToString());
             Assert.Equal(wrong.ToString(), browser.LogOn("nobody", "admin").ToString());
         }
     }

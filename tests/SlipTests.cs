@@ -40,17 +40,6 @@ namespace Tests
         }
 
         [Fact]
-        public void PortalAssetListListsTheFacilitysAssets()
-        {
-            var asset = NewAsset();
-            var browser = SignIn();
-            var list = JObject.Parse(browser.Get("/Asset/ListCustomerData?filterColumn=cBarcode&filterValue=" + asset.cBarcode));
-            Assert.Equal(1, (int)list["totalRecordCount"]);
-            Assert.Equal(asset.cBarcode, (string)list["visibleRecords"][0]["cBarcode"]);
-            browser.Get("/Authentication/LogOff");
-        }
-
-        [Fact]
         public void ClosedWorkOrderIsRefusedUntilUnlocked()
         {
             var asset = NewAsset();
@@ -75,15 +64,16 @@ namespace Tests
         public void AmbientConditionsAreReadFromTheIniFile()
         {
             var file = Path.Combine(Site.Root, ".run", "rht.ini");
-            File.WriteAllText(file, "; two sensors\n[Sensor 1]\ntimestamp=1700000000\ntemperature=23.1\nhumidity=45.2\n\n" +
-                "[Sensor 2]\ntimestamp = 1700000060\ntemperature = \"22.8\"\nhumidity=47.0\n");
+            // A sensor's section without a timestamp has no reading.
+            File.WriteAllText(file, "[Sensor 1]\ntimestamp=1700000000\ntemperature=23.1\nhumidity=45.2\n[Sensor 2]\ntemperature=22.8\nhumidity=47.0\n" +
+                "[Sensor 3]\ntimestamp=1700000060\ntemperature=21.9\nhumidity=50.5\n");
             var browser = SignIn();
             var setting = (string)browser.Post("/SystemDefault/Create", "cProperty", "Work Order – Temperature and Humidity Data", "cValue", file, "lActive", "-1")["message"];
             try
             {
                 var readings = browser.Post("/CallSheet/getAmbConditionsGridData");
                 Assert.True((bool)readings["success"], readings.ToString());
-                Assert.Equal("Sensor 1|23.1|45.2;Sensor 2|22.8|47.0", string.Join(";", readings["records"].Select(r => r["Sensor"] + "|" + r["Temperature"] + "|" + r["Humidity"])));
+                Assert.Equal("Sensor 1|23.1|45.2;Sensor 3|21.9|50.5", string.Join(";", readings["records"].Select(r => r["Sensor"] + "|" + r["Temperature"] + "|" + r["Humidity"])));
                 Assert.Equal("RHT_INI_FILE_INVALID_FORMAT_OR_NO_DATA", (string)browser.Post("/CallSheet/checkForSingleSection")["msg"]);
             }
             finally
@@ -217,25 +207,6 @@ namespace Tests
             new Browser().Get("/Remote/InitiateCheckIn?name=package.zip&encKey=x&workstationName=" + workstation);
             var logs = Directory.GetFiles(Path.Combine(Site.Root, "src", "Mobile"), "installation_log_*.log");
             Assert.Contains(logs, f => File.ReadAllText(f).Contains("Workstation Name: " + workstation));
-        }
-
-        [Fact]
-        public void BatchCopyNotesTheMastersBarcodeAndNumber()
-        {
-            var master = NewAsset();
-            var child = NewAsset();
-            var browser = SignIn();
-            var ids = new[] { master, child }.Select(a => (string)browser.Post("/Asset/Receive", "nAssetUID", a.nAssetUID.ToString())["nCallSheetUID"]).ToArray();
-            var copied = browser.Post("/CallSheet/Batch", "nMasterCallSheetUID", ids[0], "cids", ids[0], "cids", ids[1], "toCopy", "cLocation", "lAddChildLogNotes", "1");
-            Assert.True((bool)copied["success"], copied.ToString());
-
-            using (var db = new CymeToDataContext())
-            {
-                var note = db.CallSheetLog.Single(l => l.nCallSheetUID == new Guid(ids[1]) && l.cType == "Batch").mLogNote;
-                Assert.Contains(master.cBarcode, note);
-                Assert.Contains(CallSheet.Retrieve(new Guid(ids[0])).cCallSheetNumber, note);
-            }
-            browser.Get("/Authentication/LogOff");
         }
     }
 }

@@ -118,8 +118,16 @@ namespace Tests
             Assert.Contains("name=\"cids\" value=\"" + child + "\" checked", browser.Open("/CallSheet/Batch?masterUID=" + master));
 
             Success(browser.Post("/CallSheet/Batch?masterUID=" + master, "nMasterCallSheetUID", master, "cids", master, "cids", child,
-                "toCopy", "mStickerNotes", "clearSignatures", "true"));
+                "toCopy", "mStickerNotes", "clearSignatures", "true", "lAddChildLogNotes", "1"));
             Assert.Equal("Batch note", CallSheet.Retrieve(new Guid(child)).mStickerNotes);
+            // The child's log notes the master's barcode and number.
+            var copiedFrom = CallSheet.Retrieve(new Guid(master));
+            using (var db = new CymeToDataContext())
+            {
+                var note = db.CallSheetLog.Single(l => l.nCallSheetUID == new Guid(child) && l.cType == "Batch").mLogNote;
+                Assert.Contains(Asset.Retrieve(copiedFrom.nAssetUID).cBarcode, note);
+                Assert.Contains(copiedFrom.cCallSheetNumber, note);
+            }
             browser.Get("/Authentication/LogOff");
         }
 
