@@ -15,19 +15,6 @@ namespace Tests
 
         static Browser SignIn() => JobTests.SignIn();
 
-        /// <summary>The fields the page's edit form posts (its inputs and those with form="edit"), changed where given (null: left out).</summary>
-        static string[] Form(string page, params string[] changes)
-        {
-            var html = Regex.Match(page, "<form id=\"edit\">.*?</form>", RegexOptions.Singleline).Value +
-                string.Concat(Regex.Matches(page, "<input[^>]*form=\"edit\"[^>]*>").Cast<Match>().Select(m => m.Value));
-            var fields = new Dictionary<string, string>();
-            foreach (Match m in Regex.Matches(html, "<input[^>]* name=\"([^\"]+)\" value=\"([^\"]*)\"|<textarea name=\"([^\"]+)\"[^>]*>([^<]*)</textarea>"))
-                fields[m.Groups[1].Success ? m.Groups[1].Value : m.Groups[3].Value] = WebUtility.HtmlDecode(m.Groups[1].Success ? m.Groups[2].Value : m.Groups[4].Value);
-            for (int i = 0; i < changes.Length; i += 2)
-                if (changes[i + 1] == null) fields.Remove(changes[i]); else fields[changes[i]] = changes[i + 1];
-            return fields.SelectMany(f => new[] { f.Key, f.Value }).ToArray();
-        }
-
         static string Upload(Browser browser, string text)
         {
             var file = System.IO.Path.GetTempFileName();
@@ -41,7 +28,7 @@ namespace Tests
 
         static string CreateType(Browser browser, string model)
         {
-            var created = browser.Post("/Type/Create", Form(browser.Open("/Type/Create"), "cModelNumber", model, "cDescription", "Meter", "mNotes", "type notes"));
+            var created = browser.Post("/Type/Create", Fixtures.Form(browser.Open("/Type/Create"), "cModelNumber", model, "cDescription", "Meter", "mNotes", "type notes"));
             Assert.True((bool)created["success"], created.ToString());
             return (string)created["Id"];
         }
@@ -54,7 +41,7 @@ namespace Tests
         {
             var browser = SignIn();
             var type = CreateType(browser, "M-" + Guid.NewGuid().ToString("N").Substring(0, 8));
-            var tpd = browser.Post("/TypeProcedureDefault/Edit/00000000-0000-0000-0000-000000000000", Form(browser.Open("/TypeProcedureDefault/Create?nTypeUID=" + type),
+            var tpd = browser.Post("/TypeProcedureDefault/Edit/00000000-0000-0000-0000-000000000000", Fixtures.Form(browser.Open("/TypeProcedureDefault/Create?nTypeUID=" + type),
                 "nProcedureUID", CompassProcedure, "cInterval", "12"));
             Assert.True((bool)tpd["success"], tpd.ToString());
             var file = Upload(browser, "type file");
@@ -62,7 +49,7 @@ namespace Tests
             Assert.Equal("12", (string)Procedures(browser, type).Single()["cInterval"]);
             Assert.Contains(">sample.txt</a>", browser.Open("/Type/Edit/" + type));
 
-            var clone = browser.Post("/Type/Clone/" + type + "?utcOffset=0", Form(browser.Open("/Type/Clone/" + type + "?utcOffset=0"), "cModelNumber", "Clone of " + type.Substring(0, 8)));
+            var clone = browser.Post("/Type/Clone/" + type + "?utcOffset=0", Fixtures.Form(browser.Open("/Type/Clone/" + type + "?utcOffset=0"), "cModelNumber", "Clone of " + type.Substring(0, 8)));
             Assert.True((bool)clone["success"], clone.ToString());
             var copy = (string)clone["Id"];
             Assert.Equal("12", (string)Procedures(browser, copy).Single()["cInterval"]);
@@ -76,13 +63,13 @@ namespace Tests
         public void PartCloneCopiesItsFieldsAndFiles()
         {
             var browser = SignIn();
-            var created = browser.Post("/Part/Edit/00000000-0000-0000-0000-000000000000", Form(browser.Open("/Part/Create"), "cPartNumber", "P-1", "cDescription", "Fuse"));
+            var created = browser.Post("/Part/Edit/00000000-0000-0000-0000-000000000000", Fixtures.Form(browser.Open("/Part/Create"), "cPartNumber", "P-1", "cDescription", "Fuse"));
             Assert.True((bool)created["success"], created.ToString());
             var part = (string)created["message"];
             var file = Upload(browser, "part file");
             Assert.True((bool)browser.Post("/Part/AttachFile", "PartID", part, "FileID", file)["success"]);
 
-            var clone = browser.Post("/Part/Clone/" + part, Form(browser.Open("/Part/Clone/" + part), "cPartNumber", "P-2"));
+            var clone = browser.Post("/Part/Clone/" + part, Fixtures.Form(browser.Open("/Part/Clone/" + part), "cPartNumber", "P-2"));
             Assert.True((bool)clone["success"], clone.ToString());
             Assert.Contains("value=\"Fuse\"", browser.Open("/Part/Edit/" + clone["message"]));
             Assert.Contains(file, browser.Open("/Part/Clone/" + clone["message"]));
@@ -93,14 +80,14 @@ namespace Tests
         public void ProcedureCloneCopiesItsFieldsAndTypeDefaults()
         {
             var browser = SignIn();
-            var created = browser.Post("/Procedure/Edit/00000000-0000-0000-0000-000000000000", Form(browser.Open("/Procedure/Create"), "cProcedureName", "Volts", "mNotes", "procedure notes"));
+            var created = browser.Post("/Procedure/Edit/00000000-0000-0000-0000-000000000000", Fixtures.Form(browser.Open("/Procedure/Create"), "cProcedureName", "Volts", "mNotes", "procedure notes"));
             Assert.True((bool)created["success"], created.ToString());
             var procedure = (string)created["message"];
             var type = CreateType(browser, "M-" + Guid.NewGuid().ToString("N").Substring(0, 8));
             Assert.True((bool)browser.Post("/TypeProcedureDefault/Edit/00000000-0000-0000-0000-000000000000",
-                Form(browser.Open("/TypeProcedureDefault/Create?nTypeUID=" + type), "nProcedureUID", procedure, "cInterval", "6"))["success"]);
+                Fixtures.Form(browser.Open("/TypeProcedureDefault/Create?nTypeUID=" + type), "nProcedureUID", procedure, "cInterval", "6"))["success"]);
 
-            var clone = browser.Post("/Procedure/Clone/" + procedure + "?utcOffset=0", Form(browser.Open("/Procedure/Clone/" + procedure + "?utcOffset=0"), "cProcedureName", "Volts copy"));
+            var clone = browser.Post("/Procedure/Clone/" + procedure + "?utcOffset=0", Fixtures.Form(browser.Open("/Procedure/Clone/" + procedure + "?utcOffset=0"), "cProcedureName", "Volts copy"));
             Assert.True((bool)clone["success"], clone.ToString());
             Assert.Contains(">procedure notes</textarea>", browser.Open("/Procedure/Edit/" + clone["message"]));
             Assert.Equal(new[] { "Volts", "Volts copy" }, Procedures(browser, type).Select(r => (string)r["cProcedureName"]).OrderBy(n => n));
@@ -143,12 +130,12 @@ namespace Tests
         public void ApiTokenIsMadeAndAnEmptyNameGetsTheModelsMessage()
         {
             var browser = SignIn();
-            var empty = browser.Post("/Api/Edit/00000000-0000-0000-0000-000000000000", Form(browser.Open("/Api/Create"), "cToken", null));
+            var empty = browser.Post("/Api/Edit/00000000-0000-0000-0000-000000000000", Fixtures.Form(browser.Open("/Api/Create"), "cToken", null));
             Assert.False((bool)empty["success"]);
             Assert.Equal("VALIDATION_FIELD_REQUIRED", (string)empty["errors"][0]["msg"]);
 
             var name = "robot " + Guid.NewGuid().ToString("N").Substring(0, 8);
-            var made = browser.Post("/Api/Edit/00000000-0000-0000-0000-000000000000", Form(browser.Open("/Api/Create"), "cToken", null, "cTokenName", name));
+            var made = browser.Post("/Api/Edit/00000000-0000-0000-0000-000000000000", Fixtures.Form(browser.Open("/Api/Create"), "cToken", null, "cTokenName", name));
             Assert.True((bool)made["success"], made.ToString());
             Assert.True(Guid.TryParse((string)made["message"], out _));
             Assert.Contains(name, browser.PostText("/Api/GetApiTokensGridData"));

@@ -84,7 +84,7 @@ namespace Tests
         public void EditOfARecordIsInItsAuditLog()
         {
             var browser = SignIn();
-            SetAuditing(-1);
+            Fixtures.SetAuditing(browser, -1);
             try
             {
                 var id = (string)browser.Post("/Address/Create", "cType", "Billing", "cCity", "Everett",
@@ -96,7 +96,7 @@ namespace Tests
             }
             finally
             {
-                SetAuditing(0);
+                Fixtures.SetAuditing(browser, 0);
                 browser.Get("/Authentication/LogOff");
             }
         }
@@ -180,17 +180,6 @@ namespace Tests
             metcal.Get("/MetCal/SignOut?access_token=" + (string)answer["access_token"]);
             Assert.DoesNotContain("WS-42", admin.Open("/License/LoggedInUsers"));
             admin.Get("/Authentication/LogOff");
-        }
-
-        internal static void SetAuditing(int active)
-        {
-            DatabaseTests.Open();
-            using (var db = new CymeToDataContext())
-            {
-                var auditing = db.SystemDefaults.First(d => d.cProperty == "Auditing");
-                auditing.lActive = active;
-                auditing.Update(db);
-            }
         }
     }
 }

@@ -109,8 +109,15 @@ namespace Tests
             Assert.Contains("href=\"/Receiving/Print?nGroupUID=" + group + "\"", page);
 
             Assert.True((bool)browser.Post("/Receiving/Process", "nGroupUID", group)["success"]);
+            CallSheet workOrder;
             using (var db = new CymeToDataContext())
-                Assert.Equal(new Guid(group), db.CallSheets.Single(c => c.nAssetUID == asset.nAssetUID).nGroupUID);
+                workOrder = db.CallSheets.Single(c => c.nAssetUID == asset.nAssetUID);
+            Assert.Equal(new Guid(group), workOrder.nGroupUID);
+
+            var printed = browser.Get(Fixtures.Href(page, "/Receiving/Print"));
+            Assert.StartsWith("%PDF", printed);
+            Assert.Contains("Receiving", printed);
+            Assert.Contains("nCallSheetUID: " + workOrder.nCallSheetUID, printed);
             browser.Get("/Authentication/LogOff");
         }
 
@@ -131,6 +138,13 @@ namespace Tests
             var returned = CallSheet.Retrieve(kept);
             Assert.Equal(new object[] { "Closed", "Front desk", (string)processed["countNumber"] }, new object[] { returned.cCallSheetStatus, returned.cReturnedTo, returned.cLocation });
             Assert.Equal(0, CallSheet.Retrieve(removed).lClosed);
+
+            // The print form: the shown work orders, the return's group (its count number) and the lab's address.
+            var print = Fixtures.Fields(page, "print", "groupUID", (string)processed["countNumber"], "labAddress", "Main");
+            var printed = browser.Get(Regex.Match(page, "<form id=\"print\" action=\"([^\"]+)\"").Groups[1].Value + "?" + string.Join("&", Enumerable.Range(0, print.Length / 2).Select(i => print[2 * i] + "=" + Uri.EscapeDataString(print[2 * i + 1]))));
+            Assert.StartsWith("%PDF", printed);
+            Assert.Contains("Returning", printed);
+            Assert.Contains("nCallSheetUID: " + kept, printed);
             browser.Get("/Authentication/LogOff");
         }
 
@@ -157,17 +171,10 @@ namespace Tests
             var browser = SignIn();
             var workOrder = CallSheet.Retrieve(WorkOrder(browser));
             Assert.True((bool)browser.Post("/TechAssign/AssignWorkOrder", "nCallSheetUID", workOrder.nCallSheetUID.ToString(), "nUseruID", Admin)["success"]);
-            var report = Path.Combine(Site.Root, ".run", "reports", "Work" + Guid.NewGuid().ToString("N") + ".rpt");
-            File.WriteAllText(report, "");
-            try
-            {
-                var name = Path.GetFileName(report);
-                Assert.Contains("<option>" + name + "</option>", browser.Open("/MyWork/Edit"));
-                var pdf = browser.Get("/MyWork/RenderReport?nUserUID=" + Admin + "&tStartDate=2000-01-01&tEndDate=2100-01-01&context=FillTechCallSheets&utcOffsetInHours=0&reportName=" + name);
-                Assert.StartsWith("%PDF", pdf);
-                Assert.Contains("(" + workOrder.cCallSheetNumber + " |", pdf);
-            }
-            finally { File.Delete(report); File.Delete(Path.ChangeExtension(report, ".xsd")); }
+            Assert.Contains("<option>MyWork.rpt</option>", browser.Open("/MyWork/Edit"));
+            var pdf = browser.Get("/MyWork/RenderReport?nUserUID=" + Admin + "&tStartDate=2000-01-01&tEndDate=2100-01-01&context=FillTechCallSheets&utcOffsetInHours=0&reportName=MyWork.rpt");
+            Assert.StartsWith("%PDF", pdf);
+            Assert.Contains("(" + workOrder.cCallSheetNumber + " |", pdf);
             browser.Get("/Authentication/LogOff");
         }
 

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using bravator.Models;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace Tests
@@ -18,31 +19,6 @@ namespace Tests
             var asset = new Asset { nFacilityUID = Facility, cBarcode = "R" + Guid.NewGuid().ToString("N").Substring(0, 10), cDescription = "Caliper", lActive = -1 };
             asset.Insert(db);
             return asset;
-        }
-
-        [Fact]
-        public void ReceivingAndReturningPrintTheirWorkOrders()
-        {
-            DatabaseTests.Open();
-            var browser = JobTests.SignIn();
-            using (var db = new CymeToDataContext())
-            {
-                var workOrder = (string)browser.Post("/Asset/Receive", "nAssetUID", NewAsset(db).nAssetUID.ToString())["nCallSheetUID"];
-                var callSheet = CallSheet.Retrieve(new Guid(workOrder), db);
-                callSheet.nGroupUID = Guid.NewGuid();
-                callSheet.Update(db);
-
-                var received = browser.Get("/Receiving/Print?nGroupUID=" + callSheet.nGroupUID);
-                Assert.StartsWith("%PDF", received);
-                Assert.Contains("Receiving", received);
-                Assert.Contains("nCallSheetUID: " + workOrder, received);
-
-                var returned = browser.Get("/Returning/PrintData?nCallSheetUID=" + workOrder + "&groupUID=" + callSheet.nGroupUID + "&labAddress=Main");
-                Assert.StartsWith("%PDF", returned);
-                Assert.Contains("Returning", returned);
-                Assert.Contains("nCallSheetUID: " + workOrder, returned);
-            }
-            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]
@@ -80,25 +56,32 @@ namespace Tests
         public void ToolRoomPrintListsTheChosenAssignments()
         {
             DatabaseTests.Open();
-            Guid chosen, other;
-            string barcode, otherBarcode;
+            var browser = JobTests.SignIn();
+            browser.Open("/Contact/Edit/" + Guid.Empty);
+            var contact = (string)browser.Post("/Contact/Edit/" + Guid.Empty, "cFirstName", "Pat", "cLastName", "Lender")["message"];
+            Asset asset, otherAsset;
             using (var db = new CymeToDataContext())
             {
-                var contact = new Contact { cFirstName = "Pat", cLastName = "Lender" };
-                contact.Insert(db);
-                var asset = NewAsset(db);
-                var otherAsset = NewAsset(db);
-                barcode = asset.cBarcode;
-                otherBarcode = otherAsset.cBarcode;
-                chosen = new ToolAssignment { nAssetUID = asset.nAssetUID, nContactUID = contact.nContactUID, cAssignmentNumber = "TA-1", tLoanDate = DateTime.UtcNow, lActive = -1 }.Insert(db);
-                other = new ToolAssignment { nAssetUID = otherAsset.nAssetUID, nContactUID = contact.nContactUID, cAssignmentNumber = "TA-2", tLoanDate = DateTime.UtcNow, lActive = -1 }.Insert(db);
+                asset = NewAsset(db);
+                otherAsset = NewAsset(db);
             }
-            var browser = JobTests.SignIn();
-            var printed = browser.Get("/ToolAssignment/Print?toolAssignmentUIDs=" + chosen);
+            // Each asset checked out to the contact by its asset screen's check-out page, as that page posts it.
+            var assignments = new[] { asset, otherAsset }.Select(a =>
+            {
+                var checkOut = Fixtures.Href(browser.Open("/Asset/Edit/" + a.nAssetUID), "/ToolAssignment/AddMode");
+                var page = browser.Open(checkOut);
+                Assert.Contains("<option value=\"" + contact + "\">Pat Lender</option>", page);
+                var made = browser.Post(checkOut, Fixtures.Form(page, "nContactUID", contact, "cAssignmentNumber", "TA-" + a.cBarcode));
+                Assert.True((bool)made["success"], made.ToString());
+                return (string)JArray.Parse((string)made["message"]).Single(r => (string)r["nAssetUID"] == a.nAssetUID.ToString())["nToolAssignmentUID"];
+            }).ToArray();
+
+            // The assignments screen the check-out opens next, for the first: its print link.
+            var printed = browser.Get(Fixtures.Href(browser.Open("/ToolAssignment/EditMode?id=" + assignments[0]), "/ToolAssignment/Print"));
             Assert.StartsWith("%PDF", printed);
-            Assert.Contains(barcode, printed);
+            Assert.Contains(asset.cBarcode, printed);
             Assert.Contains("Lender", printed);
-            Assert.DoesNotContain(otherBarcode, printed);
+            Assert.DoesNotContain(otherAsset.cBarcode, printed);
             browser.Get("/Authentication/LogOff");
         }
 

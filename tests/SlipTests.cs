@@ -163,7 +163,7 @@ namespace Tests
         public void AuditViewOfARecordListsItsChange()
         {
             var browser = SignIn();
-            JobTests.SetAuditing(-1);
+            Fixtures.SetAuditing(browser, -1);
             try
             {
                 var id = (string)browser.Post("/Address/Create", "cType", "Billing", "cCity", "Everett", "nFacilityUID", Facility.ToString())["message"];
@@ -177,7 +177,7 @@ namespace Tests
             }
             finally
             {
-                JobTests.SetAuditing(0);
+                Fixtures.SetAuditing(browser, 0);
                 browser.Get("/Authentication/LogOff");
             }
         }

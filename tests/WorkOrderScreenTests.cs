@@ -34,8 +34,6 @@ namespace Tests
             return model;
         }
 
-        static string Link(string page, string pattern) => WebUtility.HtmlDecode(Regex.Match(page, "href=\"(" + pattern + "[^\"]*)\"").Groups[1].Value);
-
         static void Success(JObject answer) => Assert.True((bool)(answer["success"] ?? answer["Success"]), answer.ToString());
 
         [Fact]
@@ -136,7 +134,7 @@ namespace Tests
         {
             var browser = SignIn();
             var id = NewWorkOrder(browser);
-            browser.Open(Link(browser.Open("/CallSheet/Edit/" + id), "/BatchChange/Edit"));
+            browser.Open(Fixtures.Href(browser.Open("/CallSheet/Edit/" + id), "/BatchChange/Edit"));
             Success(browser.Post("/BatchChange/Edit", "CallSheetList", id, "ActiveTab", "0", "cStatus", "In Progress", "mLogNote", "Started"));
             Assert.Equal("In Progress", CallSheet.Retrieve(new Guid(id)).cCallSheetStatus);
             browser.Get("/Authentication/LogOff");
@@ -181,13 +179,13 @@ namespace Tests
             Success(browser.Post("/CallSheet/MarkFilePrivate?FileID=" + link + "&Private=True"));
             Success(browser.Post("/CallSheet/MarkFileCurrentCert?FileID=" + link + "&CallsheetUID=" + id + "&Current=True"));
             var page = browser.Open("/CallSheet/Edit/" + id);
-            Assert.Equal("%PDF", browser.Get(Link(page, "/CallSheet/OpenFile")));
+            Assert.Equal("%PDF", browser.Get(Fixtures.Href(page, "/CallSheet/OpenFile")));
             Assert.Contains("<td>cert.pdf</td>", Regex.Replace(page, "<a [^>]*>|</a>", ""));
             Assert.Contains("<td>-1</td><td>0</td><td>-1</td>", page);
 
             browser.Upload("/CallSheet/AttachAttributeFile?nCallSheetUID=" + id, "iAttributeFile", Path.Combine(Site.Root, "stubs/Fluke.Calibration/samples/compass.txt"));
             page = browser.Open("/CallSheet/Edit/" + id);
-            Assert.StartsWith("# COMPASS", browser.Get(Link(page, "/CallSheet/OpenAttributeFile")));
+            Assert.StartsWith("# COMPASS", browser.Get(Fixtures.Href(page, "/CallSheet/OpenAttributeFile")));
 
             Success(browser.Post("/CallSheet/RemoveFile?CallSheetID=" + id + "&CallSheetFileID=" + link));
             Assert.DoesNotContain("FileID=" + link, browser.Open("/CallSheet/Edit/" + id));
@@ -201,7 +199,7 @@ namespace Tests
             var id = NewWorkOrder(browser);
             Assert.Contains("<option>Trace.rpt</option>", browser.Open("/CallSheet/Edit/" + id));
             var page = browser.Open("/CallSheet/DoPrint?nCallSheetUID=" + id + "&id=Trace.rpt");
-            var render = Link(page, "/Crystal/RenderReport");
+            var render = Fixtures.Href(page, "/Crystal/RenderReport");
             Assert.Contains("Crystal/InitialReportRender", page);
             Assert.Equal("", browser.Get(render));
             Success(browser.Post("/Crystal/InitialReportRender"));
@@ -263,7 +261,7 @@ namespace Tests
         {
             var browser = SignIn();
             var id = NewWorkOrder(browser);
-            var create = Link(browser.Open("/CallSheet/Edit/" + id), "/CallSheetLog/Create");
+            var create = Fixtures.Href(browser.Open("/CallSheet/Edit/" + id), "/CallSheetLog/Create");
             browser.Open(create);
             var created = browser.Post(create, "cStatus", "In Progress", "cType", "Note", "mLogNote", "Seals checked", "nUserUID", Admin.ToString(),
                 "tDate", "2026-01-05T10:00:00", "nCallSheetUID", id);
@@ -300,7 +298,7 @@ namespace Tests
         {
             var browser = SignIn();
             var id = NewWorkOrder(browser);
-            var create = Link(browser.Open("/CallSheet/Edit/" + id), "/Labor/Create");
+            var create = Fixtures.Href(browser.Open("/CallSheet/Edit/" + id), "/Labor/Create");
             browser.Open(create);
             var created = browser.Post(create, "nUserUID", Admin.ToString(), "tStartTime", "2026-01-05T10:00:00", "nDuration", "1.5", "cLaborAccount", "CAL");
             Success(created);
@@ -315,7 +313,7 @@ namespace Tests
         static string Imported(Browser browser)
         {
             var id = NewWorkOrder(browser);
-            browser.Open(Link(browser.Open("/CallSheet/Edit/" + id), "/MetTempIIImport/MetTempIIImport") + "&utcOffsetInHours=0");
+            browser.Open(Fixtures.Href(browser.Open("/CallSheet/Edit/" + id), "/MetTempIIImport/MetTempIIImport") + "&utcOffsetInHours=0");
             browser.Upload("/MetTempIIImport/MetTempIIImportUpload", "iFile", Path.Combine(Site.Root, "stubs/Fluke.Calibration/samples/mettempii.txt"));
             Success(browser.Post("/MetTempIIImport/VerifyMetTempIIImportFile", "cFileName", "mettempii.txt", "nCallSheetUID", id));
             Success(browser.Post("/MetTempIIImport/MetTempIIImport", "cFileName", "mettempii.txt", "nCallSheetUID", id, "utcOffsetInHours", "0"));
@@ -334,7 +332,7 @@ namespace Tests
         {
             var browser = SignIn();
             var id = Imported(browser);
-            var viewer = browser.Open(Link(browser.Open("/CallSheet/Edit/" + id), "/CallSheetResult/LoadResultView"));
+            var viewer = browser.Open(Fixtures.Href(browser.Open("/CallSheet/Edit/" + id), "/CallSheetResult/LoadResultView"));
             var result = Regex.Match(viewer, "name=\"Tokens\" value=\"([^\"]*)\"").Groups[1].Value;
             var context = Regex.Match(viewer, "name=\"Context\" value=\"([^\"]*)\"").Groups[1].Value;
             Assert.Contains("Grid/LoadData", viewer);
@@ -377,7 +375,7 @@ namespace Tests
             Assert.DoesNotContain("/TagMap/ShowPartialProcedure", browser.Open("/CallSheet/Edit/" + id));
             Success(browser.Post("/CallSheet/AttachFile?CallSheetID=" + id, "FileID", map.nFileUID.ToString()));
 
-            var page = browser.Open(Link(browser.Open("/CallSheet/Edit/" + id), "/TagMap/ShowPartialProcedure"));
+            var page = browser.Open(Fixtures.Href(browser.Open("/CallSheet/Edit/" + id), "/TagMap/ShowPartialProcedure"));
             Assert.Contains("PRT sectioned (incomplete)", page);
             Assert.Contains("<td>Section2</td><td>no</td>", page);
             browser.Get("/Authentication/LogOff");
