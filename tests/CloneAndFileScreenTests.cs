@@ -5,6 +5,7 @@ using System.Net;
 using System.Text.RegularExpressions;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static Tests.Fixtures;
 
 namespace Tests
 {
@@ -12,8 +13,6 @@ namespace Tests
     public class CloneAndFileScreenTests
     {
         const string CompassProcedure = "d41d2e62-ebe9-4aab-819a-26cd646969d9";
-
-        static Browser SignIn() => JobTests.SignIn();
 
         static string Upload(Browser browser, string text)
         {
@@ -28,7 +27,7 @@ namespace Tests
 
         static string CreateType(Browser browser, string model)
         {
-            var created = browser.Post("/Type/Create", Fixtures.Form(browser.Open("/Type/Create"), "cModelNumber", model, "cDescription", "Meter", "mNotes", "type notes"));
+            var created = browser.Post("/Type/Create", Form(browser.Open("/Type/Create"), "cModelNumber", model, "cDescription", "Meter", "mNotes", "type notes"));
             Assert.True((bool)created["success"], created.ToString());
             return (string)created["Id"];
         }
@@ -39,9 +38,9 @@ namespace Tests
         [Fact]
         public void TypeShowsItsProceduresAndFilesAndItsCloneCopiesThem()
         {
-            var browser = SignIn();
+            using var browser = SignIn();
             var type = CreateType(browser, "M-" + Guid.NewGuid().ToString("N").Substring(0, 8));
-            var tpd = browser.Post("/TypeProcedureDefault/Edit/00000000-0000-0000-0000-000000000000", Fixtures.Form(browser.Open("/TypeProcedureDefault/Create?nTypeUID=" + type),
+            var tpd = browser.Post("/TypeProcedureDefault/Edit/00000000-0000-0000-0000-000000000000", Form(browser.Open("/TypeProcedureDefault/Create?nTypeUID=" + type),
                 "nProcedureUID", CompassProcedure, "cInterval", "12"));
             Assert.True((bool)tpd["success"], tpd.ToString());
             var file = Upload(browser, "type file");
@@ -49,55 +48,52 @@ namespace Tests
             Assert.Equal("12", (string)Procedures(browser, type).Single()["cInterval"]);
             Assert.Contains(">sample.txt</a>", browser.Open("/Type/Edit/" + type));
 
-            var clone = browser.Post("/Type/Clone/" + type + "?utcOffset=0", Fixtures.Form(browser.Open("/Type/Clone/" + type + "?utcOffset=0"), "cModelNumber", "Clone of " + type.Substring(0, 8)));
+            var clone = browser.Post("/Type/Clone/" + type + "?utcOffset=0", Form(browser.Open("/Type/Clone/" + type + "?utcOffset=0"), "cModelNumber", "Clone of " + type.Substring(0, 8)));
             Assert.True((bool)clone["success"], clone.ToString());
             var copy = (string)clone["Id"];
             Assert.Equal("12", (string)Procedures(browser, copy).Single()["cInterval"]);
             var page = browser.Open("/Type/Edit/" + copy);
             Assert.Contains(">sample.txt</a>", page);
             Assert.Contains(">type notes</textarea>", page);
-            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]
         public void PartCloneCopiesItsFieldsAndFiles()
         {
-            var browser = SignIn();
-            var created = browser.Post("/Part/Edit/00000000-0000-0000-0000-000000000000", Fixtures.Form(browser.Open("/Part/Create"), "cPartNumber", "P-1", "cDescription", "Fuse"));
+            using var browser = SignIn();
+            var created = browser.Post("/Part/Edit/00000000-0000-0000-0000-000000000000", Form(browser.Open("/Part/Create"), "cPartNumber", "P-1", "cDescription", "Fuse"));
             Assert.True((bool)created["success"], created.ToString());
             var part = (string)created["message"];
             var file = Upload(browser, "part file");
             Assert.True((bool)browser.Post("/Part/AttachFile", "PartID", part, "FileID", file)["success"]);
 
-            var clone = browser.Post("/Part/Clone/" + part, Fixtures.Form(browser.Open("/Part/Clone/" + part), "cPartNumber", "P-2"));
+            var clone = browser.Post("/Part/Clone/" + part, Form(browser.Open("/Part/Clone/" + part), "cPartNumber", "P-2"));
             Assert.True((bool)clone["success"], clone.ToString());
             Assert.Contains("value=\"Fuse\"", browser.Open("/Part/Edit/" + clone["message"]));
             Assert.Contains(file, browser.Open("/Part/Clone/" + clone["message"]));
-            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]
         public void ProcedureCloneCopiesItsFieldsAndTypeDefaults()
         {
-            var browser = SignIn();
-            var created = browser.Post("/Procedure/Edit/00000000-0000-0000-0000-000000000000", Fixtures.Form(browser.Open("/Procedure/Create"), "cProcedureName", "Volts", "mNotes", "procedure notes"));
+            using var browser = SignIn();
+            var created = browser.Post("/Procedure/Edit/00000000-0000-0000-0000-000000000000", Form(browser.Open("/Procedure/Create"), "cProcedureName", "Volts", "mNotes", "procedure notes"));
             Assert.True((bool)created["success"], created.ToString());
             var procedure = (string)created["message"];
             var type = CreateType(browser, "M-" + Guid.NewGuid().ToString("N").Substring(0, 8));
             Assert.True((bool)browser.Post("/TypeProcedureDefault/Edit/00000000-0000-0000-0000-000000000000",
-                Fixtures.Form(browser.Open("/TypeProcedureDefault/Create?nTypeUID=" + type), "nProcedureUID", procedure, "cInterval", "6"))["success"]);
+                Form(browser.Open("/TypeProcedureDefault/Create?nTypeUID=" + type), "nProcedureUID", procedure, "cInterval", "6"))["success"]);
 
-            var clone = browser.Post("/Procedure/Clone/" + procedure + "?utcOffset=0", Fixtures.Form(browser.Open("/Procedure/Clone/" + procedure + "?utcOffset=0"), "cProcedureName", "Volts copy"));
+            var clone = browser.Post("/Procedure/Clone/" + procedure + "?utcOffset=0", Form(browser.Open("/Procedure/Clone/" + procedure + "?utcOffset=0"), "cProcedureName", "Volts copy"));
             Assert.True((bool)clone["success"], clone.ToString());
             Assert.Contains(">procedure notes</textarea>", browser.Open("/Procedure/Edit/" + clone["message"]));
             Assert.Equal(new[] { "Volts", "Volts copy" }, Procedures(browser, type).Select(r => (string)r["cProcedureName"]).OrderBy(n => n));
-            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]
         public void PromptIsRenamedFromItsEditScreenAndKeepsItsFields()
         {
-            var browser = SignIn();
+            using var browser = SignIn();
             browser.Open("/Prompt/Create/00000000-0000-0000-0000-000000000000");
             var name = "Check the leads " + Guid.NewGuid().ToString("N").Substring(0, 8);
             var fields = "[{\"nPromptFieldUID\":\"00000000-0000-0000-0000-000000000000\",\"nPromptColumnUID\":\"" + Guid.NewGuid() + "\",\"cVariable\":\"lead\",\"lActive\":-1}]";
@@ -113,33 +109,30 @@ namespace Tests
             Assert.True((bool)renamed["success"], renamed.ToString());
             Assert.Contains("value=\"" + name + " again\"", browser.Open("/Prompt/Edit/" + id));
             Assert.Equal("LEAD", (string)JArray.Parse(browser.PostText("/Prompt/GetPromptFields", "id", id)).Single()["cVariable"]);
-            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]
         public void FileIsUploadedAndDownloadedUnchanged()
         {
-            var browser = SignIn();
+            using var browser = SignIn();
             var text = "a \\ path, a 'quote' and a \0 byte\n";
             var file = Upload(browser, text);
             Assert.Equal(text, browser.Get("/File/Open/" + file));
-            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]
         public void ApiTokenIsMadeAndAnEmptyNameGetsTheModelsMessage()
         {
-            var browser = SignIn();
-            var empty = browser.Post("/Api/Edit/00000000-0000-0000-0000-000000000000", Fixtures.Form(browser.Open("/Api/Create"), "cToken", null));
+            using var browser = SignIn();
+            var empty = browser.Post("/Api/Edit/00000000-0000-0000-0000-000000000000", Form(browser.Open("/Api/Create"), "cToken", null));
             Assert.False((bool)empty["success"]);
             Assert.Equal("VALIDATION_FIELD_REQUIRED", (string)empty["errors"][0]["msg"]);
 
             var name = "robot " + Guid.NewGuid().ToString("N").Substring(0, 8);
-            var made = browser.Post("/Api/Edit/00000000-0000-0000-0000-000000000000", Fixtures.Form(browser.Open("/Api/Create"), "cToken", null, "cTokenName", name));
+            var made = browser.Post("/Api/Edit/00000000-0000-0000-0000-000000000000", Form(browser.Open("/Api/Create"), "cToken", null, "cTokenName", name));
             Assert.True((bool)made["success"], made.ToString());
             Assert.True(Guid.TryParse((string)made["message"], out _));
             Assert.Contains(name, browser.PostText("/Api/GetApiTokensGridData"));
-            browser.Get("/Authentication/LogOff");
         }
     }
 }

@@ -6,14 +6,14 @@ using System.Text;
 using System.Text.RegularExpressions;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static Tests.Fixtures;
 
 namespace Tests
 {
-    /// <summary>The OData data service (/RemoteDataService.svc) as an outside client and the List pages call it.</summary>
+    /// <summary>The OData data service (/RemoteDataService.svc) as an outside client and the List pages call it, and the Remote
+    /// calls of the clients.</summary>
     public class DataServiceTests
     {
-        const string Admin = "a0000000-0000-4000-8000-000000000001", Facility = "a0000000-0000-4000-8000-000000000002";
-
         /// <summary>A request to the service with the token header, and the user's header or a page's session cookies;
         /// the answer's status, headers and JSON.</summary>
         internal static (HttpStatusCode status, WebHeaderCollection headers, JObject json) Call(string method, string path, string token, string body = null,
@@ -24,7 +24,7 @@ namespace Tests
             request.Timeout = 120000;
             if (token != null) request.Headers["token"] = token;
             if (cookies != null) request.CookieContainer = cookies;
-            else request.Headers["userid"] = Admin;
+            else request.Headers["userid"] = AdminUID;
             if (body != null)
             {
                 request.ContentType = "application/json";
@@ -47,11 +47,11 @@ namespace Tests
         [Fact]
         public void AssetIsCreatedReadAndDeletedAndADuplicateRefused()
         {
-            var browser = JobTests.SignIn(out string token);
+            using var browser = SignIn(out string token);
             Assert.Equal(HttpStatusCode.Unauthorized, Call("GET", "Assets", null).status);
 
             var barcode = "OD" + Guid.NewGuid().ToString("N").Substring(0, 10);
-            var created = Call("POST", "Assets", token, "{\"cBarcode\":\"" + barcode + "\",\"nFacilityUID\":\"" + Facility + "\",\"cDescription\":\"Gauge\"}");
+            var created = Call("POST", "Assets", token, "{\"cBarcode\":\"" + barcode + "\",\"nFacilityUID\":\"" + FacilityUID + "\",\"cDescription\":\"Gauge\"}");
             Assert.Equal(HttpStatusCode.Created, created.status);
             Assert.Equal("[]", created.headers["validation"]);
             var id = (string)created.json["d"]["nAssetUID"];
@@ -59,19 +59,18 @@ namespace Tests
             Assert.Equal(barcode, (string)Call("GET", key, token).json["d"]["cBarcode"]);
             Assert.Contains(barcode, browser.Get("/Asset/Edit/" + id));
 
-            var refused = Call("POST", "Assets", token, "{\"cBarcode\":\"" + barcode + "\",\"nFacilityUID\":\"" + Facility + "\"}");
+            var refused = Call("POST", "Assets", token, "{\"cBarcode\":\"" + barcode + "\",\"nFacilityUID\":\"" + FacilityUID + "\"}");
             Assert.Equal(HttpStatusCode.InternalServerError, refused.status);
             Assert.Contains("cBarcode", refused.headers["validation"]);
 
             Assert.Equal(HttpStatusCode.NoContent, Call("DELETE", key, token).status);
             Assert.Equal(-1, (int)Call("GET", key, token).json["d"]["lDeleted"]);
-            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]
         public void ManualTemplateAndItsRowsAreKeptAsTheListPagesDo()
         {
-            var browser = JobTests.SignIn(out _);
+            using var browser = SignIn(out _);
             foreach (var page in new[] { 23, 24, 25, 26, 27, 29, 30, 31 })
                 browser.Get("/List/ccal" + page + "/" + Guid.NewGuid());
             var token = Regex.Match(browser.Get("/List/ccal26"), "token = '([0-9a-f]+)'").Groups[1].Value;
@@ -80,7 +79,7 @@ namespace Tests
 
             var template = Call("POST", "ManualTemplates", token, "{\"cTemplateName\":\"Torque\",\"mNotes\":null,\"lAllowActual\":0,\"lIsTransducer\":0,\"lActive\":-1}", cookies);
             Assert.Equal(HttpStatusCode.Created, template.status);
-            Assert.Equal(Admin, (string)template.json["d"]["nAddUserUID"]);
+            Assert.Equal(AdminUID, (string)template.json["d"]["nAddUserUID"]);
             var id = (string)template.json["d"]["nManualTemplateUID"];
             var key = "ManualTemplates(guid'" + id + "')";
             Assert.Equal(HttpStatusCode.NoContent, Call("MERGE", key, token, "{\"cTemplateName\":\"Torque wrench\",\"lAllowActual\":-1}", cookies).status);
@@ -101,7 +100,15 @@ namespace Tests
 
             Assert.Equal(HttpStatusCode.NoContent, Call("DELETE", key, token, null, cookies).status);
             Assert.Empty(Call("GET", "ManualTemplates?$filter=lDeleted eq 0 and nManualTemplateUID eq guid'" + id + "'", token, null, cookies).json["d"]["results"]);
-            browser.Get("/Authentication/LogOff");
+        }
+
+        [Fact]
+        public void RemoteInsertOfAnAssetWithoutBarcodeAnswersTheModelsMessage()
+        {
+            using var browser = SignIn();
+            var answer = browser.Post("/Remote/Insert?Type=Asset", "nFacilityUID", FacilityUID, "cDescription", "No barcode");
+            Assert.False((bool)answer["success"]);
+            Assert.Contains("cBarcode is required.", answer["fieldErrors"].Select(e => (string)e));
         }
     }
 }

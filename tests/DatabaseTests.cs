@@ -7,8 +7,6 @@ namespace Tests
 {
     public class DatabaseTests
     {
-        static readonly Guid Facility = new Guid("a0000000-0000-4000-8000-000000000002");
-
         [Fact]
         public void RecordInUseIsNotDeleted()
         {
@@ -17,7 +15,7 @@ namespace Tests
             {
                 var category = new Category { cType = "Category", cDescription = "Oscilloscopes" };
                 category.Insert(db);
-                var asset = new Asset { nFacilityUID = Facility, nCategoryUID = category.nCategoryUID, cBarcode = "T" + Guid.NewGuid().ToString("N").Substring(0, 10) };
+                var asset = new Asset { nFacilityUID = new Guid(Fixtures.FacilityUID), nCategoryUID = category.nCategoryUID, cBarcode = "T" + Guid.NewGuid().ToString("N").Substring(0, 10) };
                 asset.Insert(db);
 
                 Assert.Equal(1, category.Delete(db));

@@ -1,15 +1,99 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text.RegularExpressions;
+using System.Threading;
+using bravator.Models;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace Tests
 {
-    /// <summary>What the tests share: reading a page's forms and links, and the screens' steps that set up a test.</summary>
+    /// <summary>What the tests share: the seeded facility and user, the sign-in, the screens' steps that set up a test, reading a
+    /// page's forms and links, and waiting for a background task.</summary>
     static class Fixtures
     {
+        /// <summary>The facility and the user (admin) that db/data.sql seeds.</summary>
+        internal const string FacilityUID = "a0000000-0000-4000-8000-000000000002", AdminUID = "a0000000-0000-4000-8000-000000000001";
+
+        /// <summary>Admin signed in on the log-on page, as the page posts it, with the home page open (and the database open to the
+        /// test's own reads). The browser signs off when disposed: <c>using var browser = SignIn();</c>.</summary>
+        internal static Browser SignIn() => SignIn(out _);
+
+        /// <summary>Admin signed in, with the access token the log-on answers.</summary>
+        internal static Browser SignIn(out string accessToken)
+        {
+            DatabaseTests.Open();
+            var browser = new Browser();
+            browser.Open("/Authentication/LogOn");
+            var answer = browser.LogOn("admin", "admin");
+            Assert.True((bool)answer["success"], answer.ToString());
+            accessToken = (string)answer["access_token"];
+            browser.Open("/Home/Index");
+            return browser;
+        }
+
+        /// <summary>A new asset of the facility, made as the asset screen posts it (with a barcode of its own and the fields given,
+        /// as name, value); read back.</summary>
+        internal static Asset NewAsset(Browser browser, params string[] fields)
+        {
+            var form = new Dictionary<string, string> { ["cBarcode"] = "A" + Guid.NewGuid().ToString("N").Substring(0, 12), ["nFacilityUID"] = FacilityUID,
+                ["nParentUID"] = "", ["AssetServicesToClone"] = "", ["AssetFilesToClone"] = "" };
+            for (int i = 0; i < fields.Length; i += 2)
+                form[fields[i]] = fields[i + 1];
+            var created = browser.Post("/Asset/Create", form.SelectMany(f => new[] { f.Key, f.Value }).ToArray());
+            Assert.True((bool)created["success"], created.ToString());
+            return Asset.Retrieve(new Guid((string)created["id"]));
+        }
+
+        /// <summary>The work order the asset screen's Receive makes for the asset (a new asset when none is given).</summary>
+        internal static string NewWorkOrder(Browser browser, Asset asset = null)
+        {
+            var received = browser.Post("/Asset/Receive", "nAssetUID", (asset ?? NewAsset(browser)).nAssetUID.ToString());
+            Assert.True((bool)received["success"], received.ToString());
+            return (string)received["nCallSheetUID"];
+        }
+
+        /// <summary>A sample result file imported into the work order as its import screen does it (opened from the work order's
+        /// link: upload, check, start, then its state until it is done); the last state.</summary>
+        internal static JObject ImportResultFile(Browser browser, string import, string sample, string workOrder)
+        {
+            browser.Open(Href(browser.Open("/CallSheet/Edit/" + workOrder), "/" + import + "/" + import) + "&utcOffsetInHours=0");
+            browser.Upload("/" + import + "/" + import + "Upload", "iFile", Path.Combine(Site.Root, "stubs/Fluke.Calibration/samples", sample));
+            var verified = browser.Post("/" + import + "/Verify" + import + "File", "cFileName", sample, "nCallSheetUID", workOrder);
+            Assert.True((bool)verified.GetValue("success", StringComparison.OrdinalIgnoreCase), verified.ToString());
+            var started = browser.Post("/" + import + "/" + import, "cFileName", sample, "nCallSheetUID", workOrder, "utcOffsetInHours", "0");
+            Assert.True((bool)started.GetValue("success", StringComparison.OrdinalIgnoreCase), started.ToString());
+            return Poll(() => browser.PostText("/" + import + "/GetCurrentImportState", "nCallSheetUID", workOrder),
+                state => (int)state["Percentage"] >= 100 || (bool)state["Failed"]);
+        }
+
+        /// <summary>Waits, half a second at a time and up to the seconds given, until done.</summary>
+        internal static void Wait(Func<bool> done, int seconds = 60)
+        {
+            var end = DateTime.UtcNow.AddSeconds(seconds);
+            do Thread.Sleep(500); while (!done() && DateTime.UtcNow < end);
+        }
+
+        /// <summary>A background task's state, read until done (an empty answer: the task has not begun); the last state read.</summary>
+        internal static JObject Poll(Func<string> read, Func<JObject, bool> done)
+        {
+            JObject state = null;
+            Wait(() =>
+            {
+                var text = read();
+                state = text.Length > 0 ? JObject.Parse(text) : null;
+                return state != null && done(state);
+            });
+            return state;
+        }
+
+        /// <summary>The value of the page's input of that name.</summary>
+        internal static string Field(string page, string name) =>
+            WebUtility.HtmlDecode(Regex.Match(page, "name=\"" + name + "\"(?: type=\"\\w+\")? value=\"([^\"]*)\"").Groups[1].Value);
+
         /// <summary>The fields the page's edit form posts (its inputs and those with form="edit"), changed where given (null: left out).</summary>
         internal static string[] Form(string page, params string[] changes) => Fields(page, "edit", changes);
 

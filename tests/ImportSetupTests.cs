@@ -4,6 +4,7 @@ using System.Linq;
 using bravator.Models;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static Tests.Fixtures;
 
 namespace Tests
 {
@@ -31,8 +32,7 @@ namespace Tests
         [Fact]
         public void DefinitionWithItsFieldsAndSetupAreMadeEditedAndDeleted()
         {
-            DatabaseTests.Open();
-            var browser = JobTests.SignIn();
+            using var browser = SignIn();
             var (definition, setup) = MakeDefinitionAndSetup(browser, "Contacts " + Guid.NewGuid().ToString("N"), "");
 
             var page = browser.Open("/ImportDefinition/Edit/" + definition);
@@ -50,41 +50,36 @@ namespace Tests
             Assert.True((bool)browser.Post("/ImportDefinition/Delete/" + definition)["success"]);
             Assert.NotEqual(0, ImportSetup.Retrieve(new Guid(setup)).lDeleted);
             Assert.NotEqual(0, ImportDefinition.Retrieve(new Guid(definition)).lDeleted);
-            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]
         public void WatchdogImportsAFileDroppedIntoTheImportFolder()
         {
-            DatabaseTests.Open();
-            var admin = JobTests.SignIn();
+            using var admin = SignIn();
             var watchdogGroup = "0c6709b1-1633-4759-b372-f6027aa561f3";
-            admin.Open("/SecurityGroup/UserMembership/a0000000-0000-4000-8000-000000000001");
-            Assert.True((bool)admin.Post("/SecurityGroup/AssignMember", "user", "a0000000-0000-4000-8000-000000000001", "group", watchdogGroup)["success"]);
+            admin.Open("/SecurityGroup/UserMembership/" + AdminUID);
+            Assert.True((bool)admin.Post("/SecurityGroup/AssignMember", "user", AdminUID, "group", watchdogGroup)["success"]);
             var (definition, setup) = MakeDefinitionAndSetup(admin, "Watchdog " + Guid.NewGuid().ToString("N"), "wdg");
             var name = "Imported" + Guid.NewGuid().ToString("N").Substring(0, 20);
             var file = Path.Combine(Site.Root, ".run/import", name + ".wdg");
             try
             {
                 // A member of the watchdog group signs in: the watchdog starts and checks the folder five minutes later.
-                var member = JobTests.SignIn();
+                using var member = SignIn();
                 System.IO.File.WriteAllText(file, name + "@example.com|" + name + "\n");
                 var imported = false;
-                for (int i = 0; i < 80 && !imported; i++)
+                Wait(() =>
                 {
-                    System.Threading.Thread.Sleep(5000);
                     using (var db = new CymeToDataContext())
-                        imported = db.Contacts.Any(c => c.cLastName == name && c.cEmail2 == name + "@example.com");
-                }
+                        return imported = db.Contacts.Any(c => c.cLastName == name && c.cEmail2 == name + "@example.com");
+                }, 400);
                 Assert.True(imported);
-                member.Get("/Authentication/LogOff");
             }
             finally
             {
                 System.IO.File.Delete(file);
                 admin.Post("/ImportSetup/Delete/" + setup);
-                admin.Post("/SecurityGroup/RemoveMember", "user", "a0000000-0000-4000-8000-000000000001", "group", watchdogGroup);
-                admin.Get("/Authentication/LogOff");
+                admin.Post("/SecurityGroup/RemoveMember", "user", AdminUID, "group", watchdogGroup);
             }
         }
     }

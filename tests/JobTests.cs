@@ -1,35 +1,31 @@
 using System;
 using System.Linq;
+using System.Net;
+using System.Security.Cryptography;
+using System.Text;
+using System.Text.RegularExpressions;
 using bravator.Models;
 using Newtonsoft.Json.Linq;
-using System.Text.RegularExpressions;
 using Xunit;
+using static Tests.Fixtures;
 
 namespace Tests
 {
     /// <summary>Jobs a signed-in user runs over HTTP against the started site.</summary>
     public class JobTests
     {
-        internal static Browser SignIn() => SignIn(out _);
+        /// <summary>Fixtures.SignIn, by its former name.</summary>
+        internal static Browser SignIn() => Fixtures.SignIn();
 
-        internal static Browser SignIn(out string accessToken)
-        {
-            Site.Start();
-            var browser = new Browser();
-            browser.Open("/Authentication/LogOn");
-            var answer = browser.LogOn("admin", "admin");
-            Assert.True((bool)answer["success"], answer.ToString());
-            accessToken = (string)answer["access_token"];
-            browser.Open("/Home/Index");
-            return browser;
-        }
+        /// <summary>Fixtures.SignIn(out accessToken), by its former name.</summary>
+        internal static Browser SignIn(out string accessToken) => Fixtures.SignIn(out accessToken);
 
         [Fact]
         public void AddressIsCreatedEditedAndDeleted()
         {
-            var browser = SignIn();
+            using var browser = SignIn();
             var created = browser.Post("/Address/Create", "cType", "Shipping", "cAddress1", "1 Main St", "cCity", "Everett",
-                "nFacilityUID", "a0000000-0000-4000-8000-000000000002");
+                "nFacilityUID", FacilityUID);
             Assert.True((bool)created["success"], created.ToString());
             var id = (string)created["message"];
 
@@ -40,14 +36,13 @@ namespace Tests
             var deleted = browser.Post("/Address/Delete/" + id);
             Assert.True((bool)deleted["success"], deleted.ToString());
             Assert.Equal(-1, (int)browser.Post("/Address/Retrieve/" + id)["lDeleted"]);
-            browser.Get("/Authentication/LogOff");
         }
     
 
         [Fact]
         public void LicenceImportIsRefusedAndARequestFileIsMade()
         {
-            var browser = SignIn();
+            using var browser = SignIn();
             browser.Open("/License/Import");
             var file = "--- Begin License Data ---\n" + Convert.ToBase64String(new byte[48]) + "\n--- End License Data ---\n";
             var imported = browser.Post("/License/Import", "LicenseData", file);
@@ -60,14 +55,13 @@ namespace Tests
             Assert.True((bool)request["success"], request.ToString());
             var page = browser.Get("/License/ShowGeneratedRequest/" + (string)request["code"]);
             Assert.Matches("--- Begin License Request ---\\s+[A-Za-z0-9+/=\\s]+--- End License Request ---", page);
-            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]
         public void LoggedInUserIsBooted()
         {
-            var admin = SignIn();
-            var other = SignIn(out var token);
+            using var admin = SignIn();
+            using var other = SignIn(out var token);
             Assert.True((bool)other.Post("/License/ValidateSession")["success"]);
 
             var page = admin.Open("/License/LoggedInUsers");
@@ -76,53 +70,120 @@ namespace Tests
 
             Assert.DoesNotContain("value=\"" + token + "\"", admin.Open("/License/LoggedInUsers"));
             Assert.False((bool)other.Post("/License/ValidateSession")["success"]);
-            admin.Get("/Authentication/LogOff");
         }
     
 
         [Fact]
-        public void EditOfARecordIsInItsAuditLog()
+        public void EditOfARecordIsInItsAuditLogAndItsAuditView()
         {
-            var browser = SignIn();
-            Fixtures.SetAuditing(browser, -1);
+            using var browser = SignIn();
+            SetAuditing(browser, -1);
             try
             {
                 var id = (string)browser.Post("/Address/Create", "cType", "Billing", "cCity", "Everett",
-                    "nFacilityUID", "a0000000-0000-4000-8000-000000000002")["message"];
+                    "nFacilityUID", FacilityUID)["message"];
                 Assert.True((bool)browser.Post("/Address/Edit/" + id, "cCity", "Seattle")["success"]);
 
                 var log = browser.Get("/Auditing/DoPrint?table=Addresses&timeZoneId=UTC&rowkey=nAddressUID=" + id.ToUpperInvariant());
                 Assert.Contains("\tcCity\tEverett\tSeattle\t", log);
+
+                // The record's audit view lists its changes, and no other record's.
+                var page = browser.Open("/Auditing/ViewLog?table=Addresses&uid=" + id);
+                var tokens = WebUtility.UrlDecode(Regex.Match(page, "Context=AuditHistory-Band0&start=0&limit=100&Tokens=([^']*)").Groups[1].Value);
+                var rows = browser.Post("/Grid/LoadData", "Context", "AuditHistory-Band0", "start", "0", "limit", "100", "Tokens", tokens);
+                Assert.True((int)rows["totalCount"] > 0, rows.ToString());
+                Assert.All(rows["records"], r => Assert.Equal("Addresses|nAddressUID=" + id.ToUpperInvariant(), r["TableName"] + "|" + r["RowKey"]));
             }
             finally
             {
-                Fixtures.SetAuditing(browser, 0);
-                browser.Get("/Authentication/LogOff");
+                SetAuditing(browser, 0);
             }
         }
 
         [Fact]
+        public void DataCheckScriptPassesAndFailsAsWrittenOnItsSqlCount()
+        {
+            using var browser = SignIn();
+            NewAsset(browser);
+            Func<string, string> check = code => (string)browser.Post("/Remote/Insert?Type=Validation", "cFormName", "runnable",
+                "cControlName", "none", "cMode", "run", "cFunctionName", "count", "cCode", code)["newID"];
+            var passing = check("ExecuteSQL('CountAssets', function (rows) { if (rows[0].n > 0) pass(); else fail(); });");
+            var failing = check("ExecuteSQL('CountAssets', function (rows) { if (rows[0].n == 0) pass(); else fail(); });");
+            foreach (var id in new[] { passing, failing })
+                Assert.True((bool)browser.Post("/DataCheckSQL/Edit/" + Guid.Empty, "nDataCheckUID", id, "cFunctionName", "CountAssets",
+                    "mSQL", "SELECT COUNT(*) AS n FROM Assets", "lActive", "-1")["success"]);
+
+            var rows = JArray.Parse(browser.PostText("/DataCheck/ExecuteSQL", "nValidationUID", passing, "cFunctionName", "CountAssets", "uid", passing));
+            Assert.True((int)rows.Single()["n"] > 0);
+            Assert.Equal("true", browser.PostText("/Remote/ExecuteDataCheck", "id", passing, "nAlertUID", Guid.Empty.ToString()));
+            Assert.Equal("false", browser.PostText("/Remote/ExecuteDataCheck", "id", failing, "nAlertUID", Guid.Empty.ToString()));
+            Assert.Equal("\"-1|\"", browser.PostText("/DataCheck/ValidateCode", "nValidationUID", passing, "code", "fail();"));
+            Assert.StartsWith("\"0|", browser.PostText("/DataCheck/ValidateCode", "nValidationUID", passing, "code", "pass(;"));
+        }
+
+        [Fact]
+        public void DataToolMergesADuplicatePairAndPurgesOldLogs()
+        {
+            using var browser = SignIn();
+            Assert.Contains("\"Category\"", browser.Get("/DataTool/GetConfigData"));
+            browser.Open("/DataTool/Config");
+            // The description marks duplicate categories (a field already chosen is no longer offered).
+            var field = browser.Post("/DataTool/GetTableFields", "tableName", "Category")["fields"].FirstOrDefault(f => (string)f["name"] == "cDescription");
+            if (field != null)
+                Assert.True((bool)browser.Post("/DataTool/AddConfigurationField", "nAvailableTableColumnUID", (string)field["uid"])["success"]);
+
+            var description = "Dup " + Guid.NewGuid().ToString("N");
+            var keep = (string)browser.Post("/Category/Create", "cType", "Category", "cDescription", description)["message"];
+            var merge = (string)browser.Post("/Category/Create", "cType", "Category", "cDescription", description)["message"];
+            string md5;
+            using (var hash = MD5.Create())
+                md5 = string.Concat(hash.ComputeHash(Encoding.UTF8.GetBytes(description)).Select(b => b.ToString("X2")));
+
+            browser.Open("/DataTool/Edit");
+            browser.PostText("/DataTool/Refresh", "tab", "duplicatestab", "tDelEndDate", "2030-01-01", "tLogStartDate", "2020-01-01");
+            var groups = browser.Post("/Grid/LoadData", "Context", "DupsWIP-Band1", "start", "0", "limit", "1000")["records"];
+            Assert.Equal("2", (string)groups.Single(g => (string)g["UID"] == md5)["nCount"]);
+            Assert.True((bool)browser.Post("/DataTool/SelectWinner", "tableName", "Category", "md5", md5, "uid", keep)["success"]);
+            browser.PostText("/DataTool/ProcessDuplicates");
+            Assert.Equal(100, (int)DataToolState(browser)["percentage"]);
+            Assert.Equal(-1, (int)browser.Post("/Category/Retrieve/" + merge)["lDeleted"]);
+            Assert.Equal(0, (int)browser.Post("/Category/Retrieve/" + keep)["lDeleted"]);
+
+            // Nothing left to process: the screen is told so instead of waiting.
+            browser.PostText("/DataTool/ProcessDeleted");
+            Assert.Equal("NO_RECORDS_SELECTED", (string)DataToolState(browser)["message"]);
+
+            Func<int> logs = () => { using (var db = new CymeToDataContext()) return db.ExecuteQuery<int>("SELECT COUNT(*) FROM DataToolLogWip").Single(); };
+            browser.PostText("/DataTool/Refresh", "tab", "logtab", "tDelEndDate", "2030-01-01", "tLogStartDate", "2020-01-01");
+            Assert.True(logs() > 0);
+            var now = (DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalMilliseconds;
+            browser.PostText("/DataTool/ProcessReduce", "table", "DataToolLogs", "startDate", (now - 864e5).ToString("0"), "endDate", (now + 864e5).ToString("0"));
+            Assert.Equal(100, (int)DataToolState(browser)["percentage"]);
+            browser.PostText("/DataTool/Refresh", "tab", "logtab", "tDelEndDate", "2030-01-01", "tLogStartDate", "2020-01-01");
+            Assert.Equal(0, logs());
+        }
+
+        /// <summary>The data tool's task state once done, as its screen polls it.</summary>
+        static JObject DataToolState(Browser browser) => Poll(() => browser.PostText("/DataTool/GetCurrentState"), state => (int)state["percentage"] >= 100);
+
+        [Fact]
         public void AssetIsFoundInItsFindGrid()
         {
-            DatabaseTests.Open();
+            using var browser = SignIn();
             var barcode = "F" + Guid.NewGuid().ToString("N").Substring(0, 10);
-            using (var db = new CymeToDataContext())
-                foreach (var code in new[] { barcode, barcode + "X" })
-                    new Asset { nFacilityUID = new Guid("a0000000-0000-4000-8000-000000000002"), cBarcode = code, cDescription = "Thermometer" }.Insert(db);
-
-            var browser = SignIn();
+            foreach (var code in new[] { barcode, barcode + "X" })
+                NewAsset(browser, "cBarcode", code, "cDescription", "Thermometer");
             var page = browser.Post("/Grid/LoadData", "Context", "FindAsset",
                 "Filter", "[{\"Column\":\"ast.cBarcode\",\"Operation\":\"=\",\"Value\":\"" + barcode + "\"}]");
             Assert.Equal(1, (int)page["totalCount"]);
             Assert.Equal(barcode, (string)page["records"][0]["cBarcode"]);
             Assert.Equal("Thermometer", (string)page["records"][0]["cDescription"]);
-            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]
         public void EditScreenShowsTheSavedRecord()
         {
-            var browser = SignIn();
+            using var browser = SignIn();
             browser.Open("/Category/Create");
             var created = browser.Post("/Category/Create", "cType", "Category", "cDescription", "Pressure gauges");
             Assert.True((bool)created["success"], created.ToString());
@@ -131,7 +192,6 @@ namespace Tests
             Assert.Contains("name=\"cDescription\" value=\"Pressure gauges\"", page);
             Assert.True((bool)browser.Post("/Category/Edit/" + (string)created["message"], "cDescription", "Gauges")["success"]);
             Assert.Contains("name=\"cDescription\" value=\"Gauges\"", browser.Get("/Category/Edit/" + (string)created["message"]));
-            browser.Get("/Authentication/LogOff");
         }
 
         [Theory]
@@ -139,31 +199,11 @@ namespace Tests
         [InlineData("CompassImport", "compass.txt", 1)]
         public void ResultFileIsImportedIntoAWorkOrder(string import, string sample, int results)
         {
-            DatabaseTests.Open();
-            var asset = new Asset { nFacilityUID = new Guid("a0000000-0000-4000-8000-000000000002"), cBarcode = "I" + Guid.NewGuid().ToString("N").Substring(0, 10) };
-            using (var db = new CymeToDataContext())
-                asset.Insert(db);
-
-            var browser = SignIn();
-            var workOrder = (string)browser.Post("/Asset/Receive", "nAssetUID", asset.nAssetUID.ToString())["nCallSheetUID"];
-            browser.Open("/" + import + "/" + import + "?utcOffsetInHours=0&nCallSheetUID=" + workOrder);
-            browser.Upload("/" + import + "/" + import + "Upload", "iFile", System.IO.Path.Combine(Site.Root, "stubs/Fluke.Calibration/samples", sample));
-            Assert.True((bool)browser.Post("/" + import + "/Verify" + import + "File", "cFileName", sample, "nCallSheetUID", workOrder)["success"]);
-            var started = browser.Post("/" + import + "/" + import, "cFileName", sample, "nCallSheetUID", workOrder, "utcOffsetInHours", "0");
-            Assert.True((bool)started.GetValue("success", StringComparison.OrdinalIgnoreCase), started.ToString());
-
-            // The state is there once the import's task has begun: until then the answer is empty.
-            JObject state = null;
-            for (int i = 0; i < 60 && (state == null || (int)state["Percentage"] < 100 && !(bool)state["Failed"]); i++)
-            {
-                System.Threading.Thread.Sleep(1000);
-                var text = browser.PostText("/" + import + "/GetCurrentImportState", "nCallSheetUID", workOrder);
-                state = text.Length > 0 ? JObject.Parse(text) : null;
-            }
-            Assert.Equal(100, (int)state["Percentage"]);
+            using var browser = SignIn();
+            var workOrder = NewWorkOrder(browser);
+            Assert.Equal(100, (int)ImportResultFile(browser, import, sample, workOrder)["Percentage"]);
             using (var db = new CymeToDataContext())
                 Assert.Equal(results, db.CallSheetResults.Count(r => r.nCallSheetUID == new Guid(workOrder) && r.lDeleted == 0));
-            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]
@@ -175,11 +215,16 @@ namespace Tests
             var answer = metcal.LogOn("admin", "admin");
             Assert.True((bool)answer["success"], answer.ToString());
 
-            var admin = SignIn();
-            Assert.Matches("<td>admin</td><td>MET/CAL</td>.*\\s*<td>WS-42</td>", admin.Open("/License/LoggedInUsers"));
-            metcal.Get("/MetCal/SignOut?access_token=" + (string)answer["access_token"]);
+            using var admin = SignIn();
+            try
+            {
+                Assert.Matches("<td>admin</td><td>MET/CAL</td>.*\\s*<td>WS-42</td>", admin.Open("/License/LoggedInUsers"));
+            }
+            finally
+            {
+                metcal.Get("/MetCal/SignOut?access_token=" + (string)answer["access_token"]);
+            }
             Assert.DoesNotContain("WS-42", admin.Open("/License/LoggedInUsers"));
-            admin.Get("/Authentication/LogOff");
         }
     }
 }

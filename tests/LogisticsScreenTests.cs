@@ -7,38 +7,20 @@ using File = System.IO.File;
 using bravator.Models;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static Tests.Fixtures;
 
 namespace Tests
 {
     /// <summary>The shipment, receiving, returning, My Work, technician, quote and invoice screens' steps, posted as their pages post them.</summary>
     public class LogisticsScreenTests
     {
-        const string Facility = "a0000000-0000-4000-8000-000000000002", Admin = "a0000000-0000-4000-8000-000000000001";
-
-        static Browser SignIn()
-        {
-            DatabaseTests.Open();
-            return JobTests.SignIn();
-        }
-
-        static Asset NewAsset()
-        {
-            var code = Guid.NewGuid().ToString("N").Substring(0, 10);
-            var asset = new Asset { nFacilityUID = new Guid(Facility), cBarcode = "L" + code, cSerialNumber = "S" + code, cDescription = "Caliper" };
-            using (var db = new CymeToDataContext())
-                asset.Insert(db);
-            return asset;
-        }
-
-        static Guid WorkOrder(Browser browser) => new Guid((string)browser.Post("/Asset/Receive", "nAssetUID", NewAsset().nAssetUID.ToString())["nCallSheetUID"]);
-
         [Fact]
         public void ShipmentGetsAssetsIsUnlockedAndDeleted()
         {
-            var browser = SignIn();
-            var asset = NewAsset();
+            using var browser = SignIn();
+            var asset = NewAsset(browser);
             browser.Open("/Shipment/Create");
-            var created = browser.Post("/Shipment/Edit/" + Guid.Empty, "cShipmentName", "To the lab", "nFromUID", Facility);
+            var created = browser.Post("/Shipment/Edit/" + Guid.Empty, "cShipmentName", "To the lab", "nFromUID", FacilityUID);
             Assert.True((bool)created["success"], created.ToString());
             var id = (string)created["message"];
 
@@ -54,14 +36,13 @@ namespace Tests
             Assert.Equal(0, Shipment.Retrieve(new Guid(id)).lShipped);
             Assert.True((bool)browser.Post("/Shipment/Delete/" + id)["success"]);
             Assert.NotEqual(0, Shipment.Retrieve(new Guid(id)).lDeleted);
-            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]
         public void ShipmentItemIsEditedAndDeleted()
         {
-            var browser = SignIn();
-            var shipment = new Shipment { nFromUID = new Guid(Facility), cShipmentName = "Returns" };
+            using var browser = SignIn();
+            var shipment = new Shipment { nFromUID = new Guid(FacilityUID), cShipmentName = "Returns" };
             var item = new ShipmentItem { cNomenclature = "Gauge", nQuantity = 1 };
             using (var db = new CymeToDataContext())
             {
@@ -75,14 +56,13 @@ namespace Tests
             Assert.Equal("Pressure gauge", ShipmentItem.Retrieve(item.nShipmentItemUID).cNomenclature);
             Assert.True((bool)browser.Post("/ShipmentItem/Delete/" + item.nShipmentItemUID)["success"]);
             Assert.Empty(browser.Post("/Shipment/GetGridData/" + item.nShipmentUID)["records"]);
-            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]
         public void BulkReceivingMatchesTheUploadedFileOnTheChosenField()
         {
-            var browser = SignIn();
-            var asset = NewAsset();
+            using var browser = SignIn();
+            var asset = NewAsset(browser, "cSerialNumber", "S" + Guid.NewGuid().ToString("N").Substring(0, 10));
             Assert.Contains("<option value=\"Serial Number\">", browser.Open("/Receiving/Bulk"));
             var file = Path.GetTempFileName();
             File.WriteAllText(file, "Serial;Note\n" + asset.cSerialNumber + ";new\nNOPE;lost\n");
@@ -96,16 +76,15 @@ namespace Tests
             Assert.True((bool)received["success"], received.ToString());
             Assert.StartsWith("'NOPE' (Serial Number) - ", (string)received["message"]);
             Assert.Contains(">" + asset.cBarcode + "</a>", browser.Open("/Receiving/Edit"));
-            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]
         public void ReceivedAssetsBecomeWorkOrdersOfTheGroupThePrintLinkNames()
         {
-            var browser = SignIn();
-            var asset = NewAsset();
+            using var browser = SignIn();
+            var asset = NewAsset(browser);
             var page = browser.Open("/Receiving/Edit?assets=" + asset.nAssetUID);
-            var group = Regex.Match(page, "name=\"nGroupUID\" value=\"([0-9a-f-]{36})\"").Groups[1].Value;
+            var group = Field(page, "nGroupUID");
             Assert.Contains("href=\"/Receiving/Print?nGroupUID=" + group + "\"", page);
 
             Assert.True((bool)browser.Post("/Receiving/Process", "nGroupUID", group)["success"]);
@@ -114,18 +93,17 @@ namespace Tests
                 workOrder = db.CallSheets.Single(c => c.nAssetUID == asset.nAssetUID);
             Assert.Equal(new Guid(group), workOrder.nGroupUID);
 
-            var printed = browser.Get(Fixtures.Href(page, "/Receiving/Print"));
+            var printed = browser.Get(Href(page, "/Receiving/Print"));
             Assert.StartsWith("%PDF", printed);
             Assert.Contains("Receiving", printed);
             Assert.Contains("nCallSheetUID: " + workOrder.nCallSheetUID, printed);
-            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]
         public void ReturningAddsRemovesAndReturnsWorkOrders()
         {
-            var browser = SignIn();
-            Guid kept = WorkOrder(browser), removed = WorkOrder(browser);
+            using var browser = SignIn();
+            Guid kept = new Guid(NewWorkOrder(browser)), removed = new Guid(NewWorkOrder(browser));
             browser.PostText("/Returning/AddReturningWorkOrder", "nCallSheetUID", removed.ToString());
             browser.PostText("/Returning/AddReturningWorkOrder", "nCallSheetUID", kept.ToString());
             browser.PostText("/Returning/RemoveReturningWorkOrder", "nCallSheetUID", removed.ToString());
@@ -140,53 +118,50 @@ namespace Tests
             Assert.Equal(0, CallSheet.Retrieve(removed).lClosed);
 
             // The print form: the shown work orders, the return's group (its count number) and the lab's address.
-            var print = Fixtures.Fields(page, "print", "groupUID", (string)processed["countNumber"], "labAddress", "Main");
+            var print = Fields(page, "print", "groupUID", (string)processed["countNumber"], "labAddress", "Main");
             var printed = browser.Get(Regex.Match(page, "<form id=\"print\" action=\"([^\"]+)\"").Groups[1].Value + "?" + string.Join("&", Enumerable.Range(0, print.Length / 2).Select(i => print[2 * i] + "=" + Uri.EscapeDataString(print[2 * i + 1]))));
             Assert.StartsWith("%PDF", printed);
             Assert.Contains("Returning", printed);
             Assert.Contains("nCallSheetUID: " + kept, printed);
-            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]
         public void TechnicianIsAssignedTheCheckedWorkOrders()
         {
-            var browser = SignIn();
-            Guid first = WorkOrder(browser), second = WorkOrder(browser);
+            using var browser = SignIn();
+            Guid first = new Guid(NewWorkOrder(browser)), second = new Guid(NewWorkOrder(browser));
             browser.Open("/TechAssign/Edit");
-            Assert.True((bool)browser.Post("/TechAssign/AssignCallSheets", "ids", first.ToString(), "ids", second.ToString(), "nUserUID", Admin)["success"]);
-            var assigned = JObject.Parse(browser.PostText("/TechAssign/LoadAssignedTechGrid", "nUserUID", Admin))["records"].Select(r => (string)r["UID"]).ToList();
+            Assert.True((bool)browser.Post("/TechAssign/AssignCallSheets", "ids", first.ToString(), "ids", second.ToString(), "nUserUID", AdminUID)["success"]);
+            var assigned = JObject.Parse(browser.PostText("/TechAssign/LoadAssignedTechGrid", "nUserUID", AdminUID))["records"].Select(r => (string)r["UID"]).ToList();
             Assert.Contains(first.ToString(), assigned);
             Assert.Contains(second.ToString(), assigned);
 
-            Assert.True((bool)browser.Post("/TechAssign/AssignCallSheets", "ids", second.ToString(), "nUserUID", Admin)["success"]);
+            Assert.True((bool)browser.Post("/TechAssign/AssignCallSheets", "ids", second.ToString(), "nUserUID", AdminUID)["success"]);
             Assert.Null(CallSheet.Retrieve(first).nAssignedTechUID);
-            Assert.Equal(new Guid(Admin), CallSheet.Retrieve(second).nAssignedTechUID);
-            browser.Get("/Authentication/LogOff");
+            Assert.Equal(new Guid(AdminUID), CallSheet.Retrieve(second).nAssignedTechUID);
         }
 
         [Fact]
         public void MyWorkReportListsTheAssignedWorkOrders()
         {
-            var browser = SignIn();
-            var workOrder = CallSheet.Retrieve(WorkOrder(browser));
-            Assert.True((bool)browser.Post("/TechAssign/AssignWorkOrder", "nCallSheetUID", workOrder.nCallSheetUID.ToString(), "nUseruID", Admin)["success"]);
+            using var browser = SignIn();
+            var workOrder = CallSheet.Retrieve(new Guid(NewWorkOrder(browser)));
+            Assert.True((bool)browser.Post("/TechAssign/AssignWorkOrder", "nCallSheetUID", workOrder.nCallSheetUID.ToString(), "nUseruID", AdminUID)["success"]);
             Assert.Contains("<option>MyWork.rpt</option>", browser.Open("/MyWork/Edit"));
-            var pdf = browser.Get("/MyWork/RenderReport?nUserUID=" + Admin + "&tStartDate=2000-01-01&tEndDate=2100-01-01&context=FillTechCallSheets&utcOffsetInHours=0&reportName=MyWork.rpt");
+            var pdf = browser.Get("/MyWork/RenderReport?nUserUID=" + AdminUID + "&tStartDate=2000-01-01&tEndDate=2100-01-01&context=FillTechCallSheets&utcOffsetInHours=0&reportName=MyWork.rpt");
             Assert.StartsWith("%PDF", pdf);
             Assert.Contains("(" + workOrder.cCallSheetNumber + " |", pdf);
-            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]
         public void QuoteListsItsLinesAndTotals()
         {
-            var browser = SignIn();
+            using var browser = SignIn();
             var part = new Part { cPartNumber = "F" + Guid.NewGuid().ToString("N").Substring(0, 8), cDescription = "Fuse", nItemPrice = 2.5m };
             using (var db = new CymeToDataContext())
                 part.Insert(db);
             browser.Open("/Quote/Create");
-            var id = (string)browser.Post("/Quote/Create", "cEstimateNumber", "Q-" + part.cPartNumber, "nFacilityUID", Facility, "nCustomerDiscount", "10")["id"];
+            var id = (string)browser.Post("/Quote/Create", "cEstimateNumber", "Q-" + part.cPartNumber, "nFacilityUID", FacilityUID, "nCustomerDiscount", "10")["id"];
             Assert.Contains("value=\"" + part.nPartUID + "\"", browser.Open("/Quote/Edit/" + id));
 
             Assert.Contains("name=\"nCost\" value=\"2.50\"", browser.Open("/EstimateItem/EditQuotePart?nEstimateUID=" + id + "&nPartUID=" + part.nPartUID));
@@ -195,15 +170,14 @@ namespace Tests
             Assert.Equal(5m, (decimal)lines.Single()["nTotal"]);
             var totals = browser.Post("/Quote/CalculateValues", "nEstimateUID", id, "nDiscount", "10");
             Assert.Equal(new[] { 5m, 4.5m }, new[] { (decimal)totals["nTotal"], (decimal)totals["nAfterDiscount"] });
-            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]
         public void QuoteLineForATypeIsCostedEditedAndDeleted()
         {
-            var browser = SignIn();
+            using var browser = SignIn();
             var type = new bravator.Models.Type { cModelNumber = "T-" + Guid.NewGuid().ToString("N").Substring(0, 8), cDescription = "Thermometer" };
-            var quote = new Estimate { nFacilityUID = new Guid(Facility), cEstimateNumber = type.cModelNumber };
+            var quote = new Estimate { nFacilityUID = new Guid(FacilityUID), cEstimateNumber = type.cModelNumber };
             using (var db = new CymeToDataContext())
             {
                 type.Insert(db);
@@ -212,9 +186,9 @@ namespace Tests
                 new TypeProcedureDefault { nTypeUID = type.nTypeUID, nProcedureUID = new Guid("d41d2e62-ebe9-4aab-819a-26cd646969d9"), cMaintenanceType = "Calibration",
                     nStandardPrice = 12.5m, lActive = -1 }.Insert(db);
             }
-            browser.Open("/EstimateItem/EditQuoteDefault?nEstimateUID=" + quote.nEstimateUID + "&nFacilityUID=" + Facility + "&nTypeUID=" + type.nTypeUID);
+            browser.Open("/EstimateItem/EditQuoteDefault?nEstimateUID=" + quote.nEstimateUID + "&nFacilityUID=" + FacilityUID + "&nTypeUID=" + type.nTypeUID);
             var cost = browser.Post("/EstimateItem/GetCost", "nTypeUID", type.nTypeUID.ToString(), "nTypeProcedureDefaultUID", Guid.Empty.ToString(),
-                "nFacilityUID", Facility, "nEstimateUID", quote.nEstimateUID.ToString(), "nQuantity", "3", "ISOCert", "false");
+                "nFacilityUID", FacilityUID, "nEstimateUID", quote.nEstimateUID.ToString(), "nQuantity", "3", "ISOCert", "false");
             Assert.Equal(new[] { 12.5, 37.5 }, new[] { (double)cost["UnitCost"], (double)cost["Cost"] });
             var id = (string)browser.Post("/EstimateItem/Create", "nEstimateUID", quote.nEstimateUID.ToString(), "nTypeUID", type.nTypeUID.ToString(),
                 "nQuantity", "3", "nCost", "12.50", "nTotal", "37.50")["id"];
@@ -224,13 +198,12 @@ namespace Tests
             Assert.Equal("Bench 4", EstimateItem.Retrieve(new Guid(id)).cReference);
             Assert.True((bool)browser.Post("/EstimateItem/Delete/" + id)["success"]);
             Assert.Empty(browser.Post("/Quote/RefreshEstimateItemGrid", "nEstimateUID", quote.nEstimateUID.ToString())["records"]);
-            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]
         public void InvoiceKeepsTheLinesEntered()
         {
-            var browser = SignIn();
+            using var browser = SignIn();
             browser.Open("/Invoice/Edit");
             var saved = browser.Post("/Invoice/Edit", "cInvoiceNo", "I-" + Guid.NewGuid().ToString("N").Substring(0, 8),
                 "InvoiceItems", "[{\"cDescription\":\"Calibration\",\"nQuantity\":2,\"nCost\":50,\"nExtendedAmount\":100,\"lTaxable\":-1}]");
@@ -245,7 +218,6 @@ namespace Tests
             Assert.True((bool)browser.Post("/Invoice/Edit/" + id, "InvoiceItems", new JArray(line).ToString())["success"]);
             using (var db = new CymeToDataContext())
                 Assert.Equal(120m, db.InvoiceItems.Single(i => i.nInvoiceUID == new Guid(id) && i.lDeleted == 0).nExtendedAmount);
-            browser.Get("/Authentication/LogOff");
         }
     }
 }

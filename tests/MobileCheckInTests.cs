@@ -1,9 +1,9 @@
 using System;
 using System.IO;
 using System.IO.Compression;
-using System.Threading;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static Tests.Fixtures;
 
 namespace Tests
 {
@@ -11,16 +11,13 @@ namespace Tests
     public class MobileCheckInTests
     {
         readonly Browser mobile = new Browser { Token = "" };
-        string userId, checkOut;
+        string checkOut;
         DateTime since;
 
         [Fact]
         public void CheckInMergesTheBackupAndKeyViolationsAreReported()
         {
-            Site.Start();
-            var admin = new Browser();
-            admin.Open("/Authentication/LogOn");
-            userId = (string)admin.LogOn("admin", "admin")["userID"];
+            using var admin = SignIn();
             var changed = (string)mobile.Post("/Remote/Insert?Type=Asset", "cBarcode", "MOB-1", "cDescription", "on the server", "lActive", "-1")["newID"];
             var added = Guid.NewGuid().ToString();
             var key = Guid.NewGuid().ToString();
@@ -45,7 +42,16 @@ namespace Tests
             Assert.Equal("Primary key violation updating a record.", Failure(package));
             Assert.Null(Description(other));
             Assert.Equal("changed on the mobile", Description(changed));
-            admin.Get("/Authentication/LogOff");
+        }
+
+        [Fact]
+        public void MobileCheckInWritesTheMobileLog()
+        {
+            Site.Start();
+            var workstation = "WS-" + Guid.NewGuid().ToString("N");
+            new Browser().Get("/Remote/InitiateCheckIn?name=package.zip&encKey=x&workstationName=" + workstation);
+            var logs = Directory.GetFiles(Path.Combine(Site.Root, "src", "Mobile"), "installation_log_*.log");
+            Assert.Contains(logs, f => File.ReadAllText(f).Contains("Workstation Name: " + workstation));
         }
 
         string Remote(string call) => mobile.Get("/Remote/" + call);
@@ -58,19 +64,13 @@ namespace Tests
             return Remote("GetMobileFailureMessage?nPackageUid=" + package);
         }
 
-        static void Wait(Func<bool> done)
-        {
-            for (int i = 0; i < 120 && !done(); i++)
-                Thread.Sleep(500);
-        }
-
         /// <summary>The check-out package, the mobile licence and the workstation, as the client sets them up.</summary>
         void CheckOut(string key)
         {
             since = DateTime.UtcNow.AddMilliseconds(-DateTime.UtcNow.Millisecond);
             checkOut = (string)mobile.Post("/Remote/Insert?Type=PackageHistory", "tExportDate", since.ToString("yyyy-MM-dd HH:mm:ss"), "lActive", "-1")["newID"];
             var mobileId = Remote("GenerateNewMobileId");
-            Assert.Equal("True", Remote($"ReserveMobileLicense?encUid={userId}&encKey={key}&mobileId={mobileId}"));
+            Assert.Equal("True", Remote($"ReserveMobileLicense?encUid={AdminUID}&encKey={key}&mobileId={mobileId}"));
             var workstation = Remote($"UpsertWorkstationId?workstationName=MOBILE-1&userName=admin&mobileId={mobileId}&serverNumber=1&packageUid={checkOut}");
             Assert.Equal("0", Remote($"UpdatePackageHistory?packageHistoryUid={checkOut}&workstationUid={workstation.Split(';')[0]}"));
         }

@@ -6,14 +6,13 @@ using System.Text;
 using System.Text.RegularExpressions;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static Tests.Fixtures;
 
 namespace Tests
 {
     /// <summary>The customer portal (start.sh --portal, http://127.0.0.1:8083/) and its user, made as the README says.</summary>
     public class PortalTests
     {
-        const string Facility = "a0000000-0000-4000-8000-000000000002";
-
         static readonly Lazy<int> started = new Lazy<int>(() =>
         {
             var p = Process.Start(new ProcessStartInfo("bash", Path.Combine(Site.Root, "start.sh") + " --portal") { UseShellExecute = false });
@@ -37,11 +36,7 @@ namespace Tests
             var name = "portal" + Guid.NewGuid().ToString("N").Substring(0, 8);
 
             // The staff site, as admin: the user, its contact linked to the facility; an asset there, its work order and tool assignment
-            var admin = new Browser();
-            admin.Open("/Authentication/LogOn");
-            var signedIn = admin.LogOn("admin", "admin");
-            Assert.True((bool)signedIn["success"], signedIn.ToString());
-            var token = (string)signedIn["access_token"];
+            using var admin = SignIn(out var token);
             var user = (string)OData(admin, "POST", "Users", token,
                 "{\"cUsername\":\"" + name + "\",\"cFirstName\":\"Carl\",\"cLastName\":\"Customer\",\"cInitials\":\"CC\",\"cPassword\":\"-\"}")["nUserUID"];
             OData(admin, "MERGE", "Users(guid'" + user + "')", token,
@@ -49,18 +44,18 @@ namespace Tests
             admin.Open("/Contact/Edit/" + Guid.Empty);
             var contact = admin.Post("/Contact/Edit/" + Guid.Empty, "cFirstName", "Carl", "cLastName", "Customer", "nUserUID", user);
             Assert.True((bool)contact["success"], contact.ToString());
-            Assert.True((bool)admin.Post("/FacilityContactLink/CreateLink", "nContactUID", (string)contact["message"], "nFacilityUID", Facility)["success"]);
+            Assert.True((bool)admin.Post("/FacilityContactLink/CreateLink", "nContactUID", (string)contact["message"], "nFacilityUID", FacilityUID)["success"]);
             var barcode = name.ToUpper();
             var asset = (string)OData(admin, "POST", "Assets", token,
-                "{\"cBarcode\":\"" + barcode + "\",\"nFacilityUID\":\"" + Facility + "\",\"cDescription\":\"Gauge\"}")["nAssetUID"];
+                "{\"cBarcode\":\"" + barcode + "\",\"nFacilityUID\":\"" + FacilityUID + "\",\"cDescription\":\"Gauge\"}")["nAssetUID"];
             var workOrder = (string)OData(admin, "POST", "CallSheets", token,
-                "{\"nAssetUID\":\"" + asset + "\",\"nFacilityUID\":\"" + Facility + "\",\"cCallSheetNumber\":\"" + barcode + "\"}")["nCallSheetUID"];
+                "{\"nAssetUID\":\"" + asset + "\",\"nFacilityUID\":\"" + FacilityUID + "\",\"cCallSheetNumber\":\"" + barcode + "\"}")["nCallSheetUID"];
             OData(admin, "POST", "ToolAssignments", token,
                 "{\"nAssetUID\":\"" + asset + "\",\"nContactUID\":\"" + (string)contact["message"] + "\",\"cAssignmentNumber\":\"TA-" + barcode + "\",\"tLoanDate\":\"2026-01-01T00:00:00\"}");
             admin.Get("/Authentication/LogOff");
 
             // The portal, as that user
-            var portal = new Browser { Address = "http://127.0.0.1:8083" };
+            using var portal = new Browser { Address = "http://127.0.0.1:8083" };
             portal.Open("/Authentication/LogOn");
             Assert.False((bool)portal.LogOn("admin", "admin")["success"]);
             var answer = portal.LogOn(name, "secret");
@@ -68,11 +63,11 @@ namespace Tests
             var list = "/Asset/ListCustomerData?filterColumn=cBarcode&filterValue=" + barcode;
             Assert.Contains(barcode, portal.Get(list));
 
-            var choice = "<option value=\"" + Facility + "\"";
+            var choice = "<option value=\"" + FacilityUID + "\"";
             Assert.Contains(choice + ">", portal.Open("/Facility/SelectActiveFacility"));
-            Assert.True((bool)portal.Post("/Facility/SelectActiveFacility", "facilityUID", Facility)["success"]);
+            Assert.True((bool)portal.Post("/Facility/SelectActiveFacility", "facilityUID", FacilityUID)["success"]);
             Assert.Contains(choice + " selected>", portal.Open("/Facility/SelectActiveFacility"));
-            Assert.Equal("\"" + Facility + "\"", portal.PostText("/Facility/GetPortalCurrentFacilities"));
+            Assert.Equal("\"" + FacilityUID + "\"", portal.PostText("/Facility/GetPortalCurrentFacilities"));
             Assert.Contains(barcode, portal.Get(list));
 
             Assert.Contains("value=\"" + barcode + "\"", portal.Open("/Asset/Edit/" + asset));
@@ -80,10 +75,10 @@ namespace Tests
             Assert.Contains("value=\"Portal gauge\"", portal.Get("/Asset/Edit/" + asset));
             Assert.Contains("<td>" + barcode + "</td>", portal.Get("/CallSheet/Edit/" + workOrder));
             Assert.Contains("TA-" + barcode, portal.Get("/ToolAssignment/CustomerAssetEdit?assetId=" + asset));
-            Assert.Contains("RecallCustomerPortal", portal.Get("/Recall/CustomerRecallPrint?nFacilityUID=" + Facility + "&startDate=2026-01-01&endDate=2026-12-31&reportType=PDF"));
+            Assert.Contains("RecallCustomerPortal", portal.Get("/Recall/CustomerRecallPrint?nFacilityUID=" + FacilityUID + "&startDate=2026-01-01&endDate=2026-12-31&reportType=PDF"));
             portal.Open("/Report/CustomerReportBrowser");
             Assert.Contains("\"CalCert.rpt\"", portal.PostText("/Report/GetCustomerReportList"));
-            Assert.Contains("<title>Unauthorized</title>", portal.Get("/Facility/Edit/" + Facility));
+            Assert.Contains("<title>Unauthorized</title>", portal.Get("/Facility/Edit/" + FacilityUID));
 
             Assert.Contains("/Authentication/LogOn", portal.Get("/Authentication/LogOff"));
             Assert.DoesNotContain("/Authentication/LogOff", portal.Get("/Home/Index"));

@@ -6,35 +6,25 @@ using System.Text;
 using bravator.Models;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static Tests.Fixtures;
 
 namespace Tests
 {
     /// <summary>The prints and the report browser, over HTTP: each document names the records the user chose.</summary>
     public class ReportTests
     {
-        static readonly Guid Facility = new Guid("a0000000-0000-4000-8000-000000000002");
-
-        static Asset NewAsset(CymeToDataContext db)
-        {
-            var asset = new Asset { nFacilityUID = Facility, cBarcode = "R" + Guid.NewGuid().ToString("N").Substring(0, 10), cDescription = "Caliper", lActive = -1 };
-            asset.Insert(db);
-            return asset;
-        }
-
         [Fact]
         public void RecallListsAndPrintsAnAssetDueInTheRange()
         {
-            DatabaseTests.Open();
-            Asset asset;
+            using var browser = SignIn();
+            var asset = NewAsset(browser);
             using (var db = new CymeToDataContext())
             {
-                asset = NewAsset(db);
                 var recall = new ServiceType { cServiceName = "Recall " + asset.cBarcode, cServiceType = "Recall " + asset.cBarcode, lRecalled = -1, lActive = -1 };
                 recall.Insert(db);
                 new AssetService { nAssetUID = asset.nAssetUID, nServiceTypeUID = recall.nServiceTypeUID, cInterval = "12", cIntervalUOM = "Months",
                     tNextMaintDate = new DateTime(2031, 3, 10), lActive = -1 }.Insert(db);
             }
-            var browser = JobTests.SignIn();
             var range = new[] { "startDate", "2031-03-01", "endDate", "2031-03-31", "allOwners", "true", "includeChildren", "false",
                 "excludeIndex", "0", "sortIndex", "0" };
             Assert.Contains(asset.cBarcode, browser.PostText("/Recall/Filter", range));
@@ -46,53 +36,44 @@ namespace Tests
             Assert.StartsWith("%PDF", printed);
             Assert.Contains(asset.cBarcode, printed);
 
-            var customer = browser.Get("/Recall/CustomerRecallPrint?startDate=2031-03-01&endDate=2031-03-31&reportType=Print&nFacilityUID=" + Facility);
+            var customer = browser.Get("/Recall/CustomerRecallPrint?startDate=2031-03-01&endDate=2031-03-31&reportType=Print&nFacilityUID=" + FacilityUID);
             Assert.StartsWith("%PDF", customer);
             Assert.Contains(asset.cBarcode, customer);
-            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]
         public void ToolRoomPrintListsTheChosenAssignments()
         {
-            DatabaseTests.Open();
-            var browser = JobTests.SignIn();
+            using var browser = SignIn();
             browser.Open("/Contact/Edit/" + Guid.Empty);
             var contact = (string)browser.Post("/Contact/Edit/" + Guid.Empty, "cFirstName", "Pat", "cLastName", "Lender")["message"];
-            Asset asset, otherAsset;
-            using (var db = new CymeToDataContext())
-            {
-                asset = NewAsset(db);
-                otherAsset = NewAsset(db);
-            }
+            Asset asset = NewAsset(browser), otherAsset = NewAsset(browser);
             // Each asset checked out to the contact by its asset screen's check-out page, as that page posts it.
             var assignments = new[] { asset, otherAsset }.Select(a =>
             {
-                var checkOut = Fixtures.Href(browser.Open("/Asset/Edit/" + a.nAssetUID), "/ToolAssignment/AddMode");
+                var checkOut = Href(browser.Open("/Asset/Edit/" + a.nAssetUID), "/ToolAssignment/AddMode");
                 var page = browser.Open(checkOut);
                 Assert.Contains("<option value=\"" + contact + "\">Pat Lender</option>", page);
-                var made = browser.Post(checkOut, Fixtures.Form(page, "nContactUID", contact, "cAssignmentNumber", "TA-" + a.cBarcode));
+                var made = browser.Post(checkOut, Form(page, "nContactUID", contact, "cAssignmentNumber", "TA-" + a.cBarcode));
                 Assert.True((bool)made["success"], made.ToString());
                 return (string)JArray.Parse((string)made["message"]).Single(r => (string)r["nAssetUID"] == a.nAssetUID.ToString())["nToolAssignmentUID"];
             }).ToArray();
 
             // The assignments screen the check-out opens next, for the first: its print link.
-            var printed = browser.Get(Fixtures.Href(browser.Open("/ToolAssignment/EditMode?id=" + assignments[0]), "/ToolAssignment/Print"));
+            var printed = browser.Get(Href(browser.Open("/ToolAssignment/EditMode?id=" + assignments[0]), "/ToolAssignment/Print"));
             Assert.StartsWith("%PDF", printed);
             Assert.Contains(asset.cBarcode, printed);
             Assert.Contains("Lender", printed);
             Assert.DoesNotContain(otherAsset.cBarcode, printed);
-            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]
         public void CertificatesPrintInABatch()
         {
-            DatabaseTests.Open();
-            var browser = JobTests.SignIn();
+            using var browser = SignIn();
             using (var db = new CymeToDataContext())
             {
-                var workOrder = (string)browser.Post("/Asset/Receive", "nAssetUID", NewAsset(db).nAssetUID.ToString())["nCallSheetUID"];
+                var workOrder = NewWorkOrder(browser);
                 // The work order's certificate format names the report (else its procedure default's, or 'Cert - Standard').
                 var callSheet = CallSheet.Retrieve(new Guid(workOrder), db);
                 callSheet.cCertFormat = "CalCert";
@@ -106,30 +87,26 @@ namespace Tests
                 Assert.Contains("CalCert", printed);
                 Assert.Contains("nCallSheetUID: " + workOrder, printed);
             }
-            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]
         public void BusinessStatusReportListsTheWorkOrders()
         {
-            DatabaseTests.Open();
-            var browser = JobTests.SignIn();
+            using var browser = SignIn();
             using (var db = new CymeToDataContext())
             {
-                var workOrder = (string)browser.Post("/Asset/Receive", "nAssetUID", NewAsset(db).nAssetUID.ToString())["nCallSheetUID"];
+                var workOrder = NewWorkOrder(browser);
                 var callSheet = CallSheet.Retrieve(new Guid(workOrder), db);
                 var status = browser.Get("/BusinessStatus/PrintReport?reportName=averages.rpt&band0=FillgrdWIP-Band0&band1=FillgrdWIP-Band0&jsonFilter=");
                 Assert.StartsWith("%PDF", status);
                 Assert.Contains(callSheet.cCallSheetNumber, status);
             }
-            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]
         public void ReportBrowserListsTheReportsAndPreviewsOne()
         {
-            Site.Start();
-            var browser = JobTests.SignIn();
+            using var browser = SignIn();
             browser.Open("/Report/ReportBrowser");
             var list = browser.PostText("/Report/GetJsonReportList?includeSystemReports=true");
             Assert.Contains("\"Receiving.rpt\"", list);
@@ -139,7 +116,6 @@ namespace Tests
             Assert.Contains("ToolRoom.rpt", browser.Get("/Report/PreviewReport/ToolRoom.rpt"));
             Assert.True((bool)browser.Post("/Crystal/InitialReportRender")["success"]);
             Assert.StartsWith("%PDF", browser.Get("/Crystal/RenderReport?id=ToolRoom.rpt"));
-            browser.Get("/Authentication/LogOff");
         }
     }
 }

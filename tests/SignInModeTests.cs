@@ -5,6 +5,7 @@ using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
+using static Tests.Fixtures;
 
 namespace Tests
 {
@@ -17,7 +18,7 @@ namespace Tests
         {
             InMode("3", () =>
             {
-                var browser = new Browser();
+                using var browser = new Browser();
                 var answer = Saml2SignIn(browser);
                 Assert.Equal("admin", (string)answer["userName"]);
                 Assert.Contains("<p id=\"user\">admin</p>", browser.Get("/Home/Index"));
@@ -26,10 +27,9 @@ namespace Tests
 
                 Assert.Contains("You have been logged off.", browser.Get("/Authentication/LogOff"));
                 Assert.DoesNotContain("id=\"user\"", browser.Get("/Home/Index"));
-                var other = new Browser();
+                using var other = new Browser();
                 Saml2SignIn(other);
                 Assert.DoesNotContain(token, other.Get("/License/LoggedInUserList"));
-                other.Get("/Authentication/LogOff");
             }, () => { var browser = new Browser(); Saml2SignIn(browser); return browser; });
         }
 
@@ -49,10 +49,9 @@ namespace Tests
                 Assert.DoesNotContain("id=\"user\"", windows.Send("http://127.0.0.1:8081/Home/Index"));
 
                 var token = Regex.Match(answer, "\"access_token\":\"(\\w+)\"").Groups[1].Value;
-                var admin = FormsSignIn();
+                using var admin = SignIn();
                 Assert.DoesNotContain(token, admin.Get("/License/LoggedInUserList"));
-                admin.Get("/Authentication/LogOff");
-            }, FormsSignIn);
+            }, SignIn);
         }
 
         [Fact]
@@ -60,13 +59,13 @@ namespace Tests
         {
             InMode("1", () =>
             {
-                var browser = new Browser();
+                using var browser = new Browser();
                 var page = browser.Open("/Authentication/LogOn");
                 Assert.Contains("No Windows user with an account here was signed in", page);
                 Assert.Contains("ValidateADServerUserNameAndPassword", page);
                 var right = browser.Post("/Authentication/ValidateADServerUserNameAndPassword", "userName", "admin", "password", browser.Encrypt("admin"));
                 Assert.True((bool)right["success"], right.ToString());
-                Assert.Equal("a0000000-0000-4000-8000-000000000001", (string)right["GuidUserUid"]);
+                Assert.Equal(AdminUID, (string)right["GuidUserUid"]);
                 var wrong = browser.Post("/Authentication/ValidateADServerUserNameAndPassword", "userName", "admin", "password", browser.Encrypt("wrong"));
                 Assert.Equal("The password is incorrect.", (string)wrong["message"]);
 
@@ -74,51 +73,27 @@ namespace Tests
                 Assert.Contains("ValidateADServer", browser.Open("/Home/Index"));
                 Assert.True((bool)browser.Post("/Authentication/ValidateADServer", "password", "admin")["success"]);
                 Assert.Equal("The password is incorrect.", (string)browser.Post("/Authentication/ValidateADServer", "password", "wrong")["message"]);
-                browser.Get("/Authentication/LogOff");
-            }, FormsSignIn);
+            }, SignIn);
         }
 
         /// <summary>Sets the mode, runs the test, and puts forms sign-in back, signed in as the mode allows.</summary>
         static void InMode(string mode, Action test, Func<Browser> signIn)
         {
-            Site.Start();
-            var admin = FormsSignIn();
-            SetMode(admin, mode);
+            using (var admin = SignIn())
+                SetMode(admin, mode);
             try
             {
-                admin.Get("/Authentication/LogOff");
                 test();
             }
             finally
             {
-                var browser = signIn();
-                SetMode(browser, "0");
-                browser.Get("/Authentication/LogOff");
+                using (var browser = signIn())
+                    SetMode(browser, "0");
             }
         }
 
-        static Browser FormsSignIn()
-        {
-            var browser = new Browser();
-            browser.Open("/Authentication/LogOn");
-            Assert.True((bool)browser.LogOn("admin", "admin")["success"]);
-            return browser;
-        }
-
-        /// <summary>The SystemDefault screen: the row of the Find list, its edit form posted with the new value.</summary>
-        static void SetMode(Browser browser, string mode)
-        {
-            browser.Open("/SystemDefault/Find");
-            var rows = browser.PostText("/Grid/LoadData", "Context", "FindSystemDefaults", "start", "0", "limit", "100");
-            var id = Regex.Match(rows, "\"Login - Use Windows Authentication\"[^}]*?\"(?:nSystemDefaultUID|UID)\":\"([0-9a-f-]{36})\"").Groups[1].Value;
-            var page = browser.Open("/SystemDefault/Edit/" + id);
-            var fields = Regex.Matches(page, "<input (?:type=\"hidden\" )?name=\"(\\w+)\" value=\"([^\"]*)\"|<textarea name=\"(\\w+)\"[^>]*>([^<]*)<").Cast<Match>()
-                .SelectMany(m => m.Groups[1].Success ? new[] { m.Groups[1].Value, WebUtility.HtmlDecode(m.Groups[2].Value) }
-                    : new[] { m.Groups[3].Value, WebUtility.HtmlDecode(m.Groups[4].Value) }).ToArray();
-            Assert.Contains("cValue", fields);
-            fields[Array.IndexOf(fields, "cValue") + 1] = mode;
-            Assert.True((bool)browser.Post("/SystemDefault/Edit/" + id, fields)["success"]);
-        }
+        /// <summary>The sign-in mode set on the SystemDefault screen.</summary>
+        static void SetMode(Browser browser, string mode) => SetDefault(browser, "Login - Use Windows Authentication", "cValue", mode);
 
         /// <summary>The log-on page sends the browser to the identity provider; the user names a user there, its signed
         /// answer goes to the assertion consumer, which returns to the log-on page that shows the user and posts it.</summary>
@@ -135,9 +110,6 @@ namespace Tests
             Assert.True((bool)signedIn["success"], signedIn.ToString());
             return signedIn;
         }
-
-        static string Field(string page, string name) =>
-            WebUtility.HtmlDecode(Regex.Match(page, "name=\"" + name + "\"(?: type=\"\\w+\")? value=\"([^\"]*)\"").Groups[1].Value);
 
         /// <summary>Requests outside the site's address: the identity provider, and the site with Windows authentication
         /// (basic credentials, as nginx asks for them).</summary>

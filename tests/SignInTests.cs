@@ -10,8 +10,8 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>A browser's side of the sign-in pages, over HTTP against the started site.</summary>
-    class Browser
+    /// <summary>A browser's side of the sign-in pages, over HTTP against the started site; it signs off when disposed.</summary>
+    class Browser : IDisposable
     {
         internal readonly CookieContainer cookies = new CookieContainer();
         public string Token, Key;
@@ -104,6 +104,8 @@ namespace Tests
 
         public JObject LogOn(string user, string password) =>
             Post("/Authentication/LogOn", "UserName", user, "Password", Encrypt(password));
+
+        public void Dispose() => Get("/Authentication/LogOff");
     }
 
     public class SignInTests
@@ -112,7 +114,7 @@ namespace Tests
         public void SignInChangePasswordSelectFacilityAndSignOut()
         {
             Site.Start();
-            var browser = new Browser();
+            using var browser = new Browser();
             browser.Open("/Authentication/LogOn");
             var answer = browser.LogOn("admin", "admin");
             Assert.True((bool)answer["success"], answer.ToString());
@@ -122,11 +124,19 @@ namespace Tests
 
             var changed = browser.Post("/Authentication/ChangePassword", "UserName", "admin",
                 "CurrentPassword", browser.Encrypt("admin"), "NewPassword", browser.Encrypt("secret"));
-            Assert.True((bool)changed["success"], changed.ToString());
-            Assert.False((bool)browser.Post("/Authentication/ChangePassword", "UserName", "admin",
-                "CurrentPassword", browser.Encrypt("admin"), "NewPassword", browser.Encrypt("x"))["success"]);
-            Assert.True((bool)browser.Post("/Authentication/ChangePassword", "UserName", "admin",
-                "CurrentPassword", browser.Encrypt("secret"), "NewPassword", browser.Encrypt("admin"))["success"]);
+            try
+            {
+                Assert.True((bool)changed["success"], changed.ToString());
+                Assert.False((bool)browser.Post("/Authentication/ChangePassword", "UserName", "admin",
+                    "CurrentPassword", browser.Encrypt("admin"), "NewPassword", browser.Encrypt("x"))["success"]);
+            }
+            finally
+            {
+                // Admin's password back, for the tests that follow.
+                if ((bool)changed["success"])
+                    Assert.True((bool)browser.Post("/Authentication/ChangePassword", "UserName", "admin",
+                        "CurrentPassword", browser.Encrypt("secret"), "NewPassword", browser.Encrypt("admin"))["success"]);
+            }
 
             var page = browser.Get("/Facility/SelectActiveFacility");
             var facility = Regex.Match(page, "<option value=\"([0-9a-f-]{36})\"").Groups[1].Value;

@@ -1,6 +1,8 @@
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 // The tests share one started site and its first user (one of them changes the password): one at a time.
@@ -51,6 +53,23 @@ namespace Tests
                 Assert.Equal(HttpStatusCode.OK, response.StatusCode);
                 Assert.Contains("<a href=\"/Authentication/LogOn\">", reader.ReadToEnd());
             }
+        }
+
+        [Fact]
+        public void HelpOpensAPageAndShowsTheTree()
+        {
+            Site.Start();
+            var request = (HttpWebRequest)WebRequest.Create("http://127.0.0.1:8080/Help/GetHelp?theModel=CallSheet&theView=Edit");
+            request.AllowAutoRedirect = false;
+            using (var response = (HttpWebResponse)request.GetResponse())
+                Assert.EndsWith("/Content/help_doc/index.html#!workorder", response.Headers["Location"]);
+            var browser = new Browser();
+            Assert.Contains("#!workorder", browser.Get("/Content/help_doc/index.html"));
+            Assert.Contains("<h2>Work orders</h2>", browser.Get("/Content/help_doc/workorder.htm"));
+
+            var tree = JArray.Parse(browser.Get("/Help/ListHelpTree"));
+            var node = tree.Single(n => (string)n["text"] == "Screens")["children"].Single(n => (string)n["text"] == "Work orders");
+            Assert.Contains("GetHelp?theModel=CallSheet&amp;theView=Edit", browser.Get("/Help/GetHelpNodeContent?HelpNodeUID=" + node["nHelpNodeUID"]));
         }
     }
 }

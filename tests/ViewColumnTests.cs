@@ -1,20 +1,18 @@
 using System;
 using bravator.Models;
 using Xunit;
+using static Tests.Fixtures;
 
 namespace Tests
 {
     /// <summary>The database views' columns computed from the records they name, read over HTTP.</summary>
     public class ViewColumnTests
     {
-        static readonly Guid Facility = new Guid("a0000000-0000-4000-8000-000000000002");
-
         [Fact]
         public void AssetAndWorkOrderViewsCarryTheirTypeParentFacilitiesAndNextService()
         {
-            DatabaseTests.Open();
+            using var browser = SignIn();
             string Code() => "V" + Guid.NewGuid().ToString("N").Substring(0, 10);
-            Asset asset;
             using (var db = new CymeToDataContext())
             {
                 var maker = new Facility { cFacilityName = "Maker " + Code(), lManufacturer = -1 };
@@ -23,11 +21,9 @@ namespace Tests
                 department.Insert(db);
                 var type = new bravator.Models.Type { cModelNumber = "87V", cDescription = "Digital multimeter", cAuthority = "Maker", nManufacturerUID = maker.nFacilityUID };
                 type.Insert(db);
-                var parent = new Asset { nFacilityUID = Facility, cBarcode = Code(), cID = "Rack 1" };
-                parent.Insert(db);
-                asset = new Asset { nFacilityUID = Facility, nDepartmentUID = department.nFacilityUID, nTypeUID = type.nTypeUID,
-                    nManufacturerUID = maker.nFacilityUID, nParentUID = parent.nAssetUID, cBarcode = Code(), lActive = -1 };
-                asset.Insert(db);
+                var parent = NewAsset(browser, "cID", "Rack 1");
+                var asset = NewAsset(browser, "nDepartmentUID", department.nFacilityUID.ToString(), "nTypeUID", type.nTypeUID.ToString(),
+                    "nManufacturerUID", maker.nFacilityUID.ToString(), "nParentUID", parent.nAssetUID.ToString());
                 var calibration = new ServiceType { cServiceName = "Calibration " + Code(), cServiceType = "Calibration", lRecalled = -1, lActive = -1 };
                 calibration.Insert(db);
                 var maintenance = new ServiceType { cServiceName = "Cleaning " + Code(), cServiceType = "Maintenance " + Code(), lRecalled = -1, lActive = -1 };
@@ -38,7 +34,6 @@ namespace Tests
                 new AssetService { nAssetUID = asset.nAssetUID, nServiceTypeUID = maintenance.nServiceTypeUID, cInterval = "1", cIntervalUOM = "Months",
                     tMaintDate = new DateTime(2026, 5, 1), tNextMaintDate = new DateTime(2026, 6, 1), lActive = 0 }.Insert(db);
 
-                var browser = JobTests.SignIn();
                 var details = browser.Post("/BulkChange/RetrieveAssetDetails", "nAssetUID", asset.nAssetUID.ToString());
                 Assert.Equal("Digital multimeter", (string)details["cTyDescription"]);
                 Assert.Equal(maker.cFacilityName, (string)details["cTyManufacturer"]);
@@ -54,13 +49,12 @@ namespace Tests
                 Assert.Equal("Calibration", (string)service["cServiceType"]);
                 Assert.Equal("12", (string)service["cInterval"]);
 
-                var workOrder = (string)browser.Post("/Asset/Receive", "nAssetUID", asset.nAssetUID.ToString())["nCallSheetUID"];
+                var workOrder = NewWorkOrder(browser, asset);
                 var view = browser.Post("/CallSheet/RetrieveView", "id", workOrder);
                 Assert.Equal(parent.cBarcode, (string)view["cParentBarcode"]);
                 Assert.Equal(maker.cFacilityName, (string)view["cManufacturer"]);
                 Assert.Equal(calibration.cServiceName, (string)view["cNextMaintType"]);
                 Assert.Equal(new DateTime(2027, 1, 5), (DateTime)view["tAssetNextMaintDate"]);
-                browser.Get("/Authentication/LogOff");
             }
         }
     }

@@ -1,32 +1,19 @@
 using System;
 using System.IO;
+using File = System.IO.File;
 using System.Linq;
 using System.Net;
 using System.Text.RegularExpressions;
 using bravator.Models;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static Tests.Fixtures;
 
 namespace Tests
 {
     /// <summary>The jobs of a work order, run over HTTP as the work-order screen and the screens it opens post them.</summary>
     public class WorkOrderScreenTests
     {
-        static readonly Guid Facility = new Guid("a0000000-0000-4000-8000-000000000002");
-        static readonly Guid Admin = new Guid("a0000000-0000-4000-8000-000000000001");
-
-        static Browser SignIn() => JobTests.SignIn();
-
-        /// <summary>A work order received for a new asset, as the asset screen makes one.</summary>
-        static string NewWorkOrder(Browser browser)
-        {
-            DatabaseTests.Open();
-            var asset = new Asset { nFacilityUID = Facility, cBarcode = "W" + Guid.NewGuid().ToString("N").Substring(0, 10) };
-            using (var db = new CymeToDataContext())
-                asset.Insert(db);
-            return (string)browser.Post("/Asset/Receive", "nAssetUID", asset.nAssetUID.ToString())["nCallSheetUID"];
-        }
-
         static T Insert<T>(T model) where T : MetTrackModel
         {
             using (var db = new CymeToDataContext())
@@ -39,7 +26,7 @@ namespace Tests
         [Fact]
         public void WorkOrderIsFoundAndOpenedFromItsFindScreen()
         {
-            var browser = SignIn();
+            using var browser = SignIn();
             var id = NewWorkOrder(browser);
             var number = CallSheet.Retrieve(new Guid(id)).cCallSheetNumber;
             var found = browser.Post("/Grid/LoadData", "Context", "FindCallsheet",
@@ -50,16 +37,15 @@ namespace Tests
             Assert.Contains(number, page);
             Assert.Contains("/CallSheetLog/Create?CallSheetID=" + id, page);
             Assert.Contains("/Labor/Create?CallSheetID=" + id, page);
-            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]
         public void WorkOrderIsClosedUnlockedAndItsSignaturesAndStickerNoteChanged()
         {
-            var browser = SignIn();
+            using var browser = SignIn();
             var id = NewWorkOrder(browser);
             Success(browser.Post("/CallSheet/Edit/" + id, "cCallSheetStatus", "Closed", "tMaintDate", "2026-01-05T00:00:00", "tMaintNextDate", "2027-01-05T00:00:00",
-                "nTechnicianApprovedByUID", Admin.ToString(), "revisionAnswer", "no", "isUnlockedFlag", "false"));
+                "nTechnicianApprovedByUID", AdminUID, "revisionAnswer", "no", "isUnlockedFlag", "false"));
             Assert.Contains("id=\"unlock\"", browser.Open("/CallSheet/Edit/" + id));
 
             Success(browser.Post("/CallSheet/Unlock/" + id));
@@ -74,38 +60,75 @@ namespace Tests
             var saved = CallSheet.Retrieve(new Guid(id));
             Assert.Null(saved.nTechnicianApprovedByUID);
             Assert.Equal("Use below 50 C", saved.mStickerNotes);
-            browser.Get("/Authentication/LogOff");
+        }
+
+        [Fact]
+        public void ClosedWorkOrderIsRefusedUntilUnlocked()
+        {
+            using var browser = SignIn();
+            var workOrder = NewWorkOrder(browser);
+            browser.Open("/CallSheet/Edit/" + workOrder);
+            Assert.True((bool)browser.Post("/CallSheet/Edit/" + workOrder, "cCallSheetStatus", "Closed", "tMaintDate", "2026-01-05",
+                "tMaintNextDate", "2027-01-05", "revisionAnswer", "no", "isUnlockedFlag", "false")["success"]);
+
+            var refused = browser.Post("/CallSheet/Edit/" + workOrder, "cLocation", "Bench 4", "revisionAnswer", "no", "isUnlockedFlag", "false");
+            Assert.False((bool)refused["success"]);
+            Assert.Equal("cCallSheetStatus", (string)refused["errors"][0]["id"]);
+            Assert.NotEqual("Bench 4", CallSheet.Retrieve(new Guid(workOrder)).cLocation);
+
+            Assert.True((bool)browser.Post("/CallSheet/Unlock/" + workOrder)["success"]);
+            Assert.True((bool)browser.Post("/CallSheet/Edit/" + workOrder, "cLocation", "Bench 4", "revisionAnswer", "no", "isUnlockedFlag", "true")["success"]);
+            Assert.Equal("Bench 4", CallSheet.Retrieve(new Guid(workOrder)).cLocation);
+        }
+
+        [Fact]
+        public void AmbientConditionsAreReadFromTheIniFile()
+        {
+            var file = Path.Combine(Site.Root, ".run", "rht.ini");
+            // A sensor's section without a timestamp has no reading.
+            File.WriteAllText(file, "[Sensor 1]\ntimestamp=1700000000\ntemperature=23.1\nhumidity=45.2\n[Sensor 2]\ntemperature=22.8\nhumidity=47.0\n" +
+                "[Sensor 3]\ntimestamp=1700000060\ntemperature=21.9\nhumidity=50.5\n");
+            using var browser = SignIn();
+            var setting = (string)browser.Post("/SystemDefault/Create", "cProperty", "Work Order – Temperature and Humidity Data", "cValue", file, "lActive", "-1")["message"];
+            try
+            {
+                var readings = browser.Post("/CallSheet/getAmbConditionsGridData");
+                Assert.True((bool)readings["success"], readings.ToString());
+                Assert.Equal("Sensor 1|23.1|45.2;Sensor 3|21.9|50.5", string.Join(";", readings["records"].Select(r => r["Sensor"] + "|" + r["Temperature"] + "|" + r["Humidity"])));
+                Assert.Equal("RHT_INI_FILE_INVALID_FORMAT_OR_NO_DATA", (string)browser.Post("/CallSheet/checkForSingleSection")["msg"]);
+            }
+            finally
+            {
+                browser.Post("/SystemDefault/Delete/" + setting);
+            }
         }
 
         [Fact]
         public void WorkOrderIsCreated()
         {
-            var browser = SignIn();
-            DatabaseTests.Open();
-            var asset = Insert(new Asset { nFacilityUID = Facility, cBarcode = "C" + Guid.NewGuid().ToString("N").Substring(0, 10) });
+            using var browser = SignIn();
+            var asset = NewAsset(browser);
             browser.Open("/CallSheet/Create");
-            var created = browser.Post("/CallSheet/Create", "nAssetUID", asset.nAssetUID.ToString(), "nFacilityUID", Facility.ToString(),
+            var created = browser.Post("/CallSheet/Create", "nAssetUID", asset.nAssetUID.ToString(), "nFacilityUID", FacilityUID,
                 "cCallSheetNumber", "N" + asset.cBarcode, "nCallSheetUID", Guid.Empty.ToString());
             Success(created);
             Assert.Contains("N" + asset.cBarcode, browser.Open("/CallSheet/Edit/" + (string)created["id"]));
-            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]
         public void WorkOrderIsDeletedByPost()
         {
-            var browser = SignIn();
+            using var browser = SignIn();
             var id = NewWorkOrder(browser);
             Assert.Contains("data-action=\"/CallSheet/Delete/" + id + "\"", browser.Open("/CallSheet/Edit/" + id));
             Success(browser.Post("/CallSheet/Delete/" + id));
             Assert.NotEqual(0, CallSheet.Retrieve(new Guid(id)).lDeleted);
-            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]
         public void BatchAddsAChildWorkOrderAndCopiesTheMastersFields()
         {
-            var browser = SignIn();
+            using var browser = SignIn();
             var master = NewWorkOrder(browser);
             var child = NewWorkOrder(browser);
             Success(browser.Post("/CallSheet/ViewStickerNote/" + master, "mStickerNotes", "Batch note"));
@@ -126,26 +149,24 @@ namespace Tests
                 Assert.Contains(Asset.Retrieve(copiedFrom.nAssetUID).cBarcode, note);
                 Assert.Contains(copiedFrom.cCallSheetNumber, note);
             }
-            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]
         public void BatchChangeSetsTheStatusOfTheWorkOrder()
         {
-            var browser = SignIn();
+            using var browser = SignIn();
             var id = NewWorkOrder(browser);
-            browser.Open(Fixtures.Href(browser.Open("/CallSheet/Edit/" + id), "/BatchChange/Edit"));
+            browser.Open(Href(browser.Open("/CallSheet/Edit/" + id), "/BatchChange/Edit"));
             Success(browser.Post("/BatchChange/Edit", "CallSheetList", id, "ActiveTab", "0", "cStatus", "In Progress", "mLogNote", "Started"));
             Assert.Equal("In Progress", CallSheet.Retrieve(new Guid(id)).cCallSheetStatus);
-            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]
         public void StandardsAndAccreditationsAreAddedAndRemoved()
         {
-            var browser = SignIn();
+            using var browser = SignIn();
             var id = NewWorkOrder(browser);
-            var standard = Insert(new Asset { nFacilityUID = Facility, cBarcode = "S" + Guid.NewGuid().ToString("N").Substring(0, 10), lStandard = -1 });
+            var standard = NewAsset(browser, "lStandard", "-1");
             var accreditation = Insert(new Accreditation { cCode = "A" + Guid.NewGuid().ToString("N").Substring(0, 8), cDescription = "ISO/IEC 17025" });
             var page = browser.Open("/CallSheet/Edit/" + id);
             Assert.Contains("<option value=\"" + standard.nAssetUID + "\">", page);
@@ -164,13 +185,12 @@ namespace Tests
             page = browser.Open("/CallSheet/Edit/" + id);
             Assert.DoesNotContain("/CallSheet/RemoveStandard/", page);
             Assert.DoesNotContain("/CallSheet/RemoveAccreditation/", page);
-            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]
         public void FilesAreAttachedMarkedOpenedAndRemoved()
         {
-            var browser = SignIn();
+            using var browser = SignIn();
             var id = NewWorkOrder(browser);
             var file = Insert(new bravator.Models.File { cFileName = "cert.pdf", cFileType = "Work Order", iFile = new System.Data.Linq.Binary(new byte[] { 37, 80, 68, 70 }) });
             var attached = browser.Post("/CallSheet/AttachFile?CallSheetID=" + id, "FileID", file.nFileUID.ToString());
@@ -179,27 +199,26 @@ namespace Tests
             Success(browser.Post("/CallSheet/MarkFilePrivate?FileID=" + link + "&Private=True"));
             Success(browser.Post("/CallSheet/MarkFileCurrentCert?FileID=" + link + "&CallsheetUID=" + id + "&Current=True"));
             var page = browser.Open("/CallSheet/Edit/" + id);
-            Assert.Equal("%PDF", browser.Get(Fixtures.Href(page, "/CallSheet/OpenFile")));
+            Assert.Equal("%PDF", browser.Get(Href(page, "/CallSheet/OpenFile")));
             Assert.Contains("<td>cert.pdf</td>", Regex.Replace(page, "<a [^>]*>|</a>", ""));
             Assert.Contains("<td>-1</td><td>0</td><td>-1</td>", page);
 
             browser.Upload("/CallSheet/AttachAttributeFile?nCallSheetUID=" + id, "iAttributeFile", Path.Combine(Site.Root, "stubs/Fluke.Calibration/samples/compass.txt"));
             page = browser.Open("/CallSheet/Edit/" + id);
-            Assert.StartsWith("# COMPASS", browser.Get(Fixtures.Href(page, "/CallSheet/OpenAttributeFile")));
+            Assert.StartsWith("# COMPASS", browser.Get(Href(page, "/CallSheet/OpenAttributeFile")));
 
             Success(browser.Post("/CallSheet/RemoveFile?CallSheetID=" + id + "&CallSheetFileID=" + link));
             Assert.DoesNotContain("FileID=" + link, browser.Open("/CallSheet/Edit/" + id));
-            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]
         public void WorkOrderIsPrintedThroughTheReportPreview()
         {
-            var browser = SignIn();
+            using var browser = SignIn();
             var id = NewWorkOrder(browser);
             Assert.Contains("<option>Trace.rpt</option>", browser.Open("/CallSheet/Edit/" + id));
             var page = browser.Open("/CallSheet/DoPrint?nCallSheetUID=" + id + "&id=Trace.rpt");
-            var render = Fixtures.Href(page, "/Crystal/RenderReport");
+            var render = Href(page, "/Crystal/RenderReport");
             Assert.Contains("Crystal/InitialReportRender", page);
             Assert.Equal("", browser.Get(render));
             Success(browser.Post("/Crystal/InitialReportRender"));
@@ -207,14 +226,13 @@ namespace Tests
             Assert.StartsWith("%PDF", document);
             Assert.Contains("Trace", document);
             Assert.Contains("@cTraceDirection: Forward", document);
-            Assert.Contains("@nUserUID: " + Admin, document);
-            browser.Get("/Authentication/LogOff");
+            Assert.Contains("@nUserUID: " + AdminUID, document);
         }
 
         [Fact]
         public void DataSheetOfTheWorkOrdersTypeAndProcedureIsFound()
         {
-            var browser = SignIn();
+            using var browser = SignIn();
             var id = NewWorkOrder(browser);
             var sheet = Insert(new bravator.Models.File { cFileName = "sheet.xlsx", cFileType = "Data Sheet", iFile = new System.Data.Linq.Binary(new byte[] { 1 }) });
             var type = Insert(new bravator.Models.Type { cModelNumber = "M" + Guid.NewGuid().ToString("N").Substring(0, 8) });
@@ -230,13 +248,12 @@ namespace Tests
             Assert.Equal(sheet.nFileUID.ToString(), (string)browser.Post("/CallSheet/GetDataSheetFileUID", fields)["message"], StringComparer.OrdinalIgnoreCase);
             Assert.Equal(tpd.nTypeProcedureDefaultUID + ";" + procedure.cProcedureName,
                 browser.PostText("/CallSheet/GetDataSheetForTpd", "nTypeProcedureDefaultUID", tpd.nTypeProcedureDefaultUID.ToString()), StringComparer.OrdinalIgnoreCase);
-            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]
         public void DynamicFormOfAPromptSavesTheWorkOrder()
         {
-            var browser = SignIn();
+            using var browser = SignIn();
             var id = NewWorkOrder(browser);
             var name = "Ambient " + Guid.NewGuid().ToString("N").Substring(0, 8);
             var promptType = Insert(new PromptType { cPromptTypeDisplay = "Work Order", nPromptValue = 1 });
@@ -247,23 +264,22 @@ namespace Tests
 
             var page = browser.Open("/CallSheet/Edit/" + id);
             var json = WebUtility.HtmlDecode(Regex.Match(page, "<option value=\"([^\"]*)\">" + name + "</option>").Groups[1].Value);
-            var asset = Regex.Match(page, "name=\"nAssetUID\" value=\"([^\"]*)\"").Groups[1].Value;
+            var asset = Field(page, "nAssetUID");
             var query = "?nCallSheetUID=" + id + "&nAssetUID=" + asset + "&prompt=" + Uri.EscapeDataString(json);
             Assert.Contains("name=\"CallSheets.cTemperature\"", browser.Open("/CallSheet/DynamicForm" + query));
             Success(browser.Post("/CallSheet/DynamicForm" + query + "&vals=" + Uri.EscapeDataString("{\"CallSheets.cTemperature\":\"23.5\"}"),
                 "CallSheets.cTemperature", "23.5"));
             Assert.Equal("23.5", CallSheet.Retrieve(new Guid(id)).cTemperature);
-            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]
         public void LogEntryIsAddedEditedAndDeleted()
         {
-            var browser = SignIn();
+            using var browser = SignIn();
             var id = NewWorkOrder(browser);
-            var create = Fixtures.Href(browser.Open("/CallSheet/Edit/" + id), "/CallSheetLog/Create");
+            var create = Href(browser.Open("/CallSheet/Edit/" + id), "/CallSheetLog/Create");
             browser.Open(create);
-            var created = browser.Post(create, "cStatus", "In Progress", "cType", "Note", "mLogNote", "Seals checked", "nUserUID", Admin.ToString(),
+            var created = browser.Post(create, "cStatus", "In Progress", "cType", "Note", "mLogNote", "Seals checked", "nUserUID", AdminUID,
                 "tDate", "2026-01-05T10:00:00", "nCallSheetUID", id);
             Success(created);
             var log = (string)created["data"];
@@ -272,13 +288,12 @@ namespace Tests
 
             Success(browser.Post("/CallSheetLog/Delete/" + log));
             Assert.DoesNotContain("Seals and O-rings checked", browser.Open("/CallSheet/Edit/" + id));
-            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]
         public void PartUsedIsAddedAndDeleted()
         {
-            var browser = SignIn();
+            using var browser = SignIn();
             var id = NewWorkOrder(browser);
             var part = Insert(new Part { cPartNumber = "F" + Guid.NewGuid().ToString("N").Substring(0, 8), cDescription = "Fuse" });
             Assert.Contains("<option value=\"" + part.nPartUID + "\">", browser.Open("/CallSheet/Edit/" + id));
@@ -290,64 +305,51 @@ namespace Tests
 
             Success(browser.Post("/CallSheetPartsLink/Delete/" + (string)created["data"]));
             Assert.DoesNotContain(part.cPartNumber + "</a>", browser.Open("/CallSheet/Edit/" + id));
-            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]
         public void LaborIsAddedAndDeleted()
         {
-            var browser = SignIn();
+            using var browser = SignIn();
             var id = NewWorkOrder(browser);
-            var create = Fixtures.Href(browser.Open("/CallSheet/Edit/" + id), "/Labor/Create");
+            var create = Href(browser.Open("/CallSheet/Edit/" + id), "/Labor/Create");
             browser.Open(create);
-            var created = browser.Post(create, "nUserUID", Admin.ToString(), "tStartTime", "2026-01-05T10:00:00", "nDuration", "1.5", "cLaborAccount", "CAL");
+            var created = browser.Post(create, "nUserUID", AdminUID, "tStartTime", "2026-01-05T10:00:00", "nDuration", "1.5", "cLaborAccount", "CAL");
             Success(created);
             Assert.Contains("<td>CAL</td>", browser.Open("/CallSheet/Edit/" + id));
 
             Success(browser.Post("/Labor/Delete/" + (string)created["id"]));
             Assert.DoesNotContain("<td>CAL</td>", browser.Open("/CallSheet/Edit/" + id));
-            browser.Get("/Authentication/LogOff");
         }
 
         /// <summary>A MET/TEMP II result file imported into a new work order as its import screen does; the work order.</summary>
         static string Imported(Browser browser)
         {
             var id = NewWorkOrder(browser);
-            browser.Open(Fixtures.Href(browser.Open("/CallSheet/Edit/" + id), "/MetTempIIImport/MetTempIIImport") + "&utcOffsetInHours=0");
-            browser.Upload("/MetTempIIImport/MetTempIIImportUpload", "iFile", Path.Combine(Site.Root, "stubs/Fluke.Calibration/samples/mettempii.txt"));
-            Success(browser.Post("/MetTempIIImport/VerifyMetTempIIImportFile", "cFileName", "mettempii.txt", "nCallSheetUID", id));
-            Success(browser.Post("/MetTempIIImport/MetTempIIImport", "cFileName", "mettempii.txt", "nCallSheetUID", id, "utcOffsetInHours", "0"));
-            for (int i = 0; i < 60; i++)
-            {
-                System.Threading.Thread.Sleep(1000);
-                var text = browser.PostText("/MetTempIIImport/GetCurrentImportState", "nCallSheetUID", id);
-                if (text.Length > 0 && ((int)JObject.Parse(text)["Percentage"] == 100 || (bool)JObject.Parse(text)["Failed"]))
-                    break;
-            }
+            Assert.Equal(100, (int)ImportResultFile(browser, "MetTempIIImport", "mettempii.txt", id)["Percentage"]);
             return id;
         }
 
         [Fact]
         public void ResultViewListsTheImportedResultsPoints()
         {
-            var browser = SignIn();
+            using var browser = SignIn();
             var id = Imported(browser);
-            var viewer = browser.Open(Fixtures.Href(browser.Open("/CallSheet/Edit/" + id), "/CallSheetResult/LoadResultView"));
-            var result = Regex.Match(viewer, "name=\"Tokens\" value=\"([^\"]*)\"").Groups[1].Value;
-            var context = Regex.Match(viewer, "name=\"Context\" value=\"([^\"]*)\"").Groups[1].Value;
+            var viewer = browser.Open(Href(browser.Open("/CallSheet/Edit/" + id), "/CallSheetResult/LoadResultView"));
+            var result = Field(viewer, "Tokens");
+            var context = Field(viewer, "Context");
             Assert.Contains("Grid/LoadData", viewer);
 
             var points = browser.Post("/Grid/LoadData", "Context", context, "Tokens", result, "start", "0", "limit", "1000");
             Assert.Equal(2, (int)points["totalCount"]);
             using (var db = new CymeToDataContext())
                 Assert.Equal(new Guid(result), db.Points.First(p => p.nPointUID == new Guid((string)points["records"][0]["UID"])).nCallSheetResultUID);
-            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]
         public void PointViewerListsThePointsReadings()
         {
-            var browser = SignIn();
+            using var browser = SignIn();
             var id = Imported(browser);
             Point point;
             using (var db = new CymeToDataContext())
@@ -362,23 +364,21 @@ namespace Tests
             var readings = browser.Post("/Grid/LoadData", "Context", "GetPointReadings", "Tokens", point.nPointUID.ToString(), "start", "0", "limit", "1000");
             Assert.Equal(1, (int)readings["totalCount"]);
             Assert.Equal(0.0153, (double)readings["records"][0]["nReading"]);
-            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]
         public void PartialProcedureShowsTheTagsOfAnAttachedTagMap()
         {
-            var browser = SignIn();
+            using var browser = SignIn();
             var id = NewWorkOrder(browser);
             var map = Insert(new bravator.Models.File { cFileName = "PRT sectioned", cFileType = "TagMap",
                 iFile = new System.Data.Linq.Binary(System.Text.Encoding.UTF8.GetBytes("<TagMap><Tag Name=\"Section1\" /><Tag Name=\"Section2\" /></TagMap>")) });
             Assert.DoesNotContain("/TagMap/ShowPartialProcedure", browser.Open("/CallSheet/Edit/" + id));
             Success(browser.Post("/CallSheet/AttachFile?CallSheetID=" + id, "FileID", map.nFileUID.ToString()));
 
-            var page = browser.Open(Fixtures.Href(browser.Open("/CallSheet/Edit/" + id), "/TagMap/ShowPartialProcedure"));
+            var page = browser.Open(Href(browser.Open("/CallSheet/Edit/" + id), "/TagMap/ShowPartialProcedure"));
             Assert.Contains("PRT sectioned (incomplete)", page);
             Assert.Contains("<td>Section2</td><td>no</td>", page);
-            browser.Get("/Authentication/LogOff");
         }
     }
 }
