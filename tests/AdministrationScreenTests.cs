@@ -211,7 +211,7 @@ namespace Tests
         public void RecordScreenLinksItsAuditLogWhoseUpdateReasonIsPrinted()
         {
             var browser = SignIn();
-            JobTests.SetAuditing(-1);
+            Fixtures.SetAuditing(browser, -1);
             try
             {
                 var id = (string)browser.Post("/Category/Create", "cType", "Category", "cDescription", "Audited")["message"];
@@ -229,7 +229,7 @@ namespace Tests
             }
             finally
             {
-                JobTests.SetAuditing(0);
+                Fixtures.SetAuditing(browser, 0);
                 browser.Get("/Authentication/LogOff");
             }
         }

@@ -5,6 +5,7 @@ using System.Net;
 using System.Text.RegularExpressions;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static Tests.Fixtures;
 
 namespace Tests
 {
@@ -12,21 +13,6 @@ namespace Tests
     public class CloneAndFileScreenTests
     {
         const string CompassProcedure = "d41d2e62-ebe9-4aab-819a-26cd646969d9";
-
-        static Browser SignIn() => JobTests.SignIn();
-
-        /// <summary>The fields the page's edit form posts (its inputs and those with form="edit"), changed where given (null: left out).</summary>
-        static string[] Form(string page, params string[] changes)
-        {
-            var html = Regex.Match(page, "<form id=\"edit\">.*?</form>", RegexOptions.Singleline).Value +
-                string.Concat(Regex.Matches(page, "<input[^>]*form=\"edit\"[^>]*>").Cast<Match>().Select(m => m.Value));
-            var fields = new Dictionary<string, string>();
-            foreach (Match m in Regex.Matches(html, "<input[^>]* name=\"([^\"]+)\" value=\"([^\"]*)\"|<textarea name=\"([^\"]+)\"[^>]*>([^<]*)</textarea>"))
-                fields[m.Groups[1].Success ? m.Groups[1].Value : m.Groups[3].Value] = WebUtility.HtmlDecode(m.Groups[1].Success ? m.Groups[2].Value : m.Groups[4].Value);
-            for (int i = 0; i < changes.Length; i += 2)
-                if (changes[i + 1] == null) fields.Remove(changes[i]); else fields[changes[i]] = changes[i + 1];
-            return fields.SelectMany(f => new[] { f.Key, f.Value }).ToArray();
-        }
 
         static string Upload(Browser browser, string text)
         {
@@ -52,7 +38,7 @@ namespace Tests
         [Fact]
         public void TypeShowsItsProceduresAndFilesAndItsCloneCopiesThem()
         {
-            var browser = SignIn();
+            using var browser = SignIn();
             var type = CreateType(browser, "M-" + Guid.NewGuid().ToString("N").Substring(0, 8));
             var tpd = browser.Post("/TypeProcedureDefault/Edit/00000000-0000-0000-0000-000000000000", Form(browser.Open("/TypeProcedureDefault/Create?nTypeUID=" + type),
                 "nProcedureUID", CompassProcedure, "cInterval", "12"));
@@ -69,13 +55,12 @@ namespace Tests
             var page = browser.Open("/Type/Edit/" + copy);
             Assert.Contains(">sample.txt</a>", page);
             Assert.Contains(">type notes</textarea>", page);
-            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]
         public void PartCloneCopiesItsFieldsAndFiles()
         {
-            var browser = SignIn();
+            using var browser = SignIn();
             var created = browser.Post("/Part/Edit/00000000-0000-0000-0000-000000000000", Form(browser.Open("/Part/Create"), "cPartNumber", "P-1", "cDescription", "Fuse"));
             Assert.True((bool)created["success"], created.ToString());
             var part = (string)created["message"];
@@ -86,13 +71,12 @@ namespace Tests
             Assert.True((bool)clone["success"], clone.ToString());
             Assert.Contains("value=\"Fuse\"", browser.Open("/Part/Edit/" + clone["message"]));
             Assert.Contains(file, browser.Open("/Part/Clone/" + clone["message"]));
-            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]
         public void ProcedureCloneCopiesItsFieldsAndTypeDefaults()
         {
-            var browser = SignIn();
+            using var browser = SignIn();
             var created = browser.Post("/Procedure/Edit/00000000-0000-0000-0000-000000000000", Form(browser.Open("/Procedure/Create"), "cProcedureName", "Volts", "mNotes", "procedure notes"));
             Assert.True((bool)created["success"], created.ToString());
             var procedure = (string)created["message"];
@@ -104,13 +88,12 @@ namespace Tests
             Assert.True((bool)clone["success"], clone.ToString());
             Assert.Contains(">procedure notes</textarea>", browser.Open("/Procedure/Edit/" + clone["message"]));
             Assert.Equal(new[] { "Volts", "Volts copy" }, Procedures(browser, type).Select(r => (string)r["cProcedureName"]).OrderBy(n => n));
-            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]
         public void PromptIsRenamedFromItsEditScreenAndKeepsItsFields()
         {
-            var browser = SignIn();
+            using var browser = SignIn();
             browser.Open("/Prompt/Create/00000000-0000-0000-0000-000000000000");
             var name = "Check the leads " + Guid.NewGuid().ToString("N").Substring(0, 8);
             var fields = "[{\"nPromptFieldUID\":\"00000000-0000-0000-0000-000000000000\",\"nPromptColumnUID\":\"" + Guid.NewGuid() + "\",\"cVariable\":\"lead\",\"lActive\":-1}]";
@@ -126,23 +109,21 @@ namespace Tests
             Assert.True((bool)renamed["success"], renamed.ToString());
             Assert.Contains("value=\"" + name + " again\"", browser.Open("/Prompt/Edit/" + id));
             Assert.Equal("LEAD", (string)JArray.Parse(browser.PostText("/Prompt/GetPromptFields", "id", id)).Single()["cVariable"]);
-            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]
         public void FileIsUploadedAndDownloadedUnchanged()
         {
-            var browser = SignIn();
+            using var browser = SignIn();
             var text = "a \\ path, a 'quote' and a \0 byte\n";
             var file = Upload(browser, text);
             Assert.Equal(text, browser.Get("/File/Open/" + file));
-            browser.Get("/Authentication/LogOff");
         }
 
         [Fact]
         public void ApiTokenIsMadeAndAnEmptyNameGetsTheModelsMessage()
         {
-            var browser = SignIn();
+            using var browser = SignIn();
             var empty = browser.Post("/Api/Edit/00000000-0000-0000-0000-000000000000", Form(browser.Open("/Api/Create"), "cToken", null));
             Assert.False((bool)empty["success"]);
             Assert.Equal("This field is required.", (string)empty["errors"][0]["msg"]);
@@ -152,7 +133,6 @@ namespace Tests
             Assert.True((bool)made["success"], made.ToString());
             Assert.True(Guid.TryParse((string)made["message"], out _));
             Assert.Contains(name, browser.PostText("/Api/GetApiTokensGridData"));
-            browser.Get("/Authentication/LogOff");
         }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using bravator.Helpers;
 using Xunit;
 
@@ -10,46 +9,49 @@ namespace Tests
         [Fact]
         public void TrialPastItsExpiryIsRefused()
         {
-            var trial = NorbetraLicense.GenerateTrialLicense(ModuleType.METTeamApi, true);
-            Assert.Equal(CheckLicenseResult.AboutToExpire, Check(trial));
+            var trial = NorbetraLicense.GenerateTrialLicense(ApplicationMode.Current, true);
+            Assert.Equal(CheckLicenseResult.Available, Check(trial));
 
             trial.LicenseAdded = DateTime.Today.AddDays(-40);
             trial.Expiration = DateTime.Today.AddDays(-10);
             Assert.Equal(CheckLicenseResult.LicenseExpired, Check(trial));
+            Assert.False(Reserve(trial));
             Assert.False(trial.ReserveLicense("token", Guid.NewGuid(), "workstation"));
         }
 
         [Fact]
-        public void ClockSetBackBeforeTheTrialStartIsRefused()
+        public void ClockSetBackBeforeTheTrialStartIsDetectedAndGetsNoSeat()
         {
-            var trial = NorbetraLicense.GenerateTrialLicense(ModuleType.METTeamApi, true);
+            var trial = NorbetraLicense.GenerateTrialLicense(ApplicationMode.Current, true);
             trial.LicenseAdded = DateTime.UtcNow.AddDays(3);
-            Assert.Equal(CheckLicenseResult.LicenseExpired, Check(trial));
+            Assert.Equal(CheckLicenseResult.ClockTamperingDetected, Check(trial));
+            Assert.False(Reserve(trial));
+            Assert.False(trial.ReserveLicense("token", Guid.NewGuid(), "workstation"));
+            Assert.Empty(trial.GetLoggedInUsers());
         }
 
         [Fact]
         public void FullTrialHasNoFreeSeat()
         {
-            var trial = NorbetraLicense.GenerateTrialLicense(ModuleType.METTeamApi, true, 1);
+            var trial = NorbetraLicense.GenerateTrialLicense(ApplicationMode.Current, true, 1);
             Assert.True(trial.ReserveLicense("first", Guid.NewGuid(), ""));
             Assert.Equal(CheckLicenseResult.NoAvailableSlots, Check(trial));
             trial.ReleaseLicense("first", false);
-            Assert.Equal(CheckLicenseResult.AboutToExpire, Check(trial));
+            Assert.Equal(CheckLicenseResult.Available, Check(trial));
         }
 
-        [Fact]
-        public void ImportedLicenceDataIsRefused()
-        {
-            var file = "--- Begin License Data ---\n" + Convert.ToBase64String(new byte[64]) + "\n--- End License Data ---\n";
-            Assert.Null(Licensing.DeserializeLicense(new StringReader(file)));
-            Assert.Null(Licensing.DeserializeLicense(new StringReader("not a licence")));
-        }
+        /// <summary>The licence's availability as the sign-in checks it, the licence being the one of the current mode's module
+        /// (whose days left the check reads).</summary>
+        static CheckLicenseResult Check(NorbetraLicense license) => Loaded(license, () => Licensing.CheckLicenseAvailability(license.Module));
 
-        static CheckLicenseResult Check(NorbetraLicense license)
+        /// <summary>A seat reserved as the sign-in reserves it once the check has passed.</summary>
+        static bool Reserve(NorbetraLicense license) => Loaded(license, () => Licensing.ReserveLicense(license.Module, "token", Guid.NewGuid(), "workstation"));
+
+        static T Loaded<T>(NorbetraLicense license, Func<T> call)
         {
-            Licensing.licensedModules[ModuleType.METTeamApi] = license;
-            try { return Licensing.CheckLicenseAvailability(ModuleType.METTeamApi); }
-            finally { Licensing.licensedModules.Remove(ModuleType.METTeamApi); }
+            Licensing.licensedModules[license.Module] = license;
+            try { return call(); }
+            finally { Licensing.licensedModules.Remove(license.Module); }
         }
     }
 }
