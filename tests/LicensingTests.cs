@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using bravator.Helpers;
 using Xunit;
 
@@ -38,6 +39,23 @@ namespace Tests
             Assert.Equal(CheckLicenseResult.NoAvailableSlots, Check(trial));
             trial.ReleaseLicense("first", false);
             Assert.Equal(CheckLicenseResult.Available, Check(trial));
+        }
+
+        [Fact]
+        public void CleanupFreesASeatIdleLongerThanTheSessionTimeout()
+        {
+            var trial = NorbetraLicense.GenerateTrialLicense(ModuleType.METTeam, true);
+            Assert.True(trial.ReserveLicense("idle", Guid.NewGuid(), ""));
+            Assert.True(trial.ReserveLicense("busy", Guid.NewGuid(), ""));
+            AppDomain.CurrentDomain.SetData(".appPath", System.IO.Path.Combine(Site.Root, "src") + "/"); // Config reads the site's web.config
+            try
+            {
+                var idle = trial.GetLoggedInUsers().Single(u => u.AccessTokens.Contains("idle"));
+                idle.LastAccess = idle.LastAccess.AddMinutes(-Config.GetSessionTimeout() - 1);
+                Loaded(trial, () => { Licensing.CleanupExpiredLicenses(); return 0; }); // what the one-minute timer runs
+                Assert.Equal(new[] { "busy" }, trial.GetLoggedInUsers().SelectMany(u => u.AccessTokens));
+            }
+            finally { AppDomain.CurrentDomain.SetData(".appPath", null); }
         }
 
         /// <summary>The licence's availability as the sign-in checks it, the licence being the one of the current mode's module
