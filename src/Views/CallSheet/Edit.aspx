@@ -13,7 +13,7 @@
 <% if (Model.IsClosed && !unlocked) { %><button id="unlock">Unlock</button><% } %>
 <% if (unlocked) { %><button id="relock">DestroyUnlockSession</button><% } %></p>
 <% } %>
-<% Html.RenderPartial("EditForm", isNew ? new bravator.Models.CallSheet() : bravator.Models.CallSheet.Retrieve(id)); %>
+<% ViewData["OwnDeleteForm"] = true; Html.RenderPartial("EditForm", isNew ? new bravator.Models.CallSheet() : bravator.Models.CallSheet.Retrieve(id)); %>
 <input type="hidden" form="edit" name="revisionAnswer" value="no" />
 <input type="hidden" form="edit" name="isUnlockedFlag" value="<%= unlocked ? "true" : "false" %>" />
 <% if (!isNew) using (var db = new bravator.Models.CymeToDataContext()) { var uq = unlocked ? "&isUnlockedFlag=true" : ""; %>

@@ -14,7 +14,7 @@
   <p><button type="submit"><%: L.__("SAVE") %></button></p>
 </form>
 <% var id = Convert.ToString(ViewContext.RouteData.Values["id"]); Guid key; Func<string, bool> has = name => ViewContext.Controller.GetType().GetMethods().Any(m => m.Name == name);
-   if ((string)ViewContext.RouteData.Values["action"] == "Edit" && Guid.TryParse(id, out key) && key != Guid.Empty && has("Delete")) { %>
+   if ((string)ViewContext.RouteData.Values["action"] == "Edit" && Guid.TryParse(id, out key) && key != Guid.Empty && has("Delete") && ViewData["OwnDeleteForm"] == null) { %>
 <form id="delete"><button type="submit"><%: L.__("DELETE") %></button></form><% } %>
 <p id="message"></p>
 <script src="<%= Url.Content("~/Scripts/forms.js") %>"></script>
