@@ -8,7 +8,7 @@
 <a href="<%= Url.Action("ViewStickerNote", new { id }) %>">ViewStickerNote</a>
 <a href="<%= Url.Action("AmbientConditions") %>">AmbientConditions</a>
 <a href="<%= Url.Action("Batch", new { masterUID = id }) %>">Batch</a>
-<a href="<%= Url.Action("Edit", "BatchChange", new { CallSheets = id }) %>">BatchChange</a>
+<a id="batchchange" href="<%= Url.Action("Edit", "BatchChange", new { CallSheets = id }) %>">BatchChange</a>
 <% if (bravator.Models.TagMapModel.HasTagMaps(id)) { %><a href="<%= Url.Action("ShowPartialProcedure", "TagMap", new { nCallSheetUID = id }) %>">ShowPartialProcedure</a><% } %>
 <% if (Model.IsClosed && !unlocked) { %><button id="unlock">Unlock</button><% } %>
 <% if (unlocked) { %><button id="relock">DestroyUnlockSession</button><% } %></p>
@@ -142,6 +142,10 @@ function post(url, data) {
   return fetch(url, { method: 'POST', body: body, credentials: 'same-origin' });
 }
 function session(url) { post(url, {}).then(function (r) { return r.json(); }).then(function (res) { document.getElementById('message').textContent = res.message; if (res.success) location.reload(); }); }
+if (document.getElementById('batchchange')) document.getElementById('batchchange').onclick = function (ev) {
+  ev.preventDefault(); var href = this.href;
+  post('<%= Url.Action("ResetWorkOrders", "BatchChange") %>', {}).then(function () { location.href = href; });
+};
 if (document.getElementById('unlock')) document.getElementById('unlock').onclick = function () { session('<%= Url.Action("Unlock", new { id }) %>'); };
 if (document.getElementById('relock')) document.getElementById('relock').onclick = function () { session('<%= Url.Action("DestroyUnlockSession") %>'); };
 </script>
