@@ -9,7 +9,7 @@
      var value = p.GetValue(Model, null);
      var text = value is DateTime ? ((DateTime)value).ToString("s") : Convert.ToString(value);
      if (column.IsPrimaryKey) { %><input type="hidden" name="<%= p.Name %>" value="<%: text %>" /><% continue; } %>
-  <p><label><%: p.Name %> <% if (p.Name.StartsWith("l") && type == typeof(int)) { %><input type="checkbox"<%= text != "0" && text != "" ? " checked" : "" %> onchange="this.nextSibling.value = this.checked ? -1 : 0" /><input type="hidden" name="<%= p.Name %>" value="<%: text %>" /><% } else if (p.Name.StartsWith("m") && type == typeof(string)) { %><textarea name="<%= p.Name %>" rows="4" cols="60"><%: text %></textarea><% } else { %><input name="<%= p.Name %>" value="<%: text %>" /><% } %></label></p>
+  <p><label><%: p.Name %> <% if (p.Name.StartsWith("l") && type == typeof(int)) { %><input type="checkbox"<%= text != "0" && text != "" ? " checked" : "" %> onchange="this.nextSibling.value = this.checked ? -1 : 0" /><input type="hidden" name="<%= p.Name %>" value="<%: text == "" ? "0" : text %>" /><% } else if (p.Name.StartsWith("m") && type == typeof(string)) { %><textarea name="<%= p.Name %>" rows="4" cols="60"><%: text %></textarea><% } else { %><input name="<%= p.Name %>" value="<%: text %>" /><% } %></label></p>
 <% } %>
   <p><button type="submit"><%: L.__("SAVE") %></button></p>
 </form>
