@@ -459,3 +459,6 @@ INSERT INTO Translations (nTranslationUID, nLineNumber, cLocale, cKey, mValue, l
     SELECT 2304, 'WORK_ORDERS', 'Work orders' UNION ALL
     SELECT 2305, 'ZIP', 'ZIP code' UNION ALL
     SELECT 2306, 'CHECK_OUT', 'Check out') k;
+-- The standard-link screen's answer (CallSheetStandardLink/Edit: this text, then the count of the results that use the link).
+INSERT INTO Translations (nTranslationUID, nLineNumber, cLocale, cKey, mValue, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, tAddTime, nUpdateFacilityUID, nUpdateUserUID, tUpdateTime, tMobileTime)
+  VALUES (UUID(), 2340, 'EN', 'CSSL_REPLACED_MSG', 'The standard''s service and due dates were read again; results that use it:', -1, 0, -1, 0, @f, @u, @now, @f, @u, @now, @now);
