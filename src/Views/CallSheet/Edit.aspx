@@ -106,6 +106,7 @@ postForm(document.getElementById('delete'), document.getElementById('delete').ge
 postForm(document.getElementById('cert'), document.getElementById('cert').getAttribute('data-action'), [], function (res) {
   var s = document.querySelector('#cert span'); s.innerHTML = '';
   if (res.nFileUID) { var a = s.appendChild(document.createElement('a')); a.href = '<%= Url.Action("Open", "File", new { id = "" }) %>/' + res.nFileUID; a.textContent = res.nFileUID; }
+  else s.textContent = '<%: L.__("NO_RECORDS_TO_DISPLAY") %>';
 });
 document.getElementById('standards').onsubmit = function (ev) {
   ev.preventDefault();
@@ -117,6 +118,7 @@ document.getElementById('standards').onsubmit = function (ev) {
 document.getElementById('attributes').onsubmit = function (ev) {
   ev.preventDefault();
   var data = new FormData(this);
+  if (!this.iAttributeFile.files.length) data.delete('iAttributeFile');
   post('<%= Url.Action("AttachAttributeFile", new { nCallSheetUID = id }) %>', data).then(function (r) { return r.json(); }).then(function (res) {
     document.getElementById('message').textContent = res.msg; if (res.success) reload();
   });
