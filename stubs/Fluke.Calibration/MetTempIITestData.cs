@@ -7,7 +7,8 @@
 //   [Coefficient] one per coefficient set: CoefType (As Found, As Left, ...) then Name=Value lines
 //   [TestNotes] free text lines
 //   [DataPoint] one per point, in order: SetPoint, Reference, RefRaw, RefRawStdDev, RefStdDev, DUT, DUTStdDev, Error,
-//     Tolerance, Uncertainty, CJC, Realization, StabilityOverride (True/False); the first NumCalPoints are as found
+//     Tolerance, Uncertainty, CJC, Realization, StabilityOverride (True/False); NumCalPoints > 0 marks a calibration: its
+//     first NumCalPoints points are as found, the rest as left (the importer makes an As Left result for them), 0 a test
 using System;
 using System.Collections.Generic;
 using System.IO;
