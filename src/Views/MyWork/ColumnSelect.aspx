@@ -12,8 +12,9 @@ function load() {
     res.data.forEach(function (f, i) {
       var l = div.appendChild(document.createElement('label')), c = l.appendChild(document.createElement('input'));
       c.type = 'checkbox'; c.checked = f.lockedPosition != 0; l.appendChild(document.createTextNode(' ' + f.text)); div.appendChild(document.createElement('br'));
-      c.onchange = function () { call('UpdateUserPreference', { field: f.fieldName, select: c.checked ? -1 : 0, nContextElementUID: f.nContextElementUID || '', nOrder: i })
-        .then(function (r) { document.getElementById('message').textContent = r.success ? 'OK' : r.message; }); };
+      c.onchange = function () { Promise.all(Array.from(div.querySelectorAll('input')).map(function (b, j) { var g = res.data[j];
+        return call('UpdateUserPreference', { field: g.fieldName, select: b.checked ? -1 : 0, nContextElementUID: g.nContextElementUID || '', nOrder: j }); }))
+        .then(function (r) { var bad = r.filter(function (x) { return !x.success; }); document.getElementById('message').textContent = bad.length ? bad[0].message : 'OK'; }); };
     });
   });
 }
