@@ -39,6 +39,7 @@ function grid(rows, el, link, url) {
     var tr = t.insertRow();
     keys.forEach(function (k) {
       var c = tr.insertCell(), v = r[k] == null ? '' : typeof r[k] == 'object' ? JSON.stringify(r[k]) : String(r[k]);
+      if (/^t[A-Z]/.test(k) && /^\d+$/.test(v)) v = new Date(+v).toLocaleString();
       if (k === link && url) { c = c.appendChild(document.createElement('a')); c.href = url + v; }
       c.textContent = v;
     });
