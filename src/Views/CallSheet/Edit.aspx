@@ -74,8 +74,10 @@
 <p><% foreach (var import in new[] { "CompassImport", "CubytImport", "MetTempIIImport" }) { %><a class="import" href="<%= Url.Action(import, import, new { nCallSheetUID = id }) %>"><%= import %></a> <% } %></p>
 
 <h3><%: L.__("PRINT") %></h3>
-<form method="get" action="<%= Url.Action("DoPrint") %>"><input type="hidden" name="nCallSheetUID" value="<%= id %>" />
+<form id="print" method="get" action="<%= Url.Action("DoPrint") %>"><input type="hidden" name="nCallSheetUID" value="<%= id %>" />
 <select name="id"><% foreach (var r in bravator.Controllers.ReportController.GetComboReportList(true).Select(r => System.IO.Path.GetFileName(r.value)).Distinct()) { %><option><%: r %></option><% } %></select>
+<label>start <input type="date" id="traceStart" /></label> <label>end <input type="date" id="traceEnd" /></label> <label>depth <input name="depth" size="3" /></label>
+<input type="hidden" name="start" /><input type="hidden" name="end" /> <label><input type="checkbox" name="checkDupes" value="true" /> checkDupes</label>
 <button type="submit"><%: L.__("PRINT") %></button></form>
 
 <h3><%: L.__("DATA_SHEET") %></h3>
@@ -133,6 +135,9 @@ document.getElementById('datasheet').onsubmit = function (ev) {
       s.textContent = r[0] + ' ' + r[2] + ' ';
       if (r[1].success) { var a = s.appendChild(document.createElement('a')); a.href = '<%= Url.Action("Open", "File", new { id = "" }) %>/' + r[1].message; a.textContent = r[1].message; }
     });
+};
+document.getElementById('print').onsubmit = function () {
+  this.start.value = this.traceStart.value ? Date.parse(this.traceStart.value) : ''; this.end.value = this.traceEnd.value ? Date.parse(this.traceEnd.value) : '';
 };
 document.querySelectorAll('a.import').forEach(function (a) { a.href += '&utcOffsetInHours=' + (-new Date().getTimezoneOffset() / 60); });
 </script>
