@@ -19,5 +19,12 @@ f.onchange = function () {
   f.contextElements.value = JSON.stringify(Array.from(f.querySelectorAll('[data-field]:checked'), function (c) { return { Copy: true, Field: c.getAttribute('data-field'), Label: c.parentNode.textContent.trim(), Form: 'Asset' }; }));
 };
 postForm(f);
+fetch('<%= Url.Action("LoadAssetBulkFields", new { context = "AssetBulkFields" }) %>', { credentials: 'same-origin' }).then(function (r) { return r.text(); }).then(function (t) {
+  var data = /"data":\s*(\{[\s\S]*?\}),\s*"autoLoad"/.exec(t);
+  (data ? JSON.parse(data[1]).records : []).forEach(function (r) {
+    var c = r.cForm != 'AssetEx' && f.querySelector('[data-field="' + r.cValue + '"]');
+    if (c) c.nextSibling.textContent = ' ' + r.cDefaultLabel;
+  });
+});
 </script>
 </asp:Content>
