@@ -257,6 +257,7 @@ namespace bravator.Controllers
 		[HttpPost, ValidateAntiForgeryToken]
 		public JsonResult CombineWorkOrders(Guid[] id)
 		{
+			id = id ?? new Guid[0]; // none ticked: the binder gives null, and Asset.CombineWorkOrders answers an empty list
 			MTLogger.Log("CombineWorkOrders", LogMessageVerbosity.Medium);
 			MTLogger.Log("  UIDs: " + String.Join("|", id), LogMessageVerbosity.Medium);
 
