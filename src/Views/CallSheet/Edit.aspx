@@ -58,7 +58,7 @@
 <td><%= act(L.__(x.lPrivate != 0 ? "PUBLIC" : "PRIVATE"), Url.Action("MarkFilePrivate", new { FileID = x.nCallSheetFileUID, Private = x.lPrivate == 0 })) %>
 <%= act(L.__(x.lCertCurrent != 0 ? "NOT_CURRENT_CERT" : "CURRENT_CERT"), Url.Action("MarkFileCurrentCert", new { FileID = x.nCallSheetFileUID, CallsheetUID = id, Current = x.lCertCurrent == 0 })) %>
 <%= act(L.__("REMOVE"), Url.Action("RemoveFile", new { CallSheetID = id, CallSheetFileID = x.nCallSheetFileUID })) %></td></tr><% } %></table>
-<form data-action="<%= Url.Action("AttachFile", new { CallSheetID = id }) %>"><select name="FileID"><% foreach (var f in db.Files.Where(f => f.lDeleted == 0 && f.lActive != 0 && f.nCallSheetAttributeUID == null).OrderBy(f => f.cFileName).ToList()) { %><option value="<%= f.nFileUID %>"><%: f.cFileName %> (<%: f.cFileType %>)</option><% } %></select>
+<form data-action="<%= Url.Action("AttachFile", new { CallSheetID = id }) %>"><select name="FileID"><option value="<%= Guid.Empty %>"></option><% foreach (var f in db.Files.Where(f => f.lDeleted == 0 && f.lActive != 0 && f.nCallSheetAttributeUID == null).OrderBy(f => f.cFileName).ToList()) { %><option value="<%= f.nFileUID %>"><%: f.cFileName %> (<%: f.cFileType %>)</option><% } %></select>
 <label><input type="checkbox" name="Private" value="true" /> lPrivate</label> <button type="submit"><%: L.__("ADD") %></button></form>
 <form id="cert" data-action="<%= Url.Action("ReadCurrentCertFile", new { CallsheetUID = id }) %>"><select name="reportType"><option>Print</option><option>Export</option></select> <button type="submit"><%: L.__("CURRENT_CERT") %></button> <span></span></form>
 
