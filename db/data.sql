@@ -532,7 +532,7 @@ INSERT INTO Translations (nTranslationUID, nLineNumber, cLocale, cKey, mValue, l
     SELECT 3066, 'COULD_NOT_LOCATE_RECORD_TO_DELETE_PLEASE_TRY_AGAIN', 'Could not locate the record to delete. Please try again.' UNION ALL
     SELECT 3067, 'CRYSTAL_NOT_RENDER_FILENAME_NOT_SUPPLIED_MSG', 'The report cannot be rendered: no file name was supplied.' UNION ALL
     SELECT 3068, 'CRYSTAL_REPORT_DIDNOT_RETURN_EXPECTED_VALUE_MSG', 'The report did not return the expected value.' UNION ALL
-    SELECT 3069, 'CSSL_REPLACED_MSG', 'Standard replaced. Results that use it:' UNION ALL
+    SELECT 3069, 'CSSL_REPLACED_MSG', 'The standard''s service and due dates were read again; results that use it:' UNION ALL
     SELECT 3070, 'CURRENT_EXPORT_CERT_NOT_ACTIVE', 'The current export certificate is not active.' UNION ALL
     SELECT 3071, 'CURRENT_PRINT_CERT_NOT_ACTIVE', 'The current print certificate is not active.' UNION ALL
     SELECT 3072, 'CUSTOM REPORTS', 'Custom reports' UNION ALL

@@ -8,12 +8,12 @@
 <a href="<%= Url.Action("ViewStickerNote", new { id }) %>">ViewStickerNote</a>
 <a href="<%= Url.Action("AmbientConditions") %>">AmbientConditions</a>
 <a href="<%= Url.Action("Batch", new { masterUID = id }) %>">Batch</a>
-<a href="<%= Url.Action("Edit", "BatchChange", new { CallSheets = id }) %>">BatchChange</a>
+<a id="batchchange" href="<%= Url.Action("Edit", "BatchChange", new { CallSheets = id }) %>">BatchChange</a>
 <% if (bravator.Models.TagMapModel.HasTagMaps(id)) { %><a href="<%= Url.Action("ShowPartialProcedure", "TagMap", new { nCallSheetUID = id }) %>">ShowPartialProcedure</a><% } %>
 <% if (Model.IsClosed && !unlocked) { %><button id="unlock">Unlock</button><% } %>
 <% if (unlocked) { %><button id="relock">DestroyUnlockSession</button><% } %></p>
 <% } %>
-<% Html.RenderPartial("EditForm", isNew ? new bravator.Models.CallSheet() : bravator.Models.CallSheet.Retrieve(id)); %>
+<% ViewData["OwnDeleteForm"] = true; Html.RenderPartial("EditForm", isNew ? new bravator.Models.CallSheet() : bravator.Models.CallSheet.Retrieve(id)); %>
 <input type="hidden" form="edit" name="revisionAnswer" value="no" />
 <input type="hidden" form="edit" name="isUnlockedFlag" value="<%= unlocked ? "true" : "false" %>" />
 <% if (!isNew) using (var db = new bravator.Models.CymeToDataContext()) { var uq = unlocked ? "&isUnlockedFlag=true" : ""; %>
@@ -58,7 +58,7 @@
 <td><%= act(L.__(x.lPrivate != 0 ? "PUBLIC" : "PRIVATE"), Url.Action("MarkFilePrivate", new { FileID = x.nCallSheetFileUID, Private = x.lPrivate == 0 })) %>
 <%= act(L.__(x.lCertCurrent != 0 ? "NOT_CURRENT_CERT" : "CURRENT_CERT"), Url.Action("MarkFileCurrentCert", new { FileID = x.nCallSheetFileUID, CallsheetUID = id, Current = x.lCertCurrent == 0 })) %>
 <%= act(L.__("REMOVE"), Url.Action("RemoveFile", new { CallSheetID = id, CallSheetFileID = x.nCallSheetFileUID })) %></td></tr><% } %></table>
-<form data-action="<%= Url.Action("AttachFile", new { CallSheetID = id }) %>"><select name="FileID"><% foreach (var f in db.Files.Where(f => f.lDeleted == 0 && f.lActive != 0 && f.nCallSheetAttributeUID == null).OrderBy(f => f.cFileName).ToList()) { %><option value="<%= f.nFileUID %>"><%: f.cFileName %> (<%: f.cFileType %>)</option><% } %></select>
+<form data-action="<%= Url.Action("AttachFile", new { CallSheetID = id }) %>"><select name="FileID"><option value="<%= Guid.Empty %>"></option><% foreach (var f in db.Files.Where(f => f.lDeleted == 0 && f.lActive != 0 && f.nCallSheetAttributeUID == null).OrderBy(f => f.cFileName).ToList()) { %><option value="<%= f.nFileUID %>"><%: f.cFileName %> (<%: f.cFileType %>)</option><% } %></select>
 <label><input type="checkbox" name="Private" value="true" /> lPrivate</label> <button type="submit"><%: L.__("ADD") %></button></form>
 <form id="cert" data-action="<%= Url.Action("ReadCurrentCertFile", new { CallsheetUID = id }) %>"><select name="reportType"><option>Print</option><option>Export</option></select> <button type="submit"><%: L.__("CURRENT_CERT") %></button> <span></span></form>
 
@@ -74,8 +74,10 @@
 <p><% foreach (var import in new[] { "CompassImport", "CubytImport", "MetTempIIImport" }) { %><a class="import" href="<%= Url.Action(import, import, new { nCallSheetUID = id }) %>"><%= import %></a> <% } %></p>
 
 <h3><%: L.__("PRINT") %></h3>
-<form method="get" action="<%= Url.Action("DoPrint") %>"><input type="hidden" name="nCallSheetUID" value="<%= id %>" />
+<form id="print" method="get" action="<%= Url.Action("DoPrint") %>"><input type="hidden" name="nCallSheetUID" value="<%= id %>" />
 <select name="id"><% foreach (var r in bravator.Controllers.ReportController.GetComboReportList(true).Select(r => System.IO.Path.GetFileName(r.value)).Distinct()) { %><option><%: r %></option><% } %></select>
+<label>start <input type="date" id="traceStart" /></label> <label>end <input type="date" id="traceEnd" /></label> <label>depth <input name="depth" size="3" /></label>
+<input type="hidden" name="start" /><input type="hidden" name="end" /> <label><input type="checkbox" name="checkDupes" value="true" /> checkDupes</label>
 <button type="submit"><%: L.__("PRINT") %></button></form>
 
 <h3><%: L.__("DATA_SHEET") %></h3>
@@ -106,6 +108,7 @@ postForm(document.getElementById('delete'), document.getElementById('delete').ge
 postForm(document.getElementById('cert'), document.getElementById('cert').getAttribute('data-action'), [], function (res) {
   var s = document.querySelector('#cert span'); s.innerHTML = '';
   if (res.nFileUID) { var a = s.appendChild(document.createElement('a')); a.href = '<%= Url.Action("Open", "File", new { id = "" }) %>/' + res.nFileUID; a.textContent = res.nFileUID; }
+  else s.textContent = '<%: L.__("NO_RECORDS_TO_DISPLAY") %>';
 });
 document.getElementById('standards').onsubmit = function (ev) {
   ev.preventDefault();
@@ -117,6 +120,7 @@ document.getElementById('standards').onsubmit = function (ev) {
 document.getElementById('attributes').onsubmit = function (ev) {
   ev.preventDefault();
   var data = new FormData(this);
+  if (!this.iAttributeFile.files.length) data.delete('iAttributeFile');
   post('<%= Url.Action("AttachAttributeFile", new { nCallSheetUID = id }) %>', data).then(function (r) { return r.json(); }).then(function (res) {
     document.getElementById('message').textContent = res.msg; if (res.success) reload();
   });
@@ -132,6 +136,9 @@ document.getElementById('datasheet').onsubmit = function (ev) {
       if (r[1].success) { var a = s.appendChild(document.createElement('a')); a.href = '<%= Url.Action("Open", "File", new { id = "" }) %>/' + r[1].message; a.textContent = r[1].message; }
     });
 };
+document.getElementById('print').onsubmit = function () {
+  this.start.value = this.traceStart.value ? Date.parse(this.traceStart.value) : ''; this.end.value = this.traceEnd.value ? Date.parse(this.traceEnd.value) : '';
+};
 document.querySelectorAll('a.import').forEach(function (a) { a.href += '&utcOffsetInHours=' + (-new Date().getTimezoneOffset() / 60); });
 </script>
 <% } %>
@@ -142,6 +149,10 @@ function post(url, data) {
   return fetch(url, { method: 'POST', body: body, credentials: 'same-origin' });
 }
 function session(url) { post(url, {}).then(function (r) { return r.json(); }).then(function (res) { document.getElementById('message').textContent = res.message; if (res.success) location.reload(); }); }
+if (document.getElementById('batchchange')) document.getElementById('batchchange').onclick = function (ev) {
+  ev.preventDefault(); var href = this.href;
+  post('<%= Url.Action("ResetWorkOrders", "BatchChange") %>', {}).then(function () { location.href = href; });
+};
 if (document.getElementById('unlock')) document.getElementById('unlock').onclick = function () { session('<%= Url.Action("Unlock", new { id }) %>'); };
 if (document.getElementById('relock')) document.getElementById('relock').onclick = function () { session('<%= Url.Action("DestroyUnlockSession") %>'); };
 </script>

@@ -9,12 +9,12 @@
      var value = p.GetValue(Model, null);
      var text = value is DateTime ? ((DateTime)value).ToString("s") : Convert.ToString(value);
      if (column.IsPrimaryKey) { %><input type="hidden" name="<%= p.Name %>" value="<%: text %>" /><% continue; } %>
-  <p><label><%: p.Name %> <% if (p.Name.StartsWith("l") && type == typeof(int)) { %><input type="checkbox"<%= text != "0" && text != "" ? " checked" : "" %> onchange="this.nextSibling.value = this.checked ? -1 : 0" /><input type="hidden" name="<%= p.Name %>" value="<%: text %>" /><% } else if (p.Name.StartsWith("m") && type == typeof(string)) { %><textarea name="<%= p.Name %>" rows="4" cols="60"><%: text %></textarea><% } else { %><input name="<%= p.Name %>" value="<%: text %>" /><% } %></label></p>
+  <p><label><%: p.Name %> <% if (p.Name.StartsWith("l") && type == typeof(int)) { %><input type="checkbox"<%= text != "0" && text != "" ? " checked" : "" %> onchange="this.nextSibling.value = this.checked ? -1 : 0" /><input type="hidden" name="<%= p.Name %>" value="<%: text == "" ? "0" : text %>" /><% } else if (p.Name.StartsWith("m") && type == typeof(string)) { %><textarea name="<%= p.Name %>" rows="4" cols="60"><%: text %></textarea><% } else { %><input name="<%= p.Name %>" value="<%: text %>" /><% } %></label></p>
 <% } %>
   <p><button type="submit"><%: L.__("SAVE") %></button></p>
 </form>
 <% var id = Convert.ToString(ViewContext.RouteData.Values["id"]); Guid key; Func<string, bool> has = name => ViewContext.Controller.GetType().GetMethods().Any(m => m.Name == name);
-   if ((string)ViewContext.RouteData.Values["action"] == "Edit" && Guid.TryParse(id, out key) && key != Guid.Empty && has("Delete")) { %>
+   if ((string)ViewContext.RouteData.Values["action"] == "Edit" && Guid.TryParse(id, out key) && key != Guid.Empty && has("Delete") && ViewData["OwnDeleteForm"] == null) { %>
 <form id="delete"><button type="submit"><%: L.__("DELETE") %></button></form><% } %>
 <% var table = (System.Data.Linq.Mapping.TableAttribute)Attribute.GetCustomAttribute(Model.GetType(), typeof(System.Data.Linq.Mapping.TableAttribute)); bool audited;
    var uid = Model.GetType().GetProperties().Where(p => (Attribute.GetCustomAttribute(p, typeof(System.Data.Linq.Mapping.ColumnAttribute)) as System.Data.Linq.Mapping.ColumnAttribute)?.IsPrimaryKey == true).Select(p => p.GetValue(Model, null)).FirstOrDefault() as Guid?;
