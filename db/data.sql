@@ -459,3 +459,12 @@ INSERT INTO Translations (nTranslationUID, nLineNumber, cLocale, cKey, mValue, l
     SELECT 2304, 'WORK_ORDERS', 'Work orders' UNION ALL
     SELECT 2305, 'ZIP', 'ZIP code' UNION ALL
     SELECT 2306, 'CHECK_OUT', 'Check out') k;
+-- The master-data screens' labels and messages (English).
+INSERT INTO Translations (nTranslationUID, nLineNumber, cLocale, cKey, mValue, lActive, lDeleted, lApproved, lAdded, nAddFacilityUID, nAddUserUID, tAddTime, nUpdateFacilityUID, nUpdateUserUID, tUpdateTime, tMobileTime)
+  SELECT UUID(), k.n, 'EN', k.k, k.v, -1, 0, -1, 0, @f, @u, @now, @f, @u, @now, @now FROM (
+    SELECT 2900 n, 'NAME' k, 'Name' v UNION ALL
+    SELECT 2901, 'SUB_CATEGORIES', 'Sub-categories' UNION ALL
+    SELECT 2902, 'CATEGORYNAME_ALREADY_USED_MSG', 'This category name is already used for this type.' UNION ALL
+    SELECT 2903, 'SUB_CATEGORY_NAME_HAS_ALREADY_BEEN_USED_MSG', 'This sub-category name is already used in this category.' UNION ALL
+    SELECT 2904, 'CATEGORY_SAVED_MSG', 'Category saved.' UNION ALL
+    SELECT 2905, 'SUB_CATEGORY_SAVED_MSG', 'Sub-category saved.') k;

@@ -1,2 +1,3 @@
 <%@ Page Language="C#" MasterPageFile="~/Views/Shared/Site.Master" Inherits="System.Web.Mvc.ViewPage" %>
-<asp:Content ContentPlaceHolderID="MainContent" runat="server"><% Html.RenderPartial("EditForm", new bravator.Models.SubCategory()); %></asp:Content>
+<asp:Content ContentPlaceHolderID="MainContent" runat="server"><% Html.RenderPartial("EditForm", new bravator.Models.SubCategory()); %>
+<% ViewData["CheckForm"] = "edit"; ViewData["CheckUrl"] = Url.Action("IsDuplicate"); ViewData["CheckFields"] = "name=cDescription&nCategoryUID=nCategoryUID"; Html.RenderPartial("~/Views/Category/CheckName.ascx"); %></asp:Content>
