@@ -467,4 +467,5 @@ INSERT INTO Translations (nTranslationUID, nLineNumber, cLocale, cKey, mValue, l
     SELECT 2902, 'CATEGORYNAME_ALREADY_USED_MSG', 'This category name is already used for this type.' UNION ALL
     SELECT 2903, 'SUB_CATEGORY_NAME_HAS_ALREADY_BEEN_USED_MSG', 'This sub-category name is already used in this category.' UNION ALL
     SELECT 2904, 'CATEGORY_SAVED_MSG', 'Category saved.' UNION ALL
-    SELECT 2905, 'SUB_CATEGORY_SAVED_MSG', 'Sub-category saved.') k;
+    SELECT 2905, 'SUB_CATEGORY_SAVED_MSG', 'Sub-category saved.' UNION ALL
+    SELECT 2906, 'ADDRESSES', 'Addresses') k;

@@ -9,6 +9,8 @@ namespace Tests
     /// prompts), posted as their pages post them.</summary>
     public class MasterDataScreenTests
     {
+        const string Lab = "a0000000-0000-4000-8000-000000000002";
+
         static string Name(string prefix) => prefix + " " + Guid.NewGuid().ToString("N").Substring(0, 8);
 
         static void Success(JObject answer) => Assert.True((bool)answer["success"], answer.ToString());
@@ -31,6 +33,23 @@ namespace Tests
                 Success(browser.Post("/SubCategory/Add", "CategoryID", category, "Name", "Glass"));
                 Assert.True((bool)browser.Post("/SubCategory/IsDuplicate", "name", "Glass", "nCategoryUID", category)["success"]);
                 Assert.Equal("Glass", (string)browser.Post("/SubCategory/ListData?categoryID=" + category)["list"].Single()["cDescription"]);
+            }
+            finally { browser.Get("/Authentication/LogOff"); }
+        }
+    
+        [Fact]
+        public void AddressIsAddedFromTheFacilityScreenAndOpensWithoutItsFacility()
+        {
+            var browser = JobTests.SignIn();
+            try
+            {
+                var street = Name("Main St");
+                browser.Open("/Address/Edit/00000000-0000-0000-0000-000000000000?nFacilityUID=" + Lab);
+                var created = browser.Post("/Address/Edit/00000000-0000-0000-0000-000000000000?nFacilityUID=" + Lab, "nFacilityUID", Lab, "cType", "Shipping",
+                    "cAddress1", street, "cCity", "Everett", "lActive", "-1");
+                Success(created);
+                Assert.Contains("nFacilityUID=" + Lab + "\">Shipping</a></td><td>" + street, browser.Open("/Facility/Edit/" + Lab));
+                Assert.Contains("value=\"" + street + "\"", browser.Open("/Address/Edit/" + (string)created["message"]));
             }
             finally { browser.Get("/Authentication/LogOff"); }
         }

@@ -111,7 +111,7 @@ namespace bravator.Controllers
             }
         }
 
-        public ActionResult Edit(Guid id, Guid nFacilityUID)
+        public ActionResult Edit(Guid id, Guid? nFacilityUID)
         {            
             Address a = Address.Retrieve(id);
             if(a == null)
@@ -119,7 +119,7 @@ namespace bravator.Controllers
                 a = new Address();
                 a.lActive = 1;
             }
-            a.nFacilityUID = nFacilityUID;
+            a.nFacilityUID = nFacilityUID ?? a.nFacilityUID;
             return View(a);
         }
 
