@@ -468,4 +468,7 @@ INSERT INTO Translations (nTranslationUID, nLineNumber, cLocale, cKey, mValue, l
     SELECT 2903, 'SUB_CATEGORY_NAME_HAS_ALREADY_BEEN_USED_MSG', 'This sub-category name is already used in this category.' UNION ALL
     SELECT 2904, 'CATEGORY_SAVED_MSG', 'Category saved.' UNION ALL
     SELECT 2905, 'SUB_CATEGORY_SAVED_MSG', 'Sub-category saved.' UNION ALL
-    SELECT 2906, 'ADDRESSES', 'Addresses') k;
+    SELECT 2906, 'ADDRESSES', 'Addresses' UNION ALL
+    SELECT 2907, 'RELATIONSHIPS', 'Relationships' UNION ALL
+    SELECT 2908, 'ATTACH', 'Attach' UNION ALL
+    SELECT 2909, 'UPLOAD', 'Upload') k;

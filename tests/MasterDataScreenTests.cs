@@ -15,6 +15,33 @@ namespace Tests
 
         static void Success(JObject answer) => Assert.True((bool)answer["success"], answer.ToString());
 
+        /// <summary>A file uploaded on the file screen; its key.</summary>
+        static string Upload(Browser browser, string name)
+        {
+            var file = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(file, "content of " + name);
+            browser.Open("/File/Create");
+            var created = JObject.Parse(browser.Upload("/File/Create", "iFile", file, "cFileName", name, "cFileType", "Document"));
+            System.IO.File.Delete(file);
+            Success(created);
+            return (string)created["uid"];
+        }
+
+        /// <summary>Attaches a file on an edit screen (its Attach form) and removes it again (its Remove button), reading the screen back.</summary>
+        static void AttachAndRemove(Browser browser, string screen, string attach, string owner, string remove, string removeField, string link)
+        {
+            var name = Name("file") + ".txt";
+            var file = Upload(browser, name);
+            browser.Open(screen);
+            var attached = browser.Post(attach, owner, screen.Split('/').Last(), "FileID", file);
+            Success(attached);
+            var page = browser.Open(screen);
+            Assert.Contains(">" + name + "</a>", page);
+            Assert.Contains("content of " + name, browser.Get("/File/Open/" + file));
+            Success(browser.Post(remove, removeField, (string)attached[link]));
+            Assert.DoesNotContain(">" + name + "</a>", browser.Open(screen));
+        }
+
         [Fact]
         public void CategoryOfATypeAndItsSubCategoryAreAddedListedAndTheirNamesNotRepeated()
         {
@@ -50,6 +77,20 @@ namespace Tests
                 Success(created);
                 Assert.Contains("nFacilityUID=" + Lab + "\">Shipping</a></td><td>" + street, browser.Open("/Facility/Edit/" + Lab));
                 Assert.Contains("value=\"" + street + "\"", browser.Open("/Address/Edit/" + (string)created["message"]));
+            }
+            finally { browser.Get("/Authentication/LogOff"); }
+        }
+    
+        [Fact]
+        public void FacilityListsItsRelationshipsAndAttachesAndRemovesAFile()
+        {
+            var browser = JobTests.SignIn();
+            try
+            {
+                var page = browser.Open("/Facility/Edit/" + Lab);
+                Assert.Contains("href=\"/Facility/ListRelationships/" + Lab + "\"", page);
+                Assert.Contains("\"UID\": \"" + Lab + "\"", browser.Get("/Facility/GetRelationshipTree/" + Lab));
+                AttachAndRemove(browser, "/Facility/Edit/" + Lab, "/Facility/AttachFile", "FacilityID", "/Facility/RemoveFacilityFile", "FacilityFileID", "nFacilityFileUID");
             }
             finally { browser.Get("/Authentication/LogOff"); }
         }
