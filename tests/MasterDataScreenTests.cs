@@ -94,5 +94,23 @@ namespace Tests
             }
             finally { browser.Get("/Authentication/LogOff"); }
         }
+    
+        [Fact]
+        public void ContactIsLinkedToTheFacilityAndUnlinkedFromItsScreen()
+        {
+            var browser = JobTests.SignIn();
+            try
+            {
+                var last = Name("Linked");
+                browser.Open("/Contact/Edit/" + Guid.Empty);
+                var contact = (string)browser.Post("/Contact/Edit/" + Guid.Empty, "cFirstName", "Carl", "cLastName", last)["message"];
+                Assert.Contains("<option value=\"" + contact + "\">Carl " + last, browser.Open("/Facility/Edit/" + Lab));
+                Success(browser.Post("/FacilityContactLink/CreateLink", "nFacilityUID", Lab, "nContactUID", contact));
+                Assert.Contains("Carl " + last + "</a>", browser.Open("/Facility/Edit/" + Lab));
+                Success(browser.Post("/FacilityContactLink/DeleteLink", "nContactUID", contact, "nFacilityUID", Lab));
+                Assert.DoesNotContain("Carl " + last + "</a>", browser.Open("/Facility/Edit/" + Lab));
+            }
+            finally { browser.Get("/Authentication/LogOff"); }
+        }
     }
 }
