@@ -471,4 +471,7 @@ INSERT INTO Translations (nTranslationUID, nLineNumber, cLocale, cKey, mValue, l
     SELECT 2906, 'ADDRESSES', 'Addresses' UNION ALL
     SELECT 2907, 'RELATIONSHIPS', 'Relationships' UNION ALL
     SELECT 2908, 'ATTACH', 'Attach' UNION ALL
-    SELECT 2909, 'UPLOAD', 'Upload') k;
+    SELECT 2909, 'UPLOAD', 'Upload' UNION ALL
+    SELECT 2910, 'USERS', 'Users' UNION ALL
+    SELECT 2911, 'DEFAULT', 'Default' UNION ALL
+    SELECT 2912, 'CREATE', 'Create') k;

@@ -112,5 +112,27 @@ namespace Tests
             }
             finally { browser.Get("/Authentication/LogOff"); }
         }
+    
+        [Fact]
+        public void FacilityUserIsCreatedOnItsScreenWhichOpensTheLinkAndIsMadeTheUsersDefault()
+        {
+            var browser = JobTests.SignIn(out var token);
+            try
+            {
+                var name = Name("tech").Replace(" ", "");
+                var user = (string)DataServiceTests.Call("POST", "Users", token, "{\"cUsername\":\"" + name + "\",\"cFirstName\":\"Tess\",\"cLastName\":\"Tech\"," +
+                    "\"cInitials\":\"TT\",\"cPassword\":\"-\"}", browser.cookies).json["d"]["nUserUID"];
+                var create = "/FacilityUserLink/Create?nFacilityUID=" + Lab;
+                browser.Open(create);
+                var opened = browser.PostText(create, "nFacilityUID", Lab, "nUserUID", user, "lDefault", "0", "lActive", "-1");
+                Assert.Contains("name=\"nUserUID\" value=\"" + user + "\"", opened);
+                Assert.Contains(">" + name + "</a>", browser.Open("/Facility/Edit/" + Lab));
+
+                browser.Open("/FacilityUserLink/Find?id=" + user);
+                browser.PostText("/FacilityUserLink/SetFacilityLinkAsDefault", "nUserUID", user, "nFacilityUID", Lab);
+                Assert.Contains("value=\"" + Lab + "\" selected", browser.Open("/FacilityUserLink/Find?id=" + user));
+            }
+            finally { browser.Get("/Authentication/LogOff"); }
+        }
     }
 }

@@ -1,6 +1,7 @@
 // Posts forms as the controllers read them, with the page's anti-forgery token: the fields of the form (checked
 // boxes only), passwords RSA-encrypted (PKCS#1 v1.5) with the server's public key (data-key on the form), in hex;
-// multipart when the form has a file input; the JSON answer's message goes into #message.
+// multipart when the form has a file input; the JSON answer's message goes into #message (an answer that redirects opens
+// the page it redirects to).
 function encrypt(hex, text) {
   var n = BigInt('0x' + hex), k = hex.length / 2, data = new TextEncoder().encode(text);
   var pad = new Uint8Array(k - 3 - data.length);
@@ -20,7 +21,10 @@ function postForm(form, url, passwords, done) {
     });
     if (!body.has('__RequestVerificationToken'))
       body.append('__RequestVerificationToken', document.querySelector('[name=__RequestVerificationToken]').value);
-    fetch(url || location.href, { method: 'POST', body: body, credentials: 'same-origin' }).then(function (r) { return r.text(); }).then(function (t) {
+    fetch(url || location.href, { method: 'POST', body: body, credentials: 'same-origin' }).then(function (r) {
+      if (r.redirected) { location.href = r.url; return new Promise(function () {}); }
+      return r.text();
+    }).then(function (t) {
       var res;
       try { res = JSON.parse(t); } catch (e) { res = { success: false, message: t }; }
       document.getElementById('message').textContent = res.message || res.msg ||
