@@ -42,6 +42,15 @@ namespace Tests
             Assert.DoesNotContain(">" + name + "</a>", browser.Open(screen));
         }
 
+        /// <summary>A job number saved on its screen (JobNumber/Create opens it with a new key); its key.</summary>
+        static string NewJobNumber(Browser browser)
+        {
+            browser.Open("/JobNumber/Edit/" + Guid.Empty);
+            var created = browser.Post("/JobNumber/Edit/" + Guid.Empty, "cJobOrderNumber", Name("JN"), "lActive", "-1");
+            Success(created);
+            return (string)created["id"];
+        }
+
         [Fact]
         public void CategoryOfATypeAndItsSubCategoryAreAddedListedAndTheirNamesNotRepeated()
         {
@@ -131,6 +140,39 @@ namespace Tests
                 browser.Open("/FacilityUserLink/Find?id=" + user);
                 browser.PostText("/FacilityUserLink/SetFacilityLinkAsDefault", "nUserUID", user, "nFacilityUID", Lab);
                 Assert.Contains("value=\"" + Lab + "\" selected", browser.Open("/FacilityUserLink/Find?id=" + user));
+            }
+            finally { browser.Get("/Authentication/LogOff"); }
+        }
+    
+        [Fact]
+        public void JobNumberIsLinkedToAFacilityFromItsScreenAndTheLinkMadeTheDefault()
+        {
+            var browser = JobTests.SignIn();
+            try
+            {
+                var job = NewJobNumber(browser);
+                var create = "/FacilityJobLink/Create?nJobNumberUID=" + job;
+                browser.Open(create);
+                var created = browser.Post(create, "nFacilityUID", Lab, "nJobNumberUID", job, "nWorkingFacilityUID", Lab, "lDefault", "0", "lActive", "-1");
+                Success(created);
+                var link = (string)created["id"];
+                Assert.Contains("class=\"default\" value=\"" + link + "\"", browser.Open("/JobNumber/Edit/" + job));
+                browser.PostText("/FacilityJobLink/SetDefault", "nFacilityJobLinkUID", link, "lDefault", "-1");
+                Assert.Equal("True", (string)browser.Post("/FacilityJobLink/HasDefault", "nFacilityJobLinkUID", link)["message"]);
+                var page = browser.Open("/JobNumber/Edit/" + job);
+                Assert.Contains("/FacilityJobLink/Edit/" + link, page);
+                Assert.DoesNotContain("class=\"default\" value=\"" + link + "\"", page);
+            }
+            finally { browser.Get("/Authentication/LogOff"); }
+        }
+
+        [Fact]
+        public void JobNumberAttachesAndRemovesAFile()
+        {
+            var browser = JobTests.SignIn();
+            try
+            {
+                AttachAndRemove(browser, "/JobNumber/Edit/" + NewJobNumber(browser), "/JobNumber/AttachFile", "jobNumberID", "/JobNumber/RemoveJobNumberFile", "jobNumberFileID", "id");
             }
             finally { browser.Get("/Authentication/LogOff"); }
         }
