@@ -475,4 +475,5 @@ INSERT INTO Translations (nTranslationUID, nLineNumber, cLocale, cKey, mValue, l
     SELECT 2910, 'USERS', 'Users' UNION ALL
     SELECT 2911, 'DEFAULT', 'Default' UNION ALL
     SELECT 2912, 'CREATE', 'Create' UNION ALL
-    SELECT 2913, 'FACILITY_JOB_LINK_REPLACE_DEFAULT_MSG', 'This facility and working facility have a default job number already: make this one the default instead?') k;
+    SELECT 2913, 'FACILITY_JOB_LINK_REPLACE_DEFAULT_MSG', 'This facility and working facility have a default job number already: make this one the default instead?' UNION ALL
+    SELECT 2914, 'QUANTITY_ON_HAND', 'Quantity on hand') k;

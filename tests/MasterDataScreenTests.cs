@@ -51,6 +51,15 @@ namespace Tests
             return (string)created["id"];
         }
 
+        /// <summary>A part saved on its screen (Part/Create opens it with a new key); its key.</summary>
+        static string NewPart(Browser browser, string number)
+        {
+            browser.Open("/Part/Create");
+            var created = browser.Post("/Part/Edit/" + Guid.Empty, "cPartNumber", number, "cDescription", "Fuse", "lActive", "-1");
+            Success(created);
+            return (string)created["message"];
+        }
+
         [Fact]
         public void CategoryOfATypeAndItsSubCategoryAreAddedListedAndTheirNamesNotRepeated()
         {
@@ -173,6 +182,45 @@ namespace Tests
             try
             {
                 AttachAndRemove(browser, "/JobNumber/Edit/" + NewJobNumber(browser), "/JobNumber/AttachFile", "jobNumberID", "/JobNumber/RemoveJobNumberFile", "jobNumberFileID", "id");
+            }
+            finally { browser.Get("/Authentication/LogOff"); }
+        }
+    
+        [Fact]
+        public void PartIsLinkedToATypeAndTheLinkDeleted()
+        {
+            var browser = JobTests.SignIn();
+            try
+            {
+                var model = Name("M");
+                browser.Open("/Type/Create");
+                var type = (string)browser.Post("/Type/Create", "cModelNumber", model, "cDescription", "Meter", "lActive", "-1", "TypeProcedureDefaultsToClone", "", "TypeFilesToClone", "")["Id"];
+                var number = Name("P");
+                var part = NewPart(browser, number);
+                Assert.Contains("<option value=\"" + type + "\">" + model, browser.Open("/Part/Edit/" + part));
+                var create = "/TypePartsLink/Create?partUID=" + part + "&typeUID=" + type;
+                browser.Open(create);
+                var created = browser.Post(create, "nTypeUID", type, "nPartUID", part, "nQuantity", "3", "lActive", "-1");
+                Success(created);
+                Assert.Contains(">" + number + "</a></td><td>Fuse</td><td>3</td>", browser.Open("/Type/Edit/" + type));
+                Assert.Contains(">" + model + "</a></td><td>Meter</td><td>3</td>", browser.Open("/TypePartsLink/Edit/" + created["Id"]) + browser.Open("/Part/Edit/" + part));
+                browser.Post("/TypePartsLink/Delete/" + created["Id"]);
+                Assert.DoesNotContain(">" + number + "</a>", browser.Open("/Type/Edit/" + type));
+            }
+            finally { browser.Get("/Authentication/LogOff"); }
+        }
+
+        [Fact]
+        public void PartStockIsUpdatedAndAFileAttachedAndRemoved()
+        {
+            var browser = JobTests.SignIn();
+            try
+            {
+                var part = NewPart(browser, Name("P"));
+                browser.Open("/Part/Edit/" + part);
+                Success(browser.Post("/Part/UpdateQuantityOnHand", "nPartUID", part, "nQuantityOnHand", "7"));
+                Assert.Contains("name=\"nQuantityOnHand\" value=\"7\"", browser.Open("/Part/Edit/" + part));
+                AttachAndRemove(browser, "/Part/Edit/" + part, "/Part/AttachFile", "PartID", "/Part/RemovePartFile", "partFileID", "PartFileID");
             }
             finally { browser.Get("/Authentication/LogOff"); }
         }

@@ -29,6 +29,18 @@
 <option value="<%= f.nFileUID %>"><%: f.cFileName %></option><% } %></select>
 <label><input type="checkbox" name="Private" value="true" /> Private</label>
 <button type="submit">Attach</button> <a href="<%= Url.Action("Create", "File") %>">Upload</a></form>
+<h3><%: L.__("PARTS") %></h3>
+<table id="parts">
+<% using (var db = new bravator.Models.CymeToDataContext())
+   foreach (var l in (from tp in db.TypePartsLink join pa in db.Parts on tp.nPartUID equals pa.nPartUID where tp.nTypeUID == t.nTypeUID && tp.lDeleted == 0
+                      select new { tp.nTypePartLinkUID, tp.nQuantity, pa.cPartNumber, pa.cDescription }).ToList()) { %>
+<tr><td><a href="<%= Url.Action("Edit", "TypePartsLink", new { id = l.nTypePartLinkUID }) %>"><%: l.cPartNumber %></a></td><td><%: l.cDescription %></td><td><%: l.nQuantity %></td></tr>
+<% } %>
+</table>
+<form id="addpart" method="get" action="<%= Url.Action("Create", "TypePartsLink") %>"><input type="hidden" name="typeUID" value="<%= t.nTypeUID %>" /><select name="partUID">
+<% using (var db = new bravator.Models.CymeToDataContext())
+   foreach (var pa in db.Parts.Where(x => x.lActive != 0 && x.lDeleted == 0).Select(x => new { x.nPartUID, x.cPartNumber, x.cDescription }).ToList()) { %>
+<option value="<%= pa.nPartUID %>"><%: pa.cPartNumber %> <%: pa.cDescription %></option><% } %></select> <button type="submit"><%: L.__("ADD") %></button></form>
 <script>
 function procedures() {
   var body = new URLSearchParams({ id: '<%= t.nTypeUID %>', showInactive: document.getElementById('showInactive').checked });
