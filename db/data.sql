@@ -476,4 +476,7 @@ INSERT INTO Translations (nTranslationUID, nLineNumber, cLocale, cKey, mValue, l
     SELECT 2911, 'DEFAULT', 'Default' UNION ALL
     SELECT 2912, 'CREATE', 'Create' UNION ALL
     SELECT 2913, 'FACILITY_JOB_LINK_REPLACE_DEFAULT_MSG', 'This facility and working facility have a default job number already: make this one the default instead?' UNION ALL
-    SELECT 2914, 'QUANTITY_ON_HAND', 'Quantity on hand') k;
+    SELECT 2914, 'QUANTITY_ON_HAND', 'Quantity on hand' UNION ALL
+    SELECT 2915, 'ALTERNATE', 'Alternate' UNION ALL
+    SELECT 2916, 'LOCKED', 'Locked' UNION ALL
+    SELECT 2917, 'UNLOCK', 'Unlock') k;

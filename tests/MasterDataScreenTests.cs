@@ -224,5 +224,35 @@ namespace Tests
             }
             finally { browser.Get("/Authentication/LogOff"); }
         }
+    
+        [Fact]
+        public void ProcedureGetsDefaultsAndFilesAndOnceLockedIsReadOnlyUntilUnlocked()
+        {
+            var browser = JobTests.SignIn();
+            try
+            {
+                browser.Open("/Procedure/Create");
+                var created = browser.Post("/Procedure/Edit/" + Guid.Empty, "cProcedureName", Name("Volts"), "lActive", "-1",
+                    "TypeProcedureDefaultsToClone", "", "ProcedureStandardsToClone", "", "ProcedurePartDefaultsToClone", "");
+                Success(created);
+                var id = (string)created["message"];
+                var screen = "/Procedure/Edit/" + id;
+                var number = Name("P");
+                var part = NewPart(browser, number);
+                browser.Open(screen);
+                browser.PostText("/Procedure/AddDefaultPartLinks", "nPartUID", part, "nProcedureUID", id);
+                browser.PostText("/Procedure/SetDefaultPartQuantity", "nPartUID", part, "quantity", "4", "nProcedureUID", id);
+                Assert.Contains("<td>" + number + "</td><td>Fuse</td>", browser.Open(screen));
+                Assert.Contains("name=\"quantity\" value=\"4\"", browser.Open(screen));
+                AttachAndRemove(browser, screen, "/Procedure/AttachFile", "ProcedureID", "/Procedure/RemoveProcedureFile", "procedureFileID", "key");
+
+                Success(browser.Post(screen, "cProcedureName", Name("Volts"), "lLocked", "-1"));
+                Assert.Contains("<form id=\"unlock\">", browser.Open(screen));
+                Success(browser.Post("/Procedure/Unlock", "nProcedureUID", id));
+                Assert.Equal(0, (int)browser.Post("/Procedure/Retrieve/" + id)["lLocked"]);
+                Assert.DoesNotContain("<form id=\"unlock\">", browser.Open(screen));
+            }
+            finally { browser.Get("/Authentication/LogOff"); }
+        }
     }
 }
