@@ -96,6 +96,16 @@ INSERT INTO PromptTypes (nPromptTypeUID, cPromptTypeDisplay, nPromptValue, lActi
   VALUES ('9361a172-acd7-4e20-8e50-a21d1f413915', 'PRE_PROMPT', 1, -1, @f, @u, @f, @u),
          ('794aa6bc-577d-4c07-ade6-a861bbb18f4a', 'PASS_PROMPT', 2, -1, @f, @u, @f, @u),
          ('98c92fb6-42e7-4a0f-be24-fe14702ef9e0', 'FAIL_PROMPT', 3, -1, @f, @u, @f, @u);
+-- The tables and columns a prompt field names, in their plainest form: the tables the work order's dynamic form writes
+-- (CallSheetController.DynamicForm: the work order, its asset and their extended data), every column of each but the key and the record stamps.
+INSERT INTO PromptTables (nPromptTableUID, cTableName, lActive, nAddFacilityUID, nAddUserUID, nUpdateFacilityUID, nUpdateUserUID)
+  SELECT UUID(), t.n, -1, @f, @u, @f, @u FROM (SELECT 'CallSheets' n UNION ALL SELECT 'CallSheetEx' UNION ALL SELECT 'Assets' UNION ALL SELECT 'AssetEx') t;
+INSERT INTO PromptColumns (nPromptColumnUID, nPromptTableUID, cColumnName, lActive, nAddFacilityUID, nAddUserUID, nUpdateFacilityUID, nUpdateUserUID)
+  SELECT UUID(), t.nPromptTableUID, c.COLUMN_NAME, -1, @f, @u, @f, @u
+  FROM PromptTables t JOIN information_schema.COLUMNS c ON c.TABLE_SCHEMA = DATABASE() AND c.TABLE_NAME = t.cTableName
+  WHERE c.COLUMN_KEY <> 'PRI' AND c.COLUMN_NAME NOT IN ('lActive', 'lDeleted', 'lApproved', 'lAdded', 'nAddFacilityUID', 'nAddUserUID',
+    'tAddTime', 'nUpdateFacilityUID', 'nUpdateUserUID', 'tUpdateTime', 'tMobileTime', 'tSystemUpdateTime', 'nImportUID')
+  ORDER BY t.cTableName, c.ORDINAL_POSITION;
 -- The labels of the asset fields bulk receiving matches on (its choices and progress lines show them).
 INSERT INTO UCIData (nUCIDataUID, cModel, cField, cProperty, cValue, lActive, nAddFacilityUID, nAddUserUID, nUpdateFacilityUID, nUpdateUserUID)
   VALUES ('3c1e7a52-0b6d-4f4e-9d2a-6a1f0c8e5b01', 'Assets', 'cBarcode', 'Label', 'Asset Number', -1, @f, @u, @f, @u),

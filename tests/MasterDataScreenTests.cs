@@ -254,5 +254,31 @@ namespace Tests
             }
             finally { browser.Get("/Authentication/LogOff"); }
         }
+    
+        [Fact]
+        public void PromptFieldIsDefinedOnASeededColumnOfTheDynamicFormAndThePromptDeleted()
+        {
+            var browser = JobTests.SignIn();
+            try
+            {
+                var screen = "/Prompt/Create/" + Guid.NewGuid();
+                browser.Open(screen);
+                var columns = (JArray)JObject.Parse(browser.Get("/Prompt/GetPromptColumns"))["data"];
+                foreach (var table in new[] { "CallSheets", "CallSheetEx", "Assets", "AssetEx" })
+                    Assert.Contains(columns, c => ((string)c["DisplayField"]).StartsWith(table + "."));
+                var column = (string)columns.First(c => (string)c["DisplayField"] == "CallSheets.cTemperature")["ValueField"];
+                var name = Name("Ambient");
+                var created = browser.Post("/Prompt/Save", "selectedPromptType", "PRE_PROMPT", "promptFields", "[{\"nPromptFieldUID\":\"" + Guid.Empty +
+                    "\",\"nPromptColumnUID\":\"" + column + "\",\"cVariable\":\"temp\",\"lRequired\":-1,\"lReadOnly\":0,\"lMakeBlank\":0,\"lActive\":-1,\"lDeleted\":0}]",
+                    "prompt", "{\"nPromptUID\":\"" + screen.Split('/').Last() + "\",\"cPromptName\":\"" + name + "\",\"mNotes\":\"\",\"lActive\":-1}");
+                Success(created);
+                var id = (string)created["message"];
+                Assert.Equal(column, (string)JArray.Parse(browser.PostText("/Prompt/GetPromptFields", "id", id)).Single()["nPromptColumnUID"]);
+                Assert.Contains(">" + name + "</a>", browser.Open("/Prompt/Edit/" + id));
+                Success(browser.Post("/Prompt/Delete/" + id));
+                Assert.DoesNotContain(">" + name + "</a>", browser.Open(screen));
+            }
+            finally { browser.Get("/Authentication/LogOff"); }
+        }
     }
 }
