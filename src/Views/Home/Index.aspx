@@ -3,6 +3,17 @@
 <asp:Content ContentPlaceHolderID="MainContent" runat="server">
 <% if (Request.IsAuthenticated) { %>
 <p id="user"><%: Page.User.Identity.Name %></p>
+<% if (ApplicationMode.Current == ModuleType.METTeamCustomerPortal) { %>
+<%-- The portal's own screens (the actions AllowedModes marks for METTeamCustomerPortal) and the active facility's assets --%>
+<ul id="menu">
+<% foreach (var m in new[] { "SELECT_ACTIVE_FACILITY Facility/SelectActiveFacility", "RECALL Asset/CustomerRecall", "DELINQUENT Asset/CustomerDelinquent",
+     "PRINT_CERTIFICATES_IN_BATCH PrintCertBatch/Manage", "REPORTS Report/CustomerReportBrowser", "HELP Help/EditHelp" }) {
+     var item = m.Split(' '); %><li><a href="<%= Url.Content("~/" + item[1]) %>"><%: L.__(item[0]) %></a></li>
+<% } %>
+</ul>
+<h2><%: L.__("ASSETS") %></h2>
+<div id="assets"></div>
+<% } else { %>
 <ul id="menu">
 <% foreach (var m in new[] { "ASSETS Asset/Find", "ASSET_SERVICES AssetService/Find", "WORK_ORDERS CallSheet/Find", "SHIPMENTS Shipment/Find",
      "PROBLEM_REPORTS ProblemReport/Find", "QUOTES Quote/Find", "INVOICES Invoice/Edit", "PRICING Pricing/Find", "TYPES Type/Find",
@@ -20,6 +31,7 @@
      var item = m.Split(' '); %><li><a href="<%= Url.Content("~/" + item[1]) %>"><%: L.__(item[0]) %></a></li>
 <% } %>
 </ul>
+<% } %>
 <p><%= Html.ActionLink(L.__("LOG_OFF"), "LogOff", "Authentication") %></p>
 <%= Html.AntiForgeryToken() %>
 <form id="changepassword" data-key="<%= bravator.Helpers.Encryption.GetClientRSAKey() %>">
@@ -45,6 +57,10 @@ document.querySelector('#menu a[href$="/PrintCertBatch/Manage"]').onclick = func
 };
 postForm(document.getElementById('changepassword'), '<%= Url.Action("ChangePassword", "Authentication") %>',
   ['CurrentPassword', 'NewPassword'], function () { document.getElementById('message').textContent = '<%: L.__("PASSWORD_CHANGED") %>'; });
+if (document.getElementById('assets')) fetch('<%= Url.Action("ListCustomerData", "Asset") %>', { credentials: 'same-origin' }).then(function (r) { return r.json(); }).then(function (res) {
+  grid(res.visibleRecords.map(function (a) { return { nAssetUID: a.nAssetUID, cBarcode: a.cBarcode, cSerialNumber: a.cSerialNumber, cModelNumber: a.cModelNumber, cDescription: a.cDescription }; }),
+    document.getElementById('assets'), 'nAssetUID', '<%= Url.Action("Edit", "Asset", new { id = "" }) %>/');
+});
 if (document.getElementById('directory')) postForm(document.getElementById('directory'), '<%= Url.Action("ValidateADServer", "Authentication") %>', [],
   function () { document.getElementById('message').textContent = '<%: L.__("DIRECTORY_PASSWORD_ACCEPTED") %>'; });
 </script>
