@@ -48,7 +48,7 @@ namespace bravator.Helpers
                     foreach (var field in fields)
                     {
                         // Blank table or field names are left out here, whereas
-                        // MakePipedDefinitions writes "SKIP" for null ones. This file can
+                        // MakePipedDefinitions writes "SKIP" for them. This file can
                         // therefore have fewer lines than there are fields. A null cTable or
                         // cField would throw on Trim.
                         if (field.cTable.Trim().Length > 0 && field.cField.Trim().Length > 0)
@@ -433,9 +433,9 @@ namespace bravator.Helpers
             var sb = new StringBuilder();
             foreach (var field in positionalFields)
             {
-                // A field with a null table or field name still takes its place as "SKIP", so the
-                // positions of later columns stay aligned with the import file.
-                if (field.cTable == null || field.cField == null)
+                // A field with a blank table or field name (stored as '') still takes its place as "SKIP",
+                // so the positions of later columns stay aligned with the import file.
+                if (string.IsNullOrWhiteSpace(field.cTable) || string.IsNullOrWhiteSpace(field.cField))
                     sb.Append("SKIP");
                 else
                 {
@@ -487,9 +487,9 @@ namespace bravator.Helpers
                 {
                     var tableField = d.Current;
 
-                    // "SKIP" placeholders, matched case-insensitively, are not validated as
-                    // fields. A null cField would throw here.
-                    if (tableField.cField.ToUpper() == "SKIP")
+                    // Blank columns (MakePipedDefinitions' "SKIP") and "SKIP" placeholders, matched
+                    // case-insensitively, are not validated as fields.
+                    if (string.IsNullOrWhiteSpace(tableField.cTable) || string.IsNullOrWhiteSpace(tableField.cField) || tableField.cField.ToUpper() == "SKIP")
                         continue;
 
                     // A field name blocked in every table is rejected before table-specific rules.
