@@ -125,9 +125,10 @@ namespace Tests
                 // The batch link asks for a session first (its onclick); the assets come from ListCustomerData, each linking to /Asset/Edit/<key>
                 var session = (string)portal.Post("/PrintCertBatch/GenerateBatchSession")["message"];
                 Assert.Contains("PrintData", portal.Get("/PrintCertBatch/Manage?sessionID=" + session));
-                Assert.Contains("'/Asset/ListCustomerData'", home);
+                Assert.Contains("'/Asset/ListCustomerData?'", home);
+                Assert.Contains("<input type=\"hidden\" name=\"filterColumn\" value=\"cBarcode\" /><label>cBarcode <input name=\"filterValue\" />", home);
                 Assert.Contains("'/Asset/Edit/'", home);
-                var asset = JObject.Parse(portal.Get("/Asset/ListCustomerData"))["visibleRecords"].Single(a => (string)a["cBarcode"] == barcode);
+                var asset = JObject.Parse(portal.Get("/Asset/ListCustomerData?filterColumn=cBarcode&filterValue=" + barcode))["visibleRecords"].Single();
                 Assert.Contains("value=\"" + barcode + "\"", portal.Get("/Asset/Edit/" + asset["nAssetUID"]));
             }
             finally

@@ -12,7 +12,8 @@
 <% } %>
 </ul>
 <h2><%: L.__("ASSETS") %></h2>
-<div id="assets"></div>
+<form id="assets"><input type="hidden" name="filterColumn" value="cBarcode" /><label>cBarcode <input name="filterValue" /></label>
+  <button type="submit"><%: L.__("FIND") %></button><div></div></form>
 <% } else { %>
 <ul id="menu">
 <% foreach (var m in new[] { "ASSETS Asset/Find", "ASSET_SERVICES AssetService/Find", "WORK_ORDERS CallSheet/Find", "SHIPMENTS Shipment/Find",
@@ -57,10 +58,14 @@ document.querySelector('#menu a[href$="/PrintCertBatch/Manage"]').onclick = func
 };
 postForm(document.getElementById('changepassword'), '<%= Url.Action("ChangePassword", "Authentication") %>',
   ['CurrentPassword', 'NewPassword'], function () { document.getElementById('message').textContent = '<%: L.__("PASSWORD_CHANGED") %>'; });
-if (document.getElementById('assets')) fetch('<%= Url.Action("ListCustomerData", "Asset") %>', { credentials: 'same-origin' }).then(function (r) { return r.json(); }).then(function (res) {
-  grid(res.visibleRecords.map(function (a) { return { nAssetUID: a.nAssetUID, cBarcode: a.cBarcode, cSerialNumber: a.cSerialNumber, cModelNumber: a.cModelNumber, cDescription: a.cDescription }; }),
-    document.getElementById('assets'), 'nAssetUID', '<%= Url.Action("Edit", "Asset", new { id = "" }) %>/');
-});
+var assets = document.getElementById('assets');
+if (assets) (assets.onsubmit = function (ev) {
+  if (ev) ev.preventDefault();
+  fetch('<%= Url.Action("ListCustomerData", "Asset") %>?' + new URLSearchParams(new FormData(assets)), { credentials: 'same-origin' }).then(function (r) { return r.json(); }).then(function (res) {
+    grid(res.visibleRecords.map(function (a) { return { nAssetUID: a.nAssetUID, cBarcode: a.cBarcode, cSerialNumber: a.cSerialNumber, cModelNumber: a.cModelNumber, cDescription: a.cDescription }; }),
+      assets.querySelector('div'), 'nAssetUID', '<%= Url.Action("Edit", "Asset", new { id = "" }) %>/');
+  });
+})();
 if (document.getElementById('directory')) postForm(document.getElementById('directory'), '<%= Url.Action("ValidateADServer", "Authentication") %>', [],
   function () { document.getElementById('message').textContent = '<%: L.__("DIRECTORY_PASSWORD_ACCEPTED") %>'; });
 </script>
