@@ -390,7 +390,7 @@ INSERT INTO Translations (nTranslationUID, nLineNumber, cLocale, cKey, mValue, l
     SELECT 2225, 'DATA_SHEET', 'Data sheet' UNION ALL
     SELECT 2226, 'DATA_TOOL', 'Data tool' UNION ALL
     SELECT 2227, 'DELETE', 'Delete' UNION ALL
-    SELECT 2307, 'DELINQUENT', 'Delinquent' UNION ALL
+    SELECT 2308, 'DELINQUENT', 'Delinquent' UNION ALL
     SELECT 2228, 'DROP_DOWN_LISTS', 'Drop down lists' UNION ALL
     SELECT 2229, 'EXPORT', 'Export' UNION ALL
     SELECT 2230, 'EXTENDED_DATA', 'Extended data' UNION ALL
