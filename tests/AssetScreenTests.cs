@@ -1,12 +1,15 @@
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;
+using bravator.Models;
+using Newtonsoft.Json.Linq;
 using Xunit;
 using static Tests.Fixtures;
 
 namespace Tests
 {
-    /// <summary>The home menu and the asset screens' steps, posted as their pages post them.</summary>
+    /// <summary>The home menu and the asset screens' steps (edit, clone, relationships, check-out, files, work orders, services,
+    /// bulk change, find), posted as their pages post them.</summary>
     public class AssetScreenTests
     {
         /// <summary>The key of a new asset made on the asset screen.</summary>
@@ -25,6 +28,74 @@ namespace Tests
                 var page = browser.Get(link);
                 Assert.False(page.Contains("<title>Unauthorized</title>") || page.Contains("<title>Not Licensed</title>"), link);
             }
+        }
+
+        [Fact]
+        public void AssetEditIsSavedAndShownAgain()
+        {
+            using var browser = SignIn();
+            var id = NewAssetKey(browser, "Gauge");
+            var saved = browser.Post("/Asset/Edit/" + id, Form(browser.Open("/Asset/Edit/" + id),
+                "cDescription", "Pressure gauge", "cSerialNumber", "SN-8", "tInServiceDate", "2026-03-04T00:00:00"));
+            Assert.True((bool)saved["success"], saved.ToString());
+            var page = browser.Open("/Asset/Edit/" + id);
+            Assert.Equal(new[] { "Pressure gauge", "SN-8", "2026-03-04T00:00:00" }, new[] { "cDescription", "cSerialNumber", "tInServiceDate" }.Select(f => Field(page, f)));
+        }
+
+        [Fact]
+        public void CloneTakesTheNextBarcodeAndCopiesFieldsAndServices()
+        {
+            using var browser = SignIn();
+            var service = "S" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            var type = browser.Post("/ServiceType/Edit/" + Guid.Empty, Form(browser.Open("/ServiceType/Create"), "cServiceName", service, "cServiceType", "Calibration", "lRecalled", "-1"));
+            Assert.True((bool)type["success"], type.ToString());
+            // The source saved with the barcode its create screen offers.
+            var source = NewAsset(browser, "cBarcode", Field(browser.Open("/Asset/Create"), "cBarcode"), "cDescription", "Caliper", "cModelNumber", "CM-1").nAssetUID.ToString();
+            browser.Post("/AssetService/Create?AssetUID=" + source, Form(browser.Open("/AssetService/Create?AssetUID=" + source),
+                "cServiceName", service, "cInterval", "12", "cIntervalUOM", "Months"));
+
+            var page = browser.Open("/Asset/Clone/" + source + "?utcOffset=0");
+            var barcode = Field(page, "cBarcode");
+            Assert.Equal((long.Parse(Field(browser.Get("/Asset/Edit/" + source), "cBarcode")) + 1).ToString("D10"), barcode);
+            var clone = browser.Post("/Asset/Clone/" + source + "?utcOffset=0", Form(page));
+            Assert.True((bool)clone["success"], clone.ToString());
+
+            page = browser.Get("/Asset/Edit/" + clone["id"]);
+            Assert.Equal(new[] { barcode, "Caliper", "CM-1" }, new[] { "cBarcode", "cDescription", "cModelNumber" }.Select(f => Field(page, f)));
+            Assert.Contains("\">" + service + "</a>", page);
+        }
+
+        [Fact]
+        public void RelationshipTreeShowsTheChildAndAParentUnderItsChildIsCircular()
+        {
+            using var browser = SignIn();
+            var parent = NewAssetKey(browser, "Rack");
+            var child = NewAssetKey(browser, "Meter", parent);
+            browser.Open("/Asset/ListRelationships/" + parent);
+            var tree = JArray.Parse(browser.Get("/Asset/GetRelationshipTree/" + parent));
+            Assert.Equal(child, (string)tree.Single()["children"].Single()["UID"]);
+
+            var circle = browser.Post("/Asset/CheckForCircularReferences?nAssetUID=" + parent, "nTargetUID", child);
+            Assert.NotEqual(JTokenType.Null, circle["asset"].Type);
+            Assert.Equal(JTokenType.Null, browser.Post("/Asset/CheckForCircularReferences?nAssetUID=" + child, "nTargetUID", parent)["asset"].Type);
+        }
+
+        [Fact]
+        public void ToolIsCheckedOutToAContactAndReturned()
+        {
+            using var browser = SignIn();
+            var contact = (string)browser.Post("/Contact/Edit/" + Guid.Empty, Form(browser.Open("/Contact/Create"), "cFirstName", "Pat", "cLastName", "Tech"))["message"];
+            var asset = NewAssetKey(browser, "Torque wrench");
+            var checkedOut = browser.Post("/ToolAssignment/AddMode/" + asset, Form(browser.Open("/ToolAssignment/AddMode/" + asset), "nContactUID", contact, "cAssignmentNumber", "TA-1"));
+            Assert.True((bool)checkedOut["success"], checkedOut.ToString());
+            Assert.Equal(new[] { "TA-1", "Pat Tech" }, new[] { "cAssignedGroup", "cAssignedContact" }.Select(f => Field(browser.Get("/Asset/Edit/" + asset), f)));
+
+            var page = browser.Open("/ToolAssignment/AssetEdit?assetId=" + asset);
+            var records = JArray.Parse(Regex.Match(page, "var records = (.*?) \\|\\| \\[\\]").Groups[1].Value);
+            records.Single()["tReturnDate"] = "2026-02-01T10:00:00";
+            Assert.True((bool)browser.Post("/ToolAssignment/Edit", "modelsJson", records.ToString(), "updateAssets", "true", "updateAssets", "false")["success"]);
+            Assert.Contains("data-name=\"tReturnDate\" value=\"2026-02-01T10:00:00\"", browser.Get("/ToolAssignment/AssetEdit?assetId=" + asset));
+            Assert.Equal("", Field(browser.Get("/Asset/Edit/" + asset), "cAssignedContact"));
         }
 
         [Fact]
@@ -67,6 +138,26 @@ namespace Tests
         }
 
         [Fact]
+        public void CombineAnswersWithAndWithoutTickedWorkOrders()
+        {
+            using var browser = SignIn();
+            var asset = NewAsset(browser);
+            CallSheet first = new CallSheet { nAssetUID = asset.nAssetUID, nFacilityUID = asset.nFacilityUID, cCallSheetNumber = "A" + asset.cBarcode, lActive = -1 },
+                second = new CallSheet { nAssetUID = asset.nAssetUID, nFacilityUID = asset.nFacilityUID, cCallSheetNumber = "B" + asset.cBarcode, lActive = -1 };
+            using (var db = new CymeToDataContext())
+            {
+                first.Insert(db);
+                second.Insert(db);
+            }
+            Assert.Contains("name=\"id\" value=\"" + second.nCallSheetUID + "\"", browser.Open("/Asset/CombineWorkOrders/" + asset.nAssetUID));
+
+            Assert.False((bool)browser.Post("/Asset/CombineWorkOrders")["success"]);
+            var combined = browser.Post("/Asset/CombineWorkOrders", "id", first.nCallSheetUID.ToString(), "id", second.nCallSheetUID.ToString());
+            Success(combined);
+            Assert.Equal(asset.nAssetUID, CallSheet.Retrieve(new Guid((string)combined["message"])).nAssetUID);
+        }
+
+        [Fact]
         public void ServiceIsAddedEditedAndDeletedFromTheAssetScreen()
         {
             using var browser = SignIn();
@@ -90,17 +181,22 @@ namespace Tests
         public void BulkChangeNoteNamesEachChangedField()
         {
             using var browser = SignIn();
-            var master = NewAssetKey(browser, "Master");
-            var child = NewAssetKey(browser, "Child", master);
+            var master = NewAsset(browser, "cSerialNumber", "SN-M").nAssetUID.ToString();
+            var child = NewAsset(browser, "cSerialNumber", "SN-C", "nParentUID", master).nAssetUID.ToString();
             Assert.Contains("name=\"childrenAssets\" value=\"" + child + "\"", browser.Open("/Asset/Edit/" + master));
-            Assert.Contains(child, browser.Get("/BulkChange/Manage?masterAssetUID=" + master + "&childrenAssets=" + child));
+            Assert.Contains(child, browser.Open("/BulkChange/Manage?masterAssetUID=" + master + "&childrenAssets=" + child));
+            // The field's label as the screen's field grid gives it.
+            var grid = browser.Get("/BulkChange/LoadAssetBulkFields?context=AssetBulkFields");
+            var records = JObject.Parse(Regex.Match(grid, "\"data\":\\s*(\\{.*?\\}),\\s*\"autoLoad\"", RegexOptions.Singleline).Groups[1].Value)["records"];
+            var label = (string)records.First(r => (string)r["cValue"] == "cSerialNumber")["cDefaultLabel"];
+            Assert.Equal("Serial Number", label);
 
             var changed = browser.Post("/BulkChange/Manage", "masterAssetUID", master, "assets", child, "additionalNote", "",
-                "contextElements", "[{\"Copy\":true,\"Field\":\"cDescription\",\"Label\":\"cDescription\",\"Form\":\"Asset\"}]");
+                "contextElements", new JArray(new JObject { ["Copy"] = true, ["Field"] = "cSerialNumber", ["Label"] = label, ["Form"] = "Asset" }).ToString());
             Assert.True((bool)changed["success"], changed.ToString());
             var page = browser.Get("/Asset/Edit/" + child);
-            Assert.Contains("Updated cDescription from Child to Master", page);
-            Assert.Contains("name=\"cDescription\" value=\"Master\"", page);
+            Assert.Contains("Updated Serial Number from SN-C to SN-M", page);
+            Assert.Equal("SN-M", Field(page, "cSerialNumber"));
         }
 
         [Fact]

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Newtonsoft.Json.Linq;
 using Xunit;
-using static Tests.AssetJobTests;
+using static Tests.Fixtures;
 
 namespace Tests
 {

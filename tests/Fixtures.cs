@@ -56,19 +56,27 @@ namespace Tests
             return (string)received["nCallSheetUID"];
         }
 
-        /// <summary>A sample result file imported into the work order as its import screen does it (opened from the work order's
-        /// link: upload, check, start, then its state until it is done); the last state.</summary>
-        internal static JObject ImportResultFile(Browser browser, string import, string sample, string workOrder)
+        /// <summary>A result file (a sample of the stand-in's, or a path) imported into the work order as its import screen does it
+        /// (opened from the work order's link: upload, check, start, then its state until it is done); the last state.</summary>
+        internal static JObject ImportResultFile(Browser browser, string import, string sample, string workOrder) => ImportResultFile(browser, import, sample, workOrder, out _);
+
+        /// <summary>The same, with the check's answer.</summary>
+        internal static JObject ImportResultFile(Browser browser, string import, string sample, string workOrder, out JObject verified)
         {
+            var file = Path.Combine(Site.Root, "stubs/Fluke.Calibration/samples", sample);
+            sample = Path.GetFileName(file);
             browser.Open(Href(browser.Open("/CallSheet/Edit/" + workOrder), "/" + import + "/" + import) + "&utcOffsetInHours=0");
-            browser.Upload("/" + import + "/" + import + "Upload", "iFile", Path.Combine(Site.Root, "stubs/Fluke.Calibration/samples", sample));
-            var verified = browser.Post("/" + import + "/Verify" + import + "File", "cFileName", sample, "nCallSheetUID", workOrder);
+            browser.Upload("/" + import + "/" + import + "Upload", "iFile", file);
+            verified = browser.Post("/" + import + "/Verify" + import + "File", "cFileName", sample, "nCallSheetUID", workOrder);
             Assert.True((bool)verified.GetValue("success", StringComparison.OrdinalIgnoreCase), verified.ToString());
             var started = browser.Post("/" + import + "/" + import, "cFileName", sample, "nCallSheetUID", workOrder, "utcOffsetInHours", "0");
             Assert.True((bool)started.GetValue("success", StringComparison.OrdinalIgnoreCase), started.ToString());
             return Poll(() => browser.PostText("/" + import + "/GetCurrentImportState", "nCallSheetUID", workOrder),
                 state => (int)state["Percentage"] >= 100 || (bool)state["Failed"]);
         }
+
+        /// <summary>An answer of success (its "success" or "Success" true).</summary>
+        internal static void Success(JObject answer) => Assert.True((bool)(answer["success"] ?? answer["Success"]), answer.ToString());
 
         /// <summary>Waits, half a second at a time and up to the seconds given, until done.</summary>
         internal static void Wait(Func<bool> done, int seconds = 60)

@@ -6,7 +6,7 @@ using File = System.IO.File;
 using bravator.Models;
 using Newtonsoft.Json.Linq;
 using Xunit;
-using static Tests.AssetJobTests;
+using static Tests.Fixtures;
 
 namespace Tests
 {

@@ -21,8 +21,6 @@ namespace Tests
             return model;
         }
 
-        static void Success(JObject answer) => Assert.True((bool)(answer["success"] ?? answer["Success"]), answer.ToString());
-
         [Fact]
         public void WorkOrderIsFoundAndOpenedFromItsFindScreen()
         {

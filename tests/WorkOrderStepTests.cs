@@ -239,47 +239,5 @@ namespace Tests
                 browser.Get("/Authentication/LogOff");
             }
         }
-
-        [Fact]
-        public void CombineAnswersWithAndWithoutTickedWorkOrders()
-        {
-            var browser = JobTests.SignIn();
-            try
-            {
-                var asset = Insert(new Asset { nFacilityUID = Facility, cBarcode = "C" + Key() });
-                var first = Insert(new CallSheet { nAssetUID = asset.nAssetUID, nFacilityUID = Facility, cCallSheetNumber = "A" + asset.cBarcode, lActive = -1 });
-                var second = Insert(new CallSheet { nAssetUID = asset.nAssetUID, nFacilityUID = Facility, cCallSheetNumber = "B" + asset.cBarcode, lActive = -1 });
-                Assert.Contains("name=\"id\" value=\"" + second.nCallSheetUID + "\"", browser.Open("/Asset/CombineWorkOrders/" + asset.nAssetUID));
-
-                Assert.False((bool)browser.Post("/Asset/CombineWorkOrders")["success"]);
-                var combined = browser.Post("/Asset/CombineWorkOrders", "id", first.nCallSheetUID.ToString(), "id", second.nCallSheetUID.ToString());
-                Success(combined);
-                Assert.Equal(asset.nAssetUID, CallSheet.Retrieve(new Guid((string)combined["message"])).nAssetUID);
-            }
-            finally { browser.Get("/Authentication/LogOff"); }
-        }
-
-        [Fact]
-        public void BulkChangeSendsTheLabelLoadAssetBulkFieldsGives()
-        {
-            var browser = JobTests.SignIn();
-            try
-            {
-                var master = (string)browser.Post("/Asset/Create", "cBarcode", "M" + Key(), "cSerialNumber", "SN-M", "nFacilityUID", Facility.ToString(),
-                    "AssetServicesToClone", "", "AssetFilesToClone", "")["id"];
-                var child = (string)browser.Post("/Asset/Create", "cBarcode", "C" + Key(), "cSerialNumber", "SN-C", "nFacilityUID", Facility.ToString(), "nParentUID", master,
-                    "AssetServicesToClone", "", "AssetFilesToClone", "")["id"];
-                browser.Open("/BulkChange/Manage?masterAssetUID=" + master + "&childrenAssets=" + child);
-                var grid = browser.Get("/BulkChange/LoadAssetBulkFields?context=AssetBulkFields");
-                var records = JObject.Parse(Regex.Match(grid, "\"data\":\\s*(\\{.*?\\}),\\s*\"autoLoad\"", RegexOptions.Singleline).Groups[1].Value)["records"];
-                var label = (string)records.First(r => (string)r["cValue"] == "cSerialNumber")["cDefaultLabel"];
-                Assert.Equal("Serial Number", label);
-
-                Success(browser.Post("/BulkChange/Manage", "masterAssetUID", master, "assets", child, "additionalNote", "",
-                    "contextElements", new JArray(new JObject { ["Copy"] = true, ["Field"] = "cSerialNumber", ["Label"] = label, ["Form"] = "Asset" }).ToString()));
-                Assert.Contains("Updated Serial Number from SN-C to SN-M", browser.Get("/Asset/Edit/" + child));
-            }
-            finally { browser.Get("/Authentication/LogOff"); }
-        }
     }
 }
