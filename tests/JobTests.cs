@@ -202,8 +202,13 @@ namespace Tests
             using var browser = SignIn();
             var workOrder = NewWorkOrder(browser);
             Assert.Equal(100, (int)ImportResultFile(browser, import, sample, workOrder)["Percentage"]);
+            // The results of the sample, each with its two points.
             using (var db = new CymeToDataContext())
-                Assert.Equal(results, db.CallSheetResults.Count(r => r.nCallSheetUID == new Guid(workOrder) && r.lDeleted == 0));
+            {
+                var made = db.CallSheetResults.Where(r => r.nCallSheetUID == new Guid(workOrder) && r.lDeleted == 0).Select(r => r.nCallSheetResultUID).ToList();
+                Assert.Equal(results, made.Count);
+                Assert.All(made, r => Assert.Equal(2, db.Points.Count(p => p.nCallSheetResultUID == r && p.lDeleted == 0)));
+            }
         }
 
         [Fact]

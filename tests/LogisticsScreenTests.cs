@@ -154,6 +154,27 @@ namespace Tests
         }
 
         [Fact]
+        public void MyWorkGridShowsTheColumnsChosen()
+        {
+            using var browser = SignIn();
+            try
+            {
+                browser.Open("/MyWork/ColumnSelect");
+                var fields = JObject.Parse(browser.PostText("/MyWork/GetWOFields", "showInactive", "true"))["data"].ToList();
+                for (int i = 0; i < fields.Count; i++)
+                    Success(browser.Post("/MyWork/UpdateUserPreference", "field", (string)fields[i]["fieldName"], "select", (string)fields[i]["fieldName"] == "cs.cCallSheetStatus" ? "0" : "-1",
+                        "nContextElementUID", (string)fields[i]["nContextElementUID"] ?? "", "nOrder", i.ToString()));
+                var columns = browser.Post("/MyWork/RetrieveCallSheetGrid", "nUserUID", AdminUID)["Columns"].Select(c => (string)c).ToList();
+                Assert.Contains("cCallSheetNumber", columns);
+                Assert.DoesNotContain("cCallSheetStatus", columns);
+            }
+            finally
+            {
+                browser.Post("/MyWork/DeleteUserPreferences");
+            }
+        }
+
+        [Fact]
         public void QuoteListsItsLinesAndTotals()
         {
             using var browser = SignIn();

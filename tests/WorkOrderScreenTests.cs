@@ -45,11 +45,17 @@ namespace Tests
             Success(browser.Post("/CallSheet/Edit/" + id, "cCallSheetStatus", "Closed", "tMaintDate", "2026-01-05T00:00:00", "tMaintNextDate", "2027-01-05T00:00:00",
                 "nTechnicianApprovedByUID", AdminUID, "revisionAnswer", "no", "isUnlockedFlag", "false"));
             Assert.Contains("id=\"unlock\"", browser.Open("/CallSheet/Edit/" + id));
+            var refused = browser.Post("/CallSheet/Edit/" + id, "cLocation", "Bench 4", "revisionAnswer", "no", "isUnlockedFlag", "false");
+            Assert.False((bool)refused["success"]);
+            Assert.Equal("cCallSheetStatus", (string)refused["errors"][0]["id"]);
+            Assert.NotEqual("Bench 4", CallSheet.Retrieve(new Guid(id)).cLocation);
 
             Success(browser.Post("/CallSheet/Unlock/" + id));
             var page = browser.Open("/CallSheet/Edit/" + id);
             Assert.Contains("id=\"relock\"", page);
             Assert.Contains("/CallSheetLog/Create?CallSheetID=" + id + "&isUnlockedFlag=true", page);
+            Success(browser.Post("/CallSheet/Edit/" + id, "cLocation", "Bench 4", "revisionAnswer", "no", "isUnlockedFlag", "true"));
+            Assert.Equal("Bench 4", CallSheet.Retrieve(new Guid(id)).cLocation);
             Success(browser.Post("/CallSheet/DestroyUnlockSession"));
             Assert.Contains("id=\"unlock\"", browser.Open("/CallSheet/Edit/" + id));
 
@@ -58,25 +64,6 @@ namespace Tests
             var saved = CallSheet.Retrieve(new Guid(id));
             Assert.Null(saved.nTechnicianApprovedByUID);
             Assert.Equal("Use below 50 C", saved.mStickerNotes);
-        }
-
-        [Fact]
-        public void ClosedWorkOrderIsRefusedUntilUnlocked()
-        {
-            using var browser = SignIn();
-            var workOrder = NewWorkOrder(browser);
-            browser.Open("/CallSheet/Edit/" + workOrder);
-            Assert.True((bool)browser.Post("/CallSheet/Edit/" + workOrder, "cCallSheetStatus", "Closed", "tMaintDate", "2026-01-05",
-                "tMaintNextDate", "2027-01-05", "revisionAnswer", "no", "isUnlockedFlag", "false")["success"]);
-
-            var refused = browser.Post("/CallSheet/Edit/" + workOrder, "cLocation", "Bench 4", "revisionAnswer", "no", "isUnlockedFlag", "false");
-            Assert.False((bool)refused["success"]);
-            Assert.Equal("cCallSheetStatus", (string)refused["errors"][0]["id"]);
-            Assert.NotEqual("Bench 4", CallSheet.Retrieve(new Guid(workOrder)).cLocation);
-
-            Assert.True((bool)browser.Post("/CallSheet/Unlock/" + workOrder)["success"]);
-            Assert.True((bool)browser.Post("/CallSheet/Edit/" + workOrder, "cLocation", "Bench 4", "revisionAnswer", "no", "isUnlockedFlag", "true")["success"]);
-            Assert.Equal("Bench 4", CallSheet.Retrieve(new Guid(workOrder)).cLocation);
         }
 
         [Fact]
@@ -118,7 +105,9 @@ namespace Tests
         {
             using var browser = SignIn();
             var id = NewWorkOrder(browser);
-            Assert.Contains("data-action=\"/CallSheet/Delete/" + id + "\"", browser.Open("/CallSheet/Edit/" + id));
+            var page = browser.Open("/CallSheet/Edit/" + id);
+            Assert.Single(Regex.Matches(page, "id=\"delete\""));
+            Assert.Contains("<form id=\"delete\" data-action=\"/CallSheet/Delete/" + id + "\">", page);
             Success(browser.Post("/CallSheet/Delete/" + id));
             Assert.NotEqual(0, CallSheet.Retrieve(new Guid(id)).lDeleted);
         }
@@ -160,6 +149,23 @@ namespace Tests
         }
 
         [Fact]
+        public void BatchChangeStartsAFreshSetAndAddsAndRemovesWorkOrders()
+        {
+            using var browser = SignIn();
+            var first = NewWorkOrder(browser);
+            var second = NewWorkOrder(browser);
+            Assert.Contains("id=\"batchchange\"", browser.Open("/CallSheet/Edit/" + first));
+            Success(browser.Post("/BatchChange/ResetWorkOrders"));
+            Assert.Contains("value=\"" + second + "\"", browser.Get("/BatchChange/Edit?CallSheets=" + first));
+            Success(browser.Post("/BatchChange/AddWorkOrder", "uid", second));
+            Success(browser.Post("/BatchChange/RemoveWorkOrder?uid=" + first));
+            Assert.Contains("name=\"CallSheetList\" value=\"" + second + "\"", browser.Get("/BatchChange/Edit"));
+
+            Success(browser.Post("/BatchChange/ResetWorkOrders"));
+            Assert.Contains("name=\"CallSheetList\" value=\"" + first + "\"", browser.Get("/BatchChange/Edit?CallSheets=" + first));
+        }
+
+        [Fact]
         public void StandardsAndAccreditationsAreAddedAndRemoved()
         {
             using var browser = SignIn();
@@ -183,6 +189,38 @@ namespace Tests
             page = browser.Open("/CallSheet/Edit/" + id);
             Assert.DoesNotContain("/CallSheet/RemoveStandard/", page);
             Assert.DoesNotContain("/CallSheet/RemoveAccreditation/", page);
+        }
+
+        /// <summary>A standard whose calibration is a closed work order saved on its screen (the l-boxes posted as the page posts them).</summary>
+        static (Asset standard, CallSheet calibration) Calibrated(Browser browser)
+        {
+            var service = Insert(new ServiceType { cServiceName = "Cal" + Guid.NewGuid().ToString("N").Substring(0, 10), cServiceType = "Calibration", lRecalled = -1, lActive = -1 });
+            var standard = NewAsset(browser, "lStandard", "-1");
+            var id = NewWorkOrder(browser, standard);
+            Assert.Contains("name=\"lDelayed\" value=\"0\"", browser.Open("/CallSheet/Edit/" + id));
+            Success(browser.Post("/CallSheet/Edit/" + id, "cCallSheetType", service.cServiceName, "cCallSheetStatus", "Closed", "lClosed", "-1", "lDelayed", "0",
+                "tMaintDate", "2026-03-01T00:00:00", "tMaintNextDate", "2027-03-01T00:00:00", "revisionAnswer", "no", "isUnlockedFlag", "false"));
+            return (standard, CallSheet.Retrieve(new Guid(id)));
+        }
+
+        [Fact]
+        public void StandardLinkTakesTheDatesOfTheStandardsCalibration()
+        {
+            using var browser = SignIn();
+            var (standard, calibration) = Calibrated(browser);
+            var id = NewWorkOrder(browser);
+            Success(browser.Post("/CallSheet/AddStandards", "nCallSheetUID", id, "nAssetUIDS", standard.nAssetUID.ToString()));
+            var link = Regex.Match(browser.Open("/CallSheet/Edit/" + id), "/CallSheetStandardLink/Edit/([0-9a-f-]{36})").Groups[1].Value;
+            browser.Open("/CallSheetStandardLink/Edit/" + link);
+            var saved = browser.Post("/CallSheetStandardLink/Edit/" + link, "nCallSheetStandardLinkUID", link, "tMaintDate", "", "tMaintNextDate", "");
+            Success(saved);
+            Assert.DoesNotContain("CSSL_REPLACED_MSG", (string)saved["message"]);
+            using (var db = new CymeToDataContext())
+            {
+                var stored = db.CallSheetStandardLink.First(l => l.nCallSheetStandardLinkUID == new Guid(link));
+                Assert.Equal(new DateTime(2026, 3, 1), stored.tMaintDate);
+                Assert.Equal(calibration.nCallSheetUID, stored.nLastStandardCallSheetUID);
+            }
         }
 
         [Fact]
@@ -225,6 +263,27 @@ namespace Tests
             Assert.Contains("Trace", document);
             Assert.Contains("@cTraceDirection: Forward", document);
             Assert.Contains("@nUserUID: " + AdminUID, document);
+        }
+
+        [Fact]
+        public void ReverseTraceFollowsTheStandardsCalibration()
+        {
+            using var browser = SignIn();
+            var (standard, calibration) = Calibrated(browser);
+            var id = NewWorkOrder(browser);
+            Success(browser.Post("/CallSheet/Edit/" + id, "tMaintDate", "2026-06-01T00:00:00", "revisionAnswer", "no", "isUnlockedFlag", "false"));
+            Success(browser.Post("/CallSheet/AddStandards", "nCallSheetUID", id, "nAssetUIDS", standard.nAssetUID.ToString()));
+            var page = browser.Open("/CallSheet/Edit/" + id);
+            Assert.Contains("name=\"depth\"", page);
+            Assert.Contains("name=\"checkDupes\"", page);
+
+            var start = new DateTimeOffset(2026, 5, 1, 0, 0, 0, TimeSpan.Zero).ToUnixTimeMilliseconds();
+            var end = new DateTimeOffset(2026, 7, 1, 0, 0, 0, TimeSpan.Zero).ToUnixTimeMilliseconds();
+            var preview = browser.Open("/CallSheet/DoPrint?nCallSheetUID=" + id + "&id=Trace.rpt&depth=3&start=" + start + "&end=" + end + "&checkDupes=true");
+            Assert.Contains("Reverse", preview);
+            using (var db = new CymeToDataContext())
+                Assert.Contains(calibration.cCallSheetNumber, db.ExecuteQuery<string>(
+                    "SELECT cCallSheetNumber FROM TraceResults WHERE nUserUID = {0} AND cTraceDirection = 'Reverse' AND nLevel = 1", AdminUID).ToList());
         }
 
         [Fact]
@@ -345,6 +404,31 @@ namespace Tests
         }
 
         [Fact]
+        public void ResultViewerValidatesUpdatesAndClonesAPoint()
+        {
+            using var browser = SignIn();
+            var id = Imported(browser);
+            Guid result, point;
+            using (var db = new CymeToDataContext())
+            {
+                result = db.CallSheetResults.First(r => r.nCallSheetUID == new Guid(id) && r.cCallSheetResultType == "As Found").nCallSheetResultUID;
+                point = db.Points.Where(p => p.nCallSheetResultUID == result).OrderBy(p => p.nPointOrdinal).First().nPointUID;
+            }
+            Assert.Contains("id=\"clone\"", browser.Open("/CallSheetResult/LoadResultView?nCallSheetResultUID=" + result + "&allowEditing=True&workOrderUnlocked=True"));
+
+            var fields = new[] { "nCallSheetResultUID", result.ToString(), "nPointUID", point.ToString(), "columnInfo", "Points.nUUT" };
+            Assert.False((bool)browser.Post("/CallSheetResult/ValidatePointData", fields.Concat(new[] { "newVal", "abc" }).ToArray())["success"]);
+            Success(browser.Post("/CallSheetResult/ValidatePointData", fields.Concat(new[] { "newVal", "0.0333" }).ToArray()));
+            Success(browser.Post("/CallSheetResult/UpdatePointData", fields.Concat(new[] { "newVal", "0.0333" }).ToArray()));
+            Success(browser.Post("/CallSheetResult/ClonePoint", "nCallSheetResultUID", result.ToString(), "nPointToCloneUID", point.ToString(), "nPointOrdinal", "3"));
+            using (var db = new CymeToDataContext())
+            {
+                Assert.Equal(0.0333, db.Points.First(p => p.nPointUID == point).nUUT);
+                Assert.Equal(2, db.Points.Count(p => p.nCallSheetResultUID == result && p.lDeleted == 0 && p.nUUT == 0.0333));
+            }
+        }
+
+        [Fact]
         public void PointViewerListsThePointsReadings()
         {
             using var browser = SignIn();
@@ -362,6 +446,25 @@ namespace Tests
             var readings = browser.Post("/Grid/LoadData", "Context", "GetPointReadings", "Tokens", point.nPointUID.ToString(), "start", "0", "limit", "1000");
             Assert.Equal(1, (int)readings["totalCount"]);
             Assert.Equal(0.0153, (double)readings["records"][0]["nReading"]);
+        }
+
+        [Fact]
+        public void ReadingsViewerValidatesUpdatesAndClonesAReading()
+        {
+            using var browser = SignIn();
+            var id = NewWorkOrder(browser);
+            var result = Insert(new CallSheetResult { nCallSheetUID = new Guid(id), cDescription = "Readings", lActive = -1 });
+            var point = Insert(new Point { nCallSheetResultUID = result.nCallSheetResultUID, nPointOrdinal = 1, lActive = -1 });
+            var reading = Insert(new PointReading { nPointUID = point.nPointUID, nReadingOrdinal = 1, nReading = 0.0153, cReadingUnit = "C", lActive = -1 });
+            Assert.Contains("id=\"clone\"", browser.Open("/Point/PointReadingsViewer?allowEditing=True&pointLocked=False&nCallSheetUID=" + id + "&nPointUID=" + point.nPointUID));
+
+            var fields = new[] { "nPointUID", point.nPointUID.ToString(), "nPointReadingUID", reading.nPointReadingUID.ToString(), "ColumnInfo", "PointReadings.nReading" };
+            Assert.False((bool)browser.Post("/Point/ValidatePointReadingData", fields.Concat(new[] { "NewVal", "x1" }).ToArray())["success"]);
+            Success(browser.Post("/Point/ValidatePointReadingData", fields.Concat(new[] { "NewVal", "0.0161" }).ToArray()));
+            Success(browser.Post("/Point/UpdatePointReadingData", fields.Concat(new[] { "NewVal", "0.0161" }).ToArray()));
+            Success(browser.Post("/Point/ClonePointReading", "nPointUID", point.nPointUID.ToString(), "nPointReadingToCloneUID", reading.nPointReadingUID.ToString(), "nReadingOrdinal", "2"));
+            using (var db = new CymeToDataContext())
+                Assert.Equal(new double?[] { 0.0161, 0.0161 }, db.PointReadings.Where(r => r.nPointUID == point.nPointUID && r.lDeleted == 0).OrderBy(r => r.nReadingOrdinal).Select(r => r.nReading).ToArray());
         }
 
         [Fact]
