@@ -212,6 +212,30 @@ namespace Tests
         }
 
         [Fact]
+        public void CubytFileBecomesAResultWithItsPointsAndFailsOnAPointOutOfLimits()
+        {
+            using var browser = SignIn();
+            var asset = NewAsset(browser);
+            var workOrder = NewWorkOrder(browser, asset);
+            var file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "cubyt-" + asset.cBarcode + ".csv");
+            System.IO.File.WriteAllText(file, "Identification," + asset.cBarcode + "\nTechnician,admin\nDate,2026-01-05\nDescription,Cubyt run\n" +
+                "Reference,UUT,Unit,LowerLimit,UpperLimit\n10,10.01,V,9.9,10.1\n20,20.5,V,19.8,20.2\n");
+            try
+            {
+                Assert.Equal(100, (int)ImportResultFile(browser, "CubytImport", file, workOrder, out var verified)["Percentage"]);
+                Assert.Equal("True", (string)verified["success"] + verified["message"]);
+                Assert.Contains(">Cubyt run</a></td><td>Fail</td><td>Import</td>", browser.Get("/CallSheet/Edit/" + workOrder));
+                using (var db = new CymeToDataContext())
+                {
+                    var result = db.CallSheetResults.Single(r => r.nCallSheetUID == new Guid(workOrder) && r.lDeleted == 0).nCallSheetResultUID;
+                    Assert.Equal(new[] { "10|Pass", "20|Fail" }, db.Points.Where(p => p.nCallSheetResultUID == result).OrderBy(p => p.nPointOrdinal).ToList()
+                        .Select(p => p.cPointDescription + "|" + p.cPointPassFailStatus));
+                }
+            }
+            finally { System.IO.File.Delete(file); }
+        }
+
+        [Fact]
         public void MetCalWorkstationSignsInAndOut()
         {
             Site.Start();
