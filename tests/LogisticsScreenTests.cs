@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -11,7 +12,7 @@ using static Tests.Fixtures;
 
 namespace Tests
 {
-    /// <summary>The shipment, receiving, returning, My Work, technician, quote and invoice screens' steps, posted as their pages post them.</summary>
+    /// <summary>The shipment, receiving, returning, My Work, technician, calendar, quote, invoice and pricing screens' steps, posted as their pages post them.</summary>
     public class LogisticsScreenTests
     {
         [Fact]
@@ -56,6 +57,18 @@ namespace Tests
             Assert.Equal("Pressure gauge", ShipmentItem.Retrieve(item.nShipmentItemUID).cNomenclature);
             Assert.True((bool)browser.Post("/ShipmentItem/Delete/" + item.nShipmentItemUID)["success"]);
             Assert.Empty(browser.Post("/Shipment/GetGridData/" + item.nShipmentUID)["records"]);
+        }
+
+        [Fact]
+        public void ReceivingFindLinksTheChosenAssetIntoTheReceivingList()
+        {
+            using var browser = SignIn();
+            var asset = NewAsset(browser, "cDescription", "Gauge");
+            browser.Open("/Receiving/Find");
+            var found = browser.Post("/Grid/LoadData", "Context", "FindReceivings", "start", "0", "limit", "100",
+                "Filter", new JArray(new JObject { ["Column"] = "ast.cBarcode", ["Operation"] = "CONTAINS", ["Value"] = asset.cBarcode }).ToString());
+            var link = "/Receiving/Edit/" + (string)found["records"].Single()["UID"];
+            Assert.Contains(">" + asset.cBarcode + "</a>", browser.Open(link));
         }
 
         [Fact]
@@ -175,6 +188,22 @@ namespace Tests
         }
 
         [Fact]
+        public void CalendarTaskGridLinksEachTaskToItsScreen()
+        {
+            using var browser = SignIn();
+            var column = Regex.Match(browser.Open("/Calendar/Manage"), "grid\\(res\\.records \\|\\| \\[\\], [^,]+, '(\\w+)'").Groups[1].Value;
+            browser.Open("/Calendar/New");
+            var subject = "Task " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var due = DateTime.Today.AddHours(10);
+            Assert.True((bool)browser.Post("/Calendar/New", "cTaskSubject", subject, "tTaskDueDate", due.ToString("s"))["success"]);
+
+            var tasks = browser.Post("/Calendar/GetTasks", "month", due.Month.ToString(), "year", due.Year.ToString(),
+                "timezoneOffsetMin", "0", "facilityFilter", "0")["records"];
+            var key = (string)tasks.Single(t => (string)t["cTaskSubject"] == subject)[column];
+            Assert.Contains("value=\"" + subject + "\"", browser.Open("/Calendar/Edit/" + key));
+        }
+
+        [Fact]
         public void QuoteListsItsLinesAndTotals()
         {
             using var browser = SignIn();
@@ -219,6 +248,32 @@ namespace Tests
             Assert.Equal("Bench 4", EstimateItem.Retrieve(new Guid(id)).cReference);
             Assert.True((bool)browser.Post("/EstimateItem/Delete/" + id)["success"]);
             Assert.Empty(browser.Post("/Quote/RefreshEstimateItemGrid", "nEstimateUID", quote.nEstimateUID.ToString())["records"]);
+        }
+
+        [Fact]
+        public void InvoiceAmountsAreComputedFromTheLinesAndStored()
+        {
+            using var browser = SignIn();
+            var customer = new Facility { cFacilityName = "Taxed " + Guid.NewGuid().ToString("N").Substring(0, 8), nTaxRate = 8.25m, lActive = -1 };
+            using (var db = new CymeToDataContext())
+                customer.Insert(db);
+            browser.Open("/Invoice/Edit");
+            var saved = browser.Post("/Invoice/Edit", "cInvoiceNo", "T-" + Guid.NewGuid().ToString("N").Substring(0, 8), "nFacilityUID", customer.nFacilityUID.ToString(),
+                "nPaidAmount", "30", "InvoiceItems", "[{\"cDescription\":\"Calibration\",\"nExtendedAmount\":100,\"lTaxable\":-1},{\"cDescription\":\"Freight\",\"nExtendedAmount\":10,\"lTaxable\":0}]");
+            var id = (string)saved["message"];
+
+            var taxRate = browser.Post("/Invoice/GetFacilityTaxRate", "nServiceFacilityUID", Guid.Empty.ToString(), "nBillToUID", customer.nFacilityUID.ToString(), "nShipToUID", "");
+            Assert.Equal("8.25", (string)taxRate["message"]);
+            var vatRate = decimal.Parse((string)browser.Post("/Invoice/GetVATRate")["message"], CultureInfo.InvariantCulture);
+            decimal tax = Math.Round(100 * 8.25m / 100, 2), vat = Math.Round(110 * vatRate / 100, 2), amount = 110 + tax + vat;
+            Assert.True((bool)browser.Post("/Invoice/UpdateAmount", "nInovoiceID", id, "nTaxAmount", tax.ToString(CultureInfo.InvariantCulture),
+                "nVATAmount", vat.ToString(CultureInfo.InvariantCulture), "nInvoiceAmount", amount.ToString(CultureInfo.InvariantCulture),
+                "nBalance", (amount - 30).ToString(CultureInfo.InvariantCulture))["success"]);
+            using (var db = new CymeToDataContext())
+            {
+                var invoice = db.Invoices.Single(i => i.nInvoiceUID == new Guid(id));
+                Assert.Equal(new decimal?[] { 8.25m, amount, amount - 30 }, new[] { invoice.nTaxAmount, invoice.nInvoiceAmount, invoice.nBalance });
+            }
         }
 
         [Fact]

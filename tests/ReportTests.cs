@@ -112,10 +112,18 @@ namespace Tests
             Assert.Contains("\"Receiving.rpt\"", list);
             Assert.DoesNotContain("/", list);
             Assert.DoesNotContain("averages.rpt", list);
+            var names = JObject.Parse(list)["data"].Select(r => (string)r["value"]).ToList();
+            Assert.Contains("Trace.rpt", names);
+            Assert.Equal(names.Distinct().Count(), names.Count);
 
             Assert.Contains("ToolRoom.rpt", browser.Get("/Report/PreviewReport/ToolRoom.rpt"));
             Assert.True((bool)browser.Post("/Crystal/InitialReportRender")["success"]);
             Assert.StartsWith("%PDF", browser.Get("/Crystal/RenderReport?id=ToolRoom.rpt"));
+
+            // The chosen report exported, with its parameter.
+            var query = "?id=Trace.rpt&parameters%5B0%5D.Key=%40cTraceDirection&parameters%5B0%5D.Value=Up";
+            Assert.StartsWith("%PDF", browser.Get("/Report/ReportToPdf" + query));
+            Assert.Contains("\"@cTraceDirection\",\"Up\"", browser.Get("/Report/ReportToExportExcel" + query));
         }
     }
 }
