@@ -42,6 +42,20 @@ namespace Tests
         }
 
         [Fact]
+        public void AlertEngineSettingsAndPasswordAreSaved()
+        {
+            using var browser = Fixtures.SignIn();
+            var saved = browser.Post("/Alerting/GetEngineConfig", Fixtures.Form(browser.Open("/Alerting/GetEngineConfig"),
+                "cEmailUserName", "lab", "cEmailAddress", "lab@example.com", "cFromName", "Lab", "cSmtpHostName", "mail.example.com", "nPort", "587", "lUseSSL", "-1"));
+            Assert.True((bool)saved["success"], saved.ToString());
+            var shown = browser.Get("/Alerting/GetEngineConfig");
+            Assert.Equal(new[] { "lab", "Lab", "mail.example.com", "587", "-1" }, new[] { "cEmailUserName", "cFromName", "cSmtpHostName", "nPort", "lUseSSL" }.Select(f => Fixtures.Field(shown, f)));
+
+            Assert.True((bool)browser.Post("/Alerting/ChangePassword", "newPwd", "smtp secret")["success"]);
+            Assert.Equal("smtp secret", bravator.Models.AlertEngineConfig.Retrieve(new Guid("DA0927BA-5CC0-4BDA-9121-4B3B3E1CCFD1")).cEmailPassword);
+        }
+
+        [Fact]
         public void ControlSecurityIsSavedForAGroupAndShownChecked()
         {
             var browser = SignIn();

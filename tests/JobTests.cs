@@ -255,5 +255,35 @@ namespace Tests
             }
             Assert.DoesNotContain("WS-42", admin.Open("/License/LoggedInUsers"));
         }
+
+        [Fact]
+        public void MetCalClientOpensAnAssetFindsItsWorkOrderAndPings()
+        {
+            DatabaseTests.Open();
+            var metcal = new Browser();
+            metcal.Open("/MetCal/SignIn?workstationName=WS-94");
+            var token = (string)metcal.LogOn("admin", "admin")["access_token"];
+            Func<string, string> ping = header =>
+            {
+                var request = (HttpWebRequest)WebRequest.Create(metcal.Address + "/MetCal/Ping");
+                request.Headers["AccessToken"] = header;
+                using (var reader = new System.IO.StreamReader(request.GetResponse().GetResponseStream())) return reader.ReadToEnd();
+            };
+            try
+            {
+                metcal.Open("/Home/Index");
+                var asset = NewAsset(metcal);
+                var workOrder = NewWorkOrder(metcal, asset);
+
+                Assert.Contains("src=\"/Asset/Edit/" + asset.nAssetUID + "\"", metcal.Get("/MetCal/Edit?Type=Asset&UID=" + asset.nAssetUID + "&access_token=" + token));
+                Assert.Contains("The connection to the server was lost", metcal.Get("/MetCal/Edit?Type=Asset&UID=" + asset.nAssetUID + "&access_token=x"));
+                metcal.Open("/MetCal/FindCallSheet?nAssetUID=" + asset.nAssetUID + "&access_token=" + token);
+                var found = metcal.Post("/Grid/LoadData", "Context", "FindCallsheet", "limit", "100",
+                    "Filter", "[{\"Column\":\"cs.nAssetUID\",\"Operation\":\"=\",\"Value\":\"" + asset.nAssetUID + "\"}]");
+                Assert.Equal(workOrder, (string)found["records"].Single()["UID"]);
+                Assert.Equal(new[] { "0", "255" }, new[] { ping(token), ping("x") });
+            }
+            finally { metcal.Get("/MetCal/SignOut?access_token=" + token); }
+        }
     }
 }

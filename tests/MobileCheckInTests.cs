@@ -1,18 +1,34 @@
 using System;
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
 using Newtonsoft.Json.Linq;
 using Xunit;
 using static Tests.Fixtures;
 
 namespace Tests
 {
-    /// <summary>The mobile check-in (J96) over the Remote calls the mobile client makes.</summary>
+    /// <summary>The mobile configuration (J82) on its screen, and the mobile check-in (J96) over the Remote calls the mobile client makes.</summary>
     public class MobileCheckInTests
     {
         readonly Browser mobile = new Browser { Token = "" };
         string checkOut;
         DateTime since;
+
+        [Fact]
+        public void MobileConfigurationIsSavedAndTheCertificatePasswordStoredEncrypted()
+        {
+            using var browser = SignIn();
+            var saved = browser.Post("/Mobile/MobileConfig", Form(browser.Open("/Mobile/MobileConfig"), "cCheckOutDirectory", "/srv/checkout",
+                "cMetCalSharedFilesDirectory", "/srv/metcal", "lUserCertificate", "-1", "cUserCertificateFile", "ws.pfx"));
+            Assert.True((bool)saved["success"], saved.ToString());
+            var shown = browser.Get("/Mobile/MobileConfig");
+            Assert.Equal(new[] { "/srv/checkout", "-1", "ws.pfx" }, new[] { "cCheckOutDirectory", "lUserCertificate", "cUserCertificateFile" }.Select(f => Field(shown, f)));
+
+            Assert.True((bool)browser.Post("/Mobile/ChangePassword", "newPwd", "cert secret")["success"]);
+            var stored = bravator.Models.MobileConfig.Retrieve(GuidHelper.KnownGuids.GuidMobileConfig).cUserCertificatePassword;
+            Assert.Equal("cert secret", bravator.Helpers.Encryption.Decrypt(stored, bravator.Helpers.Encryption.MOBILE_ENCRYPTION_KEY));
+        }
 
         [Fact]
         public void CheckInMergesTheBackupAndKeyViolationsAreReported()

@@ -1,9 +1,11 @@
+using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static Tests.Fixtures;
 
 // The tests share one started site and its first user (one of them changes the password): one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -41,6 +43,7 @@ namespace Tests
         }
     }
 
+    /// <summary>The started site: its address, help, dictionary, client error log and events, and the request pipeline.</summary>
     public class SiteTests
     {
         [Fact]
@@ -70,6 +73,52 @@ namespace Tests
             var tree = JArray.Parse(browser.Get("/Help/ListHelpTree"));
             var node = tree.Single(n => (string)n["text"] == "Screens")["children"].Single(n => (string)n["text"] == "Work orders");
             Assert.Contains("GetHelp?theModel=CallSheet&amp;theView=Edit", browser.Get("/Help/GetHelpNodeContent?HelpNodeUID=" + node["nHelpNodeUID"]));
+        }
+
+        [Fact]
+        public void TranslationAddedThroughTheDataServiceIsInTheRefreshedDictionary()
+        {
+            using var browser = SignIn(out var token);
+            Assert.Contains("\"name\":\"en-US\"", browser.Get("/Language/GetClientLocaleInfo"));
+            var key = "J92_" + Guid.NewGuid().ToString("N");
+            var made = DataServiceTests.Call("POST", "Translations", token, "{\"cLocale\":\"EN\",\"cKey\":\"" + key + "\",\"mValue\":\"Calibrated\"}");
+            Assert.True(made.status == HttpStatusCode.Created, made.status + " " + made.json);
+            Assert.Null(browser.Post("/Language/GetDictionary")[key]);
+            browser.Get("/Language/RefreshDictionary");
+            Assert.Equal("Calibrated", (string)browser.Post("/Language/GetDictionary")[key]);
+        }
+
+        [Fact]
+        public void ClientErrorIsLoggedAndABroadcastIsShownOnce()
+        {
+            using var browser = SignIn();
+            var mark = "J93-" + Guid.NewGuid().ToString("N");
+            browser.PostText("/Error/LogError", "Message", mark, "Url", "/Asset/Find");
+            browser.Get("/Log/Flush");
+            Assert.Contains(Directory.GetFiles(Path.Combine(Site.Root, "src", "Logs")), f => File.ReadAllText(f).Contains("Message=" + mark));
+
+            browser.PostText("/Event/AddSystemEvent", "message", mark);
+            Assert.Contains(browser.Post("/Event/GetSystemEvents")["events"], e => ((string)e["message"]).EndsWith(mark));
+            Assert.DoesNotContain(browser.Post("/Event/GetSystemEvents")["events"] ?? new JArray(), e => ((string)e["message"]).EndsWith(mark));
+        }
+
+        [Fact]
+        public void RequestWithoutTheFingerprintCookieEndsTheSessionAndFreesItsSeat()
+        {
+            Site.Start();
+            using (var response = Site.Get("/Authentication/LogOn"))
+                Assert.Null(response.Headers["X-AspNetMvc-Version"]);
+            using var browser = SignIn(out var token);
+            using var admin = SignIn();
+            Assert.Contains("value=\"" + token + "\"", admin.Open("/License/LoggedInUsers"));
+            var copy = new Browser();
+            foreach (Cookie cookie in browser.cookies.GetCookies(new Uri(browser.Address)))
+                if (!cookie.Name.StartsWith("Fingerprint_"))
+                    copy.cookies.Add(cookie);
+            copy.Get("/Home/Index");
+
+            Assert.False((bool)browser.Post("/License/ValidateSession")["success"]);
+            Assert.DoesNotContain("value=\"" + token + "\"", admin.Open("/License/LoggedInUsers"));
         }
     }
 }
