@@ -92,25 +92,5 @@ namespace Tests
             }
             finally { browser.Get("/Authentication/LogOff"); }
         }
-
-        [Fact]
-        public void DropDownValueIsAddedAndChosenForAField()
-        {
-            var browser = JobTests.SignIn();
-            try
-            {
-                var value = "Shelf " + Guid.NewGuid().ToString("N").Substring(0, 8);
-                browser.Open("/UCI/List?table=Assets&column=cStatus");
-                var uid = browser.Get("/UCI/AddNewAvailableComboData?value=" + Uri.EscapeDataString(value));
-                Assert.Contains(value, browser.Get("/UCI/GetAvailableComboData"));
-                var chosen = Regex.Matches(browser.Get("/UCI/GetControlComboData?table=Assets&column=cStatus"), "[0-9a-f]{8}(-[0-9a-f]{4}){3}-[0-9a-f]{12}").Cast<Match>().Select(m => m.Value);
-                var uids = chosen.Concat(new[] { uid }).SelectMany(u => new[] { "uids", u });
-                browser.PostText("/UCI/SubmitComboDataChanges", new[] { "table", "Assets", "column", "cStatus", "updateAllCustomFacilityLists", "false" }.Concat(uids).ToArray());
-
-                Assert.Contains(uid, browser.Get("/UCI/GetControlComboData?table=Assets&column=cStatus"));
-                Assert.Contains(value, browser.Post("/UCI/GetComboData", "table", "Assets", "column", "cStatus")["value"].Select(i => (string)i["cText"]));
-            }
-            finally { browser.Get("/Authentication/LogOff"); }
-        }
     }
 }

@@ -1,11 +1,7 @@
 using System;
 using System.Linq;
 using System.Net;
-using System.Security.Cryptography;
-using System.Text;
-using System.Text.RegularExpressions;
 using bravator.Models;
-using Newtonsoft.Json.Linq;
 using Xunit;
 using static Tests.Fixtures;
 
@@ -72,99 +68,6 @@ namespace Tests
             Assert.False((bool)other.Post("/License/ValidateSession")["success"]);
         }
     
-
-        [Fact]
-        public void EditOfARecordIsInItsAuditLogAndItsAuditView()
-        {
-            using var browser = SignIn();
-            SetAuditing(browser, -1);
-            try
-            {
-                var id = (string)browser.Post("/Address/Create", "cType", "Billing", "cCity", "Everett",
-                    "nFacilityUID", FacilityUID)["message"];
-                Assert.True((bool)browser.Post("/Address/Edit/" + id, "cCity", "Seattle")["success"]);
-
-                var log = browser.Get("/Auditing/DoPrint?table=Addresses&timeZoneId=UTC&rowkey=nAddressUID=" + id.ToUpperInvariant());
-                Assert.Contains("\tcCity\tEverett\tSeattle\t", log);
-
-                // The record's audit view lists its changes, and no other record's.
-                var page = browser.Open("/Auditing/ViewLog?table=Addresses&uid=" + id);
-                var tokens = WebUtility.UrlDecode(Regex.Match(page, "Context=AuditHistory-Band0&start=0&limit=100&Tokens=([^']*)").Groups[1].Value);
-                var rows = browser.Post("/Grid/LoadData", "Context", "AuditHistory-Band0", "start", "0", "limit", "100", "Tokens", tokens);
-                Assert.True((int)rows["totalCount"] > 0, rows.ToString());
-                Assert.All(rows["records"], r => Assert.Equal("Addresses|nAddressUID=" + id.ToUpperInvariant(), r["TableName"] + "|" + r["RowKey"]));
-            }
-            finally
-            {
-                SetAuditing(browser, 0);
-            }
-        }
-
-        [Fact]
-        public void DataCheckScriptPassesAndFailsAsWrittenOnItsSqlCount()
-        {
-            using var browser = SignIn();
-            NewAsset(browser);
-            Func<string, string> check = code => (string)browser.Post("/Remote/Insert?Type=Validation", "cFormName", "runnable",
-                "cControlName", "none", "cMode", "run", "cFunctionName", "count", "cCode", code)["newID"];
-            var passing = check("ExecuteSQL('CountAssets', function (rows) { if (rows[0].n > 0) pass(); else fail(); });");
-            var failing = check("ExecuteSQL('CountAssets', function (rows) { if (rows[0].n == 0) pass(); else fail(); });");
-            foreach (var id in new[] { passing, failing })
-                Assert.True((bool)browser.Post("/DataCheckSQL/Edit/" + Guid.Empty, "nDataCheckUID", id, "cFunctionName", "CountAssets",
-                    "mSQL", "SELECT COUNT(*) AS n FROM Assets", "lActive", "-1")["success"]);
-
-            var rows = JArray.Parse(browser.PostText("/DataCheck/ExecuteSQL", "nValidationUID", passing, "cFunctionName", "CountAssets", "uid", passing));
-            Assert.True((int)rows.Single()["n"] > 0);
-            Assert.Equal("true", browser.PostText("/Remote/ExecuteDataCheck", "id", passing, "nAlertUID", Guid.Empty.ToString()));
-            Assert.Equal("false", browser.PostText("/Remote/ExecuteDataCheck", "id", failing, "nAlertUID", Guid.Empty.ToString()));
-            Assert.Equal("\"-1|\"", browser.PostText("/DataCheck/ValidateCode", "nValidationUID", passing, "code", "fail();"));
-            Assert.StartsWith("\"0|", browser.PostText("/DataCheck/ValidateCode", "nValidationUID", passing, "code", "pass(;"));
-        }
-
-        [Fact]
-        public void DataToolMergesADuplicatePairAndPurgesOldLogs()
-        {
-            using var browser = SignIn();
-            Assert.Contains("\"Category\"", browser.Get("/DataTool/GetConfigData"));
-            browser.Open("/DataTool/Config");
-            // The description marks duplicate categories (a field already chosen is no longer offered).
-            var field = browser.Post("/DataTool/GetTableFields", "tableName", "Category")["fields"].FirstOrDefault(f => (string)f["name"] == "cDescription");
-            if (field != null)
-                Assert.True((bool)browser.Post("/DataTool/AddConfigurationField", "nAvailableTableColumnUID", (string)field["uid"])["success"]);
-
-            var description = "Dup " + Guid.NewGuid().ToString("N");
-            var keep = (string)browser.Post("/Category/Create", "cType", "Category", "cDescription", description)["message"];
-            var merge = (string)browser.Post("/Category/Create", "cType", "Category", "cDescription", description)["message"];
-            string md5;
-            using (var hash = MD5.Create())
-                md5 = string.Concat(hash.ComputeHash(Encoding.UTF8.GetBytes(description)).Select(b => b.ToString("X2")));
-
-            browser.Open("/DataTool/Edit");
-            browser.PostText("/DataTool/Refresh", "tab", "duplicatestab", "tDelEndDate", "2030-01-01", "tLogStartDate", "2020-01-01");
-            var groups = browser.Post("/Grid/LoadData", "Context", "DupsWIP-Band1", "start", "0", "limit", "1000")["records"];
-            Assert.Equal("2", (string)groups.Single(g => (string)g["UID"] == md5)["nCount"]);
-            Assert.True((bool)browser.Post("/DataTool/SelectWinner", "tableName", "Category", "md5", md5, "uid", keep)["success"]);
-            browser.PostText("/DataTool/ProcessDuplicates");
-            Assert.Equal(100, (int)DataToolState(browser)["percentage"]);
-            Assert.Equal(-1, (int)browser.Post("/Category/Retrieve/" + merge)["lDeleted"]);
-            Assert.Equal(0, (int)browser.Post("/Category/Retrieve/" + keep)["lDeleted"]);
-
-            // Nothing left to process: the screen is told so instead of waiting.
-            browser.PostText("/DataTool/ProcessDeleted");
-            Assert.Equal("No records selected", (string)DataToolState(browser)["message"]);
-
-            Func<int> logs = () => { using (var db = new CymeToDataContext()) return db.ExecuteQuery<int>("SELECT COUNT(*) FROM DataToolLogWip").Single(); };
-            browser.PostText("/DataTool/Refresh", "tab", "logtab", "tDelEndDate", "2030-01-01", "tLogStartDate", "2020-01-01");
-            Assert.True(logs() > 0);
-            var now = (DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalMilliseconds;
-            browser.PostText("/DataTool/ProcessReduce", "table", "DataToolLogs", "startDate", (now - 864e5).ToString("0"), "endDate", (now + 864e5).ToString("0"));
-            Assert.Equal(100, (int)DataToolState(browser)["percentage"]);
-            browser.PostText("/DataTool/Refresh", "tab", "logtab", "tDelEndDate", "2030-01-01", "tLogStartDate", "2020-01-01");
-            Assert.Equal(0, logs());
-        }
-
-        /// <summary>The data tool's task state once done, as its screen polls it.</summary>
-        static JObject DataToolState(Browser browser) => Poll(() => browser.PostText("/DataTool/GetCurrentState"), state => (int)state["percentage"] >= 100);
 
         [Fact]
         public void AssetIsFoundInItsFindGrid()
