@@ -251,6 +251,19 @@ namespace Tests
         }
 
         [Fact]
+        public void PriceIsMadeAndChanged()
+        {
+            using var browser = SignIn();
+            var made = browser.Post("/Pricing/Edit/" + Guid.Empty, Form(browser.Open("/Pricing/Create"), "nFacilityUID", FacilityUID, "nPrice", "12.50",
+                "tEffectiveDate", "2026-01-01T00:00:00", "tExpireDate", "2027-01-01T00:00:00"));
+            var id = (string)made["message"];
+            Assert.True((bool)made["success"] && Guid.TryParse(id, out _), made.ToString());
+            Assert.True((bool)browser.Post("/Pricing/Edit/" + id, Form(browser.Open("/Pricing/Edit/" + id), "nPrice", "15.75"))["success"]);
+            var page = browser.Get("/Pricing/Edit/" + id);
+            Assert.Equal(new[] { "15.75", "2027-01-01T00:00:00" }, new[] { Field(page, "nPrice"), Field(page, "tExpireDate") });
+        }
+
+        [Fact]
         public void InvoiceAmountsAreComputedFromTheLinesAndStored()
         {
             using var browser = SignIn();
