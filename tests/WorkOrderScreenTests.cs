@@ -142,53 +142,21 @@ namespace Tests
         public void BatchChangeSetsTheStatusOfTheWorkOrder()
         {
             using var browser = SignIn();
-            var id = NewWorkOrder(browser);
-            browser.Open(Href(browser.Open("/CallSheet/Edit/" + id), "/BatchChange/Edit"));
-            Success(browser.Post("/BatchChange/Edit", "CallSheetList", id, "ActiveTab", "0", "cStatus", "In Progress", "mLogNote", "Started"));
-            Assert.Equal("In Progress", CallSheet.Retrieve(new Guid(id)).cCallSheetStatus);
-        }
-
-        [Fact]
-        public void BatchChangeStartsAFreshSetAndAddsAndRemovesWorkOrders()
-        {
-            using var browser = SignIn();
             var first = NewWorkOrder(browser);
             var second = NewWorkOrder(browser);
-            Assert.Contains("id=\"batchchange\"", browser.Open("/CallSheet/Edit/" + first));
+            // The work order's link starts a fresh set with it (the page resets the set first); one added and the first removed.
+            var batch = Href(browser.Open("/CallSheet/Edit/" + first), "/BatchChange/Edit");
+            Assert.Equal("/BatchChange/Edit?CallSheets=" + first, batch);
             Success(browser.Post("/BatchChange/ResetWorkOrders"));
-            Assert.Contains("value=\"" + second + "\"", browser.Get("/BatchChange/Edit?CallSheets=" + first));
+            Assert.Contains("value=\"" + second + "\"", browser.Open(batch));
             Success(browser.Post("/BatchChange/AddWorkOrder", "uid", second));
             Success(browser.Post("/BatchChange/RemoveWorkOrder?uid=" + first));
             Assert.Contains("name=\"CallSheetList\" value=\"" + second + "\"", browser.Get("/BatchChange/Edit"));
+            Success(browser.Post("/BatchChange/Edit", "CallSheetList", second, "ActiveTab", "0", "cStatus", "In Progress", "mLogNote", "Started"));
+            Assert.Equal("In Progress", CallSheet.Retrieve(new Guid(second)).cCallSheetStatus);
 
             Success(browser.Post("/BatchChange/ResetWorkOrders"));
-            Assert.Contains("name=\"CallSheetList\" value=\"" + first + "\"", browser.Get("/BatchChange/Edit?CallSheets=" + first));
-        }
-
-        [Fact]
-        public void StandardsAndAccreditationsAreAddedAndRemoved()
-        {
-            using var browser = SignIn();
-            var id = NewWorkOrder(browser);
-            var standard = NewAsset(browser, "lStandard", "-1");
-            var accreditation = Insert(new Accreditation { cCode = "A" + Guid.NewGuid().ToString("N").Substring(0, 8), cDescription = "ISO/IEC 17025" });
-            var page = browser.Open("/CallSheet/Edit/" + id);
-            Assert.Contains("<option value=\"" + standard.nAssetUID + "\">", page);
-            Assert.Contains("<option value=\"" + accreditation.nAccreditationUID + "\">", page);
-
-            Success(browser.Post("/CallSheet/AddStandards", "nCallSheetUID", id, "nAssetUIDS", standard.nAssetUID.ToString()));
-            Success(browser.Post("/CallSheet/AddAccreditations?nCallSheetUID=" + id, "nAccreditationUIDS", accreditation.nAccreditationUID.ToString()));
-            page = browser.Open("/CallSheet/Edit/" + id);
-            var link = Regex.Match(page, "/CallSheetStandardLink/Edit/([0-9a-f-]{36})").Groups[1].Value;
-            Assert.Contains("name=\"nAssetUID\" value=\"" + standard.nAssetUID + "\"", browser.Open("/CallSheetStandardLink/Edit/" + link));
-            Success(browser.Post("/CallSheetStandardLink/Edit/" + link));
-            var accreditationLink = Regex.Match(page, "/CallSheet/RemoveAccreditation/([0-9a-f-]{36})").Groups[1].Value;
-
-            Success(browser.Post("/CallSheet/RemoveStandard/" + link));
-            Success(browser.Post("/CallSheet/RemoveAccreditation/" + accreditationLink));
-            page = browser.Open("/CallSheet/Edit/" + id);
-            Assert.DoesNotContain("/CallSheet/RemoveStandard/", page);
-            Assert.DoesNotContain("/CallSheet/RemoveAccreditation/", page);
+            Assert.Contains("name=\"CallSheetList\" value=\"" + first + "\"", browser.Get(batch));
         }
 
         /// <summary>A standard whose calibration is a closed work order saved on its screen (the l-boxes posted as the page posts them).</summary>
@@ -204,14 +172,22 @@ namespace Tests
         }
 
         [Fact]
-        public void StandardLinkTakesTheDatesOfTheStandardsCalibration()
+        public void StandardsAndAccreditationsAreAddedAndRemoved()
         {
             using var browser = SignIn();
             var (standard, calibration) = Calibrated(browser);
             var id = NewWorkOrder(browser);
+            var accreditation = Insert(new Accreditation { cCode = "A" + Guid.NewGuid().ToString("N").Substring(0, 8), cDescription = "ISO/IEC 17025" });
+            var page = browser.Open("/CallSheet/Edit/" + id);
+            Assert.Contains("<option value=\"" + standard.nAssetUID + "\">", page);
+            Assert.Contains("<option value=\"" + accreditation.nAccreditationUID + "\">", page);
+
             Success(browser.Post("/CallSheet/AddStandards", "nCallSheetUID", id, "nAssetUIDS", standard.nAssetUID.ToString()));
-            var link = Regex.Match(browser.Open("/CallSheet/Edit/" + id), "/CallSheetStandardLink/Edit/([0-9a-f-]{36})").Groups[1].Value;
-            browser.Open("/CallSheetStandardLink/Edit/" + link);
+            Success(browser.Post("/CallSheet/AddAccreditations?nCallSheetUID=" + id, "nAccreditationUIDS", accreditation.nAccreditationUID.ToString()));
+            page = browser.Open("/CallSheet/Edit/" + id);
+            var link = Regex.Match(page, "/CallSheetStandardLink/Edit/([0-9a-f-]{36})").Groups[1].Value;
+            Assert.Contains("name=\"nAssetUID\" value=\"" + standard.nAssetUID + "\"", browser.Open("/CallSheetStandardLink/Edit/" + link));
+            // Saved without dates, the link takes those of the standard's calibration.
             var saved = browser.Post("/CallSheetStandardLink/Edit/" + link, "nCallSheetStandardLinkUID", link, "tMaintDate", "", "tMaintNextDate", "");
             Success(saved);
             Assert.DoesNotContain("CSSL_REPLACED_MSG", (string)saved["message"]);
@@ -221,6 +197,13 @@ namespace Tests
                 Assert.Equal(new DateTime(2026, 3, 1), stored.tMaintDate);
                 Assert.Equal(calibration.nCallSheetUID, stored.nLastStandardCallSheetUID);
             }
+            var accreditationLink = Regex.Match(page, "/CallSheet/RemoveAccreditation/([0-9a-f-]{36})").Groups[1].Value;
+
+            Success(browser.Post("/CallSheet/RemoveStandard/" + link));
+            Success(browser.Post("/CallSheet/RemoveAccreditation/" + accreditationLink));
+            page = browser.Open("/CallSheet/Edit/" + id);
+            Assert.DoesNotContain("/CallSheet/RemoveStandard/", page);
+            Assert.DoesNotContain("/CallSheet/RemoveAccreditation/", page);
         }
 
         [Fact]
@@ -399,32 +382,24 @@ namespace Tests
 
             var points = browser.Post("/Grid/LoadData", "Context", context, "Tokens", result, "start", "0", "limit", "1000");
             Assert.Equal(2, (int)points["totalCount"]);
-            using (var db = new CymeToDataContext())
-                Assert.Equal(new Guid(result), db.Points.First(p => p.nPointUID == new Guid((string)points["records"][0]["UID"])).nCallSheetResultUID);
-        }
-
-        [Fact]
-        public void ResultViewerValidatesUpdatesAndClonesAPoint()
-        {
-            using var browser = SignIn();
-            var id = Imported(browser);
-            Guid result, point;
+            Guid point;
             using (var db = new CymeToDataContext())
             {
-                result = db.CallSheetResults.First(r => r.nCallSheetUID == new Guid(id) && r.cCallSheetResultType == "As Found").nCallSheetResultUID;
-                point = db.Points.Where(p => p.nCallSheetResultUID == result).OrderBy(p => p.nPointOrdinal).First().nPointUID;
+                Assert.Equal(new Guid(result), db.Points.First(p => p.nPointUID == new Guid((string)points["records"][0]["UID"])).nCallSheetResultUID);
+                point = db.Points.Where(p => p.nCallSheetResultUID == new Guid(result)).OrderBy(p => p.nPointOrdinal).First().nPointUID;
             }
-            Assert.Contains("id=\"clone\"", browser.Open("/CallSheetResult/LoadResultView?nCallSheetResultUID=" + result + "&allowEditing=True&workOrderUnlocked=True"));
 
-            var fields = new[] { "nCallSheetResultUID", result.ToString(), "nPointUID", point.ToString(), "columnInfo", "Points.nUUT" };
+            // A point edited and cloned in the viewer opened for editing.
+            Assert.Contains("id=\"clone\"", browser.Open("/CallSheetResult/LoadResultView?nCallSheetResultUID=" + result + "&allowEditing=True&workOrderUnlocked=True"));
+            var fields = new[] { "nCallSheetResultUID", result, "nPointUID", point.ToString(), "columnInfo", "Points.nUUT" };
             Assert.False((bool)browser.Post("/CallSheetResult/ValidatePointData", fields.Concat(new[] { "newVal", "abc" }).ToArray())["success"]);
             Success(browser.Post("/CallSheetResult/ValidatePointData", fields.Concat(new[] { "newVal", "0.0333" }).ToArray()));
             Success(browser.Post("/CallSheetResult/UpdatePointData", fields.Concat(new[] { "newVal", "0.0333" }).ToArray()));
-            Success(browser.Post("/CallSheetResult/ClonePoint", "nCallSheetResultUID", result.ToString(), "nPointToCloneUID", point.ToString(), "nPointOrdinal", "3"));
+            Success(browser.Post("/CallSheetResult/ClonePoint", "nCallSheetResultUID", result, "nPointToCloneUID", point.ToString(), "nPointOrdinal", "3"));
             using (var db = new CymeToDataContext())
             {
                 Assert.Equal(0.0333, db.Points.First(p => p.nPointUID == point).nUUT);
-                Assert.Equal(2, db.Points.Count(p => p.nCallSheetResultUID == result && p.lDeleted == 0 && p.nUUT == 0.0333));
+                Assert.Equal(2, db.Points.Count(p => p.nCallSheetResultUID == new Guid(result) && p.lDeleted == 0 && p.nUUT == 0.0333));
             }
         }
 
@@ -439,25 +414,16 @@ namespace Tests
                 var results = db.CallSheetResults.Where(r => r.nCallSheetUID == new Guid(id)).Select(r => r.nCallSheetResultUID).ToList();
                 point = db.Points.First(p => results.Contains(p.nCallSheetResultUID));
             }
-            Insert(new PointReading { nPointUID = point.nPointUID, nAssetUID = CallSheet.Retrieve(new Guid(id)).nAssetUID, nReadingOrdinal = 1, nReading = 0.0153, cReadingUnit = "C" });
+            var reading = Insert(new PointReading { nPointUID = point.nPointUID, nAssetUID = CallSheet.Retrieve(new Guid(id)).nAssetUID, nReadingOrdinal = 1, nReading = 0.0153, cReadingUnit = "C" });
 
             var viewer = browser.Open("/Point/PointReadingsViewer?allowEditing=True&pointLocked=False&nCallSheetUID=" + id + "&nPointUID=" + point.nPointUID);
             Assert.Contains("name=\"Context\" value=\"GetPointReadings\"", viewer);
             var readings = browser.Post("/Grid/LoadData", "Context", "GetPointReadings", "Tokens", point.nPointUID.ToString(), "start", "0", "limit", "1000");
             Assert.Equal(1, (int)readings["totalCount"]);
             Assert.Equal(0.0153, (double)readings["records"][0]["nReading"]);
-        }
 
-        [Fact]
-        public void ReadingsViewerValidatesUpdatesAndClonesAReading()
-        {
-            using var browser = SignIn();
-            var id = NewWorkOrder(browser);
-            var result = Insert(new CallSheetResult { nCallSheetUID = new Guid(id), cDescription = "Readings", lActive = -1 });
-            var point = Insert(new Point { nCallSheetResultUID = result.nCallSheetResultUID, nPointOrdinal = 1, lActive = -1 });
-            var reading = Insert(new PointReading { nPointUID = point.nPointUID, nReadingOrdinal = 1, nReading = 0.0153, cReadingUnit = "C", lActive = -1 });
-            Assert.Contains("id=\"clone\"", browser.Open("/Point/PointReadingsViewer?allowEditing=True&pointLocked=False&nCallSheetUID=" + id + "&nPointUID=" + point.nPointUID));
-
+            // The reading edited and cloned in the viewer.
+            Assert.Contains("id=\"clone\"", viewer);
             var fields = new[] { "nPointUID", point.nPointUID.ToString(), "nPointReadingUID", reading.nPointReadingUID.ToString(), "ColumnInfo", "PointReadings.nReading" };
             Assert.False((bool)browser.Post("/Point/ValidatePointReadingData", fields.Concat(new[] { "NewVal", "x1" }).ToArray())["success"]);
             Success(browser.Post("/Point/ValidatePointReadingData", fields.Concat(new[] { "NewVal", "0.0161" }).ToArray()));
