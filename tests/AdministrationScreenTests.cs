@@ -232,9 +232,13 @@ namespace Tests
             SetAuditing(browser, -1);
             try
             {
+                // The record's screen shows it as saved, and again as changed.
+                browser.Open("/Category/Create");
                 var id = (string)browser.Post("/Category/Create", "cType", "Category", "cDescription", "Audited")["message"];
+                Assert.Contains("name=\"cDescription\" value=\"Audited\"", browser.Open("/Category/Edit/" + id));
                 Assert.True((bool)browser.Post("/Category/Edit/" + id, "cType", "Category", "cDescription", "Audited again")["success"]);
                 var page = browser.Open("/Category/Edit/" + id);
+                Assert.Contains("name=\"cDescription\" value=\"Audited again\"", page);
                 Assert.Contains("/Help/GetHelp?theModel=Category&theView=Edit", WebUtility.HtmlDecode(page));
                 var log = WebUtility.HtmlDecode(Regex.Match(page, "id=\"audit\" href=\"([^\"]*)\"").Groups[1].Value);
                 Assert.Equal("/Auditing/ViewLog?table=Category&uid=" + id, log);

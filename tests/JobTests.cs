@@ -83,20 +83,6 @@ namespace Tests
             Assert.Equal("Thermometer", (string)page["records"][0]["cDescription"]);
         }
 
-        [Fact]
-        public void EditScreenShowsTheSavedRecord()
-        {
-            using var browser = SignIn();
-            browser.Open("/Category/Create");
-            var created = browser.Post("/Category/Create", "cType", "Category", "cDescription", "Pressure gauges");
-            Assert.True((bool)created["success"], created.ToString());
-
-            var page = browser.Open("/Category/Edit/" + (string)created["message"]);
-            Assert.Contains("name=\"cDescription\" value=\"Pressure gauges\"", page);
-            Assert.True((bool)browser.Post("/Category/Edit/" + (string)created["message"], "cDescription", "Gauges")["success"]);
-            Assert.Contains("name=\"cDescription\" value=\"Gauges\"", browser.Get("/Category/Edit/" + (string)created["message"]));
-        }
-
         [Theory]
         [InlineData("MetTempIIImport", "mettempii.txt", 2)]
         [InlineData("CompassImport", "compass.txt", 1)]

@@ -264,17 +264,20 @@ namespace Tests
         }
 
         [Fact]
-        public void InvoiceAmountsAreComputedFromTheLinesAndStored()
+        public void InvoiceKeepsTheLinesEntered()
         {
             using var browser = SignIn();
             var customer = new Facility { cFacilityName = "Taxed " + Guid.NewGuid().ToString("N").Substring(0, 8), nTaxRate = 8.25m, lActive = -1 };
             using (var db = new CymeToDataContext())
                 customer.Insert(db);
             browser.Open("/Invoice/Edit");
-            var saved = browser.Post("/Invoice/Edit", "cInvoiceNo", "T-" + Guid.NewGuid().ToString("N").Substring(0, 8), "nFacilityUID", customer.nFacilityUID.ToString(),
-                "nPaidAmount", "30", "InvoiceItems", "[{\"cDescription\":\"Calibration\",\"nExtendedAmount\":100,\"lTaxable\":-1},{\"cDescription\":\"Freight\",\"nExtendedAmount\":10,\"lTaxable\":0}]");
+            var saved = browser.Post("/Invoice/Edit", "cInvoiceNo", "I-" + Guid.NewGuid().ToString("N").Substring(0, 8), "nFacilityUID", customer.nFacilityUID.ToString(),
+                "nPaidAmount", "30", "InvoiceItems", "[{\"cDescription\":\"Calibration\",\"nQuantity\":2,\"nCost\":50,\"nExtendedAmount\":100,\"lTaxable\":-1}," +
+                "{\"cDescription\":\"Freight\",\"nExtendedAmount\":10,\"lTaxable\":0}]");
+            Assert.True((bool)saved["success"], saved.ToString());
             var id = (string)saved["message"];
 
+            // The amounts the screen computes from the lines and the customer's tax rate, stored.
             var taxRate = browser.Post("/Invoice/GetFacilityTaxRate", "nServiceFacilityUID", Guid.Empty.ToString(), "nBillToUID", customer.nFacilityUID.ToString(), "nShipToUID", "");
             Assert.Equal("8.25", (string)taxRate["message"]);
             var vatRate = decimal.Parse((string)browser.Post("/Invoice/GetVATRate")["message"], CultureInfo.InvariantCulture);
@@ -287,26 +290,17 @@ namespace Tests
                 var invoice = db.Invoices.Single(i => i.nInvoiceUID == new Guid(id));
                 Assert.Equal(new decimal?[] { 8.25m, amount, amount - 30 }, new[] { invoice.nTaxAmount, invoice.nInvoiceAmount, invoice.nBalance });
             }
-        }
 
-        [Fact]
-        public void InvoiceKeepsTheLinesEntered()
-        {
-            using var browser = SignIn();
-            browser.Open("/Invoice/Edit");
-            var saved = browser.Post("/Invoice/Edit", "cInvoiceNo", "I-" + Guid.NewGuid().ToString("N").Substring(0, 8),
-                "InvoiceItems", "[{\"cDescription\":\"Calibration\",\"nQuantity\":2,\"nCost\":50,\"nExtendedAmount\":100,\"lTaxable\":-1}]");
-            Assert.True((bool)saved["success"], saved.ToString());
-            var id = (string)saved["message"];
-
-            var line = JObject.Parse(WebUtility.HtmlDecode(Regex.Match(browser.Open("/Invoice/Edit/" + id), "data-item=\"(\\{[^\"]+)\"").Groups[1].Value));
-            Assert.Equal("Calibration", (string)line["cDescription"]);
-            foreach (var date in line.Properties().Where(p => p.Value.Type == JTokenType.Date).ToList())
+            // A line changed on the screen: its saved lines posted back (the new-line row left out, as the page does), changed in place.
+            var lines = Regex.Matches(browser.Open("/Invoice/Edit/" + id), "data-item=\"(\\{[^\"]+)\"").Cast<Match>().Select(m => JObject.Parse(WebUtility.HtmlDecode(m.Groups[1].Value)))
+                .Where(l => l["nInvoiceItemUID"] != null).ToList();
+            Assert.Equal(new[] { "Calibration", "Freight" }, lines.Select(l => (string)l["cDescription"]).OrderBy(d => d));
+            foreach (var date in lines.SelectMany(l => l.Properties()).Where(p => p.Value.Type == JTokenType.Date).ToList())
                 date.Remove();
-            line["nExtendedAmount"] = 120;
-            Assert.True((bool)browser.Post("/Invoice/Edit/" + id, "InvoiceItems", new JArray(line).ToString())["success"]);
+            lines.Single(l => (string)l["cDescription"] == "Calibration")["nExtendedAmount"] = 120;
+            Assert.True((bool)browser.Post("/Invoice/Edit/" + id, "InvoiceItems", new JArray(lines).ToString())["success"]);
             using (var db = new CymeToDataContext())
-                Assert.Equal(120m, db.InvoiceItems.Single(i => i.nInvoiceUID == new Guid(id) && i.lDeleted == 0).nExtendedAmount);
+                Assert.Equal(new decimal?[] { 120m, 10m }, db.InvoiceItems.Where(i => i.nInvoiceUID == new Guid(id) && i.lDeleted == 0).OrderBy(i => i.cDescription).Select(i => i.nExtendedAmount).ToArray());
         }
     }
 }
