@@ -84,18 +84,33 @@ namespace Tests
         public void ToolIsCheckedOutToAContactAndReturned()
         {
             using var browser = SignIn();
-            var contact = (string)browser.Post("/Contact/Edit/" + Guid.Empty, Form(browser.Open("/Contact/Create"), "cFirstName", "Pat", "cLastName", "Tech"))["message"];
-            var asset = NewAssetKey(browser, "Torque wrench");
-            var checkedOut = browser.Post("/ToolAssignment/AddMode/" + asset, Form(browser.Open("/ToolAssignment/AddMode/" + asset), "nContactUID", contact, "cAssignmentNumber", "TA-1"));
-            Assert.True((bool)checkedOut["success"], checkedOut.ToString());
-            Assert.Equal(new[] { "TA-1", "Pat Tech" }, new[] { "cAssignedGroup", "cAssignedContact" }.Select(f => Field(browser.Get("/Asset/Edit/" + asset), f)));
+            var contact = (string)browser.Post("/Contact/Edit/" + Guid.Empty, Form(browser.Open("/Contact/Create"), "cFirstName", "Pat", "cLastName", "Lender"))["message"];
+            Asset asset = NewAsset(browser), otherAsset = NewAsset(browser);
+            // Each asset checked out to the contact by its asset screen's check-out page, as that page posts it.
+            var assignments = new[] { asset, otherAsset }.Select(a =>
+            {
+                var checkOut = Href(browser.Open("/Asset/Edit/" + a.nAssetUID), "/ToolAssignment/AddMode");
+                var page = browser.Open(checkOut);
+                Assert.Contains("<option value=\"" + contact + "\">Pat Lender</option>", page);
+                var made = browser.Post(checkOut, Form(page, "nContactUID", contact, "cAssignmentNumber", "TA-" + a.cBarcode));
+                Assert.True((bool)made["success"], made.ToString());
+                return (string)JArray.Parse((string)made["message"]).Single(r => (string)r["nAssetUID"] == a.nAssetUID.ToString())["nToolAssignmentUID"];
+            }).ToArray();
+            Assert.Equal(new[] { "TA-" + asset.cBarcode, "Pat Lender" }, new[] { "cAssignedGroup", "cAssignedContact" }.Select(f => Field(browser.Get("/Asset/Edit/" + asset.nAssetUID), f)));
 
-            var page = browser.Open("/ToolAssignment/AssetEdit?assetId=" + asset);
-            var records = JArray.Parse(Regex.Match(page, "var records = (.*?) \\|\\| \\[\\]").Groups[1].Value);
+            // The assignments screen the check-out opens next, for the first: its print link.
+            var printed = browser.Get(Href(browser.Open("/ToolAssignment/EditMode?id=" + assignments[0]), "/ToolAssignment/Print"));
+            Assert.StartsWith("%PDF", printed);
+            Assert.Contains(asset.cBarcode, printed);
+            Assert.Contains("Lender", printed);
+            Assert.DoesNotContain(otherAsset.cBarcode, printed);
+
+            // The first returned on the asset's assignments.
+            var records = JArray.Parse(Regex.Match(browser.Open("/ToolAssignment/AssetEdit?assetId=" + asset.nAssetUID), "var records = (.*?) \\|\\| \\[\\]").Groups[1].Value);
             records.Single()["tReturnDate"] = "2026-02-01T10:00:00";
             Assert.True((bool)browser.Post("/ToolAssignment/Edit", "modelsJson", records.ToString(), "updateAssets", "true", "updateAssets", "false")["success"]);
-            Assert.Contains("data-name=\"tReturnDate\" value=\"2026-02-01T10:00:00\"", browser.Get("/ToolAssignment/AssetEdit?assetId=" + asset));
-            Assert.Equal("", Field(browser.Get("/Asset/Edit/" + asset), "cAssignedContact"));
+            Assert.Contains("data-name=\"tReturnDate\" value=\"2026-02-01T10:00:00\"", browser.Get("/ToolAssignment/AssetEdit?assetId=" + asset.nAssetUID));
+            Assert.Equal("", Field(browser.Get("/Asset/Edit/" + asset.nAssetUID), "cAssignedContact"));
         }
 
         [Fact]
@@ -211,13 +226,6 @@ namespace Tests
                 "filtersJson", "[{\"Column\":\"ast.cBarcode\",\"Operation\":\"CONTAINS\",\"Value\":\"" + barcode + "\"}]");
             Assert.True((bool)file["success"], file.ToString());
             Assert.Equal("Asset Number\tDescription\n" + barcode + "\tExported\n", browser.Get((string)file["message"]).Replace("\r\n", "\n"));
-        }
-
-        [Fact]
-        public void CustomerRecallOffersTheUsersFacilities()
-        {
-            using var browser = SignIn();
-            Assert.Contains("name=\"nFacilityUID\" value=\"" + FacilityUID + "\"", browser.Get("/Asset/CustomerRecall"));
         }
     }
 }

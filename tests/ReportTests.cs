@@ -36,35 +36,11 @@ namespace Tests
             Assert.StartsWith("%PDF", printed);
             Assert.Contains(asset.cBarcode, printed);
 
+            // The customer recall screen offers the user's facilities; printed for one.
+            Assert.Contains("name=\"nFacilityUID\" value=\"" + FacilityUID + "\"", browser.Get("/Asset/CustomerRecall"));
             var customer = browser.Get("/Recall/CustomerRecallPrint?startDate=2031-03-01&endDate=2031-03-31&reportType=Print&nFacilityUID=" + FacilityUID);
             Assert.StartsWith("%PDF", customer);
             Assert.Contains(asset.cBarcode, customer);
-        }
-
-        [Fact]
-        public void ToolRoomPrintListsTheChosenAssignments()
-        {
-            using var browser = SignIn();
-            browser.Open("/Contact/Edit/" + Guid.Empty);
-            var contact = (string)browser.Post("/Contact/Edit/" + Guid.Empty, "cFirstName", "Pat", "cLastName", "Lender")["message"];
-            Asset asset = NewAsset(browser), otherAsset = NewAsset(browser);
-            // Each asset checked out to the contact by its asset screen's check-out page, as that page posts it.
-            var assignments = new[] { asset, otherAsset }.Select(a =>
-            {
-                var checkOut = Href(browser.Open("/Asset/Edit/" + a.nAssetUID), "/ToolAssignment/AddMode");
-                var page = browser.Open(checkOut);
-                Assert.Contains("<option value=\"" + contact + "\">Pat Lender</option>", page);
-                var made = browser.Post(checkOut, Form(page, "nContactUID", contact, "cAssignmentNumber", "TA-" + a.cBarcode));
-                Assert.True((bool)made["success"], made.ToString());
-                return (string)JArray.Parse((string)made["message"]).Single(r => (string)r["nAssetUID"] == a.nAssetUID.ToString())["nToolAssignmentUID"];
-            }).ToArray();
-
-            // The assignments screen the check-out opens next, for the first: its print link.
-            var printed = browser.Get(Href(browser.Open("/ToolAssignment/EditMode?id=" + assignments[0]), "/ToolAssignment/Print"));
-            Assert.StartsWith("%PDF", printed);
-            Assert.Contains(asset.cBarcode, printed);
-            Assert.Contains("Lender", printed);
-            Assert.DoesNotContain(otherAsset.cBarcode, printed);
         }
 
         [Fact]
