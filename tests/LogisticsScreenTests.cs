@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -11,7 +12,7 @@ using static Tests.Fixtures;
 
 namespace Tests
 {
-    /// <summary>The shipment, receiving, returning, My Work, technician, quote and invoice screens' steps, posted as their pages post them.</summary>
+    /// <summary>The shipment, receiving, returning, My Work, technician, calendar, quote, invoice and pricing screens' steps, posted as their pages post them.</summary>
     public class LogisticsScreenTests
     {
         [Fact]
@@ -56,6 +57,18 @@ namespace Tests
             Assert.Equal("Pressure gauge", ShipmentItem.Retrieve(item.nShipmentItemUID).cNomenclature);
             Assert.True((bool)browser.Post("/ShipmentItem/Delete/" + item.nShipmentItemUID)["success"]);
             Assert.Empty(browser.Post("/Shipment/GetGridData/" + item.nShipmentUID)["records"]);
+        }
+
+        [Fact]
+        public void ReceivingFindLinksTheChosenAssetIntoTheReceivingList()
+        {
+            using var browser = SignIn();
+            var asset = NewAsset(browser, "cDescription", "Gauge");
+            browser.Open("/Receiving/Find");
+            var found = browser.Post("/Grid/LoadData", "Context", "FindReceivings", "start", "0", "limit", "100",
+                "Filter", new JArray(new JObject { ["Column"] = "ast.cBarcode", ["Operation"] = "CONTAINS", ["Value"] = asset.cBarcode }).ToString());
+            var link = "/Receiving/Edit/" + (string)found["records"].Single()["UID"];
+            Assert.Contains(">" + asset.cBarcode + "</a>", browser.Open(link));
         }
 
         [Fact]
@@ -154,6 +167,43 @@ namespace Tests
         }
 
         [Fact]
+        public void MyWorkGridShowsTheColumnsChosen()
+        {
+            using var browser = SignIn();
+            try
+            {
+                browser.Open("/MyWork/ColumnSelect");
+                var fields = JObject.Parse(browser.PostText("/MyWork/GetWOFields", "showInactive", "true"))["data"].ToList();
+                for (int i = 0; i < fields.Count; i++)
+                    Success(browser.Post("/MyWork/UpdateUserPreference", "field", (string)fields[i]["fieldName"], "select", (string)fields[i]["fieldName"] == "cs.cCallSheetStatus" ? "0" : "-1",
+                        "nContextElementUID", (string)fields[i]["nContextElementUID"] ?? "", "nOrder", i.ToString()));
+                var columns = browser.Post("/MyWork/RetrieveCallSheetGrid", "nUserUID", AdminUID)["Columns"].Select(c => (string)c).ToList();
+                Assert.Contains("cCallSheetNumber", columns);
+                Assert.DoesNotContain("cCallSheetStatus", columns);
+            }
+            finally
+            {
+                browser.Post("/MyWork/DeleteUserPreferences");
+            }
+        }
+
+        [Fact]
+        public void CalendarTaskGridLinksEachTaskToItsScreen()
+        {
+            using var browser = SignIn();
+            var column = Regex.Match(browser.Open("/Calendar/Manage"), "grid\\(res\\.records \\|\\| \\[\\], [^,]+, '(\\w+)'").Groups[1].Value;
+            browser.Open("/Calendar/New");
+            var subject = "Task " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var due = DateTime.Today.AddHours(10);
+            Assert.True((bool)browser.Post("/Calendar/New", "cTaskSubject", subject, "tTaskDueDate", due.ToString("s"))["success"]);
+
+            var tasks = browser.Post("/Calendar/GetTasks", "month", due.Month.ToString(), "year", due.Year.ToString(),
+                "timezoneOffsetMin", "0", "facilityFilter", "0")["records"];
+            var key = (string)tasks.Single(t => (string)t["cTaskSubject"] == subject)[column];
+            Assert.Contains("value=\"" + subject + "\"", browser.Open("/Calendar/Edit/" + key));
+        }
+
+        [Fact]
         public void QuoteListsItsLinesAndTotals()
         {
             using var browser = SignIn();
@@ -201,23 +251,56 @@ namespace Tests
         }
 
         [Fact]
+        public void PriceIsMadeAndChanged()
+        {
+            using var browser = SignIn();
+            var made = browser.Post("/Pricing/Edit/" + Guid.Empty, Form(browser.Open("/Pricing/Create"), "nFacilityUID", FacilityUID, "nPrice", "12.50",
+                "tEffectiveDate", "2026-01-01T00:00:00", "tExpireDate", "2027-01-01T00:00:00"));
+            var id = (string)made["message"];
+            Assert.True((bool)made["success"] && Guid.TryParse(id, out _), made.ToString());
+            Assert.True((bool)browser.Post("/Pricing/Edit/" + id, Form(browser.Open("/Pricing/Edit/" + id), "nPrice", "15.75"))["success"]);
+            var page = browser.Get("/Pricing/Edit/" + id);
+            Assert.Equal(new[] { "15.75", "2027-01-01T00:00:00" }, new[] { Field(page, "nPrice"), Field(page, "tExpireDate") });
+        }
+
+        [Fact]
         public void InvoiceKeepsTheLinesEntered()
         {
             using var browser = SignIn();
+            var customer = new Facility { cFacilityName = "Taxed " + Guid.NewGuid().ToString("N").Substring(0, 8), nTaxRate = 8.25m, lActive = -1 };
+            using (var db = new CymeToDataContext())
+                customer.Insert(db);
             browser.Open("/Invoice/Edit");
-            var saved = browser.Post("/Invoice/Edit", "cInvoiceNo", "I-" + Guid.NewGuid().ToString("N").Substring(0, 8),
-                "InvoiceItems", "[{\"cDescription\":\"Calibration\",\"nQuantity\":2,\"nCost\":50,\"nExtendedAmount\":100,\"lTaxable\":-1}]");
+            var saved = browser.Post("/Invoice/Edit", "cInvoiceNo", "I-" + Guid.NewGuid().ToString("N").Substring(0, 8), "nFacilityUID", customer.nFacilityUID.ToString(),
+                "nPaidAmount", "30", "InvoiceItems", "[{\"cDescription\":\"Calibration\",\"nQuantity\":2,\"nCost\":50,\"nExtendedAmount\":100,\"lTaxable\":-1}," +
+                "{\"cDescription\":\"Freight\",\"nExtendedAmount\":10,\"lTaxable\":0}]");
             Assert.True((bool)saved["success"], saved.ToString());
             var id = (string)saved["message"];
 
-            var line = JObject.Parse(WebUtility.HtmlDecode(Regex.Match(browser.Open("/Invoice/Edit/" + id), "data-item=\"(\\{[^\"]+)\"").Groups[1].Value));
-            Assert.Equal("Calibration", (string)line["cDescription"]);
-            foreach (var date in line.Properties().Where(p => p.Value.Type == JTokenType.Date).ToList())
-                date.Remove();
-            line["nExtendedAmount"] = 120;
-            Assert.True((bool)browser.Post("/Invoice/Edit/" + id, "InvoiceItems", new JArray(line).ToString())["success"]);
+            // The amounts the screen computes from the lines and the customer's tax rate, stored.
+            var taxRate = browser.Post("/Invoice/GetFacilityTaxRate", "nServiceFacilityUID", Guid.Empty.ToString(), "nBillToUID", customer.nFacilityUID.ToString(), "nShipToUID", "");
+            Assert.Equal("8.25", (string)taxRate["message"]);
+            var vatRate = decimal.Parse((string)browser.Post("/Invoice/GetVATRate")["message"], CultureInfo.InvariantCulture);
+            decimal tax = Math.Round(100 * 8.25m / 100, 2), vat = Math.Round(110 * vatRate / 100, 2), amount = 110 + tax + vat;
+            Assert.True((bool)browser.Post("/Invoice/UpdateAmount", "nInovoiceID", id, "nTaxAmount", tax.ToString(CultureInfo.InvariantCulture),
+                "nVATAmount", vat.ToString(CultureInfo.InvariantCulture), "nInvoiceAmount", amount.ToString(CultureInfo.InvariantCulture),
+                "nBalance", (amount - 30).ToString(CultureInfo.InvariantCulture))["success"]);
             using (var db = new CymeToDataContext())
-                Assert.Equal(120m, db.InvoiceItems.Single(i => i.nInvoiceUID == new Guid(id) && i.lDeleted == 0).nExtendedAmount);
+            {
+                var invoice = db.Invoices.Single(i => i.nInvoiceUID == new Guid(id));
+                Assert.Equal(new decimal?[] { 8.25m, amount, amount - 30 }, new[] { invoice.nTaxAmount, invoice.nInvoiceAmount, invoice.nBalance });
+            }
+
+            // A line changed on the screen: its saved lines posted back (the new-line row left out, as the page does), changed in place.
+            var lines = Regex.Matches(browser.Open("/Invoice/Edit/" + id), "data-item=\"(\\{[^\"]+)\"").Cast<Match>().Select(m => JObject.Parse(WebUtility.HtmlDecode(m.Groups[1].Value)))
+                .Where(l => l["nInvoiceItemUID"] != null).ToList();
+            Assert.Equal(new[] { "Calibration", "Freight" }, lines.Select(l => (string)l["cDescription"]).OrderBy(d => d));
+            foreach (var date in lines.SelectMany(l => l.Properties()).Where(p => p.Value.Type == JTokenType.Date).ToList())
+                date.Remove();
+            lines.Single(l => (string)l["cDescription"] == "Calibration")["nExtendedAmount"] = 120;
+            Assert.True((bool)browser.Post("/Invoice/Edit/" + id, "InvoiceItems", new JArray(lines).ToString())["success"]);
+            using (var db = new CymeToDataContext())
+                Assert.Equal(new decimal?[] { 120m, 10m }, db.InvoiceItems.Where(i => i.nInvoiceUID == new Guid(id) && i.lDeleted == 0).OrderBy(i => i.cDescription).Select(i => i.nExtendedAmount).ToArray());
         }
     }
 }
