@@ -13,11 +13,13 @@ namespace Tests
     {
         const string NewRecord = "00000000-0000-0000-0000-000000000000";
 
-        /// <summary>A definition of contacts (e-mail, last name) and a setup reading it, made as their screens post them.</summary>
+        /// <summary>A definition of contacts (e-mail, a column left blank to be skipped, last name) and a setup reading it, made as their
+        /// screens post them.</summary>
         static (string definition, string setup) MakeDefinitionAndSetup(Browser browser, string name, string extension)
         {
             Assert.Contains("cDescription", browser.Open("/ImportDefinition/Create"));
-            var fields = new JArray(new JObject { ["cTable"] = "Contacts", ["cField"] = "cEmail2" }, new JObject { ["cTable"] = "Contacts", ["cField"] = "cLastName" });
+            var fields = new JArray(new JObject { ["cTable"] = "Contacts", ["cField"] = "cEmail2" }, new JObject { ["cTable"] = "", ["cField"] = "" },
+                new JObject { ["cTable"] = "Contacts", ["cField"] = "cLastName" });
             var definition = browser.Post("/Import/EditImportDefinition/EditImportDefinition/" + NewRecord, "cDescription", name, "Fields", fields.ToString());
             Assert.True((bool)definition["success"], definition.ToString());
 
@@ -66,7 +68,7 @@ namespace Tests
             {
                 // A member of the watchdog group signs in: the watchdog starts and checks the folder five minutes later.
                 using var member = SignIn();
-                System.IO.File.WriteAllText(file, name + "@example.com|" + name + "\n");
+                System.IO.File.WriteAllText(file, name + "@example.com|not imported|" + name + "\n");
                 var imported = false;
                 Wait(() =>
                 {
@@ -77,52 +79,10 @@ namespace Tests
             }
             finally
             {
-                System.IO.File.Delete(file);
-                admin.Post("/ImportSetup/Delete/" + setup);
-                admin.Post("/SecurityGroup/RemoveMember", "user", AdminUID, "group", watchdogGroup);
-            }
-        }
-
-        [Fact]
-        public void WatchdogImportsAFileWhoseDefinitionSkipsAColumn()
-        {
-            DatabaseTests.Open();
-            var admin = JobTests.SignIn();
-            var watchdogGroup = "0c6709b1-1633-4759-b372-f6027aa561f3";
-            var name = "Skipped" + Guid.NewGuid().ToString("N").Substring(0, 20);
-            admin.Open("/SecurityGroup/UserMembership/a0000000-0000-4000-8000-000000000001");
-            Assert.True((bool)admin.Post("/SecurityGroup/AssignMember", "user", "a0000000-0000-4000-8000-000000000001", "group", watchdogGroup)["success"]);
-            // The definition screen posts a column left blank as empty table and field: the file's middle column is skipped
-            admin.Open("/ImportDefinition/Create");
-            var definition = (string)admin.Post("/Import/EditImportDefinition/EditImportDefinition/" + NewRecord, "cDescription", name, "Fields",
-                "[{\"cTable\":\"Contacts\",\"cField\":\"cEmail2\"},{\"cTable\":\"\",\"cField\":\"\"},{\"cTable\":\"Contacts\",\"cField\":\"cLastName\"}]")["message"];
-            admin.Open("/ImportSetup/Create");
-            var setup = admin.Post("/Import/EditImportSetup/EditImportSetup/" + NewRecord, "nImportDefinitionUID", definition,
-                "cDescription", name, "cSeparator", "|", "cDateFormat1", "MM/dd/yyyy", "cTimezone", "UTC", "cFileExtension", "wsk", "nSkipHeaderRows", "0",
-                "lAutomated", "-1", "nAutomatedOrder", "2", "lActive", "-1");
-            Assert.True((bool)setup["success"], setup.ToString());
-            var file = Path.Combine(Site.Root, ".run/import", name + ".wsk");
-            try
-            {
-                var member = JobTests.SignIn();
-                System.IO.File.WriteAllText(file, name + "@example.com|not imported|" + name + "\n");
-                var imported = false;
-                for (int i = 0; i < 80 && !imported; i++)
-                {
-                    System.Threading.Thread.Sleep(5000);
-                    using (var db = new CymeToDataContext())
-                        imported = db.Contacts.Any(c => c.cLastName == name && c.cEmail2 == name + "@example.com");
-                }
-                Assert.True(imported);
-                member.Get("/Authentication/LogOff");
-            }
-            finally
-            {
                 // An imported setup cannot be deleted (its Imports rows refer to it): made inactive, it leaves its order and extension free
                 System.IO.File.Delete(file);
-                admin.Post("/Import/EditImportSetup/EditImportSetup/" + setup["message"], "lActive", "0");
-                admin.Post("/SecurityGroup/RemoveMember", "user", "a0000000-0000-4000-8000-000000000001", "group", watchdogGroup);
-                admin.Get("/Authentication/LogOff");
+                admin.Post("/Import/EditImportSetup/EditImportSetup/" + setup, "lActive", "0");
+                admin.Post("/SecurityGroup/RemoveMember", "user", AdminUID, "group", watchdogGroup);
             }
         }
     }

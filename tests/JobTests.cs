@@ -10,12 +10,6 @@ namespace Tests
     /// <summary>Jobs a signed-in user runs over HTTP against the started site.</summary>
     public class JobTests
     {
-        /// <summary>Fixtures.SignIn, by its former name.</summary>
-        internal static Browser SignIn() => Fixtures.SignIn();
-
-        /// <summary>Fixtures.SignIn(out accessToken), by its former name.</summary>
-        internal static Browser SignIn(out string accessToken) => Fixtures.SignIn(out accessToken);
-
         [Fact]
         public void AddressIsCreatedEditedAndDeleted()
         {

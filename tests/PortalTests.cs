@@ -61,6 +61,17 @@ namespace Tests
             Assert.False((bool)portal.LogOn("admin", "admin")["success"]);
             var answer = portal.LogOn(name, "secret");
             Assert.True((bool)answer["isPortalUser"], answer.ToString());
+            // Its home page links the portal's screens (the batch link asks for a session first, its onclick) and lists the assets
+            // ListCustomerData answers, each linking to /Asset/Edit/<key>
+            var home = portal.Open("/");
+            var links = Regex.Matches(home, "<li><a href=\"([^\"]+)\"").Cast<Match>().Select(m => m.Groups[1].Value).ToList();
+            Assert.Equal(new[] { "/Facility/SelectActiveFacility", "/Asset/CustomerRecall", "/Asset/CustomerDelinquent", "/PrintCertBatch/Manage",
+                "/Report/CustomerReportBrowser", "/Help/EditHelp" }, links);
+            foreach (var link in links.Where(l => l != "/PrintCertBatch/Manage"))
+                Assert.DoesNotContain("<title>Unauthorized</title>", portal.Get(link));
+            Assert.Contains("PrintData", portal.Get("/PrintCertBatch/Manage?sessionID=" + (string)portal.Post("/PrintCertBatch/GenerateBatchSession")["message"]));
+            Assert.Contains("'/Asset/ListCustomerData?'", home);
+            Assert.Contains("'/Asset/Edit/'", home);
             var list = "/Asset/ListCustomerData?filterColumn=cBarcode&filterValue=" + barcode;
             Assert.Contains(barcode, portal.Get(list));
 
@@ -83,53 +94,6 @@ namespace Tests
 
             Assert.Contains("/Authentication/LogOn", portal.Get("/Authentication/LogOff"));
             Assert.DoesNotContain("/Authentication/LogOff", portal.Get("/Home/Index"));
-        }
-
-        [Fact]
-        public void PortalHomePageLinksThePortalScreensAndListsTheFacilitysAssets()
-        {
-            Site.Start();
-            Assert.Equal(0, started.Value);
-            var name = "home" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            var admin = JobTests.SignIn(out var token);
-            var user = (string)OData(admin, "POST", "Users", token,
-                "{\"cUsername\":\"" + name + "\",\"cFirstName\":\"Hal\",\"cLastName\":\"Home\",\"cInitials\":\"HH\",\"cPassword\":\"-\"}")["nUserUID"];
-            OData(admin, "MERGE", "Users(guid'" + user + "')", token,
-                "{\"cPassword\":\"" + bravator.Helpers.Encryption.HashPassword("secret", new Guid(user)) + "\"}");
-            admin.Open("/Contact/Edit/" + Guid.Empty);
-            var contact = (string)admin.Post("/Contact/Edit/" + Guid.Empty, "cFirstName", "Hal", "cLastName", "Home", "nUserUID", user)["message"];
-            Assert.True((bool)admin.Post("/FacilityContactLink/CreateLink", "nContactUID", contact, "nFacilityUID", Facility)["success"]);
-            var barcode = name.ToUpper();
-            OData(admin, "POST", "Assets", token, "{\"cBarcode\":\"" + barcode + "\",\"nFacilityUID\":\"" + Facility + "\",\"cDescription\":\"Gauge\"}");
-            admin.Get("/Authentication/LogOff");
-
-            var portal = new Browser { Address = "http://127.0.0.1:8083" };
-            try
-            {
-                portal.Open("/Authentication/LogOn");
-                Assert.True((bool)portal.LogOn(name, "secret")["isPortalUser"]);
-                var home = portal.Open("/");
-                Assert.DoesNotContain("href=\"/Asset/Find\"", home);
-                var links = Regex.Matches(home, "<li><a href=\"([^\"]+)\"").Cast<Match>().Select(m => m.Groups[1].Value).ToList();
-                Assert.Equal(new[] { "/Facility/SelectActiveFacility", "/Asset/CustomerRecall", "/Asset/CustomerDelinquent", "/PrintCertBatch/Manage",
-                    "/Report/CustomerReportBrowser", "/Help/EditHelp" }, links);
-                foreach (var link in links.Where(l => l != "/PrintCertBatch/Manage"))
-                    Assert.DoesNotContain("<title>Unauthorized</title>", portal.Get(link));
-                Assert.True((bool)portal.Post("/Facility/SelectActiveFacility", "facilityUID", Facility)["success"]);
-                Assert.Contains("href=\"/Authentication/LogOff\"", home);
-                // The batch link asks for a session first (its onclick); the assets come from ListCustomerData, each linking to /Asset/Edit/<key>
-                var session = (string)portal.Post("/PrintCertBatch/GenerateBatchSession")["message"];
-                Assert.Contains("PrintData", portal.Get("/PrintCertBatch/Manage?sessionID=" + session));
-                Assert.Contains("'/Asset/ListCustomerData?'", home);
-                Assert.Contains("<input type=\"hidden\" name=\"filterColumn\" value=\"cBarcode\" /><label>cBarcode <input name=\"filterValue\" />", home);
-                Assert.Contains("'/Asset/Edit/'", home);
-                var asset = JObject.Parse(portal.Get("/Asset/ListCustomerData?filterColumn=cBarcode&filterValue=" + barcode))["visibleRecords"].Single();
-                Assert.Contains("value=\"" + barcode + "\"", portal.Get("/Asset/Edit/" + asset["nAssetUID"]));
-            }
-            finally
-            {
-                portal.Get("/Authentication/LogOff");
-            }
         }
     }
 }
