@@ -122,6 +122,11 @@ namespace Tests
             Assert.Equal("false", browser.PostText("/Remote/ExecuteDataCheck", "id", failing, "nAlertUID", Guid.Empty.ToString()));
             Assert.Equal("\"-1|\"", browser.PostText("/DataCheck/ValidateCode", "nValidationUID", passing, "code", "fail();"));
             Assert.StartsWith("\"0|", browser.PostText("/DataCheck/ValidateCode", "nValidationUID", passing, "code", "pass(;"));
+            // A check saved with no nDataCheckUID: its screen's check form executes its SQL and validates a script.
+            var own = (string)browser.Post("/DataCheckSQL/Edit/" + Guid.Empty, "cFunctionName", function + "_", "mSQL", "SELECT 7 AS n", "lActive", "-1")["message"];
+            var screen = browser.Open("/DataCheckSQL/Edit/" + own);
+            Assert.Equal(7, (int)JArray.Parse(browser.PostText("/DataCheck/ExecuteSQL", Fields(screen, "check"))).Single()["n"]);
+            Assert.Equal("\"-1|\"", browser.PostText("/DataCheck/ValidateCode", Fields(screen, "check", "code", "pass();")));
         }
 
         [Fact]

@@ -3,7 +3,7 @@
 <%-- The data checks (Validations) of a form, and a check run or validated by its key --%>
 <form id="checks"><label>model <input name="model" value="runnable" /></label> <button type="submit"><%: L.__("FIND") %></button></form>
 <div id="checklist"></div>
-<form id="check"><label>nValidationUID <input name="nValidationUID" value="<%= sql.nDataCheckUID %>" /></label>
+<form id="check"><label>nValidationUID <input name="nValidationUID" value="<%= sql.nDataCheckUID ?? Guid.Empty %>" /></label>
   <label>cFunctionName <input name="cFunctionName" value="<%: sql.cFunctionName %>" /></label> <label>uid <input name="uid" value="<%= Guid.Empty %>" /></label>
   <p><label>code <textarea name="code" rows="4" cols="60"></textarea></label></p>
   <button type="button" data-action="ValidateCode"><%: L.__("VALIDATE") %></button> <button type="button" data-action="ExecuteSQL"><%: L.__("EXECUTE_SQL") %></button>
