@@ -196,7 +196,13 @@ namespace Tests
             browser.Open("/SubCategory/List?categoryID=" + category);
             Success(browser.Post("/SubCategory/Add", "CategoryID", category, "Name", "Glass"));
             Assert.True((bool)browser.Post("/SubCategory/IsDuplicate", "name", "Glass", "nCategoryUID", category)["success"]);
-            Assert.Equal("Glass", (string)browser.Post("/SubCategory/ListData?categoryID=" + category)["list"].Single()["cDescription"]);
+            var glass = browser.Post("/SubCategory/ListData?categoryID=" + category)["list"].Single();
+            Assert.Equal("Glass", (string)glass["cDescription"]);
+
+            Assert.Equal("0", browser.PostText("/SubCategory/Delete/" + glass["nSubCategoryUID"]));
+            browser.Open("/Category/Edit/" + category);
+            Success(browser.Post("/Category/Delete/" + category));
+            Assert.Contains("href=\"/Category/List?type=Parts\"", browser.Open("/Category/Find"));
         }
 
         [Fact]
@@ -220,6 +226,13 @@ namespace Tests
             Assert.Contains("href=\"/Facility/ListRelationships/" + FacilityUID + "\"", page);
             Assert.Contains("\"UID\": \"" + FacilityUID + "\"", browser.Get("/Facility/GetRelationshipTree/" + FacilityUID));
             AttachAndRemove(browser, "/Facility/Edit/" + FacilityUID, "/Facility/AttachFile", "FacilityID", "/Facility/RemoveFacilityFile", "FacilityFileID", "nFacilityFileUID");
+
+            browser.Open("/Facility/Create");
+            var a = (string)browser.Post("/Facility/Create", "cFacilityName", Name("Plant"), "lActive", "-1")["message"];
+            var b = (string)browser.Post("/Facility/Create", "cFacilityName", Name("Wing"), "nParentFacilityUID", a, "lActive", "-1")["message"];
+            Assert.Contains("<form id=\"check\">", browser.Open("/Facility/ListRelationships/" + a));
+            Assert.Equal("true", browser.PostText("/Facility/CheckForCircles?nFacilityUID=" + a, "nTargetUID", b));
+            Assert.Equal("false", browser.PostText("/Facility/CheckForCircles?nFacilityUID=" + a, "nTargetUID", FacilityUID));
         }
 
         [Fact]

@@ -165,7 +165,7 @@ namespace bravator.Controllers
 
         public ActionResult Find()
         {
-            return View();
+            return View("List");
         }
 
         public ActionResult Select()
