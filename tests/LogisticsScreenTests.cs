@@ -129,6 +129,13 @@ namespace Tests
             var returned = CallSheet.Retrieve(kept);
             Assert.Equal(new object[] { "Closed", "Front desk", (string)processed["countNumber"] }, new object[] { returned.cCallSheetStatus, returned.cReturnedTo, returned.cLocation });
             Assert.Equal(0, CallSheet.Retrieve(removed).lClosed);
+            // The page then resets the session's list: Returning opens empty, and a second return succeeds.
+            browser.PostText("/Returning/CreateReturningWorkOrderStore");
+            Assert.DoesNotContain(kept.ToString(), browser.Open("/Returning/Edit"));
+            browser.PostText("/Returning/AddReturningWorkOrder", "nCallSheetUID", removed.ToString());
+            var second = browser.Post("/Returning/Process", "cReturnedTo", "Front desk");
+            Assert.True((bool)second["success"], second.ToString());
+            Assert.Equal("Closed", CallSheet.Retrieve(removed).cCallSheetStatus);
 
             // The print form: the shown work orders, the return's group (its count number) and the lab's address.
             var print = Fields(page, "print", "groupUID", (string)processed["countNumber"], "labAddress", "Main");
@@ -291,16 +298,28 @@ namespace Tests
                 Assert.Equal(new decimal?[] { 8.25m, amount, amount - 30 }, new[] { invoice.nTaxAmount, invoice.nInvoiceAmount, invoice.nBalance });
             }
 
-            // A line changed on the screen: its saved lines posted back (the new-line row left out, as the page does), changed in place.
+            // A line changed on the screen and the customer switched to a tax-exempt one (the lookup answers no rate, so the screen's rate is 0):
+            // its saved lines posted back (the new-line row left out, as the page does), changed in place, and the amounts at rate 0 stored.
+            var exempt = new Facility { cFacilityName = "Exempt " + Guid.NewGuid().ToString("N").Substring(0, 8), lNoTax = -1, lActive = -1 };
+            using (var db = new CymeToDataContext())
+                exempt.Insert(db);
+            Assert.False((bool)browser.Post("/Invoice/GetFacilityTaxRate", "nServiceFacilityUID", Guid.Empty.ToString(), "nBillToUID", exempt.nFacilityUID.ToString(), "nShipToUID", "")["success"]);
             var lines = Regex.Matches(browser.Open("/Invoice/Edit/" + id), "data-item=\"(\\{[^\"]+)\"").Cast<Match>().Select(m => JObject.Parse(WebUtility.HtmlDecode(m.Groups[1].Value)))
                 .Where(l => l["nInvoiceItemUID"] != null).ToList();
             Assert.Equal(new[] { "Calibration", "Freight" }, lines.Select(l => (string)l["cDescription"]).OrderBy(d => d));
             foreach (var date in lines.SelectMany(l => l.Properties()).Where(p => p.Value.Type == JTokenType.Date).ToList())
                 date.Remove();
             lines.Single(l => (string)l["cDescription"] == "Calibration")["nExtendedAmount"] = 120;
-            Assert.True((bool)browser.Post("/Invoice/Edit/" + id, "InvoiceItems", new JArray(lines).ToString())["success"]);
+            Assert.True((bool)browser.Post("/Invoice/Edit/" + id, "nFacilityUID", exempt.nFacilityUID.ToString(), "nTaxRate", "0", "InvoiceItems", new JArray(lines).ToString())["success"]);
+            vat = Math.Round(130 * vatRate / 100, 2);
+            Assert.True((bool)browser.Post("/Invoice/UpdateAmount", "nInovoiceID", id, "nTaxAmount", "0", "nVATAmount", vat.ToString(CultureInfo.InvariantCulture),
+                "nInvoiceAmount", (130 + vat).ToString(CultureInfo.InvariantCulture), "nBalance", (100 + vat).ToString(CultureInfo.InvariantCulture))["success"]);
             using (var db = new CymeToDataContext())
+            {
                 Assert.Equal(new decimal?[] { 120m, 10m }, db.InvoiceItems.Where(i => i.nInvoiceUID == new Guid(id) && i.lDeleted == 0).OrderBy(i => i.cDescription).Select(i => i.nExtendedAmount).ToArray());
+                var invoice = db.Invoices.Single(i => i.nInvoiceUID == new Guid(id));
+                Assert.Equal(new decimal?[] { 0m, 0m, 130 + vat }, new[] { invoice.nTaxRate, invoice.nTaxAmount, invoice.nInvoiceAmount });
+            }
         }
     }
 }

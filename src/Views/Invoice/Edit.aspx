@@ -19,7 +19,7 @@ function post(action, data) {
 // the rates: the facility's tax rate (ship-to, bill-to, then the working facility) and the VAT rate, where the invoice has none
 function taxRate(always) {
   if (always || edit.nTaxRate.value === '') post('GetFacilityTaxRate', { nServiceFacilityUID: edit.nWorkingFacilityUID.value, nBillToUID: edit.nFacilityUID.value,
-    nShipToUID: edit.nShipToUID.value }).then(function (res) { if (res.success) edit.nTaxRate.value = res.message; });
+    nShipToUID: edit.nShipToUID.value }).then(function (res) { edit.nTaxRate.value = res.success ? res.message : 0; });
 }
 taxRate(false);
 edit.nFacilityUID.onchange = edit.nShipToUID.onchange = function () { taxRate(true); };

@@ -33,6 +33,6 @@ document.getElementById('find').onsubmit = function (ev) {
     });
   });
 };
-postForm(document.getElementById('f'), '<%= Url.Action("Process") %>', [], function (res) { document.getElementById('print').groupUID.value = res.countNumber; });
+postForm(document.getElementById('f'), '<%= Url.Action("Process") %>', [], function (res) { document.getElementById('print').groupUID.value = res.countNumber; call('CreateReturningWorkOrderStore', {}); });
 </script>
 </asp:Content>
