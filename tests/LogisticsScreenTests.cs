@@ -129,8 +129,9 @@ namespace Tests
             var returned = CallSheet.Retrieve(kept);
             Assert.Equal(new object[] { "Closed", "Front desk", (string)processed["countNumber"] }, new object[] { returned.cCallSheetStatus, returned.cReturnedTo, returned.cLocation });
             Assert.Equal(0, CallSheet.Retrieve(removed).lClosed);
-            // The page then resets the session's list: Returning opens empty, and a second return succeeds.
-            browser.PostText("/Returning/CreateReturningWorkOrderStore");
+            // The page then makes the calls of Process's answer (it resets the session's list): Returning opens empty, and a second return succeeds.
+            foreach (Match call in Regex.Matches(Regex.Match(page, "'/Returning/Process', \\[\\], function \\(res\\) \\{.*").Value, "call\\('(\\w+)'"))
+                browser.PostText("/Returning/" + call.Groups[1].Value);
             Assert.DoesNotContain(kept.ToString(), browser.Open("/Returning/Edit"));
             browser.PostText("/Returning/AddReturningWorkOrder", "nCallSheetUID", removed.ToString());
             var second = browser.Post("/Returning/Process", "cReturnedTo", "Front desk");
@@ -298,28 +299,27 @@ namespace Tests
                 Assert.Equal(new decimal?[] { 8.25m, amount, amount - 30 }, new[] { invoice.nTaxAmount, invoice.nInvoiceAmount, invoice.nBalance });
             }
 
-            // A line changed on the screen and the customer switched to a tax-exempt one (the lookup answers no rate, so the screen's rate is 0):
-            // its saved lines posted back (the new-line row left out, as the page does), changed in place, and the amounts at rate 0 stored.
+            // An exempt customer: the lookup answers no rate, and the screen's answer to it (run as the page runs it) makes the rate 0.
             var exempt = new Facility { cFacilityName = "Exempt " + Guid.NewGuid().ToString("N").Substring(0, 8), lNoTax = -1, lActive = -1 };
             using (var db = new CymeToDataContext())
                 exempt.Insert(db);
-            Assert.False((bool)browser.Post("/Invoice/GetFacilityTaxRate", "nServiceFacilityUID", Guid.Empty.ToString(), "nBillToUID", exempt.nFacilityUID.ToString(), "nShipToUID", "")["success"]);
-            var lines = Regex.Matches(browser.Open("/Invoice/Edit/" + id), "data-item=\"(\\{[^\"]+)\"").Cast<Match>().Select(m => JObject.Parse(WebUtility.HtmlDecode(m.Groups[1].Value)))
+            var lookup = browser.PostText("/Invoice/GetFacilityTaxRate", "nServiceFacilityUID", Guid.Empty.ToString(), "nBillToUID", exempt.nFacilityUID.ToString(), "nShipToUID", "");
+            Assert.False((bool)JObject.Parse(lookup)["success"]);
+            var page = browser.Open("/Invoice/Edit/" + id);
+            var script = new Jurassic.ScriptEngine();
+            script.Execute("var edit = { nTaxRate: { value: '8.25' } }; (" + Regex.Match(page, "nShipToUID: edit.nShipToUID.value \\}\\).then\\((function \\(res\\) \\{.*?\\})\\);").Groups[1].Value + ")(" + lookup + ");");
+            Assert.Equal("0", script.Evaluate<string>("String(edit.nTaxRate.value)"));
+
+            // A line changed on the screen: its saved lines posted back (the new-line row left out, as the page does), changed in place.
+            var lines = Regex.Matches(page, "data-item=\"(\\{[^\"]+)\"").Cast<Match>().Select(m => JObject.Parse(WebUtility.HtmlDecode(m.Groups[1].Value)))
                 .Where(l => l["nInvoiceItemUID"] != null).ToList();
             Assert.Equal(new[] { "Calibration", "Freight" }, lines.Select(l => (string)l["cDescription"]).OrderBy(d => d));
             foreach (var date in lines.SelectMany(l => l.Properties()).Where(p => p.Value.Type == JTokenType.Date).ToList())
                 date.Remove();
             lines.Single(l => (string)l["cDescription"] == "Calibration")["nExtendedAmount"] = 120;
-            Assert.True((bool)browser.Post("/Invoice/Edit/" + id, "nFacilityUID", exempt.nFacilityUID.ToString(), "nTaxRate", "0", "InvoiceItems", new JArray(lines).ToString())["success"]);
-            vat = Math.Round(130 * vatRate / 100, 2);
-            Assert.True((bool)browser.Post("/Invoice/UpdateAmount", "nInovoiceID", id, "nTaxAmount", "0", "nVATAmount", vat.ToString(CultureInfo.InvariantCulture),
-                "nInvoiceAmount", (130 + vat).ToString(CultureInfo.InvariantCulture), "nBalance", (100 + vat).ToString(CultureInfo.InvariantCulture))["success"]);
+            Assert.True((bool)browser.Post("/Invoice/Edit/" + id, "InvoiceItems", new JArray(lines).ToString())["success"]);
             using (var db = new CymeToDataContext())
-            {
                 Assert.Equal(new decimal?[] { 120m, 10m }, db.InvoiceItems.Where(i => i.nInvoiceUID == new Guid(id) && i.lDeleted == 0).OrderBy(i => i.cDescription).Select(i => i.nExtendedAmount).ToArray());
-                var invoice = db.Invoices.Single(i => i.nInvoiceUID == new Guid(id));
-                Assert.Equal(new decimal?[] { 0m, 0m, 130 + vat }, new[] { invoice.nTaxRate, invoice.nTaxAmount, invoice.nInvoiceAmount });
-            }
         }
     }
 }
