@@ -58,6 +58,22 @@ namespace Tests
             Assert.True((bool)browser.Post("/Config/UpdateFieldConfig", "Model", "Assets", "Field", field, "Label", "Field label", "Tooltip", "",
                 "Type", "", "Hidden", "false", "Disabled", "true")["success"]);
             Assert.Equal("Field label", (string)browser.Post("/Label/GetLabel", "Table", "Assets", "Column", field)["Text"]);
+
+            // The asset screen shows a field's label, leaves out a hidden field and disables a disabled one (restored after: the config is global).
+            Func<string, string, string, bool> config = (name, label, hidden) => (bool)browser.Post("/Config/UpdateFieldConfig", "Model", "Assets", "Field", name,
+                "Label", label, "Tooltip", "", "Type", "", "Hidden", hidden, "Disabled", label == "" ? "false" : "true")["success"];
+            try
+            {
+                Assert.True(config("cPhysicalLocation", "Shelf label", "false") && config("cWeightUOM", "", "true"));
+                var page = browser.Open("/Asset/Edit/" + NewAsset(browser, "cPhysicalLocation", "Shelf 1").nAssetUID);
+                Assert.Contains("<label>Shelf label <input name=\"cPhysicalLocation\" value=\"Shelf 1\" disabled />", page);
+                Assert.DoesNotContain("name=\"cWeightUOM\"", page);
+            }
+            finally
+            {
+                config("cPhysicalLocation", "", "false");
+                config("cWeightUOM", "", "false");
+            }
         }
 
         [Fact]
@@ -89,6 +105,12 @@ namespace Tests
                 "DisplayName", "Part field", "Visible", "true", "DataType", "2", "Mode", "");
             Assert.True((bool)saved["success"], saved.ToString());
             Assert.Contains((string)saved["ID"], list().Select(f => (string)f["nExDefUID"]));
+            // A part saved on its screen with a value for the field (the page posts its extended inputs as ExtendedData) keeps it and shows it again.
+            var screen = browser.Open("/Part/Create");
+            var part = browser.Post("/Part/Edit/" + Guid.Empty, Form(screen, "cPartNumber", "P" + Guid.NewGuid().ToString("N").Substring(0, 8), "cDescription", "Fuse",
+                "ExtendedData", new JObject { [field] = "Part value" }.ToString()));
+            Assert.True((bool)part["success"], part.ToString());
+            Assert.Contains("<label>Part field <input data-ex=\"" + field + "\" value=\"Part value\" />", browser.Open("/Part/Edit/" + part["message"]));
             Assert.True((bool)browser.Post("/ExtendedData/DeleteConfiguredField", "ID", (string)saved["ID"])["success"]);
             Assert.DoesNotContain((string)saved["ID"], list().Select(f => (string)f["nExDefUID"]));
         }
