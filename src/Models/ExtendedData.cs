@@ -26,11 +26,11 @@ namespace bravator.Models
         static readonly Dictionary<string, string> Singular = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
         {
             { "Assets", "Asset" }, { "CallSheets", "CallSheet" }, { "Facilities", "Facility" }, { "Parts", "Part" },
-            { "ProblemReports", "ProblemReport" }, { "Procedures", "Procedure" }, { "ToolAssignments", "ToolAssignment" }
+            { "ProblemReports", "ProblemReport" }, { "Procedures", "Procedure" }, { "ToolAssignments", "ToolAssignment" }, { "Type", "Types" }
         };
 
         /// <summary>
-        /// "Asset", "Assets" and "AssetEx" all give "AssetEx".
+        /// "Asset", "Assets" and "AssetEx" all give "AssetEx"; "Type", "Types" and "TypesEx" give "TypesEx".
         /// </summary>
         public static string GetExtendedDataTableName(string table)
         {
