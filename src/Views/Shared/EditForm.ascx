@@ -32,7 +32,7 @@
    if ((string)ViewContext.RouteData.Values["action"] == "Edit" && Guid.TryParse(id, out key) && key != Guid.Empty && has("Delete") && ViewData["OwnDeleteForm"] == null) { %>
 <form id="delete"><button type="submit"><%: L.__("DELETE") %></button></form><% } %>
 <% using (var db = new bravator.Models.CymeToDataContext()) audited = bravator.Helpers.AuditHelper.AuditingEnabled(db);
-   if (audited && table != null && uid.HasValue && uid != Guid.Empty) { %><p><a id="audit" href="<%= Url.Action("ViewLog", "Auditing", new { table = table.Name.Replace("dbo.", ""), uid, area = "" }) %>"><%: L.__("AUDIT_LOG") %></a></p><% } %>
+   if (audited && table != null && uid.HasValue && uid != Guid.Empty) { %><p><a id="audit" href="<%= Url.Action("ViewLog", "Auditing", new { table = screen, uid, area = "" }) %>"><%: L.__("AUDIT_LOG") %></a></p><% } %>
 <p id="message"></p>
 <script src="<%= Url.Content("~/Scripts/forms.js") %>"></script>
 <script>
