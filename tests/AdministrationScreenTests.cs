@@ -59,14 +59,14 @@ namespace Tests
                 "Type", "", "Hidden", "false", "Disabled", "true")["success"]);
             Assert.Equal("Field label", (string)browser.Post("/Label/GetLabel", "Table", "Assets", "Column", field)["Text"]);
 
-            // The asset screen shows a field's label, leaves out a hidden field and disables a disabled one (restored after: the config is global).
+            // The asset screen shows a field's label titled with its tooltip, leaves out a hidden field and disables a disabled one (restored after: the config is global).
             Func<string, string, string, bool> config = (name, label, hidden) => (bool)browser.Post("/Config/UpdateFieldConfig", "Model", "Assets", "Field", name,
-                "Label", label, "Tooltip", "", "Type", "", "Hidden", hidden, "Disabled", label == "" ? "false" : "true")["success"];
+                "Label", label, "Tooltip", label == "" ? "" : "Shelf tip", "Type", "", "Hidden", hidden, "Disabled", label == "" ? "false" : "true")["success"];
             try
             {
                 Assert.True(config("cPhysicalLocation", "Shelf label", "false") && config("cWeightUOM", "", "true"));
                 var page = browser.Open("/Asset/Edit/" + NewAsset(browser, "cPhysicalLocation", "Shelf 1").nAssetUID);
-                Assert.Contains("<label>Shelf label <input name=\"cPhysicalLocation\" value=\"Shelf 1\" disabled />", page);
+                Assert.Contains("<label title=\"Shelf tip\">Shelf label <input name=\"cPhysicalLocation\" value=\"Shelf 1\" disabled />", page);
                 Assert.DoesNotContain("name=\"cWeightUOM\"", page);
             }
             finally

@@ -199,7 +199,12 @@ namespace Tests
             var glass = browser.Post("/SubCategory/ListData?categoryID=" + category)["list"].Single();
             Assert.Equal("Glass", (string)glass["cDescription"]);
 
+            // Delete, from the sub-category's screen, lands on its category's sub-categories, where it is gone.
+            var list = "/SubCategory/List?categoryID=" + category;
+            Assert.Contains("location.href = '" + list + "';", browser.Open("/SubCategory/Edit/" + glass["nSubCategoryUID"]));
             Assert.Equal("0", browser.PostText("/SubCategory/Delete/" + glass["nSubCategoryUID"]));
+            browser.Open(list);
+            Assert.Empty(browser.Post("/SubCategory/ListData?categoryID=" + category)["list"]);
             browser.Open("/Category/Edit/" + category);
             Success(browser.Post("/Category/Delete/" + category));
             Assert.Contains("href=\"/Category/List?type=Parts\"", browser.Open("/Category/Find"));

@@ -12,11 +12,11 @@
      var value = p.GetValue(Model, null);
      var text = value is DateTime ? ((DateTime)value).ToString("s") : Convert.ToString(value);
      if (column.IsPrimaryKey) { %><input type="hidden" name="<%= p.Name %>" value="<%: text %>" /><% continue; }
-     // The screen configuration (Config/Edit) of the field: its label, left out when hidden, disabled (not posted) when not enabled.
+     // The screen configuration (Config/Edit) of the field: its label (titled with its tooltip), left out when hidden, disabled (not posted) when not enabled.
      var config = screen == null ? null : bravator.Helpers.ViewCache.GetFieldConfig(screen, p.Name);
      if (config != null && config.isVisible == false) continue;
      var off = config != null && config.isEnabled == false ? " disabled" : ""; %>
-  <p><label><%: config == null ? p.Name : config.fieldLabel %> <% if (p.Name.StartsWith("l") && type == typeof(int)) { %><input type="checkbox"<%= text != "0" && text != "" ? " checked" : "" %><%= off %> onchange="this.nextSibling.value = this.checked ? -1 : 0" /><input type="hidden" name="<%= p.Name %>" value="<%: text == "" ? "0" : text %>"<%= off %> /><% } else if (p.Name.StartsWith("m") && type == typeof(string)) { %><textarea name="<%= p.Name %>" rows="4" cols="60"<%= off %>><%: text %></textarea><% } else { %><input name="<%= p.Name %>" value="<%: text %>"<%= off %> /><% } %></label></p>
+  <p><label<% if (config != null && !String.IsNullOrEmpty(config.fieldTooltip)) { %> title="<%: config.fieldTooltip %>"<% } %>><%: config == null ? p.Name : config.fieldLabel %> <% if (p.Name.StartsWith("l") && type == typeof(int)) { %><input type="checkbox"<%= text != "0" && text != "" ? " checked" : "" %><%= off %> onchange="this.nextSibling.value = this.checked ? -1 : 0" /><input type="hidden" name="<%= p.Name %>" value="<%: text == "" ? "0" : text %>"<%= off %> /><% } else if (p.Name.StartsWith("m") && type == typeof(string)) { %><textarea name="<%= p.Name %>" rows="4" cols="60"<%= off %>><%: text %></textarea><% } else { %><input name="<%= p.Name %>" value="<%: text %>"<%= off %> /><% } %></label></p>
 <% } %>
 <% // The extended fields (ExtendedData/Edit) of the table's type with their stored values, posted as ExtendedData: { "field": value, ... }.
    var extended = screen == null ? new List<bravator.Models.ExDef>() : bravator.Models.ExtendedData.GetDefinitionsForType(screen, false);
@@ -37,7 +37,7 @@
 <script src="<%= Url.Content("~/Scripts/forms.js") %>"></script>
 <script>
 if (document.getElementById('delete')) postForm(document.getElementById('delete'), '<%= Url.Action("Delete", new { id }) %>', [], function () {
-  location.href = '<%= has("Find") ? Url.Action("Find") : Url.Content("~/") %>';
+  location.href = '<%= ViewData["DeleteAction"] ?? (has("Find") ? Url.Action("Find") : Url.Content("~/")) %>';
 });
 document.querySelectorAll('#edit [data-ex]').forEach(function (e, i, all) {
   e.oninput = e.onchange = function () {
