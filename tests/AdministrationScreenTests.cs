@@ -170,7 +170,9 @@ namespace Tests
 
             var page = browser.Open("/Alerting/Clone/" + id + "?utcOffset=0");
             var copy = Regex.Matches(page, "\\['(Alert\\w+ToClone)', '([^']*)'\\]").Cast<Match>().SelectMany(m => new[] { m.Groups[1].Value, m.Groups[2].Value });
-            var clone = (string)browser.Post("/Alerting/Clone/" + id + "?utcOffset=0", alert.Concat(copy).ToArray())["message"];
+            // A clone under the alert's own name is refused (alert names are unique); under a name of its own it is made.
+            Assert.False((bool)browser.Post("/Alerting/Clone/" + id + "?utcOffset=0", alert.Concat(copy).ToArray())["success"]);
+            var clone = (string)browser.Post("/Alerting/Clone/" + id + "?utcOffset=0", new[] { "cAlertName", "Copy of " + alert[1] }.Concat(alert.Skip(2)).Concat(copy).ToArray())["message"];
             using (var db = new CymeToDataContext())
             {
                 Assert.Equal(1, db.AlertRecipients.Count(r => r.nAlertUID == new Guid(clone) && r.lDeleted == 0));

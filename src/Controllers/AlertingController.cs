@@ -235,6 +235,7 @@ namespace bravator.Controllers
 
                 //... validate it
                 record.Validate(ModelState);
+                if (!ModelState.IsValid) return Json(new ExtValidationError(ModelState));
 
                 var newId = record.Insert();
 
@@ -283,6 +284,8 @@ namespace bravator.Controllers
             return View(alert);
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public JsonResult Delete(Guid id)
         {
             //... delete this record and all children.
