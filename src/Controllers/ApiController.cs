@@ -57,10 +57,13 @@ namespace bravator.Controllers
             {
                 apiToken = new ApiToken
                 {
-                    cToken = Guid.NewGuid().ToString()
+                    cToken = Guid.NewGuid().ToString(),
+                    nUserUID = NorbetraUser.CurrentUser.nUserUID,
+                    nUserFacilityUID = NorbetraUser.CurrentUser.ActiveFacility
                 };
             }
 
+            foreach (var key in new[] { "nUserUID", "nUserFacilityUID", "cToken" }) submitted.Remove(key);
             UpdateModel(apiToken, submitted);
             ((MetTrackModel)apiToken).Validate(ModelState, null);
 
