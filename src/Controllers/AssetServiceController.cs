@@ -150,6 +150,7 @@ namespace bravator.Controllers
                 }
         }
 
+        [HttpPost, ValidateAntiForgeryToken]
         public ActionResult Delete(Guid id)
         {
             //// JSON request
