@@ -70,12 +70,13 @@ namespace bravator.Controllers
                                         string valNew = dr.GetValue(2) as string;
                                         var columnID = dr.GetInt32(3);
 
-                                        if (columnName.StartsWith("n")) // UID Column
+                                        if ((columnName ?? String.Empty).StartsWith("n")) // UID Column
                                         {
-                                            valOld = String.IsNullOrWhiteSpace(valOld) ? String.Empty : db.udf_GET_AuditDisplay(Guid.Parse(valOld));
-                                            valNew = String.IsNullOrWhiteSpace(valNew) ? String.Empty : db.udf_GET_AuditDisplay(Guid.Parse(valNew));
+                                            Guid parsedUid;
+                                            valOld = String.IsNullOrWhiteSpace(valOld) ? String.Empty : Guid.TryParse(valOld, out parsedUid) ? db.udf_GET_AuditDisplay(parsedUid) : valOld;
+                                            valNew = String.IsNullOrWhiteSpace(valNew) ? String.Empty : Guid.TryParse(valNew, out parsedUid) ? db.udf_GET_AuditDisplay(parsedUid) : valNew;
                                         }
-                                        else if (columnName.StartsWith("t") || columnID == 295)
+                                        else if ((columnName ?? String.Empty).StartsWith("t") || columnID == 295)
                                         {
                                             try
                                             {
