@@ -468,7 +468,9 @@ namespace bravator.Controllers
                     // Saml2 authentication mode: the identity provider authenticates the user, so the
                     // password can't be validated here. We need to bypass the password validation here for
                     // Saml2-mode sessions.
-                    if (AuthenticationHelper.UseSaml2Authentication() && model != null)
+                    if (AuthenticationHelper.UseSaml2Authentication() && model != null &&
+                        User.Identity.IsAuthenticated && !(User.Identity is WindowsIdentity) &&
+                        string.Equals(GetSamlIdentityClaim().Value, selectedUser.cUsername, StringComparison.OrdinalIgnoreCase))
                     {
                         MTLogger.Log(
                             "LogOn (Validate): Bypassing MET/TEAM User account password validation for SAML2 session");
@@ -1025,7 +1027,9 @@ namespace bravator.Controllers
                     // Saml2 authentication mode: the identity provider (IdP) authenticates the user, so the
                     // password can't be validated here. We need to bypass the password validation here for
                     // Saml2-mode sessions.
-                    if (AuthenticationHelper.UseSaml2Authentication() && model != null)
+                    if (AuthenticationHelper.UseSaml2Authentication() && model != null &&
+                        User.Identity.IsAuthenticated && !(User.Identity is WindowsIdentity) &&
+                        string.Equals(GetSamlIdentityClaim().Value, selectedUser.cUsername, StringComparison.OrdinalIgnoreCase))
                     {
                         MTLogger.Log(
                             "DoPortalLogin: Bypassing password validation for SAML2 session");
