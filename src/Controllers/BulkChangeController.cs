@@ -120,6 +120,7 @@ namespace bravator.Controllers
                         if (f.Copy)
                         {
                             bool useAssetEx = (f.Form.Equals("AssetEx", StringComparison.InvariantCultureIgnoreCase) && childAssetEx != null);
+                            if (!useAssetEx && f.Form.Equals("AssetEx", StringComparison.InvariantCultureIgnoreCase)) continue;
                             string oldValue = (useAssetEx ? (ConfigHelper.GetPropertyValueByName<object>(childAssetEx, f.Field, "") ?? "").ToString() : (ConfigHelper.GetPropertyValueByName<object>(childAsset, f.Field, "") ?? "").ToString());
 
                             if (fc[f.Field] != oldValue)
