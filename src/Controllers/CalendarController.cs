@@ -247,6 +247,8 @@ namespace bravator.Controllers
         /// </summary>
         /// <param name="id"></param>
         /// <returns></returns>
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(Guid id)
         {
             Calendar calendar = Calendar.Retrieve(id);
