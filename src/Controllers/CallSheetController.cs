@@ -933,6 +933,8 @@ namespace bravator.Controllers
             }
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult DeleteAttributes(Guid nCallSheetUID)
         {
             using (var db = new CymeToDataContext())
@@ -1501,6 +1503,8 @@ namespace bravator.Controllers
             }
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(Guid id)
         {
             var result = CallSheetHelper.DeleteWorkOrder(id);
@@ -1877,7 +1881,7 @@ namespace bravator.Controllers
                     var cseChild = db.CallSheetEx.Where(data =>
                                        data.nCallSheetUID == child.nCallSheetUID && data.lDeleted == 0 &&
                                        data.lActive != 0)
-                                   .FirstOrDefault() ?? new CallSheetEx();
+                                   .FirstOrDefault() ?? new CallSheetEx {nCallSheetUID = child.nCallSheetUID};
 
                     foreach (var ef in wocefields)
                     {
@@ -2259,7 +2263,7 @@ namespace bravator.Controllers
                 if (procedure != null && !tpd.nAttTemplateUID.HasValue && !procedure.nAttTemplateUID.HasValue)
                     return $"{string.Empty};{procedure.cProcedureName}";
 
-                return $"{tpd.nTypeProcedureDefaultUID};{procedure.cProcedureName}";
+                return $"{tpd.nTypeProcedureDefaultUID};{procedure?.cProcedureName}";
             }
         }
 
