@@ -164,6 +164,8 @@ namespace bravator.Controllers
         /// <summary>
         /// Delete POST
         /// </summary>
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(Guid id)
         {
             var obj = CallSheetLog.Retrieve(id);
