@@ -148,6 +148,8 @@ namespace bravator.Controllers
 			return Json(new SimpleAjaxResult(true, L.__("CALLSHEETPARTSLINK_SAVED_MSG")));
 		}
 
+		[HttpPost]
+		[ValidateAntiForgeryToken]
 		public ActionResult Delete(Guid id)
 		{
 			var obj = CallSheetPartsLink.Retrieve(id);
