@@ -12,7 +12,9 @@ namespace bravator.Controllers
     [Table(Name = "CallSheetResults")]
     public class CallSheetResultController : ControllerBase
     {
+        [HttpPost]
         [AllowedModes(ModuleType.ALL)]
+        [ValidateAntiForgeryToken]
         public ActionResult DeleteWithDependents(Guid id)
         {
             CallSheetResult callSheetResult = CallSheetResult.Retrieve(id);
@@ -173,7 +175,9 @@ namespace bravator.Controllers
         /// <summary>
         /// DeletePoint
         /// </summary>
+        [HttpPost]
         [AllowedModes(ModuleType.ALL)]
+        [ValidateAntiForgeryToken]
         public ActionResult DeletePoint(Guid nPointUID)
         {
             string result;
