@@ -152,6 +152,8 @@ namespace bravator.Controllers
         /// <summary>
         /// Delete POST
         /// </summary>
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(Guid id)
         {
             var obj = Category.Retrieve(id);
