@@ -101,9 +101,10 @@ namespace bravator.Controllers
         [HttpPost, ValidateAntiForgeryToken]
         public JsonResult Delete(Guid id)
         {
-            // Retrieve may return no record for an unknown id, in which case Delete is called on
-            // nothing.
+            // Retrieve may return no record for an unknown id, in which case nothing is deleted.
             var model = Contact.Retrieve(id);
+            if (model == null)
+                return Json(new SimpleAjaxResult(false, L.__("RECORD_NOT_LOCATED_MSG")));
             var resultCode = model.Delete();
             return Json(Helper.ProcessDeleteResult(resultCode, "RECORD_CANNOT_BE_DELETED_REFERENCING_DATA_MSG"));
         }
