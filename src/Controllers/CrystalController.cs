@@ -118,6 +118,7 @@ namespace bravator.Controllers
             MTLogger.Log(string.Format("Report {0} time: {1}s", outputName, (dtEnd - dtStart).TotalSeconds));
         }
 
+        [NonAction]
         public IReportDocument RenderShapedSQLReport(string reportName, string contextBand0, string contextBand1, Dictionary<string, string> parameters, string[] contextBand0Replace = null, string[] contextBand1Replace = null, DataFilter[] jsonFilter = null, string outputName = null, bool asAttachment = false, HttpResponseBase response = null)
         {
             if (response == null) response = Response;
@@ -208,8 +209,10 @@ namespace bravator.Controllers
             return DocumentIn;
         }
 
+        [NonAction]
         public IReportDocument RenderSQLReport(string reportName, string context, string[] replace, Dictionary<string, string> parameters, string outputName = null, bool asAttachment = false, HttpResponseBase response = null, DataFilter[] jsonFilters = null)
         {
+            if (!SecurityHelper.IsAuthenticated) return null;
             if (response == null) response = Response;
 
             response.Buffer = false;
