@@ -379,7 +379,11 @@ namespace bravator.Controllers {
 							csv.Append("\t");
 						}
 
-						csv.Append(row[row.ItemArray.Length - 1]);
+						var last = row.ItemArray.Length - 1;
+						if ((columns.Count() > last) && (columns[last].Hidden.GetValueOrDefault(false))) {
+							if ((csv.Length > 0) && (csv[csv.Length - 1] == '\t')) csv.Remove(csv.Length - 1, 1);
+						}
+						else csv.Append(row[last]);
 						csv.Append(Environment.NewLine);
 					}
 				}
@@ -397,30 +401,42 @@ namespace bravator.Controllers {
 
 			// Export files are held in application memory keyed by id until RetrieveFile collects
 			// them once.
-			if(HttpContext.Application["files"] == null) HttpContext.Application["files"] = new Dictionary<int, byte[]>();
-			var files = HttpContext.Application["files"] as Dictionary<int, byte[]>;
+			HttpContext.Application.Lock();
+			try {
+				if(HttpContext.Application["files"] == null) HttpContext.Application["files"] = new Dictionary<int, byte[]>();
+				var files = HttpContext.Application["files"] as Dictionary<int, byte[]>;
 
-			while (files.ContainsKey(key)) ++key;
-			files.Add(key, file);
+				while (files.ContainsKey(key)) ++key;
+				files.Add(key, file);
+			}
+			finally {
+				HttpContext.Application.UnLock();
+			}
 
 			return key;
 		}
 
 		public string RetrieveFile(int fileId) {
 
-			if (HttpContext.Application["files"] == null) HttpContext.Application["files"] = new Dictionary<int, byte[]>();
-			var files = HttpContext.Application["files"] as Dictionary<int, byte[]>;
 			byte[] file = null;
-			if (files.ContainsKey(fileId)) file = files[fileId];
-			else return null;
-			// Each file can be downloaded only once; a second request for the same id returns
-			// nothing.
-			files.Remove(fileId);
+			HttpContext.Application.Lock();
+			try {
+				if (HttpContext.Application["files"] == null) HttpContext.Application["files"] = new Dictionary<int, byte[]>();
+				var files = HttpContext.Application["files"] as Dictionary<int, byte[]>;
+				if (files.ContainsKey(fileId)) file = files[fileId];
+				else return null;
+				// Each file can be downloaded only once; a second request for the same id returns
+				// nothing.
+				files.Remove(fileId);
+			}
+			finally {
+				HttpContext.Application.UnLock();
+			}
 
 			Response.ContentType = "text/csv";
 			Response.AddHeader("Content-Disposition", string.Format("attachment; filename=\"{0}\"", "PrintReport.csv"));
 			Response.ContentEncoding = Encoding.Unicode;
-			Response.AddHeader("Content-Length", file.Length.ToString());
+			Response.AddHeader("Content-Length", (file.Length + Encoding.Unicode.GetPreamble().Length).ToString());
 			// The byte order mark is written ahead of the UTF-16 body so spreadsheet programs
 			// detect the encoding.
 			Response.BinaryWrite(Encoding.Unicode.GetPreamble());
