@@ -231,6 +231,7 @@ namespace bravator.Controllers
             }
         }
 
+        [HttpPost, ValidateAntiForgeryToken]
         public ActionResult Delete(Guid id)
         {
             Models.EstimateItem estimateIem = Models.EstimateItem.Retrieve(id);
