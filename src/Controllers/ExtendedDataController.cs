@@ -117,7 +117,7 @@ namespace bravator.Controllers
 
             var data = bravator.Models.ExtendedData.GetDefinitionsForType(Type, IncludeHidden);
             var wrapper = new { count = data.Count(), data = data };
-            return Json(wrapper);
+            return Json(wrapper, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult GetAvailableFields(int typeIndex)
