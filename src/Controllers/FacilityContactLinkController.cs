@@ -71,6 +71,8 @@ namespace bravator.Controllers
         }
 
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(Guid id)
         {
             FacilityContactLink toDelete = FacilityContactLink.Retrieve(id);
