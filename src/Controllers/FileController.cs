@@ -97,7 +97,7 @@ namespace bravator.Controllers
                         }
                     }
                 }
-                else
+                if (result == null)
                 {
                     // grab file from database
                     byte[] bytes = getFileData(file);
