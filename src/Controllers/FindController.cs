@@ -27,6 +27,7 @@ namespace bravator.Controllers
         private static DataSet lookupDataSet = new DataSet();
         private static string lookupTable = string.Empty;
         private static string lookupFieldId = string.Empty;
+        private static readonly object lookupLock = new object();
         
         [HttpPost]
         [ValidateAntiForgeryToken]
@@ -161,9 +162,9 @@ namespace bravator.Controllers
                     {
                         // An incoming preference matches a stored one when their context element
                         // UIDs are equal or their cControl values are equal. A null UID on either
-                        // side is compared as GuidNewRecord, so two null UIDs also count as a
-                        // match.
-                        var matchedPref = preferences.Where(pref => (pref.nContextElementUID ?? GuidHelper.KnownGuids.GuidNewRecord) == (preference.nContextElementUID ?? GuidHelper.KnownGuids.GuidNewRecord) || pref.cControl == preference.cControl).FirstOrDefault();
+                        // side is compared as GuidNewRecord, and a GuidNewRecord UID matches only
+                        // by cControl.
+                        var matchedPref = preferences.Where(pref => ((pref.nContextElementUID ?? GuidHelper.KnownGuids.GuidNewRecord) != GuidHelper.KnownGuids.GuidNewRecord && (pref.nContextElementUID ?? GuidHelper.KnownGuids.GuidNewRecord) == (preference.nContextElementUID ?? GuidHelper.KnownGuids.GuidNewRecord)) || pref.cControl == preference.cControl).FirstOrDefault();
                         if (matchedPref is null)
                         {
                             // Stored preferences with no incoming match are deactivated rather
@@ -255,9 +256,8 @@ namespace bravator.Controllers
                     && (pref.nContextElementUID == preference.nContextElementUID || pref.cControl == preference.cControl)).FirstOrDefault();
                     if (existingPreference is null)
                     {
-                        // A new row is given the current user whenever the payload carries no user
-                        // UID.
-                        if (preference.nUserUID == Guid.Empty) preference.nUserUID = userUID; //Should not happen but to be safe.
+                        // A new row is always given the current user.
+                        preference.nUserUID = userUID;
                         preference.cContext = context;
                         preference.cValue ??= string.Empty;
                         preference.cValue2 = preference.cValue;
@@ -331,14 +331,19 @@ namespace bravator.Controllers
             // These fields are static, so the cached lookup rows and the table and field they
             // belong to are shared by every request until this clears them or a lookup for a
             // different table or field replaces them.
-            lookupDataSet.Clear();
-            lookupTable = string.Empty;
-            lookupFieldId = string.Empty;
+            lock (lookupLock)
+            {
+                lookupDataSet.Clear();
+                lookupTable = string.Empty;
+                lookupFieldId = string.Empty;
+            }
             return Json(new { success = true });
         }
 
         public JsonResult GetLookUpQuery(string input, string table, string fieldId)
         {
+            lock (lookupLock)
+            {
             string contextualCategory = string.Empty;
 
             var sb = new StringBuilder();
@@ -569,6 +574,7 @@ namespace bravator.Controllers
             // display column differently.
             foreach (DataRow row in foundRows) lookUpValueses.Add(new lookUpValues() {displayNames = row[0].ToString(), UIDs = row["UID"].ToString()});
             return Json(new { success = true, strs = lookUpValueses });
+            }
         }
 
         /// <summary>
