@@ -100,17 +100,32 @@ namespace bravator.Controllers
             MTLogger.Log("AddFile");
             MTLogger.Log(string.Format("  File: {0}", new System.Runtime.Remoting.Metadata.W3cXsd2001.SoapHexBinary(file)), LogMessageVerbosity.Low);
 
-            if (HttpContext.Application["files"] == null)
-                HttpContext.Application["files"] = new Dictionary<int, byte[]>();
+            int fileTime;
+            HttpContext.Application.Lock();
+            try
+            {
+                if (HttpContext.Application["files"] == null)
+                    HttpContext.Application["files"] = new Dictionary<int, byte[]>();
 
-            Dictionary<int, byte[]> files = HttpContext.Application["files"] as Dictionary<int, byte[]>;
+                Dictionary<int, byte[]> files = HttpContext.Application["files"] as Dictionary<int, byte[]>;
 
-            int fileTime = (int)(DateTime.UtcNow.Ticks / 1000000000);
-            while (files.ContainsKey(fileTime))
-                fileTime++;
+                byte[] idBytes = new byte[4];
+                using (var rng = System.Security.Cryptography.RandomNumberGenerator.Create())
+                {
+                    do
+                    {
+                        rng.GetBytes(idBytes);
+                        fileTime = BitConverter.ToInt32(idBytes, 0) & int.MaxValue;
+                    } while (files.ContainsKey(fileTime));
+                }
 
-            MTLogger.Log(string.Format("Adding file to store: {0}", fileTime), LogMessageVerbosity.Low);
-            files.Add(fileTime, file);
+                MTLogger.Log(string.Format("Adding file to store: {0}", fileTime), LogMessageVerbosity.Low);
+                files.Add(fileTime, file);
+            }
+            finally
+            {
+                HttpContext.Application.UnLock();
+            }
 
             return fileTime;
         }
@@ -120,25 +135,32 @@ namespace bravator.Controllers
             MTLogger.Log("RetrieveFile");
             MTLogger.Log(string.Format("  File: {0}", fileId), LogMessageVerbosity.Low);
 
-            if (HttpContext.Application["files"] == null)
-                HttpContext.Application["files"] = new Dictionary<int, byte[]>();
-
-            Dictionary<int, byte[]> files = HttpContext.Application["files"] as Dictionary<int, byte[]>;
-
-            
             byte[] file;
-            if (files.ContainsKey(fileId))
+            HttpContext.Application.Lock();
+            try
             {
-                MTLogger.Log("File found in store...");
-                file = files[fileId];
-            }
-            else
-            {
-                MTLogger.Log("File not found in store");
-                return null;
-            }
+                if (HttpContext.Application["files"] == null)
+                    HttpContext.Application["files"] = new Dictionary<int, byte[]>();
 
-            files.Remove(fileId);
+                Dictionary<int, byte[]> files = HttpContext.Application["files"] as Dictionary<int, byte[]>;
+
+                if (files.ContainsKey(fileId))
+                {
+                    MTLogger.Log("File found in store...");
+                    file = files[fileId];
+                }
+                else
+                {
+                    MTLogger.Log("File not found in store");
+                    return null;
+                }
+
+                files.Remove(fileId);
+            }
+            finally
+            {
+                HttpContext.Application.UnLock();
+            }
 
             MTLogger.Log(string.Format("File: {0}", new System.Runtime.Remoting.Metadata.W3cXsd2001.SoapHexBinary(file)), LogMessageVerbosity.Low);
             // Return the generated CSV file.
