@@ -174,9 +174,12 @@ namespace bravator.Controllers
                     MTLogger.Log("Adding log file " + filePath + " to ZIP archive " + currentArchivePath);
 
                     var filebytes = System.IO.File.ReadAllBytes(filePath);
-                    // Entries are named by file name alone, so log files with the same name in two
-                    // folders become two entries with the same name in one archive.
-                    zipFile.AddEntry(new System.IO.FileInfo(filePath).Name, filebytes);
+                    // Entries are named by file name, with a numeric prefix added when that name is
+                    // already in the archive.
+                    var entryName = new System.IO.FileInfo(filePath).Name;
+                    for( int n = 1; zipFile.ContainsEntry( entryName ); n++ )
+                        entryName = n + "_" + new System.IO.FileInfo(filePath).Name;
+                    zipFile.AddEntry(entryName, filebytes);
 
                     // The whole archive is rewritten to disk after every entry so its compressed
                     // size can be read back from the file before deciding whether to start the
@@ -214,9 +217,9 @@ namespace bravator.Controllers
         public FileResult DownloadZipFile( string file )
         {
             if( file == null ) return null;
-            // Names containing a path separator are refused so the file can only come from the
-            // temp folder itself.
-            if( file.Contains( @"/" ) || file.Contains( @"\" ) ) return null;
+            // Names containing a path or volume separator are refused so the file can only come
+            // from the temp folder itself.
+            if( file.Contains( @"/" ) || file.Contains( @"\" ) || file.Contains( @":" ) ) return null;
 
             // Only .zip names are served, matching the archives ArchiveLogFiles writes.
             if( !Path.GetExtension( file ).Equals( @".zip", StringComparison.InvariantCultureIgnoreCase ) ) return null;
@@ -532,14 +535,20 @@ namespace bravator.Controllers
 
                 foreach( Help Node in lstHelp )
                 {
-                    sbContent.Append( BuildTree( Node.nHelpUID ) );
-                    sbContent.Append( "," );
+                    string tree = BuildTree( Node.nHelpUID );
+                    if( tree.Length > 0 )
+                    {
+                        sbContent.Append( tree );
+                        sbContent.Append( "," );
+                    }
                 }
 
-                if( lstHelp.Count > 0 )
+                if( sbContent.Length > 1 )
                     sbContent = RemoveDelimiter( sbContent );
 
                 string childList = RenderChildrenList( null );
+                if( sbContent.Length > 1 && childList.Length > 0 )
+                    sbContent.Append( "," );
                 sbContent.Append( childList );
 
                 if( childList.Length > 0 )
@@ -594,9 +603,9 @@ namespace bravator.Controllers
                     }
 
                     sbNode.Append( RenderChildrenList( HelpUID ) );
-                    // Removes the last comma, which is present whenever children were appended;
-                    // with none, this removes the "[" instead.
-                    sbNode = RemoveDelimiter( sbNode );
+                    // Removes the last comma, which is present whenever children were appended.
+                    if( sbNode[ sbNode.Length - 1 ] == ',' )
+                        sbNode = RemoveDelimiter( sbNode );
                     sbNode.Append( "]" );
                 }
 
