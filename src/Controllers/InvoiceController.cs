@@ -238,6 +238,7 @@ namespace bravator.Controllers
                     }
                     catch( Exception e) {
                         MTLogger.Log(e);
+                        return Json(new SimpleAjaxResult(false, L.__("USER_ERROR_STATUS_MSG")));
                     }
 
                     item.CreateDetails();
@@ -279,9 +280,12 @@ namespace bravator.Controllers
                         totalAmount += i.nExtendedAmount;
 
                     var li = db.InvoiceItems.Where(ii => ii.nInvoiceUID == (deet.nInvoiceUID ?? KnownGuids.GuidNewRecord) && (ii.nCallSheetUID ?? KnownGuids.GuidNewRecord) == deet.nCallSheetUID && ii.lActive != 0 && ii.lDeleted == 0).FirstOrDefault();
-                    li.nExtendedAmount = totalAmount;
-                    li.nCost = totalAmount;
-                    li.Update(db);
+                    if (li != null)
+                    {
+                        li.nExtendedAmount = totalAmount;
+                        li.nCost = totalAmount;
+                        li.Update(db);
+                    }
 
                     return Json(totalAmount);
                 }
