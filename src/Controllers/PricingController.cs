@@ -8,6 +8,7 @@ namespace bravator.Controllers
     using System.Data.Linq.Mapping;
     using System.Linq.Expressions;
     using System.Web;
+    using System.Web.Routing;
     using System.Web.Security;
     using System.Web.UI;
     using System.Web.UI.HtmlControls;
@@ -34,9 +35,11 @@ namespace bravator.Controllers
         [ValidateAntiForgeryToken]
         public ActionResult Create(FormCollection submitted)
         {
-            // Passes the form collection as the route values object, so its keys become the Edit
-            // route values.
-            return RedirectToAction("Edit", (object)submitted);
+            // Copies the form collection's keys (but the anti-forgery token) into the route values,
+            // so they become the Edit route values; without a posted id Edit opens a new record.
+            var values = new RouteValueDictionary(submitted.AllKeys.Where(k => k != "__RequestVerificationToken").ToDictionary(k => k, k => (object)submitted[k]));
+            if (!values.ContainsKey("id")) values["id"] = GuidHelper.KnownGuids.GuidNewRecord;
+            return RedirectToAction("Edit", values);
         }
         public ActionResult Edit(Guid id)
         {
