@@ -211,6 +211,8 @@ namespace bravator.Controllers
         public ActionResult Edit(System.Guid id, FormCollection submitted)
         {
             ProblemReport problemReport = ProblemReport.Retrieve(id);
+            if (problemReport == null)
+                return Json(new SimpleAjaxResult(false, L.__("RECORD_NOT_LOCATED_MSG")));
 
             UpdateModel(problemReport, submitted);
 
