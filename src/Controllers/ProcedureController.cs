@@ -86,17 +86,16 @@ namespace bravator.Controllers
                 //Add Type Procedure Defaults
                 string typeProcedureDefaultsToClone = submitted["TypeProcedureDefaultsToClone"];
                 // The three clone lists are copied only after Insert, because they need the new
-                // key. A missing form field gives null, and Trim then throws, which the catch
-                // below reports as a generic failure.
-                if (typeProcedureDefaultsToClone.Trim().Length > 0) ProcedureHelper.AddTypeProcedureDefaults(nNewId, typeProcedureDefaultsToClone);
+                // key. A missing form field gives null, and that list is then skipped.
+                if (!string.IsNullOrWhiteSpace(typeProcedureDefaultsToClone)) ProcedureHelper.AddTypeProcedureDefaults(nNewId, typeProcedureDefaultsToClone);
 
                 //Add Procedure Standards
                 string procedureStandardsToClone = submitted["ProcedureStandardsToClone"];
-                if (procedureStandardsToClone.Trim().Length > 0) ProcedureHelper.AddProcedureStandards(nNewId, procedureStandardsToClone);
+                if (!string.IsNullOrWhiteSpace(procedureStandardsToClone)) ProcedureHelper.AddProcedureStandards(nNewId, procedureStandardsToClone);
 
                 //Add Procedure Part Defaults
                 string procedurePartDefaultsToClone = submitted["ProcedurePartDefaultsToClone"];
-                if (procedurePartDefaultsToClone.Trim().Length > 0) ProcedureHelper.AddProcedurePartDefaults(nNewId, procedurePartDefaultsToClone);
+                if (!string.IsNullOrWhiteSpace(procedurePartDefaultsToClone)) ProcedureHelper.AddProcedurePartDefaults(nNewId, procedurePartDefaultsToClone);
 
                 // Insert is taken to have succeeded only when it returns a real record key rather
                 // than an empty or new-record marker.
