@@ -148,15 +148,19 @@ namespace bravator.Controllers
 					var jsonRdr = new Newtonsoft.Json.JsonTextReader(strRder);
 					try
 					{
-						// A malformed field list is swallowed and leaves fields null, which the
-						// code below treats as "no fields" and deletes every existing active
-						// field.
+						// A malformed field list is answered with the generic error, so existing
+						// fields are left untouched.
 						fields = jsonSerializer.Deserialize<List<PromptField>>(jsonRdr);
 					}
-					catch { }
+					catch
+					{
+						return Json(new SimpleAjaxResult(false, L.__("AN_ERROR_OCCURED_MSG")));
+					}
 				}
 
 			}
+			if(fields != null && fields.Any(f => f.cVariable == null))
+				return Json(new SimpleAjaxResult(false, L.__("AN_ERROR_OCCURED_MSG")));
 			CymeToDataContext db = new CymeToDataContext();
 			try
 			{
@@ -251,8 +255,8 @@ namespace bravator.Controllers
 						pf.nPromptUID = prompt.nPromptUID;
 						pf.nOrdinal = displayOrdinal++;
 						pf.nPromptColumnUID = fld.nPromptColumnUID;
-						// Variable names are stored in upper case; a null cVariable throws here,
-						// partway through the loop, after earlier fields were already written.
+						// Variable names are stored in upper case; fields without one were
+						// rejected before anything was written.
 						pf.cVariable = fld.cVariable.ToUpper();
                                           pf.lRequired = fld.lRequired;
                                           pf.lReadOnly = fld.lReadOnly;
