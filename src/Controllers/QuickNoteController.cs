@@ -126,7 +126,7 @@ namespace bravator.Controllers
 			// only the returned page.
 			var result = new { total = QuickNotes.Count(), root = QuickNotes.Paginate(recordStart, recordCount) };
 
-			JsonResult json = Json(result);
+			JsonResult json = Json(result, JsonRequestBehavior.AllowGet);
 			return json;
 		}
 	}
