@@ -80,7 +80,7 @@ namespace bravator.Controllers
                 Column = "tNextMaintDate",
                 Operation = "<=",
                 Conjunction = "AND",
-                Value = endDate.Value.ToString(dateTimeFormatISO)
+                Value = endDate.Value.ToString(dateTimeFormatISO, System.Globalization.CultureInfo.InvariantCulture)
             };
 
             filters.Add(filter);
@@ -90,7 +90,7 @@ namespace bravator.Controllers
                 Column = "tNextMaintDate",
                 Operation = ">=",
                 Conjunction = "AND",
-                Value = startDate.Value.ToString(dateTimeFormatISO)
+                Value = startDate.Value.ToString(dateTimeFormatISO, System.Globalization.CultureInfo.InvariantCulture)
             };
 
             filters.Add(filter);
