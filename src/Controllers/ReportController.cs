@@ -82,9 +82,13 @@ namespace bravator.Controllers
                     foreach (KeyValuePair<String, String> param in parameters)
                         reportParameters.Add(param.Key, param.Value);
                 else
+                {
                     foreach (KeyValuePair<String, String> param in reportParameters)
                         if (!parameters.ContainsKey(param.Key))
                           parameters.Add(param.Key, param.Value);
+                    foreach (KeyValuePair<String, String> param in parameters)
+                        reportParameters[param.Key] = param.Value;
+                }
 
             // Are there any report parameters which we must prompt the user for?
             ViewBag.NeedsParameters = false;
@@ -121,7 +125,7 @@ namespace bravator.Controllers
                     if (parameters != null)
                     {
                         foreach (var param in reportParameters)
-                            query.Append(String.Format("&parameters[{0}].Key={1}&parameters[{2}].Value={3}",i,param.Key,i++,param.Value));
+                            query.Append(String.Format("&parameters[{0}].Key={1}&parameters[{2}].Value={3}",i,HttpUtility.UrlEncode(param.Key),i++,HttpUtility.UrlEncode(param.Value)));
                     }                   
                     
                     query.Append("&reportType=" + reportType);
@@ -156,14 +160,14 @@ namespace bravator.Controllers
             foreach (string file in files)
                 if (file.ToLower().Contains(".xsd"))
                     sbXsdsToSkip.Append(file.Substring(file.LastIndexOf(Path.DirectorySeparatorChar) + 1) + ";");
-            string xsdsToSkip = sbXsdsToSkip.ToString();
+            string xsdsToSkip = ";" + sbXsdsToSkip.ToString();
 
             foreach (String file in files)
             {
                 string realFile = file.Substring(file.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                 realFile = realFile.ToLower().Replace(".rpt", String.Empty);
                 
-                if (xsdsToSkip.ToLower().Contains(realFile))
+                if (xsdsToSkip.ToLower().Contains(";" + realFile + ";") || xsdsToSkip.ToLower().Contains(";" + realFile + ".xsd;") || xsdsToSkip.ToLower().Contains(";" + realFile + "-"))
                 {
                     continue;
                 }
@@ -271,6 +275,8 @@ namespace bravator.Controllers
                 sb.Append(FileListToJson("~/Reporting/Reports", true));
             else
                 sb.Append(FileListToJson(customFolder, false));
+            if (useDefaultPath)
+                customFolder = Server.MapPath("~/Reporting/Reports");
 
             // Enumerate all sub-directories, if any
             if (Directory.GetDirectories(customFolder).Length > 0)
@@ -291,9 +297,9 @@ namespace bravator.Controllers
                      DirectoryInfo[] subDirs = dir.GetDirectories();
                      int numSubDirs = subDirs.Length;
                      if (numSubDirs > 0){
+                        sb.Remove(sb.Length - 2, 2); // remove the closing ]}
                         foreach (DirectoryInfo subDir in subDirs)
                         {
-                            sb.Remove(sb.Length - 2, 2); // remove the closing ]}
                             String subDirName = subDir.Name;
                             sb.Append(",{");
                             sb.Append(String.Format("\"text\": \"{0}\", \"leaf\": false, \"expandable\": true, \"expanded\": true, \"children\": ", subDirName));
@@ -346,6 +352,8 @@ namespace bravator.Controllers
                 sb.Append(FileListToJson("~/Reporting/Reports", true));
             else
                 sb.Append(FileListToJson(customFolder, false));
+            if (useDefaultPath)
+                customFolder = Server.MapPath("~/Reporting/Reports");
 
             // Enumerate all sub-directories, if any
             if (Directory.GetDirectories(customFolder).Length > 0)
