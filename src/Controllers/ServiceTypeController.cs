@@ -129,6 +129,8 @@ namespace bravator.Controllers
 		/// <summary>
 		/// Deletes a ServiceType
 		/// </summary>
+		[HttpPost]
+		[ValidateAntiForgeryToken]
 		public ActionResult Delete(Guid id)
 		{
 			var record = ServiceType.Retrieve(id);
