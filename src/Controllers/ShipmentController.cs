@@ -184,6 +184,8 @@ namespace bravator.Controllers
 		#endregion
 
 		#region /Shipment/Delete/{id}
+		[HttpPost]
+		[ValidateAntiForgeryToken]
 		public ActionResult Delete(Guid id)
 		{
 			var record = Shipment.Retrieve(id);
