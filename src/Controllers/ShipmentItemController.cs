@@ -76,6 +76,8 @@ namespace bravator.Controllers
 			return Json(new SimpleAjaxResult(true, L.__("SHIPMENTITEM_SAVED_MSG")));
 		}
 
+		[HttpPost]
+		[ValidateAntiForgeryToken]
 		public ActionResult Delete(Guid id)
 		{
 			var record = ShipmentItem.Retrieve(id);
