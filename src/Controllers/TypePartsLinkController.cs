@@ -123,13 +123,12 @@ namespace bravator.Controllers
         public ActionResult Delete(Guid id)
         {
             Models.TypePartsLink model = Models.TypePartsLink.Retrieve(id);
-            // The record is deleted here, then DeleteModel is called on the same model again. The
-            // JSON reply reflects that second call, and the audit reason is written no matter
-            // what.
+            // The record is deleted once; the JSON reply reflects that call, and the audit reason
+            // is written no matter what.
             byte result = model.Delete();
             Models.AuditModel.UpdateReason("null", Models.NorbetraUser.CurrentUser.nUserUID, "TypePartsLink");
 
-            return Json(DeleteModel(model, "RECORD_CANNOT_BE_DELETED_USE_BY_OTHER_RECORDS_MSG"));
+            return Json(Helper.ProcessDeleteResult(result, "RECORD_CANNOT_BE_DELETED_USE_BY_OTHER_RECORDS_MSG"));
         }
     }
 }
