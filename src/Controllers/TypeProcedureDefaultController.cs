@@ -106,12 +106,19 @@ namespace bravator.Controllers
         {
             using (var db = new Models.CymeToDataContext())
             {
-                // The new-record branch skips the dropdown-key conversion and Validate, which the
-                // update branch and Create both run.
+                // Both branches run the dropdown-key conversion and Validate, as Create does.
                 if (GuidHelper.GuidHandler.IsNewRecord(id))
                 {
                     Models.TypeProcedureDefault newModel = new Models.TypeProcedureDefault();
                     UpdateModel(newModel, submitted);
+
+                    newModel.cStandardTimeType = (Helpers.LocaleHelper.GetDropdownKey(db, "TypeProcedureDefaults", "cStandardTimeType", newModel.cStandardTimeType) ?? newModel.cStandardTimeType);
+                    newModel.cCertFormat = (Helpers.LocaleHelper.GetDropdownKey(db, "CallSheets", "cCertFormat", newModel.cCertFormat) ?? newModel.cCertFormat);
+                    newModel.cIntervalUOM = (Helpers.LocaleHelper.GetDropdownKey(db, "CallSheets", "cIntervalUOM", newModel.cIntervalUOM) ?? newModel.cIntervalUOM);
+
+                    newModel.Validate(ModelState);
+                    if (!ModelState.IsValid)
+                        return Json(new Json.ExtValidationError(ModelState));
 
                     // A new default is placed after the highest order among active, undeleted
                     // defaults of the same type. For example, existing orders 0, 1 and 4 give 5,
