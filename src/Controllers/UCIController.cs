@@ -118,6 +118,8 @@ namespace bravator.Controllers {
             }
         }
 
+        [System.Web.Mvc.HttpPost]
+        [System.Web.Mvc.ValidateAntiForgeryToken]
         public string AddComboLink(string table, string column, string targetTable, string targetColumn) {
             using (CymeToDataContext db = new CymeToDataContext()) {
                 // validate the link
@@ -217,6 +219,8 @@ namespace bravator.Controllers {
             return Customization.GetExistingComboData(table, column, facilityUid);
         }
 
+        [System.Web.Mvc.HttpPost]
+        [System.Web.Mvc.ValidateAntiForgeryToken]
         public void SubmitComboDataChanges(string table, string column, List<Guid> uids, Guid? facilityUid, bool updateAllCustomFacilityLists) {
             var items = UpdateComboData(table, column, uids, facilityUid);
 
@@ -388,6 +392,8 @@ namespace bravator.Controllers {
             }
         }
 
+        [System.Web.Mvc.HttpPost]
+        [System.Web.Mvc.ValidateAntiForgeryToken]
         public string DeleteAvailableComboData(System.Guid[] uID) {
             StringBuilder result = new StringBuilder();
 
@@ -469,7 +475,9 @@ namespace bravator.Controllers {
             }
         }
 
+        [System.Web.Mvc.HttpPost]
         [AllowedModes(ModuleType.ALL)]
+        [System.Web.Mvc.ValidateAntiForgeryToken]
         public void ChangeControlDisability(string table, string field, bool enabled) {
             using (CymeToDataContext db = new CymeToDataContext()) {
                 var oldenabled = db.UCIData.Where(w => w.cField == field && w.cModel == table && w.cProperty == "Enabled").ToList();
@@ -488,7 +496,9 @@ namespace bravator.Controllers {
             }
         }
 
+        [System.Web.Mvc.HttpPost]
         [AllowedModes(ModuleType.ALL)]
+        [System.Web.Mvc.ValidateAntiForgeryToken]
         public void ChangeControlVisibility(string table, string field, bool visible) {
             using (CymeToDataContext db = new CymeToDataContext()) {
                 var oldvisibility = db.UCIData.Where(w => w.cField == field && w.cModel == table && w.cProperty == "Visible").ToList();

@@ -1,6 +1,6 @@
 <%@ Page Language="C#" MasterPageFile="~/Views/Shared/Site.Master" Inherits="System.Web.Mvc.ViewPage" %>
 <asp:Content ContentPlaceHolderID="MainContent" runat="server">
-<form id="combo">
+<form id="combo"><%= Html.AntiForgeryToken() %>
   <p><label>table <input name="table" value="<%: Request["table"] %>" /></label> <label>column <input name="column" value="<%: Request["column"] %>" /></label>
   <label>facilityUid <input name="facilityUid" value="<%: Request["facilityUid"] %>" /></label> <button type="button" id="load"><%: L.__("LOAD") %></button></p>
   <div id="items"></div>
