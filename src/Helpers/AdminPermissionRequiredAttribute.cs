@@ -18,7 +18,7 @@ namespace bravator.Helpers
                 // Ajax callers get the exception as JSON instead of a redirect they could not
                 // follow.
                 if (filterContext.HttpContext.Request.IsAjaxRequest())
-                    filterContext.Result = new JsonResult { Data = ex };
+                    filterContext.Result = new JsonResult { Data = ex, JsonRequestBehavior = JsonRequestBehavior.AllowGet };
                 else
                     filterContext.Result = new RedirectResult("~/Error/Unauthorized");
             }
