@@ -24,9 +24,9 @@ namespace bravator.Helpers
                 if (!filterContext.HttpContext.User.Identity.IsAuthenticated)
                 {
                     string absolutePath = filterContext.HttpContext.Request.Url.AbsolutePath;
-                    // Only the query string is given, so the redirect goes to the current page
-                    // with RedirectUrl set to its own path.
-                    string _specialUrl = string.Format("?RedirectUrl={0}", absolutePath);
+                    // The redirect goes to the configured sign-in page
+                    // with RedirectUrl set to the current path.
+                    string _specialUrl = string.Format("{0}?RedirectUrl={1}", FormsAuthentication.LoginUrl, absolutePath);
                     // Passing true ends the response immediately, so the action never runs.
                     filterContext.HttpContext.Response.Redirect(_specialUrl, true);
                 }
