@@ -41,7 +41,7 @@ namespace bravator.Helpers
             var nAssetUID = CallSheet.Retrieve(nCallSheetUID, db).nAssetUID;
             var nTypeUID = Asset.Retrieve(nAssetUID, db).nTypeUID;
             var tpds = db.TypeProcedureDefaults
-                        .Where(x => (x.nTypeUID == nTypeUID && x.cMaintenanceType == CALIBRATION) || (x.cMaintenanceType == CAL_REPAIR && x.lDeleted == 0 && x.lActive != 0))
+                        .Where(x => x.nTypeUID == nTypeUID && (x.cMaintenanceType == CALIBRATION || x.cMaintenanceType == CAL_REPAIR) && x.lDeleted == 0 && x.lActive != 0)
                         .Select(tpds => tpds).ToList();
             var activeCallSheetResults = new List<CallSheetResult>();
             // Each default runs its own query. If two defaults share a procedure, the same results
@@ -316,7 +316,7 @@ namespace bravator.Helpers
 
                         // Find the Previous calibrated work order against this asset last performed and non-delayed...
                         var latestCallSheet = db.CallSheets
-                                           .Where(cs => cs.nAssetUID == nAssetUID && cs.lClosed != 0 && string.Compare(cs.cCallSheetType, "calibration", true) == 0 && currentServiceDate >= cs.tMaintDate && currentServiceDate <= cs.tMaintNextDate && cs.lClosed != 0)
+                                           .Where(cs => cs.nAssetUID == nAssetUID && cs.lClosed != 0 && string.Compare(cs.cCallSheetType, "calibration", true) == 0 && currentServiceDate >= cs.tMaintDate && currentServiceDate <= cs.tMaintNextDate && cs.lActive != 0 && cs.lDeleted == 0 && cs.lDelayed == 0)
                                            .OrderByDescending(cs => cs.tMaintDate)
                                            .FirstOrDefault();
 
