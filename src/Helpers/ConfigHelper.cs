@@ -150,7 +150,7 @@ namespace bravator.Helpers
 
                 var value = properties[key];
                 // An empty value for an int? property is stored as 0, not null.
-                if (string.IsNullOrEmpty(value.ToString()) && propInfo.PropertyType == typeof(int?))
+                if (value != null && string.IsNullOrEmpty(value.ToString()) && propInfo.PropertyType == typeof(int?))
                     value = 0;
 
                 if (value != null && !(value.GetType().IsAssignableFrom(propInfo.PropertyType)))
@@ -163,7 +163,7 @@ namespace bravator.Helpers
                             value = null;
                         else
                         {
-                            var type = Nullable.GetUnderlyingType(propInfo.PropertyType);
+                            var type = Nullable.GetUnderlyingType(propInfo.PropertyType) ?? propInfo.PropertyType;
                             if(type == typeof(DateTime))
                             {
                                 // Check if we are passed in JSON ticks. Will always be UTC.
@@ -177,6 +177,10 @@ namespace bravator.Helpers
                                     // Check culture to ensure to user locale is properly parsed
                                     value = ConfigHelper.ConvertDateTime(value);
                             }
+                            else if (type == typeof(Guid))
+                                value = Guid.Parse(value.ToString());
+                            else if (type.IsEnum)
+                                value = Enum.Parse(type, value.ToString());
                             // If value is not specifically string, check if nullable
                             value = Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
                         }
