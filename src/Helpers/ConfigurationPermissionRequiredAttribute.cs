@@ -16,7 +16,7 @@ namespace bravator.Helpers
                 MTLogger.Log(ex, HttpContext.Current, null);
                 // Ajax callers get the exception as JSON rather than a redirect.
                 if(filterContext.HttpContext.Request.IsAjaxRequest())
-                    filterContext.Result = new JsonResult { Data = ex };
+                    filterContext.Result = new JsonResult { Data = ex, JsonRequestBehavior = JsonRequestBehavior.AllowGet };
                 else
                     filterContext.Result = new RedirectResult("~/Error/Unauthorized");
             }
