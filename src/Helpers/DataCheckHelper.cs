@@ -195,6 +195,7 @@ namespace bravator.Helpers {
 		}
 
 		public static Dictionary<string, object> CachedSchema = new Dictionary<string, object>();
+		private static readonly object SchemaLock = new object();
 
 		public static object ExecuteSQL(Guid nValidationUID, string functionName, Guid nRecordUID, Guid nAlertUID = new Guid()) {
 			return ExecuteSQL(nValidationUID, functionName, nRecordUID, null, nAlertUID);
@@ -272,16 +273,18 @@ namespace bravator.Helpers {
 			if (table == null) return null;
 			table = ValidationHelper.FixTableName(table);
 
-			if (CachedSchema == null)
-				CachedSchema = new Dictionary<string, object>();
-			if (CachedSchema.ContainsKey(table))
-				return CachedSchema[table];
+			lock (SchemaLock) {
+				if (CachedSchema == null)
+					CachedSchema = new Dictionary<string, object>();
+				if (CachedSchema.ContainsKey(table))
+					return CachedSchema[table];
+			}
 
 			MetTrackModel ret = null;
 			try {
 				Type type = Type.GetType("bravator.Models." + Helper.GetModel(table), false);
 				ret = Activator.CreateInstance(type) as MetTrackModel;
-				CachedSchema.Add(table, ret);
+				lock (SchemaLock) CachedSchema[table] = ret;
 			} catch {
 			}
 			return ret;
