@@ -818,7 +818,7 @@ namespace bravator.Helpers
             // Rows are chosen by table and column name, so these strings must match the stored
             // values exactly. A row is rewritten only where nDefaultRecordUID equals the
             // duplicate.
-            rsImportDefaults = db.ImportDefaults.Where(rec => rec.cTableName == "Facilities" && rec.cColumnName == "nFacilityUID").ToList();
+            rsImportDefaults = db.ImportDefaults.Where(rec => rec.cTableName == "Facilities" && rec.cColumnName == "nFacilityUID" && rec.nDefaultRecordUID == uid).ToList();
             foreach (ImportDefault tmpImportDefaults in rsImportDefaults)
             {
                 ImportDefault rec = ImportDefault.Retrieve(tmpImportDefaults.nImportDefaultUID, db);
