@@ -134,10 +134,9 @@ namespace bravator.Helpers
             }
 
 
-            // ImportDefaults store the type in nDefaultRecordUID, so every Types/nTypeUID row is
-            // fetched and only those holding uid are changed. The rest are still updated, stamped,
-            // audited and logged as moved from uid to winner.
-            var importDefaults = db.ImportDefaults.Where(rec => rec.cTableName == "Types" && rec.cColumnName == "nTypeUID").ToList();
+            // ImportDefaults store the type in nDefaultRecordUID, so only the Types/nTypeUID rows
+            // holding uid are fetched and changed.
+            var importDefaults = db.ImportDefaults.Where(rec => rec.cTableName == "Types" && rec.cColumnName == "nTypeUID" && rec.nDefaultRecordUID == uid).ToList();
 
             foreach (var item in importDefaults)
             {
