@@ -580,7 +580,7 @@ namespace bravator.Helpers
                     {
                         if (pkColumn.Contains(".")) pkColumn = pkColumn.Split('.')[1];
 
-                        string update = string.Format("UPDATE [dbo].[{0}] SET [tSystemUpdateTime] = '{1}' WHERE {2} IN ({3})", table, tDateTime, pkColumn, "'" + Val.UIDs.Replace(",", "','") + "'");
+                        string update = string.Format("UPDATE [dbo].[{0}] SET [tSystemUpdateTime] = '{1}' WHERE {2} IN ({3})", table, tDateTime, pkColumn, "'" + string.Join("','", winnerUIDs) + "'");
 
                         db.ExecuteCommand(update, string.Empty);
                     }
