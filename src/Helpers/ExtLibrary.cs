@@ -384,7 +384,7 @@ namespace bravator.Helpers
 			Tooltip = screenConfig.fieldTooltip;
 
 			ClientConfig = new { isDisabled = Disabled, isHidden = Hidden, isReadOnly = ReadOnly, renderType = screenConfig.renderType, table = Table, name = ID };
-			Listeners = ConfigHelper.ApplyConfig(Listeners, new { render = $"function(e) {{ initField( e, '{Table}', '{ID}' ); }}" });
+			Listeners = ConfigHelper.ApplyConfig(Listeners, new { render = $"function(e) {{ initField( e, '{Table}', '{ForID}' ); }}" });
 		}
 	}
 
