@@ -332,12 +332,11 @@ namespace bravator.Helpers
                 foreach (Labor labr in l) {
                     double calculatedCost;
 
-                    // A job change restarts the running total. If a job's rows reappear after
-                    // another job's rows, the new run starts from zero and replaces that job's
-                    // stored value.
+                    // A job change switches the running total. If a job's rows reappear after
+                    // another job's rows, the new run continues from that job's stored value.
                     if (!lastJob.Equals (labr.nJobNumberUID ?? Guid.Empty)) {
-                        laborCost = 0.0;
                         lastJob = labr.nJobNumberUID ?? Guid.Empty;
+                        laborCost = costs.ContainsKey (lastJob) ? costs[lastJob] : 0.0;
                     }
 
                     calculatedCost = (double)(labr.nCost ?? 0);
@@ -366,8 +365,8 @@ namespace bravator.Helpers
 
 
         /// <summary>
-        /// Groups part costs per job number by consecutive rows in add-time order, the same way as
-        /// the labor version. Parts with no job go under Guid.Empty.
+        /// Sums part costs per job number in add-time order, the same way as the labor version.
+        /// Parts with no job go under Guid.Empty.
         /// </summary>
         public static Dictionary<Guid, double> GetCallSheetJobPartCosts (Guid nCallSheetUID, bool justPartCost = false)
         {
@@ -381,13 +380,14 @@ namespace bravator.Helpers
                 List<CallSheetPartsLink> csplinks = dc.CallSheetPartsLink.Where (cpl => cpl.nCallSheetUID == nCallSheetUID && cpl.lActive != 0 && cpl.lDeleted == 0).OrderBy (cpl => cpl.tAddTime).ToList ();
                 foreach (CallSheetPartsLink link in csplinks) {
                     if (!lastJob.Equals (link.nJobNumberUID ?? Guid.Empty)) {
-                        cost = 0.0;
                         lastJob = link.nJobNumberUID ?? Guid.Empty;
+                        cost = costs.ContainsKey (lastJob) ? costs[lastJob] : 0.0;
                     }
 
-                    cost += (double)((decimal)link.nQuantity * link.nCost);
+                    double partCost = (double)((decimal)link.nQuantity * link.nCost);
                     if (!justPartCost)
-                        cost = Funding.AddAdministrativeCost (cost);
+                        partCost = Funding.AddAdministrativeCost (partCost);
+                    cost += partCost;
                     if (costs.ContainsKey (lastJob))
                         costs[lastJob] = cost;
                     else
@@ -476,6 +476,9 @@ namespace bravator.Helpers
             Facility f = Facility.Retrieve ((Guid)nFacilityUID);
             if ((f.nRate1 != null) && (f.nRate1 > 0))
                 return ((double)f.nRate1);
+
+            if (nWorkingFacilityUID == null)
+                return 0;
 
             Facility wf = Facility.Retrieve ((System.Guid)nWorkingFacilityUID);
 
