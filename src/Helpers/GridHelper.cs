@@ -240,12 +240,12 @@ namespace bravator.Helpers
                     MTLogger.Log("  activeFacilityType: " + activeFacilityType);
 
                     // debug
-                    if (Context.Equals("AuditHistory-Band0"))
+                    if (string.Equals(Context, "AuditHistory-Band0"))
                         MTLogger.Log($"GetColumns - AuditHistory-Band0, active facitility / type / mode:\r\n{activeFacility?.cFacilityName ?? string.Empty} / {activeFacilityType ?? string.Empty} / {ApplicationMode.Current}");
 
                     var tmp = dc.udf_GetUCIGridByContext(Context, CustomerUID, NorbetraUser.CurrentUser.ActiveFacility, activeFacilityType, ApplicationMode.Current.ToString(), NorbetraUser.CurrentUser.nUserUID, 0).ToList();
                     var hdr = tmp.OrderBy(x => x.nOrder.GetValueOrDefault(-1)).ToList();
-                    if (Context.Equals("AuditHistory-Band0"))
+                    if (string.Equals(Context, "AuditHistory-Band0"))
                     {
                         // debug
                         MTLogger.Log("RenderGrid - AuditHistory-Band0, headers (cValue):\r\n" + string.Join("|", hdr.Select(x => x.cValue)));
@@ -254,7 +254,7 @@ namespace bravator.Helpers
                     var fieldListCount = GetFieldListCount(Context);
 
                     // debug
-                    if (Context.Equals("AuditHistory-Band0"))
+                    if (string.Equals(Context, "AuditHistory-Band0"))
                         MTLogger.Log($"RenderGrid - AuditHistory-Band0, field list count:\r\n{fieldListCount}");
 
                     for (int i = 1; i <= fieldListCount; i++)
@@ -273,13 +273,13 @@ namespace bravator.Helpers
                         hdr.Add(result);
 
                         // debug
-                        if (Context.Equals("AuditHistory-Band0"))
+                        if (string.Equals(Context, "AuditHistory-Band0"))
                             MTLogger.Log($"RenderGrid - AuditHistory-Band0, row added:\r\n" + result.cValue);
                     }
                     foreach (var item in hdr)
                     {
                         // debug
-                        if (Context.Equals("AuditHistory-Band0"))
+                        if (string.Equals(Context, "AuditHistory-Band0"))
                             MTLogger.Log($"RenderGrid - AuditHistory-Band0, header list label - property - order:\r\n{item.cDefaultLabel ?? string.Empty} - {item.cProperty ?? string.Empty} - {item.nOrder}");
 
                         if (item.cProperty == null || string.Compare("Field", item.cProperty, true) != 0) continue;
@@ -319,7 +319,7 @@ namespace bravator.Helpers
                         }
 
                         // debug
-                        if (Context.Equals("AuditHistory-Band0"))
+                        if (string.Equals(Context, "AuditHistory-Band0"))
                             MTLogger.Log($"RenderGrid - AuditHistory-Band0, header list alias / style:\r\n{alias ?? string.Empty} - {nStyle}");
 
                         GridMethods.ParseStyle(nStyle, ref renderer, ref xType);
@@ -978,7 +978,7 @@ namespace bravator.Helpers
                 var numberType = parsedFields.SingleOrDefault(x => !x.Column.ToLower().Contains("unituid") && !x.Column.ToLower().Contains("formatuid"));
 
 
-                if (newVal == null)
+                if (string.IsNullOrWhiteSpace(newVal))
                 {
                     return ValidateTableColumnValue(newVal, numberType, currentDecimalSeparator, nPointUID, out errorMessage, "float");
                 }
