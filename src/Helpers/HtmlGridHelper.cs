@@ -61,7 +61,7 @@ namespace bravator.Helpers
         {
             // A new-record user gets an empty string instead of a grid.
             if (GuidHandler.IsNewRecord(NorbetraUser.CurrentUser.nUserUID)) return string.Empty;
-            else return RenderGrid(context, filter, config, strReplace, rotateResults).ToString();
+            else return RenderGrid(context, filter, config, strReplace, rotateResults)?.ToString() ?? string.Empty;
         }
         /// <summary>
         /// Builds an Ext JS grid for a named context from its column definitions, its query and the
