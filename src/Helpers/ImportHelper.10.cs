@@ -156,10 +156,9 @@ namespace bravator.Helpers
             {
                 if (impSetup.lUpdateExistingData != 0)
                 {
-                    // On the update path the column key is "CallSheetStandardLink.lActive", while
-                    // the insert path reads "CallSheetResultStandardLink.lActive". The mapping
-                    // must use whichever key applies to the branch taken.
-                    Int32 nIndex = GetDataIndex("CallSheetStandardLink.lActive", importDefinitions, out lastFieldProcessed);
+                    // The update path reads "CallSheetResultStandardLink.lActive", the same
+                    // key as the insert path.
+                    Int32 nIndex = GetDataIndex("CallSheetResultStandardLink.lActive", importDefinitions, out lastFieldProcessed);
                     if (nIndex > -1) csrsl.lActive = Convert.ToInt32(data[nIndex]);
                     csrsl.Update(db);
                     if (sbLog != null) LogMessage(ref sbLog, String.Format(L.__("WORK_ORDER_STANDARD_LINK_UPDATED_MSG"), csrsl.nCallSheetStandardLinkUID, csrsl.nCallSheetResultUID),
