@@ -358,10 +358,10 @@ namespace bravator.Helpers
             if (i > -1) r.nReadingOrdinal = string.IsNullOrWhiteSpace(data[i]) ? (int?)null : Convert.ToInt32(data[i]);
 
             i = GetDataIndex("PointReadings.tReadingDateTime", importDefinitions, out lastFieldProcessed);
-            // An unmapped date column clears any date already on the record, rather than leaving
-            // it as it was. GetDateTime interprets the text using impSetup.
+            // An unmapped date column leaves any date already on the record as it was; a new
+            // record gets no date. GetDateTime interprets the text using impSetup.
             if (i > -1) r.tReadingDateTime = GetDateTime(data[i], impSetup);
-            else r.tReadingDateTime = null;
+            else if (r.tAddTime.Ticks == 0) r.tReadingDateTime = null;
 
             // Same new-versus-existing rule as for the extra strings: a zero tAddTime means the
             // record has not been stored yet.
