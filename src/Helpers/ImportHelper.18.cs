@@ -53,7 +53,7 @@ namespace bravator.Helpers
 			iColumn = GetDataIndex("PointStatistics.nMaximumUUT", importDefinitions, out lastFieldProcessed);
 			if (iColumn > -1) {
 				ps.nMaximumUUT = (!String.IsNullOrWhiteSpace(data[iColumn]) ? Convert.ToDouble(data[iColumn], LocalizationService.GetUserCulture()) : (double?)null);
-				ps.nMaximumReferenceFormatUID = FindFormat(data[iColumn], db).nFormatUID;
+				ps.nMaximumUUTFormatUID = FindFormat(data[iColumn], db).nFormatUID;
 
 				iColumn = GetDataIndex("PointStatistics.nMaximumUUTUnitUID", importDefinitions, out lastFieldProcessed);
 				if (iColumn > -1)
@@ -89,7 +89,7 @@ namespace bravator.Helpers
 			iColumn = GetDataIndex("PointStatistics.nReferenceRaw2StandardDeviation", importDefinitions, out lastFieldProcessed);
 			if (iColumn > -1) {
 				ps.nReferenceRaw2StandardDeviation = (!String.IsNullOrWhiteSpace(data[iColumn]) ? Convert.ToDouble(data[iColumn], LocalizationService.GetUserCulture()) : (double?)null);
-				ps.nReference2StandardDeviationFormatUID = FindFormat(data[iColumn], db).nFormatUID;
+				ps.nReferenceRaw2StandardDeviationFormatUID = FindFormat(data[iColumn], db).nFormatUID;
 
 				iColumn = GetDataIndex("PointStatistics.nReferenceRaw2StandardDeviationUnitUID", importDefinitions, out lastFieldProcessed);
 				if (iColumn > -1)
@@ -107,7 +107,7 @@ namespace bravator.Helpers
 			iColumn = GetDataIndex("PointStatistics.nReferenceStandardDeviation", importDefinitions, out lastFieldProcessed);
 			if (iColumn > -1) {
 				ps.nReferenceStandardDeviation = (!String.IsNullOrWhiteSpace(data[iColumn]) ? Convert.ToDouble(data[iColumn], LocalizationService.GetUserCulture()) : (double?)null);
-				ps.nReferenceRawStandardDeviationFormatUID = FindFormat(data[iColumn], db).nFormatUID;
+				ps.nReferenceStandardDeviationFormatUID = FindFormat(data[iColumn], db).nFormatUID;
 
 				iColumn = GetDataIndex("PointStatistics.nReferenceStandardDeviationUnitUID", importDefinitions, out lastFieldProcessed);
 				if (iColumn > -1)
@@ -134,7 +134,7 @@ namespace bravator.Helpers
 			iColumn = GetDataIndex("PointStatistics.nUUTStandardDeviation", importDefinitions, out lastFieldProcessed);
 			if (iColumn > -1) {
 				ps.nUUTStandardDeviation = (!String.IsNullOrWhiteSpace(data[iColumn]) ? Convert.ToDouble(data[iColumn], LocalizationService.GetUserCulture()) : (double?)null);
-				ps.nUUTRawStandardDeviationFormatUID = FindFormat(data[iColumn], db).nFormatUID;
+				ps.nUUTStandardDeviationFormatUID = FindFormat(data[iColumn], db).nFormatUID;
 
 				iColumn = GetDataIndex("PointStatistics.nUUTStandardDeviationUnitUID", importDefinitions, out lastFieldProcessed);
 				if (iColumn > -1)
@@ -244,7 +244,7 @@ namespace bravator.Helpers
 			iColumn = GetDataIndex("PointTolerances.nTolerance", importDefinitions, out lastFieldProcessed);
 			if (iColumn > -1) {
 				pt.nTolerance = (!String.IsNullOrWhiteSpace(data[iColumn]) ? Convert.ToDouble(data[iColumn], LocalizationService.GetUserCulture()) : (double?)null);
-				pt.nToleranceErrorFormatUID = FindFormat(data[iColumn], db).nFormatUID;
+				pt.nToleranceFormatUID = FindFormat(data[iColumn], db).nFormatUID;
 
 				iColumn = GetDataIndex("PointTolerances.nToleranceUnitUID", importDefinitions, out lastFieldProcessed);
 				if (iColumn > -1)
