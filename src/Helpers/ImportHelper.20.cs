@@ -157,10 +157,9 @@ namespace bravator.Helpers
                 if (index > -1)
                     point.cCondition = data[index];
                 index = GetDataIndex("Points.nClaim", importDefinitions, out lastFieldProcessed);
-                // Unlike the other numbers, nClaim is parsed with the thread's current culture and
-                // not the user's culture.
+                // Like the other numbers, nClaim is parsed in the user's culture.
                 if (index > -1)
-                    point.nClaim = string.IsNullOrWhiteSpace(data[index]) ? null : (decimal?)Convert.ToDecimal(data[index]);
+                    point.nClaim = string.IsNullOrWhiteSpace(data[index]) ? null : (decimal?)Convert.ToDecimal(data[index], LocalizationService.GetUserCulture());
                 index = GetDataIndex("Points.lAccredited", importDefinitions, out lastFieldProcessed);
                 // The l-prefixed flags are converted with Convert.ToInt32, so a blank cell throws
                 // instead of clearing the value.
@@ -436,17 +435,17 @@ namespace bravator.Helpers
                 index = GetDataIndex("ManualTemplates.lAllowActual", importDefinitions, out lastFieldProcessed);
                 int lAllowActualInt;
                 // TryParse guards the conversion, so an empty or non-numeric value resets the flag
-                // to 0 instead of throwing; unlike the other flags, an unmapped column also
-                // overwrites an existing template's value with 0.
+                // to 0 instead of throwing; an unmapped column sets 0 only on a new template and
+                // leaves an existing template's value as it is.
                 if (index > -1 && int.TryParse(data[index], out lAllowActualInt))
                     mt.lAllowActual = Convert.ToInt32(data[index]);
-                else // default `0`
+                else if (index > -1 || mt.tAddTime.Ticks == 0) // default `0`
                     mt.lAllowActual = 0;
                 index = GetDataIndex("ManualTemplates.lIsTransducer", importDefinitions, out lastFieldProcessed);
                 int lIsTransducerInt;
                 if (index > -1 && int.TryParse(data[index], out lIsTransducerInt))
                     mt.lIsTransducer = Convert.ToInt32(data[index]);
-                else // default `0`
+                else if (index > -1 || mt.tAddTime.Ticks == 0) // default `0`
                     mt.lIsTransducer = 0;
                 
                 // Same rule as for points: zero tAddTime means new and unsaved, so insert;
