@@ -112,10 +112,11 @@ namespace bravator.Helpers
                 {
                     nAssetServiceUID = GuidHelper.KnownGuids.GuidNewRecord,
                     nAssetUID = a.nAssetUID,
-                    nServiceTypeUID = st.nServiceTypeUID,
                     nImportUID = nImportUID,
                     lActive = 0
                 };
+                if (st != null)
+                    retval.nServiceTypeUID = st.nServiceTypeUID;
                 if (saveToDb)
                 {
                     retval.Insert(db);
