@@ -557,11 +557,12 @@ namespace bravator.Helpers
             if (p == null)
             {
                 // dtLoanDate.Value throws InvalidOperationException when there is no loan date, so
-                // callers must always pass one. The lookup matches on nAssetUID, but this
-                // initializer does not set it on the new row.
+                // callers must always pass one. The lookup matches on nAssetUID, so this
+                // initializer sets it on the new row.
                 p = new ToolAssignment()
                 {
                     nToolAssignmentUID = GuidHelper.KnownGuids.GuidNewRecord,
+                    nAssetUID = nAssetUID,
                     tLoanDate = dtLoanDate.Value,
                     nImportUID = nImportUID
                 };
