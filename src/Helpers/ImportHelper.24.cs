@@ -566,8 +566,9 @@ namespace bravator.Helpers
                 else
                 {
                     // A failure with no dependent table ends the loop. If nothing was gathered
-                    // before it, the method still returns true, and err and err_E keep the values
+                    // before it, the method returns false, and err and err_E keep the values
                     // from that last dry run.
+                    if (failedExportAttempts == 0) return false;
                     break;
                 }
             }
