@@ -50,8 +50,8 @@ namespace bravator.Helpers
                         // Blank table or field names are left out here, whereas
                         // MakePipedDefinitions writes "SKIP" for them. This file can
                         // therefore have fewer lines than there are fields. A null cTable or
-                        // cField would throw on Trim.
-                        if (field.cTable.Trim().Length > 0 && field.cField.Trim().Length > 0)
+                        // cField is left out as well.
+                        if (!string.IsNullOrWhiteSpace(field.cTable) && !string.IsNullOrWhiteSpace(field.cField))
                             contents.AppendLine($"{field.cTable}.{field.cField}");
                     }
                 }
