@@ -182,6 +182,8 @@ namespace bravator.Helpers
                 if (a.tAddTime.Ticks == 0)
                 {
                     a.nImportUID = nImportUID;
+                    i = GetDataIndex("Assets.lActive", importDefinitions, out lastFieldProcessed);
+                    int lActive = i > -1 ? System.Convert.ToInt32(data[i]) : 0;
 
                     // need to insert unchanged record then update the active field if needed.  This is to get the proper value in tActiveTime.
                     a.Insert(db); 
@@ -191,9 +193,9 @@ namespace bravator.Helpers
                     if (i > -1)
                     {
                         // Convert.ToInt32 throws on a blank or non-numeric lActive, and a null
-                        // string gives 0. At this point the asset has already been inserted, so a
-                        // bad value leaves the new row saved with its default active state.
-                        a.lActive = System.Convert.ToInt32(data[i]);
+                        // string gives 0. The value is converted before the insert, so a bad
+                        // value fails the row before anything is saved.
+                        a.lActive = lActive;
                         a.Update(db);
                         if (sbLog != null) LogMessage(ref sbLog, String.Format(L.__("ASSET_UPDATED_MSG"), a.cID, a.cBarcode), string.Format(L.GetEN("ASSET_UPDATED_MSG"), a.cID, a.cBarcode), nImportUID, percentComplete, session, "");
                     }
