@@ -242,7 +242,7 @@ namespace bravator.Helpers
                                     out issuesHeader, out issuesHeader_E, out failureMsg, (HttpContext)context))
                                 {
                                     // build the redo file
-                                    sw.WriteLine(string.Join(separator.ToString(), fields));
+                                    sw.WriteLine(string.Join(separator.ToString(), fields.Select(f => QuoteField(f, separator))));
                                     string msg2 = $"The invalid record(s) were written to {dataFileCompleted}. After correcting the data, please re-run the import with this file to add the data that could not be processed.";
                                     LogMessage(ref sbLog, msg2, msg2, nImportUID, percentComplete, context, "NOTE");
                                 }
@@ -336,6 +336,13 @@ namespace bravator.Helpers
            // A null field would throw here; the parser gives empty strings for empty fields.
            for(int i =0; i <= values.GetUpperBound(0); i++)
                values[i] = values[i].ToUpper();
+        }
+
+        private static string QuoteField(string field, char separator)
+        {
+            if (field == null || (field.IndexOf(separator) < 0 && field.IndexOf('"') < 0 && field.IndexOf('\r') < 0 && field.IndexOf('\n') < 0))
+                return field;
+            return "\"" + field.Replace("\"", "\"\"") + "\"";
         }
 
         private static string GetNextAvailableNumber(string dataFile)
