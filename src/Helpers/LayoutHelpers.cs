@@ -123,9 +123,9 @@ namespace bravator.Helpers
                 builder.Append(Environment.NewLine);
             }
 
-            // float.ToString follows the current culture, so a culture with a comma decimal
-            // separator would write "0,5" and corrupt the config.
-            return template.Replace("@columns", builder.ToString()).Replace("@width", width.ToString());
+            // The width is formatted with the invariant culture so the decimal separator is
+            // always a point, as the config expects.
+            return template.Replace("@columns", builder.ToString()).Replace("@width", width.ToString(System.Globalization.CultureInfo.InvariantCulture));
         }
 
         /// <summary>
