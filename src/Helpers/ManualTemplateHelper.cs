@@ -261,7 +261,7 @@ namespace bravator.Helpers
                 case t_RowType.BooleanFail:
                     if (point != null)
                     {
-                        string status = point.cPointPassFailStatus;
+                        string status = point.cPointPassFailStatus ?? string.Empty;
                         if (status.Equals(PASS, StringComparison.CurrentCultureIgnoreCase) || status.Equals(FAIL, StringComparison.CurrentCultureIgnoreCase))
                         {
                             if ((t_RowType)(row.nRowType) == t_RowType.BooleanFail)
