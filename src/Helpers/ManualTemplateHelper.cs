@@ -23,7 +23,8 @@ namespace bravator.Helpers
         /// <summary>
         /// Each event becomes one work order result; its id is written back onto the event. Call
         /// sheet roll-ups run only after every result in the batch has been saved. On success this
-        /// returns true and errorMessage holds whatever the last event's conversion left in it.
+        /// returns true and errorMessage holds whatever the last event's conversion left in it; a
+        /// conversion that fails returns false with its error in errorMessage.
         /// </summary>
         public static bool Calibrate(List<ManualTemplateCalibration> events, Guid nProcedureUID, out List<Guid> callSheetResults, out string errorMessage)
         {
@@ -61,6 +62,8 @@ namespace bravator.Helpers
                     // errorMessage is overwritten by each event in turn, so only the last event's
                     // message survives the loop.
                     TestDataDto ped = evt.ToTestDataDtoForMt(out errorMessage, out List<Guid> newPointUIDs);
+                    if (ped == null)
+                        return false;
                     MTLogger.Log($"Convert ManualTemplateCalibration complete: {sw.ElapsedMilliseconds}ms");
                     sw.Restart();
                     // The first point alone decides between insert and update for the whole bulk

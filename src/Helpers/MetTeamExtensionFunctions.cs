@@ -1600,8 +1600,11 @@ namespace bravator.Helpers
 					// tracked through newPoints.
 					bool status = MetTeamExtensionFunctions.UpdatePointExtendedDtoForMt( manualTemplateRow, pointExtendedDto, newPoints.Contains( pointExtendedDto.Point.nPointUID ), cReading, nNominal, nReference, nLowerLimit, nUpperLimit, lUUTIsSource, manualTemplateCalibration.nCallSheetResultUID.Value, row.AvgCalcValues, out errorMessage );
 
-					// The point is added even if the update returned false. The error text is left
-					// in errorMessage, and a later row can overwrite it.
+					// A failed update aborts the whole conversion, and the error text is left in
+					// errorMessage.
+					if ( !status )
+						return null;
+
 					testData.Points.Add( pointExtendedDto );
 				}
 			}
