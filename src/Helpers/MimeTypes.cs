@@ -229,15 +229,15 @@ namespace bravator.Helpers
 .java,text/plain
 .java,text/x-java-source
 .jcm,application/x-java-commerce
-.jfif,image/jpeg
 .jfif,image/pjpeg
+.jfif,image/jpeg
 .jfif-tbnl,image/jpeg
-.jpe,image/jpeg
 .jpe,image/pjpeg
-.jpeg,image/jpeg
+.jpe,image/jpeg
 .jpeg,image/pjpeg
-.jpg,image/jpeg
+.jpeg,image/jpeg
 .jpg,image/pjpeg
+.jpg,image/jpeg
 .jps,image/x-jps
 .js,application/x-javascript
 .jut,image/jutvision
@@ -321,6 +321,7 @@ namespace bravator.Helpers
 .mp3,audio/x-mpeg-3
 .mp3,video/mpeg
 .mp3,video/x-mpeg
+.mp3,audio/mpeg
 .mpa,audio/mpeg
 .mpa,video/mpeg
 .mpc,application/x-project
@@ -660,8 +661,8 @@ namespace bravator.Helpers
 .z,application/x-compressed
 .zip,application/x-compressed
 .zip,application/x-zip-compressed
-.zip,application/zip
 .zip,multipart/x-zip
+.zip,application/zip
 .zoo,application/octet-stream
 .zsh,text/x-script.zsh
 ";
@@ -702,7 +703,7 @@ namespace bravator.Helpers
                 if (mapping.Length != 2)
                     continue;
                 // Later lines overwrite earlier ones for the same extension, so the last entry
-                // listed wins: ".zip" ends up as multipart/x-zip and ".jpg" as image/pjpeg.
+                // listed wins: ".zip" ends up as application/zip and ".jpg" as image/jpeg.
                 // Reordering lines in the table therefore changes results. Keys are lower-cased
                 // here and the lookup lower-cases its input too, so matching ignores case. The
                 // value is stored exactly as written after the comma.
