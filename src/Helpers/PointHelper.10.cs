@@ -119,9 +119,14 @@ namespace bravator.Helpers
 
 
             string[] pieces = newVal.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (pieces.Length == 0)
+            {
+                errorMessage = L.__("NOT_VALID_NUMBER_MSG");
+                return string.Empty;
+            }
             if (pieces[0].Contains(","))
                 pieces[0] = pieces[0].Replace(currentDecimalSeparator, ".");
-            if (!double.TryParse(pieces[0], out newNum))
+            if (!double.TryParse(pieces[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out newNum))
             {
                 errorMessage = L.__("NOT_VALID_NUMBER_MSG");
                 return string.Empty;
@@ -138,7 +143,7 @@ namespace bravator.Helpers
                 if (GuidHelper.GuidHandler.IsNewRecord(nPointReadingUID))
                     throw new ApplicationException(L.__("UNEXPECTED_ERROR"));
 
-                sb.AppendLine(String.Format("UPDATE dbo.PointReadings SET nReading = {0} WHERE nPointReadingUID = '{1}'; ", newNum, nPointReadingUID));
+                sb.AppendLine(String.Format(CultureInfo.InvariantCulture, "UPDATE dbo.PointReadings SET nReading = {0} WHERE nPointReadingUID = '{1}'; ", newNum, nPointReadingUID));
                 sb.AppendLine(String.Format("UPDATE dbo.PointReadings SET nReadingFormatUID = '{0}' WHERE nPointReadingUID = '{1}'; ", nFormatUID, nPointReadingUID));
                 sb.AppendLine(String.Format("UPDATE dbo.PointReadings SET nReadingUnitUID = '{0}' WHERE nPointReadingUID = '{1}'; ", nUnitUID, nPointReadingUID));
                 sb.AppendLine(String.Format("UPDATE dbo.PointReadings SET tUpdateTime = GETUTCDATE() WHERE nPointReadingUID = '{0}'; ", nPointReadingUID));
@@ -153,7 +158,7 @@ namespace bravator.Helpers
                 var nReadingFormatField = parsedFields.SingleOrDefault(x => x.Column.ToLower().Contains("formatuid"));
                 var nReadingUnitField = parsedFields.SingleOrDefault(x => x.Column.ToLower().Contains("unituid"));
 
-                sb.AppendLine(String.Format("UPDATE dbo.{0} SET {1} = {2} WHERE nPointUID = '{3}'; ", BracketIdentifier(nReadingField.Table), BracketIdentifier(nReadingField.Column), newNum, nPointUID));
+                sb.AppendLine(String.Format(CultureInfo.InvariantCulture, "UPDATE dbo.{0} SET {1} = {2} WHERE nPointUID = '{3}'; ", BracketIdentifier(nReadingField.Table), BracketIdentifier(nReadingField.Column), newNum, nPointUID));
                 sb.AppendLine(String.Format("UPDATE dbo.{0} SET {1} = '{2}' WHERE nPointUID = '{3}'; ", BracketIdentifier(nReadingFormatField.Table), BracketIdentifier(nReadingFormatField.Column), nFormatUID, nPointUID));
                 sb.AppendLine(String.Format("UPDATE dbo.{0} SET {1} = '{2}' WHERE nPointUID = '{3}'; ", BracketIdentifier(nReadingUnitField.Table), BracketIdentifier(nReadingUnitField.Column), nUnitUID, nPointUID));
 
