@@ -129,8 +129,8 @@ namespace bravator.Helpers
             AddOrUpdateParameter(cmd.Parameters, "@cDegreesOfFreedom10", pun.cDegreesOfFreedom10);
             AddOrUpdateParameter(cmd.Parameters, "@nModifier1", pun.nModifier1);
             AddOrUpdateParameter(cmd.Parameters, "@nModifier2", pun.nModifier2);
-            AddOrUpdateParameter(cmd.Parameters, "@nS1   ", pun.nS1);
-            AddOrUpdateParameter(cmd.Parameters, "@nS2   ", pun.nS2);
+            AddOrUpdateParameter(cmd.Parameters, "@nS1", pun.nS1);
+            AddOrUpdateParameter(cmd.Parameters, "@nS2", pun.nS2);
             AddOrUpdateParameter(cmd.Parameters, "@cEquilibrationParameters", pun.cEquilibrationParameters);
             // The l-prefixed fields are the record's true/false flags, followed by audit keys for
             // the adding facility, the user and the import batch. This audit block has the same
