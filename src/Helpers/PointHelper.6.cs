@@ -73,7 +73,7 @@ namespace bravator.Helpers
             AddOrUpdateParameter(cmd.Parameters, "@lAdded", point.lAdded);
             AddOrUpdateParameter(cmd.Parameters, "@nUpdateFacilityUID", point.nUpdateFacilityUID);
             AddOrUpdateParameter(cmd.Parameters, "@nUpdateUserUID", point.nUpdateUserUID);
-            AddOrUpdateParameter(cmd.Parameters, "@nImportUID", point.nAddUserUID);
+            AddOrUpdateParameter(cmd.Parameters, "@nImportUID", point.nImportUID);
 
             // Returns the row count reported by the procedure. If the procedure runs with SET
             // NOCOUNT ON, this is -1 even when the update succeeds, so the logged value can only
