@@ -559,7 +559,8 @@ namespace bravator.Helpers
                 var pointUid = (from Point pt in dc.Points
                                 where
                                     pt.nCallSheetResultUID == nCallSheetResultUID &&
-                                    pt.nPointOrdinal == nOrdinal
+                                    pt.nPointOrdinal == nOrdinal &&
+                                    pt.lDeleted == 0
                                 select pt.nPointUID).FirstOrDefault();
 
                 // No point at that ordinal counts as success, because there are no readings to
