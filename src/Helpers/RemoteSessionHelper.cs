@@ -12,20 +12,23 @@ namespace bravator.Helpers
         #region Public Methods
 
         /// <summary>
-        /// Replaces any existing entry for the id. The shared Dictionary has no locking, so
-        /// concurrent calls can corrupt it.
+        /// Replaces any existing entry for the id. Access to the shared Dictionary is guarded
+        /// by a lock.
         /// </summary>
         public static void AddSession(string id, Dictionary<string, object> value)
         {
-            //Update existing session
-            if (Sessions.Any(s => s.Key == id))
+            lock (SessionsLock)
             {
-                Sessions[id] = value;
-            }
-            //Add new session if session doesn't yet exist
-            else
-            {
-                Sessions.Add(id, value);
+                //Update existing session
+                if (Sessions.Any(s => s.Key == id))
+                {
+                    Sessions[id] = value;
+                }
+                //Add new session if session doesn't yet exist
+                else
+                {
+                    Sessions.Add(id, value);
+                }
             }
         }
 
@@ -34,17 +37,21 @@ namespace bravator.Helpers
         /// </summary>
         public static Dictionary<string, object> GetSessionValues(string id)
         {
-            if (Sessions.Any(s => s.Key == id))
+            lock (SessionsLock)
             {
-                return Sessions[id];
-            }
+                if (Sessions.Any(s => s.Key == id))
+                {
+                    return Sessions[id];
+                }
 
-            return null;
+                return null;
+            }
         }
         #endregion
 
         #region Private Variables
         private static Dictionary<string, Dictionary<string, object>> Sessions = new Dictionary<string, Dictionary<string, object>>();
+        private static readonly object SessionsLock = new object();
 
         #endregion
     }
