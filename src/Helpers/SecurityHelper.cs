@@ -97,7 +97,7 @@ namespace bravator.Helpers
         /// <summary>
         /// Updates or inserts the "Required" row, finding it even when inactive or deleted, and
         /// brings it back to life. For the three facility fields of RecallModel it also writes
-        /// "Enabled" as the opposite value, so a required field is never left disabled there.
+        /// "Enabled" as true, so a required field is never left disabled there.
         /// </summary>
         public static void SetRequired(string table, string field, bool value)
         {
@@ -143,7 +143,7 @@ namespace bravator.Helpers
                     {
                         ucienabled.lActive = -1;
                         ucienabled.lDeleted = 0;
-                        ucienabled.cValue = (!value).ToString();
+                        ucienabled.cValue = bool.TrueString;
                         ucienabled.Update(ctx);
                     }
                     else
@@ -153,7 +153,7 @@ namespace bravator.Helpers
                             cModel = table,
                             cField = field,
                             cProperty = "Enabled",
-                            cValue = (!value).ToString()
+                            cValue = bool.TrueString
                         };
                         ucidta.Insert(ctx);
                     }
