@@ -65,8 +65,8 @@ namespace bravator.Helpers
 
 		public static string AsDbIdentifier(this string value)
 		{
-			// The pattern is unanchored, so a value passes if any part of it matches.
-			var rx = new Regex(@"[\p{L}{\p{Nd}}$#_][\p{L}{\p{Nd}}@$#_]+");
+			// The pattern is anchored, so the whole value must match.
+			var rx = new Regex(@"\A[\p{L}{\p{Nd}}$#_][\p{L}{\p{Nd}}@$#_]+\z");
 			if (!rx.IsMatch(value))
 			{
 				throw new System.Exception(L.__("INVALID_IDENTIFIER"));
