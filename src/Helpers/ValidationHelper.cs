@@ -40,9 +40,9 @@ namespace bravator.Helpers
 				return 10;
 
 			var m = rx.Match(db_type);
-			// A char type without a length in brackets, such as "varchar(max)" or "text", fails to
-			// parse here.
-			int length = int.Parse(m.Groups["length"].Value);
+			// A char type without a length in brackets, such as "varchar(max)", has no upper
+			// limit.
+			int length = m.Groups["length"].Success ? int.Parse(m.Groups["length"].Value) : int.MaxValue;
 
 			return length;
 		}
@@ -121,7 +121,7 @@ namespace bravator.Helpers
 				{
 					// Reached also for a null value on a nullable column, where value.Length
 					// throws.
-					int length = int.Parse(m.Groups["length"].Value);
+					int length = m.Groups["length"].Success ? int.Parse(m.Groups["length"].Value) : int.MaxValue;
 					if (value.Length > length)
 						errs.Add(new ExtValidationFieldError
 						{
