@@ -250,10 +250,10 @@ namespace bravator.Helpers
             // The facility is resolved from the mapped cell, or created if missing. It is updated
             // only when the setup allows updating existing data.
             Guid facilityUID = FindOrMakeFacility(data[idx], db, nImportUID, ref sbLog, impSetup.lUpdateExistingData != 0, false, false, false, false, true).nFacilityUID;
-            // The address is matched by facility, the raw type cell and the first address line.
-            // The type is translated only afterwards, so the lookup uses the text exactly as it
-            // appears in the file.
-            Address ret = FindOrMakeAddress(facilityUID, data[idxType], data[idxAddress1], db, nImportUID, ref sbLog, false);
+            // The address is matched by facility, the type and the first address line.
+            // The type is translated to its English lookup value first, so the lookup uses the
+            // same text that is stored.
+            Address ret = FindOrMakeAddress(facilityUID, GetEnglishLookupValueOrDefault(db, context, "Addresses", "cType", data[idxType]), data[idxAddress1], db, nImportUID, ref sbLog, false);
             if (ret == null) throw new ApplicationException(L.__("ADDRESS_NOT_DEFINED_ERROR_MSG", context));
 
             // cType is always mapped, since it was required above, and is replaced by the English
