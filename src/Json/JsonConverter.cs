@@ -5,6 +5,7 @@ using bravator.Models;
 using System;
 using Type = System.Type;
 using System.Reflection;
+using System.Globalization;
 
 namespace bravator.Json
 {
@@ -52,7 +53,7 @@ namespace bravator.Json
         writer.WriteRawValue("undefined");
       else if (value is string || value.GetType().IsPrimitive)
         // treat primitive and string as normal
-        writer.WriteRawValue(value.ToString());
+        writer.WriteRawValue(value is bool ? ((bool)value ? "true" : "false") : Convert.ToString(value, CultureInfo.InvariantCulture));
       else
       {
         writer.WriteStartObject();
