@@ -156,7 +156,7 @@ namespace bravator.Models
                         // The date part comes from the stored delivery time, so this branch keeps
                         // that date and advances at most one day.
                         tRet = deliveryTimeAdjusted;
-                        if ((tRet.Day == systemTimeAdjusted.Day && tRet.Hour < systemTimeAdjusted.Hour) || (tRet.Hour == systemTimeAdjusted.Hour && tRet.Minute <= systemTimeAdjusted.Minute)) //If the delivery time has already passed, then want to advance 1 day.
+                        if ((tRet.Day == systemTimeAdjusted.Day && tRet.Hour < systemTimeAdjusted.Hour) || (tRet.Day == systemTimeAdjusted.Day && tRet.Hour == systemTimeAdjusted.Hour && tRet.Minute <= systemTimeAdjusted.Minute)) //If the delivery time has already passed, then want to advance 1 day.
                             tRet = tRet.AddDays(1);
                     }
                     break;
@@ -169,7 +169,7 @@ namespace bravator.Models
                         // Monday and index 6 is Sunday. System.DayOfWeek counts Sunday as 0, so
                         // subtracting 1 gives -1 for Sunday, and the +7 below wraps that to index
                         // 6.
-                        for (int i = ((int)deliveryTimeAdjusted.DayOfWeek) - 1, j = 0; j < 7; j++)
+                        for (int i = ((int)deliveryTimeAdjusted.DayOfWeek) - 1, j = 0; cDayOfWeek != null && cDayOfWeek.Length == 7 && j < 7; j++)
                         {
                             // Scans forward from the delivery day itself (j starts at 0), so the
                             // delivery day counts if it is ticked.
