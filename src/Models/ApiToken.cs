@@ -70,7 +70,8 @@ namespace bravator.Models
                 // come from form text, whose casing may differ from the database formatting of the
                 // GUIDs. Only rows that are not deleted and are active count, so a name may be
                 // reused once the earlier token is deleted or deactivated.
-                var exist = db.ApiTokens.Where(w => w.cTokenName == _cTokenName && w.nUserUID.ToString().ToUpper() == _nUserUID.ToUpper() && w.nUserFacilityUID.ToString().ToUpper() == _nUserFacilityUID.ToUpper() && w.lDeleted == 0 && w.lActive != 0).Any();
+                string _nApiTokenUID = state["nApiTokenUID"]?.Value.AttemptedValue ?? this.nApiTokenUID.ToString();
+                var exist = db.ApiTokens.Where(w => w.cTokenName == _cTokenName && w.nUserUID.ToString().ToUpper() == _nUserUID.ToUpper() && w.nUserFacilityUID.ToString().ToUpper() == _nUserFacilityUID.ToUpper() && w.nApiTokenUID.ToString().ToUpper() != _nApiTokenUID.ToUpper() && w.lDeleted == 0 && w.lActive != 0).Any();
 
                 if (exist)
                     state.AddModelError("cTokenName", L.__("VALIDATION_ERROR_MSG_UNIQUE"));
