@@ -87,19 +87,23 @@ namespace bravator.Models
 
         /// <summary>
         /// Returns thisAsset when it is an ancestor of target, meaning that making target a parent
-        /// of thisAsset would close a loop. Returns null otherwise. The walk has no step cap; it
-        /// ends only when a parent link is missing, a parent cannot be retrieved, or thisAsset is
-        /// found.
+        /// of thisAsset would close a loop. Returns null otherwise. The walk ends when a parent
+        /// link is missing, a parent cannot be retrieved, an asset is reached a second time, or
+        /// thisAsset is found.
         /// </summary>
         public static Asset FindThisAssetInTargetParents(Asset target, Asset thisAsset)
         {
             // Stays null unless thisAsset appears among target's ancestors.
             Asset cyclicalParent = null;
 
+            // Assets already walked, so a loop above target that excludes thisAsset ends the walk.
+            HashSet<Guid> visited = new HashSet<Guid>();
+
             // Only the parent UIDs are compared, so target itself equal to thisAsset is not
             // reported unless it also appears higher up the chain.
             do
             {
+                if (!visited.Add(target.nAssetUID)) break;
                 // If this child has no parent, no sense running through this
                 // loop again, which would just return the child being passed in
                 if (!target.nParentUID.HasValue) break;
@@ -522,8 +526,8 @@ namespace bravator.Models
             // missing one, skips the ID check.
             if (SystemDefault.GetValue("Assets - Validate ID Number", "").ToLowerInvariant() == "validate")
             {
-                // Only assets whose facility differs from this asset's facility are counted as
-                // duplicates, and an empty ID never is.
+                // Only assets in this asset's facility are counted as duplicates, and an empty
+                // ID never is.
                 if (IsDuplicateField(db, nAssetUID, nFacilityUID, "cID", cID))
                 {
                     state.AddModelError("cID", string.Format(L.__("ALREADY_EXISTS_IN_THE_SYSTEM_MSG"), this.cID));
@@ -558,7 +562,7 @@ namespace bravator.Models
 
         /// <summary>
         /// Skips empty values. Counts only other active, non-deleted assets whose facility UID is
-        /// not facilityUID.
+        /// facilityUID.
         /// </summary>
         private static bool IsDuplicateField(CymeToDataContext db, Guid assetUID, Guid facilityUID, string fieldName, string fieldValue)
         {
@@ -568,7 +572,7 @@ namespace bravator.Models
 
             var filter = string.Format("{0} = @0", fieldName);
 
-            var duplicates = db.Assets.Where(filter, fieldValue).Any(a => a.nAssetUID != assetUID && a.nFacilityUID != facilityUID && a.lActive != 0 && a.lDeleted == 0);
+            var duplicates = db.Assets.Where(filter, fieldValue).Any(a => a.nAssetUID != assetUID && a.nFacilityUID == facilityUID && a.lActive != 0 && a.lDeleted == 0);
 
             return duplicates;
         }
