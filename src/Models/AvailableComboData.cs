@@ -250,6 +250,8 @@ namespace bravator.Models {
 
 			//   EXECUTE dbo.spl_AvailableComboData_DELETE @nAvailableComboDataUID uniqueidentifier = NULL, @nDeleteUserUID uniqueidentifier = NULL, @nDeleteFacilityUID uniqueidentifier = NULL, @intResult tinyint = 0 OUTPUT
 
+			UpdateControlFields(db, StampType.UpdateStamp);
+
 			db.spl_AvailableComboData_DELETE(this.nAvailableComboDataUID, this.nUpdateUserUID, this.nUpdateFacilityUID, ref intTempResult);
 			return (byte)intTempResult;
 		}
