@@ -400,12 +400,16 @@ namespace bravator.Models
                             // This removes the previous revision's configured suffix so that only
                             // the new one remains. For example, with suffix "-R{0}" and nRevision
                             // 2, "CERT100-R1" becomes "CERT100" and then "CERT100-R2". Saving
-                            // again with the same nRevision gives the same result, because only
-                            // the previous suffix is stripped and the new one is appended again.
+                            // again with the same nRevision gives the same result, because the
+                            // new suffix is also stripped before it is appended again.
                             if (certNumber.EndsWith(revisionValue))
                                 certNumber = certNumber.Substring(0, certNumber.Length - revisionValue.Length);
 
-                            certNumber += string.Format(revisionSuffix, this.nRevision.GetValueOrDefault());
+                            var currentRevisionValue = string.Format(revisionSuffix, this.nRevision.GetValueOrDefault());
+                            if (certNumber.EndsWith(currentRevisionValue))
+                                certNumber = certNumber.Substring(0, certNumber.Length - currentRevisionValue.Length);
+
+                            certNumber += currentRevisionValue;
                         }
                     }
 
@@ -1084,11 +1088,11 @@ namespace bravator.Models
                         else
                         {
                             MTLogger.Log("Merge PDF file attachment found!");
-                            // GetTempFileName creates an empty file and ".pdf" is appended to its
-                            // name. The delete below removes only the ".pdf" paths.
-                            string tempFile1 = System.IO.Path.GetTempFileName() + ".pdf"; //the original file
-                            string tempFile2 = System.IO.Path.GetTempFileName() + ".pdf"; //the merge file
-                            string outFile = System.IO.Path.GetTempFileName() + ".pdf"; //the result file
+                            // Random names in the temp folder are used with a ".pdf" extension.
+                            // No file is created until it is written, and the delete below removes them.
+                            string tempFile1 = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".pdf"); //the original file
+                            string tempFile2 = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".pdf"); //the merge file
+                            string outFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".pdf"); //the result file
 
                             try
                             {
