@@ -95,7 +95,8 @@ namespace bravator.Models
                                     // call decides what is returned. A failure code from an
                                     // earlier call is lost unless a later call also fails.
                                     status = csfile.Delete();
-                                    status = file.Delete();
+                                    if (!db.CallSheetFiles.Where(x => x.nFileUID == file.nFileUID && x.lDeleted == 0 ).Any())
+                                        status = file.Delete();
                                 }
                                 // This runs after the call sheet's own link may have been removed,
                                 // so it finds links from any other call sheet. The file is deleted
