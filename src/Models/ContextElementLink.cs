@@ -198,6 +198,8 @@ namespace bravator.Models
         /// </summary>
         internal override Byte Delete(CymeToDataContext db)
         {
+            UpdateControlFields(db, StampType.UpdateStamp);
+
             // Starts at 0 so a procedure that leaves the output unset still yields 0.
             Byte? answer = 0;
 
