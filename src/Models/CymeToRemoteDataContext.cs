@@ -783,7 +783,8 @@ namespace bravator.Models {
         private static void validateSecurity() {
             HttpRequest request = HttpContext.Current.Request;
             var token = request.Headers["token"];
-            if (string.IsNullOrEmpty(token))
+            // The token is a sign-in's access_token, valid while that sign-in holds its seat.
+            if (string.IsNullOrEmpty(token) || !Enum.GetValues(typeof(ModuleType)).Cast<ModuleType>().Any(t => Licensing.IsLicenseReserved(t, token)))
             {
                 throw new DataServiceException(401, "Invalid security token");
             }
