@@ -182,6 +182,7 @@ namespace bravator.Models
 			// The result starts at zero and is filled by the procedure through the reference
 			// parameter; the returned byte is whatever the procedure wrote.
 			Nullable<byte> result = 0;
+			UpdateControlFields(db, StampType.UpdateStamp);
 			db.spl_FacilityFiles_DELETE(nFacilityFileUID, nUpdateUserUID, nUpdateFacilityUID, ref result);
 			return result.Value;
 		}
