@@ -731,7 +731,7 @@ namespace bravator.Models
         {
             HttpFileCollection httpFileCollection = HttpContext.Current.Request.Files;
             //New records must either have the actual file loaded or provide the path to the file
-            if (!httpFileCollection.AllKeys.Contains("iFile") && state.ContainsKey("cFileName") && state["cFileName"].Value.ToString().Length == 0 && (this.iFile == null || this.iFile.Length == 0))
+            if (!httpFileCollection.AllKeys.Contains("iFile") && state.ContainsKey("cFileName") && string.IsNullOrEmpty(state["cFileName"].Value.AttemptedValue) && (this.iFile == null || this.iFile.Length == 0))
             {
                 // Only a record whose key is still the new-record marker is rejected here; an
                 // existing record may keep an empty name and no bytes and falls through to the
