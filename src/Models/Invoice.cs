@@ -1108,15 +1108,16 @@ namespace bravator.Models
                 // Only active, undeleted lines of this invoice are costed; inactive or deleted
                 // lines get no detail rows.
                 var items = db.InvoiceItems.Where(ii => ii.nInvoiceUID == nInvoiceUID && ii.lActive != 0 && ii.lDeleted == 0).ToList();
+                var costedCallSheets = new HashSet<Guid>();
 
                 foreach (var item in items)
                 {
                     if (item.nCallSheetUID != null)
                     {
-                        // The existing-detail list is loaded once before the loop, so details
-                        // inserted for one item are not in it; two items with the same call sheet
-                        // each get their own set of detail rows.
-                        if (fds.FirstOrDefault(x => x.nCallSheetUID == item.nCallSheetUID) == null)
+                        // The existing-detail list is loaded once before the loop, so call sheets
+                        // costed in this loop are tracked separately; two items with the same call
+                        // sheet share one set of detail rows.
+                        if (fds.FirstOrDefault(x => x.nCallSheetUID == item.nCallSheetUID) == null && costedCallSheets.Add(item.nCallSheetUID.Value))
                         {
                             var effort = new List<InvoiceItemDetail>();
                             // get call sheet cost
