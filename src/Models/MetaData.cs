@@ -23,7 +23,7 @@ namespace bravator.Models
                 String TableName = System.Linq.Dynamic.ObjectHelperMethods.GetTableName(metadata.ContainerType);
                 string SourceColumn = propertyName;
 
-                if (typeof(IHasColumnMappings).IsAssignableFrom(metadata.ContainerType))
+                if (modelAccessor != null && typeof(IHasColumnMappings).IsAssignableFrom(metadata.ContainerType))
                 {
                     // The accessor's closure is expected to hold a field named "container" with
                     // the model instance. Without one, GetField returns null and the next call
