@@ -371,10 +371,11 @@ namespace bravator.Models
 		}
 		
 		/// <summary>
-		/// Stored and sent as plain text in this model; it is not hidden from JSON, unlike
+		/// Stored as plain text in this model; it is hidden from JSON, like
 		/// TableName.
 		/// </summary>
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cUserCertificatePassword", DbType="NVarChar(300)", CanBeNull=true)]
+		[global::Newtonsoft.Json.JsonIgnoreAttribute(), ScriptIgnore()]
 		[StringLength(300)]
 		public string cUserCertificatePassword
 		{
