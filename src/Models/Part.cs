@@ -230,12 +230,13 @@ namespace bravator.Models
 
 
         /// <summary>
-        /// Only the key and the current update user and facility are passed. UpdateControlFields is
-        /// not called here, so those two fields hold whatever values were last set on this
-        /// instance.
+        /// Only the key and the current update user and facility are passed. The update stamp is
+        /// applied first, so those two fields name the user and facility performing the delete.
         /// </summary>
         internal override byte Delete(CymeToDataContext db)
         {
+            this.UpdateControlFields(db, StampType.UpdateStamp);
+
             // The procedure writes its result into this by reference. The 0 it starts with is what
             // comes back if the procedure sets it to 0 or leaves it unchanged.
             byte? ret = 0;
