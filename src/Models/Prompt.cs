@@ -197,6 +197,7 @@ namespace bravator.Models
             // The procedure reports its outcome through this byte; the meaning of each value is
             // set by the procedure.
             System.Nullable<byte> returnValue = 0;
+            this.UpdateControlFields(db, StampType.UpdateStamp);
             db.spl_Prompts_DELETE(nPromptUID, nUpdateUserUID, nUpdateFacilityUID, ref returnValue);
             return returnValue.Value;
         }
