@@ -160,6 +160,7 @@ namespace bravator.Models
         {
             // Outcome code written by the delete procedure; its values are defined there.
             System.Nullable<byte> returnValue = 0;
+            this.UpdateControlFields(db, StampType.UpdateStamp);
             db.spl_PromptTables_DELETE(nPromptTableUID, nUpdateUserUID, nUpdateFacilityUID, ref returnValue);
             return returnValue.Value;
         }
