@@ -14,12 +14,17 @@ namespace bravator.Models
         /// </summary>
         static Dictionary<Guid, List<CallSheet>> callsheets;
 
+        static readonly object callsheetsLock = new object();
+
         /// <summary>
-        /// Creating any instance wipes every user's cached call sheets.
+        /// Creating an instance makes sure the shared cache exists.
         /// </summary>
         public ReturningModel()
         {
-            callsheets = new Dictionary<Guid, List<CallSheet>>();
+            lock (callsheetsLock)
+            {
+                if (callsheets == null) callsheets = new Dictionary<Guid, List<CallSheet>>();
+            }
         }
 
         /// <summary>
@@ -28,8 +33,11 @@ namespace bravator.Models
         public static List<CallSheet> GetCachedCallSheets()
         {
             Guid hashKey = NorbetraUser.CurrentUser.nUserUID;
-            if (callsheets != null && callsheets.ContainsKey(hashKey)) return callsheets[hashKey];
-            return null;
+            lock (callsheetsLock)
+            {
+                if (callsheets != null && callsheets.ContainsKey(hashKey)) return callsheets[hashKey];
+                return null;
+            }
         }
 
         /// <summary>
@@ -37,16 +45,22 @@ namespace bravator.Models
         /// </summary>
         public static void CheckAssetList(Guid hashKey)
         {
-            if (callsheets == null) callsheets = new Dictionary<Guid, List<CallSheet>>();
-            if (!callsheets.ContainsKey(hashKey)) callsheets.Add(hashKey, new List<CallSheet>());
-            if (callsheets[hashKey] == null) callsheets[hashKey] = new List<CallSheet>();
+            lock (callsheetsLock)
+            {
+                if (callsheets == null) callsheets = new Dictionary<Guid, List<CallSheet>>();
+                if (!callsheets.ContainsKey(hashKey)) callsheets.Add(hashKey, new List<CallSheet>());
+                if (callsheets[hashKey] == null) callsheets[hashKey] = new List<CallSheet>();
+            }
         }
 
         public static void Add(CallSheet callsheet)
         {
             Guid hashKey = NorbetraUser.CurrentUser.nUserUID;
-            CheckAssetList(hashKey);
-            callsheets[hashKey].Add(callsheet);
+            lock (callsheetsLock)
+            {
+                CheckAssetList(hashKey);
+                callsheets[hashKey].Add(callsheet);
+            }
         }
 
         /// <summary>
@@ -55,16 +69,22 @@ namespace bravator.Models
         public static void Remove(Guid nCallSheetUID)
         {
             Guid hashKey = NorbetraUser.CurrentUser.nUserUID;
-            CheckAssetList(hashKey);
-            CallSheet callsheet = callsheets[hashKey].Where(w => w.nCallSheetUID == nCallSheetUID).FirstOrDefault();
-            if (callsheet != null)
-                callsheets[hashKey].Remove(callsheet);
+            lock (callsheetsLock)
+            {
+                CheckAssetList(hashKey);
+                CallSheet callsheet = callsheets[hashKey].Where(w => w.nCallSheetUID == nCallSheetUID).FirstOrDefault();
+                if (callsheet != null)
+                    callsheets[hashKey].Remove(callsheet);
+            }
         }
 
         public static void ClearAll()
         {
-            if (callsheets != null)
-                callsheets.Clear();
+            lock (callsheetsLock)
+            {
+                if (callsheets != null)
+                    callsheets.Clear();
+            }
         }
 
         /// <summary>
@@ -92,12 +112,13 @@ namespace bravator.Models
                     if (!string.IsNullOrWhiteSpace(cReturnedTo))
                         callsheet.cReturnedTo = cReturnedTo;
 
-                    // State is shared across the loop, so once one sheet fails, IsValid stays
-                    // false and every later sheet is skipped too.
+                    // State is shared across the loop, so only errors added by this sheet's
+                    // validation decide whether it is skipped.
+                    int errorsBefore = state == null ? 0 : state.Values.Sum(v => v.Errors.Count);
                     if (state != null)
                         callsheet.Validate(state);
 
-                    if (state == null || state.IsValid)
+                    if (state == null || state.Values.Sum(v => v.Errors.Count) == errorsBefore)
                         countValid++;
                     else
                         continue;
@@ -201,7 +222,7 @@ namespace bravator.Models
                                                 recall = st.lRecalled
                                             }).FirstOrDefault();
 
-                        var serviceItem = (from aws in dc.vw_AssetsWithServices
+                        var serviceItem = cServiceType == null ? null : (from aws in dc.vw_AssetsWithServices
                                            where aws.cServiceType == cServiceType.serviceType
                                            && aws.nAssetUID == callsheet.nAssetUID
                                            select new
@@ -217,7 +238,7 @@ namespace bravator.Models
 
                         // Only recalled service types set the next due date. Otherwise the asset
                         // service is left alone.
-                        if (cServiceType.recall != 0)
+                        if (cServiceType != null && cServiceType.recall != 0)
                         {
                             assetService.nServiceTypeUID = cServiceType.serviceTypeUID;
                             assetService.cInterval = callsheet.cInterval;
