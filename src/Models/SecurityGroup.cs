@@ -184,7 +184,7 @@ namespace bravator.Models
             {
                 // Only groups that are not deleted and are active count toward uniqueness. A name
                 // held only by deleted or inactive groups can be reused.
-                if (db.SecurityGroups.Any(sg => sg.cGroupName == this.cGroupName && sg.lDeleted == 0 && sg.lActive != 0))
+                if (db.SecurityGroups.Any(sg => sg.cGroupName == this.cGroupName && sg.lDeleted == 0 && sg.lActive != 0 && sg.nSecurityGroupUID != this.nSecurityGroupUID))
                     state.AddModelError("cGroupName", L.__("VALIDATION_ERROR_MSG_UNIQUE"));
             }
 
