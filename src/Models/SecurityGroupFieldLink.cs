@@ -185,6 +185,7 @@ namespace bravator.Models
 			// The code starts at 0 so that the ref argument is non-null going in. A null coming
 			// back would make the cast below throw.
 			byte? returnCode = (byte)0;
+            UpdateControlFields(db, StampType.UpdateStamp);
             db.spl_SecurityGroupFieldLinks_DELETE(this.nSecurityGroupFieldLinkUID, this.nUpdateUserUID, this.nUpdateFacilityUID, ref returnCode);
             return (byte)returnCode;
         }
