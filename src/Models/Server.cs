@@ -964,11 +964,12 @@ namespace bravator.Models
 					serverNumber = serialNumber;
 				}
 
-				// The returned object keeps the GuidNewRecord key set by the constructor. It does
-				// not carry the Guid.NewGuid() written below, so its key does not match the
-				// inserted row. Its lActive and other control fields are left at their defaults.
+				// The returned object carries the same new key that is written below, so its key
+				// matches the inserted row. Its lActive and other control fields are left at their
+				// defaults.
 				var s = new bravator.Models.Server()
 				{
+					nServerUID = Guid.NewGuid(),
 					cStatus = "Active", 
 					cServerName = "MET/TEAM",
 					nServerNumber = serverNumber
@@ -982,7 +983,7 @@ namespace bravator.Models
 					SqlHelper.ConnectionString,
 					System.Data.CommandType.Text,
 					string.Format("INSERT INTO [Servers] (nServerUID, nServerNumber, cServerName, cStatus) VALUES(@nServerUID,@nServerNumber,N'MET/TEAM',N'{0}')", "Active"),
-					new SqlParameter("@nServerUID", Guid.NewGuid()),
+					new SqlParameter("@nServerUID", s.nServerUID),
 					new SqlParameter("@nServerNumber", serverNumber)
 				);
 
