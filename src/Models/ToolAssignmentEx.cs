@@ -459,9 +459,9 @@ namespace bravator.Models
             // replaces it. The byte returned is whatever the procedure reports. If the procedure
             // sets it to null, result.Value throws InvalidOperationException.
             byte? result = 0;
-            // Delete does not call UpdateControlFields. The user and facility sent are the update
-            // stamp values the object already carries, for example from the last Retrieve or
-            // Update.
+            // The update stamp runs before the call, so the user and facility sent are those of
+            // the current user.
+            this.UpdateControlFields(db, StampType.UpdateStamp);
             db.spl_ToolAssignmentEx_DELETE(
                 this.nToolAssignmentExUID,
                 this.nUpdateUserUID,
