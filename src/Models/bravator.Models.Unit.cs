@@ -181,6 +181,7 @@ namespace bravator.Models
 
         internal override byte Delete(CymeToDataContext db)
         {
+            this.UpdateControlFields(db, StampType.UpdateStamp);
             byte? ret = 0;
             // The procedure reports its outcome through ret, which starts at 0. The caller
             // receives that byte unchanged.
