@@ -105,8 +105,8 @@ namespace bravator
         RequestContext rc = new RequestContext(httpContext, routeData);
         MTLogger.Log($"Session_Start() - Executing: {rc}", LogMessageVerbosity.Trace);
         c.Execute(rc);
-        Response.End();
         logOffId = false;
+        Response.End();
       }
       MTLogger.Log("Session_Start() - Complete Session: " + sid, LogMessageVerbosity.Trace);
     }
@@ -312,6 +312,8 @@ namespace bravator
     private void HandleAccessViolation()
     {
       Session.Abandon();
+      // The request goes on as a visitor's: without the session's user, whose seat the session's end frees.
+      Session.Remove("user");
       Response.Cookies.Add(new HttpCookie(AuthenticationController.SessionCookieName, string.Empty));
       Response.Cookies.Add(new HttpCookie(string.Format("{0}{1}", AuthenticationController.FingerprintCookieName, ApplicationMode.Current), string.Empty));
     }
