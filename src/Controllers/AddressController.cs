@@ -175,6 +175,8 @@ namespace bravator.Controllers
         }
 
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(Guid id)
         {
             Address record = Address.Retrieve(id);

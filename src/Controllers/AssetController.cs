@@ -425,6 +425,8 @@ namespace bravator.Controllers
 			return Json(new SimpleAjaxResult(true, L.__("ASSET_SAVED_MSG")));
 		}
 
+		[HttpPost]
+		[ValidateAntiForgeryToken]
 		public ActionResult Delete(Guid id)
 		{
 			Asset m = Asset.Retrieve(id);

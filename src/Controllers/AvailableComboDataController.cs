@@ -125,6 +125,8 @@ namespace bravator.Controllers
 
 
 		// Save the delete
+		[HttpPost]
+		[ValidateAntiForgeryToken]
 		public ActionResult Delete( Guid id )
 		{
 			AvailableComboData model = AvailableComboData.Retrieve( id );

@@ -47,5 +47,7 @@ public class DataCheckSQLController : ControllerBase
     return (ActionResult) this.Json((object) new SimpleAjaxResult(true, data.nDataCheckSQLUID.ToString()));
   }
 
+  [HttpPost]
+  [ValidateAntiForgeryToken]
   public ActionResult Delete(Guid id) => (ActionResult) this.Json((object) this.DeleteModel((MetTrackModel) DataCheckSQL.Retrieve(id), "RECORD_CANNOT_BE_DELETED_USE_BY_OTHER_RECORDS_MSG"));
 }

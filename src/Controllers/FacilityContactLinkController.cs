@@ -50,6 +50,8 @@ namespace bravator.Controllers
         /// <param name="nContactUID"></param>
         /// <param name="nFacilityUID"></param>
         /// <returns></returns>
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public JsonResult DeleteLink(Guid nContactUID, Guid nFacilityUID)
         {
             using (var context = new CymeToDataContext())

@@ -145,6 +145,8 @@ namespace bravator.Controllers
             return Json(new SimpleAjaxResult(true, L.__("FACILITYUSERLINK_SAVED_MSG")));
             }
             
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(Guid id)
         {
              //check first if the user is assigned to at least one facility

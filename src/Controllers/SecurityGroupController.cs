@@ -262,6 +262,8 @@ namespace bravator.Controllers
             return Json(new SimpleAjaxResult(true, L.__("SECURITYGROUP_SAVED_MSG")));
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(Guid id)
         {
             var group = SecurityGroup.Retrieve(id);

@@ -157,6 +157,8 @@ namespace bravator.Controllers {
             }
         }
 
+        [System.Web.Mvc.HttpPost]
+        [System.Web.Mvc.ValidateAntiForgeryToken]
         public bool RemoveComboLink(string table, string column) {
             using (CymeToDataContext db = new CymeToDataContext()) {
                 var record = db.ComboDataLink.Where(w => (w.cModel ?? string.Empty) == (table ?? string.Empty) && (w.cField ?? string.Empty) == (column ?? string.Empty) && w.lActive != 0 && w.lDeleted == 0).FirstOrDefault();
