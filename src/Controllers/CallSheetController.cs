@@ -2293,15 +2293,15 @@ namespace bravator.Controllers
             }
             catch (System.IO.FileNotFoundException)
             {
-                return Json(new { success = false, msg = L.__("RHT_INI_FILE_NOT_FOUND_MSG") });
+                return Json(new { success = false, msg = L.__("RHT_INI_FILE_NOT_FOUND_MSG") }, JsonRequestBehavior.AllowGet);
             }
             catch (UnauthorizedAccessException)
             {
-                return Json(new { success = false, msg = L.__("RHT_INI_FILE_ACCESS_DENIED_MSG") });
+                return Json(new { success = false, msg = L.__("RHT_INI_FILE_ACCESS_DENIED_MSG") }, JsonRequestBehavior.AllowGet);
             }
             catch (Exception ioError)
             {
-                return Json(new { success = false, msg = L.__("RHT_INI_FILE_ERROR") + " " + ioError.Message });
+                return Json(new { success = false, msg = L.__("RHT_INI_FILE_ERROR") + " " + ioError.Message }, JsonRequestBehavior.AllowGet);
             }
 
             IniFileName _iniFile = new IniFileName(pathToINIFile);
@@ -2316,7 +2316,7 @@ namespace bravator.Controllers
                 {
                     if (sections.Length <= 1 && string.IsNullOrEmpty(sections[0]))
                     {
-                        return Json(new { success = false, msg = L.__("RHT_INI_FILE_INVALID_FORMAT_OR_NO_DATA") });
+                        return Json(new { success = false, msg = L.__("RHT_INI_FILE_INVALID_FORMAT_OR_NO_DATA") }, JsonRequestBehavior.AllowGet);
                     }
 
                     foreach (var sec in sections)
@@ -2342,15 +2342,15 @@ namespace bravator.Controllers
             {
                 this.LogError(e);
 
-                return Json(new { success = false, msg = L.__("RHT_INI_FILE_EXCEPTION") + " " + e.Message });
+                return Json(new { success = false, msg = L.__("RHT_INI_FILE_EXCEPTION") + " " + e.Message }, JsonRequestBehavior.AllowGet);
             }
 
             if (readings.Count == 0)
             {
-                return Json(new { success = false, msg = L.__("RHT_INI_FILE_NO DATA") });
+                return Json(new { success = false, msg = L.__("RHT_INI_FILE_NO DATA") }, JsonRequestBehavior.AllowGet);
             }
 
-            return Json(new { success = true, records = readings });
+            return Json(new { success = true, records = readings }, JsonRequestBehavior.AllowGet);
         }
 
         [AcceptVerbs(HttpVerbs.Get | HttpVerbs.Post)]
@@ -2366,15 +2366,15 @@ namespace bravator.Controllers
             }
             catch (System.IO.FileNotFoundException)
             {
-                return Json(new { success = false, msg = L.__("RHT_INI_FILE_NOT_FOUND_MSG") });
+                return Json(new { success = false, msg = L.__("RHT_INI_FILE_NOT_FOUND_MSG") }, JsonRequestBehavior.AllowGet);
             }
             catch (UnauthorizedAccessException)
             {
-                return Json(new { success = false, msg = L.__("RHT_INI_FILE_ACCESS_DENIED_MSG") });
+                return Json(new { success = false, msg = L.__("RHT_INI_FILE_ACCESS_DENIED_MSG") }, JsonRequestBehavior.AllowGet);
             }
             catch (Exception ioError)
             {
-                return Json(new { success = false, msg = L.__("RHT_INI_FILE_ERROR") + " " + ioError.Message });
+                return Json(new { success = false, msg = L.__("RHT_INI_FILE_ERROR") + " " + ioError.Message }, JsonRequestBehavior.AllowGet);
             }
 
             IniFileName _iniFile = new IniFileName(pathToINIFile);
@@ -2389,11 +2389,11 @@ namespace bravator.Controllers
                 {
                     if (sections.Length <= 1 && string.IsNullOrEmpty(sections[0]))
                     {
-                        return Json(new { success = false, msg = L.__("RHT_INI_FILE_INVALID_FORMAT_OR_NO_DATA") });
+                        return Json(new { success = false, msg = L.__("RHT_INI_FILE_INVALID_FORMAT_OR_NO_DATA") }, JsonRequestBehavior.AllowGet);
                     }
                     if (sections.Length > 1)
                     {
-                        return Json(new { success = false, msg = L.__("RHT_INI_FILE_INVALID_FORMAT_OR_NO_DATA") });
+                        return Json(new { success = false, msg = L.__("RHT_INI_FILE_INVALID_FORMAT_OR_NO_DATA") }, JsonRequestBehavior.AllowGet);
                     }
 
                     foreach (var sec in sections)
@@ -2412,15 +2412,15 @@ namespace bravator.Controllers
             {
                 this.LogError(e);
 
-                return Json(new { success = false, msg = L.__("RHT_INI_FILE_EXCEPTION") + " " + e.Message });
+                return Json(new { success = false, msg = L.__("RHT_INI_FILE_EXCEPTION") + " " + e.Message }, JsonRequestBehavior.AllowGet);
             }
 
             if (readings.Count == 0 || readings.Count > 1)
             {
-                return Json(new { success = false, msg = L.__("RHT_INI_FILE_NO DATA") });
+                return Json(new { success = false, msg = L.__("RHT_INI_FILE_NO DATA") }, JsonRequestBehavior.AllowGet);
             }
 
-            return Json(new { success = true, records = readings });
+            return Json(new { success = true, records = readings }, JsonRequestBehavior.AllowGet);
         }
 
         #endregion

@@ -204,7 +204,7 @@ namespace bravator.Controllers
                 Records = source.Paginate(recordStart, recordCount)
             };
 
-            return Json(data);
+            return Json(data, JsonRequestBehavior.AllowGet);
         }
 
 

@@ -119,7 +119,7 @@ namespace bravator.Controllers
                 // Ajax callers get a JSON validation error, which is what the client grids and
                 // forms expect, instead of a redirect page.
                 if (filterContext.HttpContext.Request.IsAjaxRequest())
-                    filterContext.Result = Json(new ExtValidationError(ModelState));
+                    filterContext.Result = Json(new ExtValidationError(ModelState), JsonRequestBehavior.AllowGet);
                 else
                     filterContext.Result = new RedirectResult("~/Error/Unauthorized");
                 
@@ -259,7 +259,7 @@ namespace bravator.Controllers
 			// default error handling.
 			if ( context.HttpContext.Request.IsAjaxRequest() ) //Looks like ajax request
 			{
-				context.Result = Json( new SimpleAjaxResult( false, context.Exception.Message ) );
+				context.Result = Json( new SimpleAjaxResult( false, context.Exception.Message ), JsonRequestBehavior.AllowGet );
 			}
 		}
 

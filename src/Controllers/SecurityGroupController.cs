@@ -338,7 +338,7 @@ namespace bravator.Controllers
                 foreach (var s in sql)
                     s.cGroupName = L.__(s.cGroupName);
                 ExtendedData rv = new ExtendedData(sql.Count, sql);
-                return Json(rv);
+                return Json(rv, JsonRequestBehavior.AllowGet);
             }
         }
         #endregion /Actions

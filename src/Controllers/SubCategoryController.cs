@@ -187,7 +187,7 @@ namespace bravator.Controllers
             // return 60 with rows 26 to 50.
             var foo = new { recordCount = list.Count(), list = list.Paginate(recordStart, recordCount) };
 
-            var jr = Json(foo);
+            var jr = Json(foo, JsonRequestBehavior.AllowGet);
 
             return jr;
         }

@@ -47,7 +47,7 @@ namespace bravator.Controllers
       }
 
       // valid is always true here. The answer is in result.
-      return Json(new { valid = true, result = isMachineOnDomain });
+      return Json(new { valid = true, result = isMachineOnDomain }, JsonRequestBehavior.AllowGet);
     }
 
     [AcceptVerbs(HttpVerbs.Get | HttpVerbs.Post)]
