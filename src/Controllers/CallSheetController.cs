@@ -2493,23 +2493,31 @@ namespace bravator.Controllers
 
         public string RetrieveFile(int fileId)
         {
-            if (HttpContext.Application["files"] == null)
-                HttpContext.Application["files"] = new Dictionary<int, byte[]>();
-
-            var files = HttpContext.Application["files"] as Dictionary<int, byte[]>;
-
             byte[] file;
-            if (files.ContainsKey(fileId))
-                file = files[fileId];
-            else
-                return null;
+            HttpContext.Application.Lock();
+            try
+            {
+                if (HttpContext.Application["files"] == null)
+                    HttpContext.Application["files"] = new Dictionary<int, byte[]>();
 
-            files.Remove(fileId);
+                var files = HttpContext.Application["files"] as Dictionary<int, byte[]>;
+
+                if (files.ContainsKey(fileId))
+                    file = files[fileId];
+                else
+                    return null;
+
+                files.Remove(fileId);
+            }
+            finally
+            {
+                HttpContext.Application.UnLock();
+            }
 
             Response.ContentType = "text/csv";
             Response.AddHeader("Content-Disposition", "attachment; filename=\"PrintReport.csv\"");
             Response.ContentEncoding = Encoding.Unicode;
-            Response.AddHeader("Content-Length", file.Length.ToString());
+            Response.AddHeader("Content-Length", (file.Length + Encoding.Unicode.GetPreamble().Length).ToString());
             Response.BinaryWrite(Encoding.Unicode.GetPreamble());
             Response.BinaryWrite(file);
             Response.End();

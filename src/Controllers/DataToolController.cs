@@ -395,9 +395,9 @@ namespace bravator.Controllers {
 
 		private int AddFile(byte[] file) {
 
-			// Key is the current UTC time in whole seconds, kept within an int (the seconds since
-			// year 1 are more than an int holds); on a clash it is bumped until free.
-			var key = (int)(DateTime.UtcNow.Ticks / 10000000 % int.MaxValue);
+			// Key is a random positive int, so no other user can guess it; on a clash it is bumped
+			// until free.
+			var key = Helpers.Encryption.RandomNumber(1, int.MaxValue);
 
 			// Export files are held in application memory keyed by id until RetrieveFile collects
 			// them once.
