@@ -635,6 +635,7 @@ namespace bravator.Models {
                 db.Transaction = dbt;
                 // delete records
                 foreach (var item in deletedRecords) {
+                    item.UpdateControlFields(db, MetTrackModel.StampType.UpdateStamp);
                     byte rc = item.Delete(db);
                     switch (rc) {
                         case 0: // deleted successfully

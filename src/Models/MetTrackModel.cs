@@ -97,12 +97,15 @@ namespace bravator.Models
         }
 
         /// <summary>
-        /// 0 is success; the caller stamps the update user and facility first.
+        /// 0 is success; the update user and facility are stamped first.
         /// </summary>
         public byte Delete()
         {
             using (var db = new CymeToDataContext())
+            {
+                UpdateControlFields(db, StampType.UpdateStamp);
                 return Delete(db);
+            }
         }
 
         private bool validating;
