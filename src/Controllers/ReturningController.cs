@@ -28,7 +28,7 @@ namespace bravator.Controllers
 
             // Clears the cached call sheets first so that Retrieve and Process only see work
             // orders loaded by this request.
-            ReturningModel.ClearAll();
+            ReturningModel.Clear();
 
             if (nCallSheetUID == null)
             {
@@ -93,7 +93,7 @@ namespace bravator.Controllers
             int results = ReturningModel.Process(uniqueIDs, countNumber, ModelState, cReturnedTo);
             // The cache is cleared whether or not processing succeeded, so a retry has to go
             // through Edit again.
-            ReturningModel.ClearAll();
+            ReturningModel.Clear();
             // Success needs every work order in the session to be processed; any shortfall reports
             // all ModelState errors joined as one message.
             if (results != uniqueIDs.Count)

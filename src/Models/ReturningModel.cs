@@ -78,12 +78,16 @@ namespace bravator.Models
             }
         }
 
-        public static void ClearAll()
+        /// <summary>
+        /// Only the current user's cached call sheets are dropped; other users' lists stay.
+        /// </summary>
+        public static void Clear()
         {
+            Guid hashKey = NorbetraUser.CurrentUser.nUserUID;
             lock (callsheetsLock)
             {
                 if (callsheets != null)
-                    callsheets.Clear();
+                    callsheets.Remove(hashKey);
             }
         }
 
