@@ -865,7 +865,7 @@ namespace bravator.Helpers
                     newVal = newVal.Replace("%", string.Empty).Trim();
                 if (newVal.Contains(currentDecimalSeparator))
                     newVal = newVal.Replace(currentDecimalSeparator, ".");
-                if (!double.TryParse(newVal, out double val))
+                if (!double.TryParse(newVal, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out double val))
                 {
                     errorMessage = L.__("INVALID_VALUE");
                     return false;

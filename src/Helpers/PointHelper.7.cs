@@ -130,8 +130,8 @@ namespace bravator.Helpers
             AddOrUpdateParameter ( cmd.Parameters , "@cDegreesOfFreedom10" , pun.cDegreesOfFreedom10 );
             AddOrUpdateParameter ( cmd.Parameters , "@nModifier1" , pun.nModifier1 );
             AddOrUpdateParameter ( cmd.Parameters , "@nModifier2" , pun.nModifier2 );
-            AddOrUpdateParameter ( cmd.Parameters , "@nS1   " , pun.nS1 );
-            AddOrUpdateParameter ( cmd.Parameters , "@nS2   " , pun.nS2 );
+            AddOrUpdateParameter ( cmd.Parameters , "@nS1" , pun.nS1 );
+            AddOrUpdateParameter ( cmd.Parameters , "@nS2" , pun.nS2 );
             AddOrUpdateParameter ( cmd.Parameters , "@cEquilibrationParameters" , pun.cEquilibrationParameters );
             // The l-prefixed values are the row's flags. Active, deleted, approved and added are
             // passed as the DTO holds them. This method does not set or derive them.
