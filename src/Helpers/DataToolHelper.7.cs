@@ -1263,10 +1263,8 @@ namespace bravator.Helpers
             // This second ImportDefaults pass looks at the default-value rows themselves, not
             // their audit columns. A row whose cTableName is "Users" and cColumnName is "nUserUID"
             // holds a user key in nDefaultRecordUID, and that key is moved from uid to winner.
-            var ImportDefaults1 = db.ImportDefaults.Where(rec => (rec.cTableName == "Users" && rec.cColumnName == "nUserUID")).ToList();
-            // The filter does not test nDefaultRecordUID. Every Users/nUserUID default row is
-            // therefore updated, stamped and logged, even when its default points at a user other
-            // than uid and nothing changes.
+            // Only the rows holding uid are fetched and changed.
+            var ImportDefaults1 = db.ImportDefaults.Where(rec => (rec.cTableName == "Users" && rec.cColumnName == "nUserUID" && rec.nDefaultRecordUID == uid)).ToList();
             foreach (var item in ImportDefaults1)
             {
                 bravator.Models.ImportDefault recRelated = bravator.Models.ImportDefault.Retrieve(item.nImportDefaultUID, db);

@@ -305,10 +305,9 @@ namespace bravator.Helpers
 
             // INTEGER
             dataIndex = ImportHelper.GetDataIndex("TypeProcedureDefaults.nOrder", importDefinitions, out lastFieldProcessed);
-            // nOrder is always assigned, for existing records as well as new ones. It takes the
-            // imported value only when the column is mapped and parses as an int. A blank value,
-            // an unparsable value or an unmapped column all fall back to the next free order for
-            // the type.
+            // nOrder takes the imported value only when the column is mapped and parses as an
+            // int. A blank or unparsable value falls back to the next free order for the type, as
+            // does an unmapped column on a new record; an existing record keeps its order.
             if (dataIndex > -1)
             {
                 // Whitespace counts as "no value" here rather than being handed to int.TryParse.
@@ -319,7 +318,7 @@ namespace bravator.Helpers
                     if (int.TryParse(data[dataIndex], out useO)) tpd.nOrder = useO;
                     else tpd.nOrder = GetTPDOrder(db, t);
                 }
-            }else tpd.nOrder = GetTPDOrder(db, t);
+            }else if (tpd.tAddTime.Ticks == 0) tpd.nOrder = GetTPDOrder(db, t);
 
             // DATETIME
             dataIndex = ImportHelper.GetDataIndex("TypeProcedureDefaults.tSampleDate", importDefinitions, out lastFieldProcessed);

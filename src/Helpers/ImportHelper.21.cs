@@ -20,8 +20,8 @@ namespace bravator.Helpers
         /// Applies one delimited data row to a manual template row. importDefinitions maps
         /// "Table.field" names to column indexes in data. A column missing from the definition
         /// leaves that property as it was, except the reference unit, ordinal, row type and
-        /// resolution, which get defaults. Returns null when data is null, but only after the
-        /// ordinal column is confirmed to be defined.
+        /// resolution, which get defaults on a new row. Returns null when data is null, but only
+        /// after the ordinal column is confirmed to be defined.
         /// </summary>
         private static ManualTemplateRow SetManualTemplateRow(string importDefinitions, string[] data, CymeToDataContext db,
             Guid nImportUID, short percentComplete, ref StringBuilder sbLog, Object session, ImportSetup impSetup, ManualTemplate mt, out String missingTableField, out String lastFieldProcessed, HttpContext context)
@@ -53,7 +53,7 @@ namespace bravator.Helpers
             idx = GetDataIndex("ManualTemplateRows.nRefUnitUID", importDefinitions, out lastFieldProcessed);
             if (idx > -1)
                 manualTemplateRow.nRefUnitUID = FindOrMakeUnit(data[idx], db, nImportUID, ref sbLog, true).nUnitUID;
-            else
+            else if (manualTemplateRow.tAddTime.Ticks == 0)
                 manualTemplateRow.nRefUnitUID = GuidHelper.KnownGuids.GuidUnitsBlank;
 
             idx = GetDataIndex("ManualTemplateRows.cDescription", importDefinitions, out lastFieldProcessed);
@@ -97,12 +97,12 @@ namespace bravator.Helpers
             idx = GetDataIndex("ManualTemplateRows.nRowType", importDefinitions, out lastFieldProcessed);
             if (idx > -1 && int.TryParse(data[idx], out integerValue))
                 manualTemplateRow.nRowType = Convert.ToInt32(data[idx]);
-            else
+            else if (idx > -1 || manualTemplateRow.tAddTime.Ticks == 0)
                 manualTemplateRow.nRowType = 0;
             idx = GetDataIndex("ManualTemplateRows.nResolution", importDefinitions, out lastFieldProcessed);
             if (idx > -1 && int.TryParse(data[idx], out integerValue))
                 manualTemplateRow.nResolution = Convert.ToInt32(data[idx]);
-            else
+            else if (idx > -1 || manualTemplateRow.tAddTime.Ticks == 0)
             {
                 // When no resolution is given, row types 1, 2, 3, 10, 11 and 12 default to 2 and
                 // every other type defaults to 0. For example, row type 11 with an empty
