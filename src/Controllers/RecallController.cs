@@ -363,8 +363,8 @@ namespace bravator.Controllers
 
             Thread.CurrentThread.CurrentCulture = LocalizationService.GetUserCulture();
 
-            additionalParameters.Add(new DataFilter { Column = "tNextMaintDate", Operation = "<=", Conjunction = "AND", Quoted = true, Value = endDate.Value.ToString(dateTimeFormatISO) });
-            additionalParameters.Add(new DataFilter { Column = "tNextMaintDate", Operation = ">=", Conjunction = "AND", Quoted = true, Value = startDate.Value.ToString(dateTimeFormatISO) });
+            additionalParameters.Add(new DataFilter { Column = "tNextMaintDate", Operation = "<=", Conjunction = "AND", Quoted = true, Value = endDate.Value.ToString(dateTimeFormatISO, System.Globalization.CultureInfo.InvariantCulture) });
+            additionalParameters.Add(new DataFilter { Column = "tNextMaintDate", Operation = ">=", Conjunction = "AND", Quoted = true, Value = startDate.Value.ToString(dateTimeFormatISO, System.Globalization.CultureInfo.InvariantCulture) });
 
             var customersFilter = string.Empty;
             

@@ -375,9 +375,9 @@ namespace bravator.Controllers
                     int numSubDirs = subDirs.Length;
                     if (numSubDirs > 0)
                     {
+                        sb.Remove(sb.Length - 2, 2); // remove the closing ]}
                         foreach (DirectoryInfo subDir in subDirs)
                         {
-                            sb.Remove(sb.Length - 2, 2); // remove the closing ]}
                             String subDirName = subDir.Name;
                             sb.Append(",{");
                             sb.Append(String.Format("\"text\": \"{0}\", \"leaf\": false, \"expandable\": true, \"expanded\": true, \"children\": ", subDirName));
