@@ -222,7 +222,7 @@ namespace bravator.Controllers
 
 					// handle cloning services if requested
 					string services = submitted["AssetServicesToClone"];
-					if (services.Trim().Length > 0)
+					if (!string.IsNullOrWhiteSpace(services))
 					{
 						MTLogger.Log("Adding AssetServices from clone: " + services);
 						AssetHelper.AddAssetServices(newRecord, services);
@@ -230,7 +230,7 @@ namespace bravator.Controllers
 
 					// handle cloning files if requested
 					string files = submitted["AssetFilesToClone"];
-					if (files.Trim().Length > 0)
+					if (!string.IsNullOrWhiteSpace(files))
 					{
 						MTLogger.Log("Adding AssetFiles from clone: " + files);
 						AssetHelper.AddAssetFiles(newRecord, files);

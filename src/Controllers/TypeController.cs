@@ -112,14 +112,13 @@ namespace bravator.Controllers
 
                 //Add the TypeProcedureDirectives (in the form of TypeProcedureDefaults) from the hidden TypeProcedreDefaultsToClone field
                 String types = submitted["TypeProcedureDefaultsToClone"];
-                // The field must be in the form: if it is missing, Trim throws and the catch below
-                // reports a save error after the type has already been inserted.
-                if (types.Trim().Length > 0)
+                // A missing form field gives null, and that list is then skipped.
+                if (!string.IsNullOrWhiteSpace(types))
                     Helpers.TypeHelper.AddTypeProcedureDefaults(newID, types);
 
                 // add the type files from the hidden TypeFilesToClone field
                 String files = submitted["TypeFilesToClone"];
-                if (files.Trim().Length > 0)
+                if (!string.IsNullOrWhiteSpace(files))
                     Helpers.TypeHelper.AddTypeFiles(newID, files);
 
                 return Json(new
