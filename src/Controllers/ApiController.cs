@@ -92,6 +92,8 @@ namespace bravator.Controllers
         public ActionResult Delete(Guid id)
         {
             var apiToken = ApiToken.Retrieve(id);
+            if (apiToken == null)
+                return Json(new SimpleAjaxResult(false, L.__("RECORD_NOT_LOCATED_MSG")));
             
             // Try to delete this token
             try

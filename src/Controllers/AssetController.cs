@@ -430,6 +430,8 @@ namespace bravator.Controllers
 		public ActionResult Delete(Guid id)
 		{
 			Asset m = Asset.Retrieve(id);
+			if (m == null)
+				return Json(new SimpleAjaxResult(false, L.__("RECORD_NOT_LOCATED_MSG")));
 
 			Guid userId = NorbetraUser.CurrentUser.nUserUID;
 			m.nUpdateUserUID = userId;

@@ -169,6 +169,8 @@ namespace bravator.Controllers
         public ActionResult Delete(Guid id)
         {
             var obj = CallSheetLog.Retrieve(id);
+            if (obj == null)
+                return Json(new SimpleAjaxResult(false, L.__("RECORD_NOT_LOCATED_MSG")));
             var unlockHeader = Request == null || Request.Params["isUnlockedFlag"] == "true";
             var xParent = CallSheet.Retrieve(obj.nCallSheetUID);
             if (xParent.IsClosed && !unlockHeader)

@@ -153,6 +153,8 @@ namespace bravator.Controllers
 		public ActionResult Delete(Guid id)
 		{
 			var obj = CallSheetPartsLink.Retrieve(id);
+			if (obj == null)
+				return Json(new SimpleAjaxResult(false, L.__("RECORD_NOT_LOCATED_MSG")));
 			var isUnLockOverRidelocked = Request == null || Request.Params["isUnlockedFlag"] == "true";
 			var xParent = CallSheet.Retrieve(obj.nCallSheetUID);
 			if (xParent.IsClosed && !isUnLockOverRidelocked)

@@ -157,6 +157,8 @@ namespace bravator.Controllers
         public ActionResult Delete(Guid id)
         {
             var obj = Category.Retrieve(id);
+            if (obj == null)
+                return Json(new SimpleAjaxResult(false, L.__("RECORD_NOT_LOCATED_MSG")));
             var result = obj.Delete();
 
             if (result == 1)

@@ -27,6 +27,8 @@ namespace bravator.Controllers
         {
 			// A result of zero is treated as a successful delete; only then is an audit reason
 			// written, against the table name with the "dbo." prefix removed.
+			if ( model == null )
+				return new SimpleAjaxResult( false, L.__( "RECORD_NOT_LOCATED_MSG" ) );
 			var result = model.Delete();
 
 			if ( result == 0 )

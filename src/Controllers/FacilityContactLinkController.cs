@@ -78,6 +78,8 @@ namespace bravator.Controllers
         public ActionResult Delete(Guid id)
         {
             FacilityContactLink toDelete = FacilityContactLink.Retrieve(id);
+            if (toDelete == null)
+                return Json(new SimpleAjaxResult(false, L.__("RECORD_NOT_LOCATED_MSG")));
             byte r = toDelete.Delete();
 
             return Json(new { result = r });

@@ -179,6 +179,8 @@ namespace bravator.Controllers
 		public ActionResult Delete(Guid id)
 		{
 			Facility model = Models.Facility.Retrieve(id);
+			if (model == null)
+				return Json(new SimpleAjaxResult(false, L.__("RECORD_NOT_LOCATED_MSG")));
 
 			byte nResult = model.Delete();
 

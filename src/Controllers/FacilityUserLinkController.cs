@@ -151,6 +151,8 @@ namespace bravator.Controllers
         {
              //check first if the user is assigned to at least one facility
             FacilityUserLink model = FacilityUserLink.Retrieve(id);
+            if (model == null)
+                return Json(new SimpleAjaxResult(false, L.__("RECORD_NOT_LOCATED_MSG")));
             NorbetraUser user = new NorbetraUser(bravator.Models.User.Retrieve(model.nUserUID)); 
             using (var dc = new CymeToDataContext())
             {

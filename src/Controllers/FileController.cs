@@ -277,6 +277,8 @@ namespace bravator.Controllers
         public JsonResult Delete(Guid id)
         {
             File file = bravator.Models.File.Retrieve(id);
+            if (file == null)
+                return Json(new SimpleAjaxResult(false, L.__("RECORD_NOT_LOCATED_MSG")));
             byte results = file.Delete();
             return Json(Helpers.Helper.ProcessDeleteResult(results, "RECORD_CANNOT_BE_DELETED_REFERENCING_DATA_MSG"));
         }

@@ -267,6 +267,8 @@ namespace bravator.Controllers
         public ActionResult Delete(Guid id)
         {
             var group = SecurityGroup.Retrieve(id);
+            if (group == null)
+                return Json(new SimpleAjaxResult(false, L.__("RECORD_NOT_LOCATED_MSG")));
             if (group.lSystemGroup != 0)
                 return Json(new SimpleAjaxResult(false, L.__("SYSTEM_RECORD_CANNOT_BE_DELETED_MSG")));
             return Json(DeleteModel(group, "RECORD_CANNOT_BE_DELETED_REFERENCING_DATA_MSG"));

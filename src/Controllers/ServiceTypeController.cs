@@ -134,6 +134,8 @@ namespace bravator.Controllers
 		public ActionResult Delete(Guid id)
 		{
 			var record = ServiceType.Retrieve(id);
+			if (record == null)
+				return Json(new SimpleAjaxResult(false, L.__("RECORD_NOT_LOCATED_MSG")));
 			var result = record.Delete();
 			return Json(Helper.ProcessDeleteResult(result, "RECORD_CANNOT_BE_DELETED_REFERENCING_DATA_MSG"));
 		}

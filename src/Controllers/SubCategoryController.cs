@@ -128,6 +128,8 @@ namespace bravator.Controllers
         public ActionResult Delete(Guid id)
         {
             var item = SubCategory.Retrieve(id);
+            if (item == null)
+                return Json(new SimpleAjaxResult(false, Helpers.L.__("RECORD_NOT_LOCATED_MSG")));
 
             byte retVal = item.Delete();
 

@@ -231,6 +231,8 @@ namespace bravator.Controllers
     public ActionResult Delete(Guid id)
     {
       var o = Models.SystemDefault.Retrieve(id);
+      if (o == null)
+        return Json(new SimpleAjaxResult(false, L.__("RECORD_NOT_LOCATED_MSG")));
       var rows = o.Delete();
       SystemDefaultHelper.RefreshValues();
       return Json(new { rows = rows });

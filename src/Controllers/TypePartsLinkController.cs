@@ -123,6 +123,8 @@ namespace bravator.Controllers
         public ActionResult Delete(Guid id)
         {
             Models.TypePartsLink model = Models.TypePartsLink.Retrieve(id);
+            if (model == null)
+                return Json(new Json.SimpleAjaxResult(false, L.__("RECORD_NOT_LOCATED_MSG")));
             // The record is deleted once; the JSON reply reflects that call, and the audit reason
             // is written no matter what.
             byte result = model.Delete();
