@@ -95,6 +95,8 @@ namespace bravator.Controllers
         {
             // Validation failures come back as JSON errors, and only a save failure is logged.
             var accreditation = Accreditation.Retrieve(id);
+            if (accreditation == null)
+                return Json(new SimpleAjaxResult(false, L.__("RECORD_NOT_LOCATED_MSG")));
             UpdateModel(accreditation, submitted);
 
             accreditation.Validate(ModelState);

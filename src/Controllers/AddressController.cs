@@ -142,6 +142,8 @@ namespace bravator.Controllers
             // else it's not a new record
                         
             Address record = Address.Retrieve(id);
+            if (record == null)
+                return Json(new SimpleAjaxResult(false, L.__("RECORD_NOT_LOCATED_MSG")));
             UpdateModel(record, submitted);
             using (var db = new CymeToDataContext())
             {

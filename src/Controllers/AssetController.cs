@@ -373,6 +373,8 @@ namespace bravator.Controllers
 		public ActionResult Edit(Guid id, FormCollection submitted)
 		{
 			Asset m = Asset.Retrieve(id);
+			if (m == null)
+				return Json(new SimpleAjaxResult(false, L.__("RECORD_NOT_LOCATED_MSG")));
 			Guid nPreviousFacility = m.nFacilityUID;
 			Guid? nPreviousDepartment = m.nDepartmentUID;
 			UpdateModel(m, submitted);

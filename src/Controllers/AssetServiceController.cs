@@ -115,6 +115,8 @@ namespace bravator.Controllers
         public ActionResult Edit(Guid id, FormCollection submitted)
         {
             var assetService = AssetService.Retrieve(id);
+            if (assetService == null)
+                return Json(new SimpleAjaxResult(false, L.__("RECORD_NOT_LOCATED_MSG")));
 
 				try
 				{

@@ -1390,6 +1390,8 @@ namespace bravator.Controllers
         public ActionResult Edit(Guid id, FormCollection submitted)
         {
             var model = CallSheet.Retrieve(id);
+            if (model == null)
+                return Json(new SimpleAjaxResult(false, L.__("RECORD_NOT_LOCATED_MSG")));
             var isUnlockedFlag = submitted["isUnlockedFlag"];
             var isUnlocked = isUnlockedFlag?.Equals("true", StringComparison.CurrentCultureIgnoreCase) ?? false;
 

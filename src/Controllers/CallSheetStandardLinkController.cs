@@ -29,6 +29,8 @@ namespace bravator.Controllers
             {
                 int updatedCount = 0;
                 var model = CallSheetStandardLink.Retrieve(id, _DataContext);
+                if (model == null)
+                    return Json(new SimpleAjaxResult(false, Helpers.L.__("RECORD_NOT_LOCATED_MSG")));
                 UpdateModel(model, submitted);
                 model.Validate(ModelState);
                 if (!ModelState.IsValid)

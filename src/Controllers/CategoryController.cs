@@ -127,6 +127,8 @@ namespace bravator.Controllers
         public ActionResult Edit(Guid id, FormCollection submitted)
         {
             var obj = Category.Retrieve(id);
+            if (obj == null)
+                return Json(new SimpleAjaxResult(false, L.__("RECORD_NOT_LOCATED_MSG")));
             UpdateModel(obj);
             obj.Validate(ModelState);
 

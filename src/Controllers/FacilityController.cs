@@ -102,6 +102,8 @@ namespace bravator.Controllers
 			using (var norbetraDC = new CymeToDataContext())
 			{
 				Facility model = Models.Facility.Retrieve(id, norbetraDC);
+				if (model == null)
+					return Json(new SimpleAjaxResult(false, L.__("RECORD_NOT_LOCATED_MSG")));
 
 				// Check to see if it is okay to mark as inactive
 				if (!IsSafeEdit(model, submitted))

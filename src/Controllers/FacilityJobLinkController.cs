@@ -68,6 +68,8 @@ namespace bravator.Controllers
 		public ActionResult Edit(Guid id, FormCollection submitted)
 		{
 			FacilityJobLink model = Models.FacilityJobLink.Retrieve(id);
+			if (model == null)
+				return Json(new SimpleAjaxResult(false, L.__("RECORD_NOT_LOCATED_MSG")));
 			UpdateModel(model, submitted);
 			model.Validate(ModelState);
 			if (!ModelState.IsValid)

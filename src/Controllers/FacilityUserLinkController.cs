@@ -125,6 +125,8 @@ namespace bravator.Controllers
         public ActionResult Edit(Guid id, FormCollection submitted)
         {            
             var model = FacilityUserLink.Retrieve(id);            
+            if (model == null)
+                return Json(new SimpleAjaxResult(false, L.__("RECORD_NOT_LOCATED_MSG")));
             UpdateModel(model, submitted);
             model.Validate(ModelState, null);
 

@@ -225,6 +225,8 @@ namespace bravator.Controllers
                 submitted.Remove(string.Empty);
                 Response.ContentType = "text/html";
                 File file = bravator.Models.File.Retrieve(id);
+                if (file == null)
+                    return Json(new SimpleAjaxResult(false, L.__("RECORD_NOT_LOCATED_MSG")));
                 UpdateModel(file, submitted);
                 using (CymeToDataContext dc = new CymeToDataContext())
                 {

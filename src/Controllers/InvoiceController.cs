@@ -149,6 +149,8 @@ namespace bravator.Controllers
                 if (id.IsExistingRecord())
                 {
                     item = Invoice.Retrieve(id.Value);
+                    if (item == null)
+                        return Json(new SimpleAjaxResult(false, L.__("RECORD_NOT_LOCATED_MSG")));
                     previousstatus = item.cStatus;
                 }
                 UpdateModel(item, submitted);

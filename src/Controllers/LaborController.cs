@@ -115,6 +115,8 @@ namespace bravator.Controllers
         public ActionResult Edit(Guid id, FormCollection submitted)
         {
             var l = Labor.Retrieve(id);
+            if (l == null)
+                return Json(new SimpleAjaxResult(false, L.__("RECORD_NOT_LOCATED_MSG")));
 
             UpdateModel(l, submitted);
 			l.CalculateLaborRate();

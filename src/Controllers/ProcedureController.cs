@@ -137,6 +137,8 @@ namespace bravator.Controllers
                 return Create(submitted);
 
             var m = Procedure.Retrieve(id);
+            if (m == null)
+                return Json(new SimpleAjaxResult(false, L.__("RECORD_NOT_LOCATED_MSG")));
 
             UpdateModel(m, submitted);
 

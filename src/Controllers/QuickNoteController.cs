@@ -67,6 +67,8 @@ namespace bravator.Controllers
 		public ActionResult Edit(Guid id, FormCollection submitted)
 		{
 			QuickNote qn = QuickNote.Retrieve(id);
+			if (qn == null)
+				return Json(new SimpleAjaxResult(false, L.__("RECORD_NOT_LOCATED_MSG")));
 			UpdateModel(qn, submitted);
 			qn.Validate(ModelState);
 

@@ -78,6 +78,8 @@ namespace bravator.Controllers
 				return Create(submitted);
 
 			var record = ServiceType.Retrieve(id);
+			if (record == null)
+				return Json(new SimpleAjaxResult(false, L.__("RECORD_NOT_LOCATED_MSG")));
 			UpdateModel(record, submitted);
 			using (var dc = new CymeToDataContext())
 			{

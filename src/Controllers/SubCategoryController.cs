@@ -101,6 +101,8 @@ namespace bravator.Controllers
         public ActionResult Edit(Guid id, FormCollection submitted)
         {
             var item = SubCategory.Retrieve(id);
+            if (item == null)
+                return Json(new SimpleAjaxResult(false, Helpers.L.__("RECORD_NOT_LOCATED_MSG")));
             // The form values are bound through UpdateModel, not through the submitted collection,
             // unlike the Create action.
             UpdateModel(item);

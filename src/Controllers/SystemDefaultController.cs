@@ -197,6 +197,8 @@ namespace bravator.Controllers
       // The new-record marker id routes the post to Create, which inserts instead of updating.
       if (id.IsNewRecord()) return Create(submitted);
       var o = Models.SystemDefault.Retrieve(id);
+      if (o == null)
+        return Json(new SimpleAjaxResult(false, L.__("RECORD_NOT_LOCATED_MSG")));
       //when passing in multiple instances for the post items the posts will end up in a collection
       UpdateModel(o, submitted);
       using (CymeToDataContext db = new CymeToDataContext()) {

@@ -173,6 +173,8 @@ namespace bravator.Controllers
             // The record is loaded first so that form fields that are not posted keep their stored
             // values.
             Models.Type model = Models.Type.Retrieve(id);
+            if (model == null)
+                return Json(new Json.SimpleAjaxResult(false, L.__("RECORD_NOT_LOCATED_MSG")));
             UpdateModel(model, submitted);
 
             using (var db = new Models.CymeToDataContext())

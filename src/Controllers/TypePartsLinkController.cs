@@ -100,6 +100,8 @@ namespace bravator.Controllers
         public ActionResult Edit(Guid id, FormCollection submitted)
         {
             Models.TypePartsLink model = Models.TypePartsLink.Retrieve(id);
+            if (model == null)
+                return Json(new Json.SimpleAjaxResult(false, L.__("RECORD_NOT_LOCATED_MSG")));
             UpdateModel(model, submitted);
             model.Validate(ModelState);
             if (!ModelState.IsValid) { return Json(new Json.ExtValidationError(ModelState)); }
