@@ -81,6 +81,8 @@ namespace bravator.Helpers
             if (csr.tAddTime.Ticks == 0)
             {
                 csr.nImportUID = nImportUID;
+                nIndex = GetDataIndex("CallSheetResults.lActive", importDefinitions, out lastFieldProcessed);
+                Int32 lActive = nIndex > -1 ? Convert.ToInt32(data[nIndex]) : 0;
                 csr.Insert(db);
                 if (sbLog != null) LogMessage(ref sbLog, String.Format(L.__("NEW_WORK_ORDER_RESULT_CREATED_MSG"), csr.cDescription),
                     String.Format(L.GetEN("NEW_WORK_ORDER_RESULT_CREATED_MSG"), csr.cDescription), nImportUID, percentComplete, session);
@@ -91,7 +93,7 @@ namespace bravator.Helpers
                 nIndex = GetDataIndex("CallSheetResults.lActive", importDefinitions, out lastFieldProcessed);
                 if (nIndex > -1)
                 {
-                    csr.lActive = Convert.ToInt32(data[nIndex]);
+                    csr.lActive = lActive;
                     csr.Update(db);
                     if (sbLog != null) LogMessage(ref sbLog, String.Format(L.__("WORK_ORDER_RESULT_UPDATED_MSG"), csr.cDescription),
                         String.Format(L.GetEN("WORK_ORDER_RESULT_UPDATED_MSG"), csr.cDescription), nImportUID, percentComplete, session);
@@ -139,14 +141,16 @@ namespace bravator.Helpers
             if (csrsl.tAddTime.Ticks == 0)
             {
                 csrsl.nImportUID = nImportUID;
+                Int32 nIndex = GetDataIndex("CallSheetResultStandardLink.lActive", importDefinitions, out lastFieldProcessed);
+                Int32 lActive = nIndex > -1 ? Convert.ToInt32(data[nIndex]) : 0;
                 csrsl.Insert(db);
                 if (sbLog != null) LogMessage(ref sbLog, String.Format(L.__("NEW_WORK_ORDER_RESULT_STANDARD_LINK_CREATED_MSG"), csrsl.nCallSheetStandardLinkUID, csrsl.nCallSheetResultUID),
                     String.Format(L.GetEN("NEW_WORK_ORDER_RESULT_STANDARD_LINK_CREATED_MSG"), csrsl.nCallSheetStandardLinkUID, csrsl.nCallSheetResultUID), nImportUID, percentComplete, session);
 
-                Int32 nIndex = GetDataIndex("CallSheetResultStandardLink.lActive", importDefinitions, out lastFieldProcessed);
+                nIndex = GetDataIndex("CallSheetResultStandardLink.lActive", importDefinitions, out lastFieldProcessed);
                 if (nIndex > -1)
                 {
-                    csrsl.lActive = Convert.ToInt32(data[nIndex]);
+                    csrsl.lActive = lActive;
                     csrsl.Update(db);
                     if (sbLog != null) LogMessage(ref sbLog, String.Format(L.__("WORK_ORDER_RESULT_STANDARD_LINK_UPDATED_MSG"), csrsl.nCallSheetStandardLinkUID, csrsl.nCallSheetResultUID),
                         String.Format(L.GetEN("WORK_ORDER_RESULT_STANDARD_LINK_UPDATED_MSG"), csrsl.nCallSheetStandardLinkUID, csrsl.nCallSheetResultUID), nImportUID, percentComplete, session);
@@ -244,6 +248,8 @@ namespace bravator.Helpers
             if (contact.tAddTime.Ticks == 0)
             {
                 contact.nImportUID = nImportUID;
+                nIndex = GetDataIndex("Contacts.lActive", importDefinitions, out lastFieldProcessed);
+                Int32 lActive = nIndex > -1 ? Convert.ToInt32(data[nIndex]) : 0;
                 contact.Insert(db);
                 // The log text joins the email with the first, middle and last names separated by
                 // spaces. Null name parts become empty text, so missing parts leave extra spaces.
@@ -254,7 +260,7 @@ namespace bravator.Helpers
                 nIndex = GetDataIndex("Contacts.lActive", importDefinitions, out lastFieldProcessed);
                 if (nIndex > -1)
                 {
-                    contact.lActive = Convert.ToInt32(data[nIndex]);
+                    contact.lActive = lActive;
                     contact.Update(db);
                     if (sbLog != null) LogMessage(ref sbLog, String.Format(L.__("CONTACT_UPDATED_MSG"), contact.cEmail2 + " - " + contact.cFirstName + " " +
                         contact.cMiddleName + " " + contact.cLastName), String.Format(L.GetEN("CONTACT_UPDATED_MSG"), contact.cEmail2 + " - " +

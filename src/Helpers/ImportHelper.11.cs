@@ -169,6 +169,8 @@ namespace bravator.Helpers
             if (fEx.tAddTime.Ticks == 0)
             {
                 fEx.nImportUID = nImportUID;
+                idx = GetDataIndex("FacilityEx.lActive", importDefinitions, out lastFieldProcessed);
+                int lActive = idx > -1 ? Convert.ToInt32(data[idx]) : 0;
                 fEx.Insert(db);
                 // Each log call passes a localized message and an English copy of the same text.
                 if (sbLog != null) LogMessage(ref sbLog, string.Format(L.__("NEW_FACILITY_EX_CREATED_FOR_MSG"), f.cFacilityName), string.Format(L.GetEN("NEW_FACILITY_EX_CREATED_FOR_MSG"), f.cFacilityName), nImportUID, percentComplete, session);
@@ -178,7 +180,7 @@ namespace bravator.Helpers
                 idx = GetDataIndex("FacilityEx.lActive", importDefinitions, out lastFieldProcessed);
                 if (idx > -1)
                 {
-                    fEx.lActive = Convert.ToInt32(data[idx]);
+                    fEx.lActive = lActive;
                     fEx.Update(db);
                     if (sbLog != null) LogMessage(ref sbLog, string.Format(L.__("FACILITY_EX_UPDATED_FOR_MSG"), f.cFacilityName), string.Format(L.GetEN("FACILITY_EX_UPDATED_FOR_MSG"), f.cFacilityName), nImportUID, percentComplete, session);
                 }
@@ -217,6 +219,8 @@ namespace bravator.Helpers
             if (fuLink.tAddTime.Ticks == 0)
             {
                 fuLink.nImportUID = nImportUID;
+                dataIdx = GetDataIndex("FacilityUserLink.lActive", importDefinitions, out lastFieldProcessed);
+                int lActive = dataIdx > -1 ? Convert.ToInt32(data[dataIdx]) : 0;
                 fuLink.Insert(db);
                 if (sbLog != null) LogMessage(ref sbLog, string.Format(L.__("NEW_FACILITY_USER_LINK_CREATED_FOR_MSG"), f.cFacilityName + "<>" + nUserUID), string.Format(L.GetEN("NEW_FACILITY_USER_LINK_CREATED_FOR_MSG"), f.cFacilityName + "<>" + nUserUID), nImportUID, percentComplete, session);
 
@@ -225,7 +229,7 @@ namespace bravator.Helpers
                 dataIdx = GetDataIndex("FacilityUserLink.lActive", importDefinitions, out lastFieldProcessed);
                 if (dataIdx > -1)
                 {
-                    fuLink.lActive = Convert.ToInt32(data[dataIdx]);
+                    fuLink.lActive = lActive;
                     fuLink.Update(db);
                     if (sbLog != null) LogMessage(ref sbLog, string.Format(L.__("FACILITY_USER_LINK_UPDATED_MSG"), f.cFacilityName, nUserUID), string.Format(L.GetEN("FACILITY_USER_LINK_UPDATED_MSG"), f.cFacilityName, nUserUID), nImportUID, percentComplete, session);
                 }
@@ -299,6 +303,8 @@ namespace bravator.Helpers
             if (jobNumber.tAddTime.Ticks == 0)
             {
                 jobNumber.nImportUID = nImportUID;
+                dataIdx = GetDataIndex("JobNumbers.lActive", importDefinitions, out lastFieldProcessed);
+                int lActive = dataIdx > -1 ? Convert.ToInt32(data[dataIdx]) : 0;
                 jobNumber.Insert(db);
                 if (sbLog != null) LogMessage(ref sbLog, string.Format(L.__("NEW_JOB_NUMBER_CREATED_MSG"), jobNumber.cJobOrderNumber), string.Format(L.GetEN("NEW_JOB_NUMBER_CREATED_MSG"), jobNumber.cJobOrderNumber), nImportUID, percentComplete, session);
 
@@ -308,7 +314,7 @@ namespace bravator.Helpers
                 dataIdx = GetDataIndex("JobNumbers.lActive", importDefinitions, out lastFieldProcessed);
                 if (dataIdx > -1)
                 {
-                    jobNumber.lActive = Convert.ToInt32(data[dataIdx]);
+                    jobNumber.lActive = lActive;
                     jobNumber.Update(db);
                     if (sbLog != null) LogMessage(ref sbLog, string.Format(L.__("JOB_NUMBER_UPDATED_MSG"), jobNumber.cJobOrderNumber), string.Format(L.GetEN("JOB_NUMBER_UPDATED_MSG"), jobNumber.cJobOrderNumber), nImportUID, percentComplete, session);
                 }

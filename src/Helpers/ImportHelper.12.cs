@@ -90,15 +90,17 @@ namespace bravator.Helpers
             if (l.tAddTime.Ticks == 0)
             {
                 l.nImportUID = nImportUID;
+                i = GetDataIndex("Labor.lActive", importDefinitions, out lastFieldProcessed);
+                int lActive = i > -1 ? Convert.ToInt32(data[i]) : 0;
                 l.Insert(db);
                 if (sbLog != null) LogMessage(ref sbLog, string.Format(L.__("NEW_LABOR_CREATED_MSG"), l.cLaborAccount), string.Format(L.GetEN("NEW_LABOR_CREATED_MSG"), l.cLaborAccount), nImportUID, percentComplete, session);
 
                 i = GetDataIndex("Labor.lActive", importDefinitions, out lastFieldProcessed);
                 if (i > -1)
                 {
-                    // lActive must hold an integer string here. A blank or non-numeric cell throws
-                    // after the record is already inserted.
-                    l.lActive = Convert.ToInt32(data[i]);
+                    // lActive must hold an integer string. It is converted before the insert, so a
+                    // blank or non-numeric cell fails the row before anything is saved.
+                    l.lActive = lActive;
                     l.Update(db);
                     if (sbLog != null) LogMessage(ref sbLog, string.Format(L.__("LABOR_UPDATED_MSG"), l.cLaborAccount), string.Format(L.GetEN("LABOR_UPDATED_MSG"), l.cLaborAccount), nImportUID, percentComplete, session);
                 }
@@ -189,13 +191,15 @@ namespace bravator.Helpers
             if (p.tAddTime.Ticks == 0)
             {
                 p.nImportUID = nImportUID;
+                i = GetDataIndex("Procedures.lActive", importDefinitions, out lastFieldProcessed);
+                int lActive = i > -1 ? Convert.ToInt32(data[i]) : 0;
                 p.Insert(db);
                 if (sbLog != null) LogMessage(ref sbLog, string.Format(L.__("NEW_PROCEDURE_CREATED_MSG"), p.cProcedureName), string.Format(L.GetEN("NEW_PROCEDURE_CREATED_MSG"), p.cProcedureName), nImportUID, percentComplete, session);
 
                 i = GetDataIndex("Procedures.lActive", importDefinitions, out lastFieldProcessed);
                 if (i > -1)
                 {
-                    p.lActive = Convert.ToInt32(data[i]);
+                    p.lActive = lActive;
                     p.Update(db);
                     if (sbLog != null) LogMessage(ref sbLog, string.Format(L.__("PROCEDURE_UPDATED_MSG"), p.cProcedureName), string.Format(L.GetEN("PROCEDURE_UPDATED_MSG"), p.cProcedureName), nImportUID, percentComplete, session);
                 }
@@ -302,13 +306,15 @@ namespace bravator.Helpers
             if (st.tAddTime.Ticks == 0)
             {
                 st.nImportUID = nImportUID;
+                i = GetDataIndex("ServiceTypes.lActive", importDefinitions, out lastFieldProcessed);
+                int lActive = i > -1 ? Convert.ToInt32(data[i]) : 0;
                 st.Insert(db);
                 if (sbLog != null) LogMessage(ref sbLog, string.Format(L.__("NEW_SERVICE_TYPE_CREATED_MSG"), st.cServiceName, st.cServiceType), string.Format(L.GetEN("NEW_SERVICE_TYPE_CREATED_MSG"), st.cServiceName, st.cServiceType), nImportUID, percentComplete, session);
 
                 i = GetDataIndex("ServiceTypes.lActive", importDefinitions, out lastFieldProcessed);
                 if (i > -1)
                 {
-                    st.lActive = Convert.ToInt32(data[i]);
+                    st.lActive = lActive;
                     st.Update(db);
 
                     if (sbLog != null) LogMessage(ref sbLog, string.Format(L.__("SERVICE_TYPE_UPDATED_MSG"), st.cServiceName, st.cServiceType), string.Format(L.GetEN("SERVICE_TYPE_UPDATED_MSG"), st.cServiceName, st.cServiceType), nImportUID, percentComplete, session);
@@ -389,13 +395,15 @@ namespace bravator.Helpers
             if (ta.tAddTime.Ticks == 0)
             {
                 ta.nImportUID = nImportUID;
+                i = GetDataIndex("ToolAssignments.lActive", importDefinitions, out lastFieldProcessed);
+                int lActive = i > -1 ? Convert.ToInt32(data[i]) : 0;
                 ta.Insert(db);
                 if (sbLog != null) LogMessage(ref sbLog, string.Format(L.__("NEW_TOOL_ASSIGNMENT_CREATED_MSG"), ta.cAssignmentNumber), string.Format(L.GetEN("NEW_TOOL_ASSIGNMENT_CREATED_MSG"), ta.cAssignmentNumber), nImportUID, percentComplete, session);
 
                 i = GetDataIndex("ToolAssignments.lActive", importDefinitions, out lastFieldProcessed);
                 if (i > -1)
                 {
-                    ta.lActive = Convert.ToInt32(data[i]);
+                    ta.lActive = lActive;
                     ta.Update(db);
                     if (sbLog != null) LogMessage(ref sbLog, string.Format(L.__("TOOL_ASSIGNMENT_UPDATED_MSG"), ta.cAssignmentNumber), string.Format(L.GetEN("TOOL_ASSIGNMENT_UPDATED_MSG"), ta.cAssignmentNumber), nImportUID, percentComplete, session);
                 }

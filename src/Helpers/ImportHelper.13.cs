@@ -197,13 +197,15 @@ namespace bravator.Helpers
                 // Only a newly created record is stamped with this import's id. Updated records
                 // keep the import id they already had.
                 taEx.nImportUID = nImportUID;
+                int dataIndex = ImportHelper.GetDataIndex("ToolAssignmentEx.lActive", importDefinitions, out lastFieldProcessed);
+                int lActive = dataIndex > -1 ? Convert.ToInt32(data[dataIndex]) : 0;
                 taEx.Insert(db);
                 // Each log entry is written twice, once with the localized text and once with the
                 // English text.
                 if (sbLog != null) LogMessage(ref sbLog, string.Format(L.__("NEW_TOOL_ASSIGNMENT_EX_CREATED_FOR_MSG"), ta.cAssignmentNumber), string.Format(L.GetEN("NEW_TOOL_ASSIGNMENT_EX_CREATED_FOR_MSG"), ta.cAssignmentNumber), nImportUID, percentComplete, session);
 
                 // Update tool assignment fields
-                int dataIndex = ImportHelper.GetDataIndex("ToolAssignmentEx.lActive", importDefinitions, out lastFieldProcessed);
+                dataIndex = ImportHelper.GetDataIndex("ToolAssignmentEx.lActive", importDefinitions, out lastFieldProcessed);
                 // lActive is applied only after Insert, so setting it on a new record costs a
                 // second Update and a second log line. Keep that order if Insert sets its own
                 // lActive value.
@@ -211,7 +213,7 @@ namespace bravator.Helpers
                 {
                     // lActive must be numeric. An empty value here throws instead of becoming
                     // null.
-                    taEx.lActive = Convert.ToInt32(data[dataIndex]);
+                    taEx.lActive = lActive;
                     taEx.Update(db);
                     if (sbLog != null) LogMessage(ref sbLog, string.Format(L.__("TOOL_ASSIGNMENT_EX_UPDATED_FOR_MSG"), ta.cAssignmentNumber), string.Format(L.GetEN("TOOL_ASSIGNMENT_EX_UPDATED_FOR_MSG"), ta.cAssignmentNumber), nImportUID, percentComplete, session);
                 }
@@ -332,6 +334,8 @@ namespace bravator.Helpers
             if (tpd.tAddTime.Ticks == 0)
             {
                 tpd.nImportUID = nImportUID;
+                dataIndex = ImportHelper.GetDataIndex("TypeProcedureDefaults.lActive", importDefinitions, out lastFieldProcessed);
+                int lActive = dataIndex > -1 ? Convert.ToInt32(data[dataIndex]) : 0;
                 tpd.Insert(db);
                 // The message is filled with the type and procedure ids, not with names.
                 if (sbLog != null) LogMessage(ref sbLog, string.Format(L.__("NEW_TYPE_PROCEDURE_DEFAULT_CREATED_MSG"), t.nTypeUID, p.nProcedureUID), string.Format(L.GetEN("NEW_TYPE_PROCEDURE_DEFAULT_CREATED_MSG"), t.nTypeUID, p.nProcedureUID), nImportUID, percentComplete, session);
@@ -342,7 +346,7 @@ namespace bravator.Helpers
                 // assignment extension.
                 if (dataIndex > -1)
                 {
-                    tpd.lActive = Convert.ToInt32(data[dataIndex]);
+                    tpd.lActive = lActive;
                     tpd.Update(db);
                     if (sbLog != null) LogMessage(ref sbLog, string.Format(L.__("TYPE_PROCEDURE_DEFAULT_UPDATED_MSG"), t.nTypeUID, p.nProcedureUID), string.Format(L.GetEN("TYPE_PROCEDURE_DEFAULT_UPDATED_MSG"), t.nTypeUID, p.nProcedureUID), nImportUID, percentComplete, session);
                 }

@@ -86,6 +86,8 @@ namespace bravator.Helpers
             if (u.tAddTime.Ticks == 0)
             {
                 u.nImportUID = nImportUID;
+                IndexValue = GetDataIndex("Users.lActive", importDefinitions, out lastFieldProcessed);
+                int lActive = IndexValue > -1 ? Convert.ToInt32(data[IndexValue]) : 0;
                 if (lPasswordChanged) {
                     string pw = u.cPassword;
                     u.cPassword = "***"; // remove the password while doing insert because works out the encryption UID from this
@@ -111,7 +113,7 @@ namespace bravator.Helpers
                 // saved with an extra Update and logged as both created and updated.
                 IndexValue = GetDataIndex("Users.lActive", importDefinitions, out lastFieldProcessed);
                 if (IndexValue > -1) {
-                    u.lActive = Convert.ToInt32(data[IndexValue]);
+                    u.lActive = lActive;
                     u.Update(db);
                     if (sbLog != null) LogMessage(ref sbLog, string.Format(L.__("USER_UPDATED_MSG"), u.cUsername), string.Format(L.GetEN("USER_UPDATED_MSG"), u.cUsername), nImportUID, percentComplete, session, "");
                 }
@@ -184,6 +186,8 @@ namespace bravator.Helpers
             if (pa.tAddTime.Ticks == 0)
             {
                 pa.nImportUID = nImportUID;
+                IndexValue = GetDataIndex("PointAmbients.lActive", importDefinitions, out lastFieldProcessed);
+                int lActive = IndexValue > -1 ? Convert.ToInt32(data[IndexValue]) : 0;
                 pa.Insert(db);
                 // The description is used when present, and the label otherwise.
                 if (sbLog != null) LogMessage(ref sbLog, string.Format(L.__("NEW_POINT_AMBIENT_CREATED_FOR_MSG"), p.cPointDescription ?? p.cPointLabel), string.Format(L.GetEN("NEW_POINT_AMBIENT_CREATED_FOR_MSG"), p.cPointDescription ?? p.cPointLabel), nImportUID, percentComplete, session, "");
@@ -191,7 +195,7 @@ namespace bravator.Helpers
                 IndexValue = GetDataIndex("PointAmbients.lActive", importDefinitions, out lastFieldProcessed);
                 if (IndexValue > -1)
                 {
-                    pa.lActive = Convert.ToInt32(data[IndexValue]);
+                    pa.lActive = lActive;
                     pa.Update(db);
                     if (sbLog != null) LogMessage(ref sbLog, string.Format(L.__("POINT_AMBIENT_UPDATED_FOR_MSG"), p.cPointDescription ?? p.cPointLabel), string.Format(L.GetEN("POINT_AMBIENT_UPDATED_FOR_MSG"), p.cPointDescription ?? p.cPointLabel), nImportUID, percentComplete, session, "");
                 }

@@ -387,6 +387,8 @@ namespace bravator.Helpers
                 // Default record (i.e. doesn't exist in DB)
 
                 ptExL.nImportUID = nImportUID;
+                nI = GetDataIndex("PointExLogicals.lActive", importDefinitions, out lastFieldProcessed);
+                int lActive = nI > -1 ? Convert.ToInt32(data[nI]) : 0;
 
                 // nImportUID is set before Insert so that the new row records which import created
                 // it.
@@ -408,7 +410,7 @@ namespace bravator.Helpers
                     // On a new record lActive is applied only after Insert, so it takes a second
                     // write through Update, and both a created and an updated message are logged
                     // for the same point.
-                    ptExL.lActive = Convert.ToInt32(data[nI]);
+                    ptExL.lActive = lActive;
 
                     ptExL.Update(db);
 

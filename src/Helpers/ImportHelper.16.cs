@@ -777,7 +777,9 @@ namespace bravator.Helpers
                 // The import id is stamped only on records inserted here. Existing records keep
                 // theirs, even when they are updated.
                 ppex.nImportUID = nImportUID;
-                // The insert happens before lActive is read, so the row is first written without
+                index = GetDataIndex("PointExNumerics.lActive", importDefinitions, out lastFieldProcessed);
+                int lActive = index > -1 ? Convert.ToInt32(data[index]) : 0;
+                // The insert happens before lActive is applied, so the row is first written without
                 // the imported lActive. If lActive is mapped, the row is written again with
                 // Update. A new record with a mapped lActive therefore costs two writes and two
                 // log lines.
@@ -792,8 +794,8 @@ namespace bravator.Helpers
                 {
                     // With no provider, Convert.ToInt32(string) uses the current culture. "1"
                     // gives 1 and a null cell gives 0. Blank text or "1.0" throws FormatException,
-                    // and by then the insert above has already been made.
-                    ppex.lActive = Convert.ToInt32(data[index]);
+                    // but it is converted before the insert above, so nothing is saved.
+                    ppex.lActive = lActive;
                     ppex.Update(db);
                     if (sbLog != null)
                         LogMessage(ref sbLog, String.Format(L.__("POINT_EX_NUMERIC_UPDATED_FOR_MSG"), p.cPointDescription ?? p.cPointLabel), 

@@ -256,6 +256,8 @@ namespace bravator.Helpers
             if (ex.tAddTime.Ticks == 0)
             {
                 ex.nImportUID = nImportUID;
+                i = GetDataIndex("PointExStrings.lActive", importDefinitions, out lastFieldProcessed);
+                int lActive = i > -1 ? Convert.ToInt32(data[i]) : 0;
                 ex.Insert(db);
 
                 if (sbLog != null) LogMessage(ref sbLog, string.Format(L.__("NEW_POINT_EX_STRING_CREATED_FOR_MSG"), p.cPointDescription ?? p.cPointLabel), string.Format(L.GetEN("NEW_POINT_EX_STRING_CREATED_FOR_MSG"), p.cPointDescription ?? p.cPointLabel), nImportUID, percentComplete, session);
@@ -269,7 +271,7 @@ namespace bravator.Helpers
                     // Convert.ToInt32 throws FormatException on text that is not an integer and
                     // OverflowException on values outside the int range. An empty cell also
                     // throws, because only null becomes 0.
-                    ex.lActive = Convert.ToInt32(data[i]);
+                    ex.lActive = lActive;
                     ex.Update(db);
 
                     if (sbLog != null) LogMessage(ref sbLog, string.Format(L.__("POINT_EX_STRING_UPDATED_FOR_MSG"), p.cPointDescription ?? p.cPointLabel), string.Format(L.GetEN("POINT_EX_STRING_UPDATED_FOR_MSG"), p.cPointDescription ?? p.cPointLabel), nImportUID, percentComplete, session);
@@ -368,6 +370,8 @@ namespace bravator.Helpers
             if (r.tAddTime.Ticks == 0)
             {
                 r.nImportUID = nImportUID;
+                i = GetDataIndex("PointReadings.lActive", importDefinitions, out lastFieldProcessed);
+                int lActive = i > -1 ? Convert.ToInt32(data[i]) : 0;
                 r.Insert(db);
 
                 if (sbLog != null) LogMessage(ref sbLog, string.Format(L.__("NEW_POINT_READING_CREATED_FOR_MSG"), p.cPointDescription ?? p.cPointLabel), string.Format(L.GetEN("NEW_POINT_READING_CREATED_FOR_MSG"), p.cPointDescription ?? p.cPointLabel), nImportUID, percentComplete, session);
@@ -375,7 +379,7 @@ namespace bravator.Helpers
                 i = GetDataIndex("PointReadings.lActive", importDefinitions, out lastFieldProcessed);
                 if (i > -1)
                 {
-                    r.lActive = Convert.ToInt32(data[i]);
+                    r.lActive = lActive;
                     r.Update(db);
 
                     if (sbLog != null) LogMessage(ref sbLog, string.Format(L.__("POINT_READING_UPDATED_FOR_MSG"), p.cPointDescription ?? p.cPointLabel), string.Format(L.GetEN("POINT_READING_UPDATED_FOR_MSG"), p.cPointDescription ?? p.cPointLabel), nImportUID, percentComplete, session);

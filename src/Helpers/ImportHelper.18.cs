@@ -169,6 +169,8 @@ namespace bravator.Helpers
 			// is the only test used to choose between Insert and Update.
 			if (ps.tAddTime.Ticks == 0) {
 				ps.nImportUID = nImportUID;
+				iColumn = GetDataIndex("PointStatistics.lActive", importDefinitions, out lastFieldProcessed);
+				int lActive = iColumn > -1 ? Convert.ToInt32(data[iColumn]) : 0;
 				ps.Insert(db);
 				// A null sbLog skips logging entirely, while the save still happens. Each message
 				// is passed both localized and in English.
@@ -180,7 +182,7 @@ namespace bravator.Helpers
 				// it, and this row's value takes effect in the follow-up save.
 				iColumn = GetDataIndex("PointStatistics.lActive", importDefinitions, out lastFieldProcessed);
 				if (iColumn > -1) {
-					ps.lActive = Convert.ToInt32(data[iColumn]);
+					ps.lActive = lActive;
 					ps.Update(db);
 					if (sbLog != null)
 						LogMessage(ref sbLog, string.Format(L.__("POINT_STATISTIC_UPDATED_FOR_MSG"), p.cPointDescription ?? p.cPointLabel), string.Format(L.GetEN("POINT_STATISTIC_UPDATED_FOR_MSG"), p.cPointDescription ?? p.cPointLabel),
@@ -309,6 +311,8 @@ namespace bravator.Helpers
 			// A default add time marks a record that has not yet been saved.
 			if (pt.tAddTime.Ticks == 0) {
 				pt.nImportUID = nImportUID;
+				iColumn = GetDataIndex("PointTolerances.lActive", importDefinitions, out lastFieldProcessed);
+				int lActive = iColumn > -1 ? Convert.ToInt32(data[iColumn]) : 0;
 				pt.Insert(db);
 				if (sbLog != null)
 					LogMessage(ref sbLog, string.Format(L.__("NEW_POINT_TOLERANCE_CREATED_FOR_MSG"), p.cPointDescription ?? p.cPointLabel), string.Format(L.GetEN("NEW_POINT_TOLERANCE_CREATED_FOR_MSG"), p.cPointDescription ?? p.cPointLabel),
@@ -317,7 +321,7 @@ namespace bravator.Helpers
 				// Insert.
 				iColumn = GetDataIndex("PointTolerances.lActive", importDefinitions, out lastFieldProcessed);
 				if (iColumn > -1) {
-					pt.lActive = Convert.ToInt32(data[iColumn]);
+					pt.lActive = lActive;
 					pt.Update(db);
 					if (sbLog != null)
 						LogMessage(ref sbLog, string.Format(L.__("POINT_TOLERANCE_UPDATED_FOR_MSG"), p.cPointDescription ?? p.cPointLabel), string.Format(L.GetEN("POINT_TOLERANCE_UPDATED_FOR_MSG"), p.cPointDescription ?? p.cPointLabel),

@@ -348,19 +348,21 @@ namespace bravator.Helpers
                 // The import id is stamped only on newly created records, never on existing ones
                 // that are updated.
                 pu.nImportUID = nImportUID;
+                dataindex = GetDataIndex("PointUncertainties.lActive", importDefinitions, out lastFieldProcessed);
+                int lActive = dataindex > -1 ? Convert.ToInt32(data[dataindex]) : 0;
                 pu.Insert(db);
                 // Each message is logged twice: once localized for the user and once in English.
                 // The point description is used when present, with the label as fallback. Logging
                 // is skipped entirely when sbLog is null.
                 if (sbLog != null) LogMessage(ref sbLog, string.Format(L.__("NEW_POINT_UNCERTAINTY_CREATED_FOR_MSG"), (p.cPointDescription ?? p.cPointLabel)), string.Format(L.GetEN("NEW_POINT_UNCERTAINTY_CREATED_FOR_MSG"), (p.cPointDescription ?? p.cPointLabel)), nImportUID, percentComplete, session);
 
-                // lActive is read only after the insert, so a new record is first stored without
+                // lActive is applied only after the insert, so a new record is first stored without
                 // the row's active value and then updated a second time. Keep Insert ahead of this
                 // block so Update always has a stored row to act on.
                 dataindex = GetDataIndex("PointUncertainties.lActive", importDefinitions, out lastFieldProcessed);
                 if (dataindex > -1)
                 {
-                    pu.lActive = Convert.ToInt32(data[dataindex]);
+                    pu.lActive = lActive;
                     pu.Update(db);
                     if (sbLog != null) LogMessage(ref sbLog, string.Format(L.__("POINT_UNCERTAINTY_UPDATED_FOR_MSG"), (p.cPointDescription ?? p.cPointLabel)), string.Format(L.GetEN("POINT_UNCERTAINTY_UPDATED_FOR_MSG"), (p.cPointDescription ?? p.cPointLabel)), nImportUID, percentComplete, session);
                 }

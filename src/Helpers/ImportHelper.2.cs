@@ -510,17 +510,19 @@ namespace bravator.Helpers
                 // The import id is stamped before insert so the new row can be traced to this
                 // import.
                 facilityContactLink.nImportUID = new Guid?(nImportUID);
+                int dataIndex = ImportHelper.GetDataIndex("FacilityContactLink.lActive", importDefinitions, out lastFieldProcessed);
+                int lActive = dataIndex > -1 ? Convert.ToInt32(data[dataIndex]) : 0;
                 facilityContactLink.Insert(db);
                 if (sbLog != null)
                     ImportHelper.LogMessage(ref sbLog, string.Format(L.__("NEW_FACILITY_CONTACT_LINK_CREATED_FOR_MSG"), f.cFacilityName), string.Format(L.GetEN("NEW_FACILITY_CONTACT_LINK_CREATED_FOR_MSG"), f.cFacilityName), nImportUID, percentComplete, session);
                 // GetDataIndex returns -1 when the field is not mapped. It also records the field
                 // name for error messages.
-                int dataIndex = ImportHelper.GetDataIndex("FacilityContactLink.lActive", importDefinitions, out lastFieldProcessed);
+                dataIndex = ImportHelper.GetDataIndex("FacilityContactLink.lActive", importDefinitions, out lastFieldProcessed);
                 if (dataIndex > -1)
                 {
                     // Convert.ToInt32 throws on a non-numeric cell. The exception ends the row in
-                    // the caller's handler, after the insert has already happened.
-                    facilityContactLink.lActive = Convert.ToInt32(data[dataIndex]);
+                    // the caller's handler before the insert, so nothing is saved.
+                    facilityContactLink.lActive = lActive;
                     facilityContactLink.Update(db);
                     if (sbLog != null)
                         ImportHelper.LogMessage(ref sbLog, string.Format(L.__("FACILITY_CONTACT_LINK_UPDATED_MSG"), f.cFacilityName), string.Format(L.GetEN("FACILITY_CONTACT_LINK_UPDATED_MSG"), f.cFacilityName), nImportUID, percentComplete, session);

@@ -184,6 +184,8 @@ namespace bravator.Helpers
                 if (point.tAddTime.Ticks == 0)
                 {
                     point.nImportUID = nImportUID;
+                    index = GetDataIndex("Points.lActive", importDefinitions, out lastFieldProcessed);
+                    int lActive = index > -1 ? Convert.ToInt32(data[index]) : 0;
                     point.Insert(db);
                     if (sbLog != null)
                         LogMessage(ref sbLog, string.Format(L.__("NEW_POINT_CREATED_MSG"), point.cPointDescription ?? point.cPointLabel), string.Format(L.GetEN("NEW_POINT_CREATED_MSG"), point.cPointDescription ?? point.cPointLabel), nImportUID, percentComplete, session);
@@ -191,7 +193,7 @@ namespace bravator.Helpers
                     index = GetDataIndex("Points.lActive", importDefinitions, out lastFieldProcessed);
                     if (index > -1)
                     {
-                        point.lActive = Convert.ToInt32(data[index]);
+                        point.lActive = lActive;
                         point.Update(db);
                         if (sbLog != null)
                             LogMessage(ref sbLog, string.Format(L.__("POINT_UPDATED_MSG"), point.cPointDescription ?? point.cPointLabel), string.Format(L.GetEN("POINT_UPDATED_MSG"), point.cPointDescription ?? point.cPointLabel), nImportUID, percentComplete, session);
@@ -266,6 +268,8 @@ namespace bravator.Helpers
                 if (unit.tAddTime.Ticks == 0)
                 {
                     unit.nImportUID = nImportUID;
+                    index = GetDataIndex("Units.lActive", importDefinitions, out lastFieldProcessed);
+                    int lActive = index > -1 ? Convert.ToInt32(data[index]) : 0;
                     unit.Insert(db);
                     if (sbLog != null)
                         LogMessage(ref sbLog, string.Format(L.__("NEW_UNIT_CREATED_MSG"), unit.cUnitSymbol), string.Format(L.GetEN("NEW_UNIT_CREATED_MSG"), unit.cUnitSymbol), nImportUID, percentComplete, session);
@@ -273,7 +277,7 @@ namespace bravator.Helpers
                     index = GetDataIndex("Units.lActive", importDefinitions, out lastFieldProcessed);
                     if (index > -1)
                     {
-                        unit.lActive = Convert.ToInt32(data[index]);
+                        unit.lActive = lActive;
                         unit.Update(db);
                         if (sbLog != null)
                             LogMessage(ref sbLog, string.Format(L.__("UNIT_UPDATED_MSG"), unit.cUnitSymbol), string.Format(L.GetEN("UNIT_UPDATED_MSG"), unit.cUnitSymbol), nImportUID, percentComplete, session);
@@ -374,6 +378,8 @@ namespace bravator.Helpers
                 if (file.tAddTime.Ticks == 0)
                 {
                     file.nImportUID = nImportUID;
+                    index = GetDataIndex("Files.lActive", importDefinitions, out lastFieldProcessed);
+                    int lActive = index > -1 ? Convert.ToInt32(data[index]) : 0;
                     file.Insert(db);
                     if (sbLog != null)
                         LogMessage(ref sbLog, string.Format(L.__("NEW_FILE_CREATED_FOR_MSG"), file.cFileType + "-" + file.cFileName), string.Format(L.GetEN("NEW_FILE_CREATED_FOR_MSG"), file.cFileType + "-" + file.cFileName), nImportUID, percentComplete, session);
@@ -381,7 +387,7 @@ namespace bravator.Helpers
                     index = GetDataIndex("Files.lActive", importDefinitions, out lastFieldProcessed);
                     if (index > -1)
                     {
-                        file.lActive = Convert.ToInt32(data[index]);
+                        file.lActive = lActive;
                         file.Update(db);
                         if (sbLog != null)
                             LogMessage(ref sbLog, string.Format(L.__("FILE_UPDATED_FOR_MSG"), file.cFileType + "-" + file.cFileName), string.Format(L.GetEN("FILE_UPDATED_FOR_MSG"), file.cFileType + "-" + file.cFileName), nImportUID, percentComplete, session);
@@ -453,6 +459,8 @@ namespace bravator.Helpers
                 if (mt.tAddTime.Ticks == 0)
                 {
                     mt.nImportUID = nImportUID;
+                    index = GetDataIndex("ManualTemplates.lActive", importDefinitions, out lastFieldProcessed);
+                    int lActive = index > -1 ? Convert.ToInt32(data[index]) : 0;
                     mt.Insert(db);
                     if (sbLog != null)
                         LogMessage(ref sbLog, string.Format(L.__("NEW_ITEM_CREATED_MSG"), "ManualTemplates", mt.cTemplateName), string.Format(L.GetEN("NEW_ITEM_CREATED_MSG"), "ManualTemplates", mt.cTemplateName), nImportUID, percentComplete, session);
@@ -460,7 +468,7 @@ namespace bravator.Helpers
                     index = GetDataIndex("ManualTemplates.lActive", importDefinitions, out lastFieldProcessed);
                     if (index > -1)
                     {
-                        mt.lActive = Convert.ToInt32(data[index]);
+                        mt.lActive = lActive;
                         mt.Update(db);
                         if (sbLog != null)
                             LogMessage(ref sbLog, string.Format(L.__("NEW_ITEM_CREATED_MSG"), "ManualTemplates", mt.cTemplateName), string.Format(L.GetEN("NEW_ITEM_CREATED_MSG"), "ManualTemplates", mt.cTemplateName), nImportUID, percentComplete, session);

@@ -132,6 +132,8 @@ namespace bravator.Helpers
             if (manualTemplateRow.tAddTime.Ticks == 0)
             {
                 manualTemplateRow.nImportUID = nImportUID;
+                idx = GetDataIndex("ManualTemplates.lActive", importDefinitions, out lastFieldProcessed);
+                int lActive = idx > -1 ? Convert.ToInt32(data[idx]) : 0;
                 manualTemplateRow.Insert(db);
                 if (sbLog != null)
                     LogMessage(ref sbLog, string.Format(L.__("NEW_ITEM_CREATED_MSG"), "ManualTemplateRows", manualTemplateRow.nOrdinal), string.Format(L.GetEN("NEW_ITEM_CREATED_MSG"), "ManualTemplateRows", manualTemplateRow.nOrdinal), nImportUID, percentComplete, session);
@@ -141,7 +143,7 @@ namespace bravator.Helpers
                 idx = GetDataIndex("ManualTemplates.lActive", importDefinitions, out lastFieldProcessed);
                 if (idx > -1)
                 {
-                    manualTemplateRow.lActive = Convert.ToInt32(data[idx]);
+                    manualTemplateRow.lActive = lActive;
                     manualTemplateRow.Update(db);
                     if (sbLog != null)
                         LogMessage(ref sbLog, string.Format(L.__("NEW_ITEM_CREATED_MSG"), "ManualTemplateRows", manualTemplateRow.nOrdinal), string.Format(L.GetEN("NEW_ITEM_CREATED_MSG"), "ManualTemplateRows", manualTemplateRow.nOrdinal), nImportUID, percentComplete, session);

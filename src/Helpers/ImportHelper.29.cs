@@ -44,12 +44,14 @@ namespace bravator.Helpers
             if (csl.tAddTime.Ticks == 0)
             {
                 csl.nImportUID = nImportUID;
+                i = GetDataIndex("CallSheetStandardLink.lActive", importDefinitions, out lastFieldProcessed);
+                int lActive = i > -1 ? Convert.ToInt32(data[i]) : 0;
                 csl.Insert(db);
                 if (sbLog != null) LogMessage(ref sbLog, string.Format(L.__("NEW_WORK_ORDER_STANDARD_LINK_CREATED_FOR_MSG"), ids), string.Format(L.GetEN("NEW_WORK_ORDER_STANDARD_LINK_CREATED_FOR_MSG"), ids), nImportUID, percentComplete, session);
                 i = GetDataIndex("CallSheetStandardLink.lActive", importDefinitions, out lastFieldProcessed);
                 if (i > -1)
                 {
-                    csl.lActive = Convert.ToInt32(data[i]);
+                    csl.lActive = lActive;
                     csl.Update(db);
                 }
             }

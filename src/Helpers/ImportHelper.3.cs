@@ -141,6 +141,8 @@ namespace bravator.Helpers
 			if (fac.tAddTime.Ticks == 0)
 			{
 				fac.nImportUID = nImportUID;
+				ndx = GetDataIndex("Facilities.lActive", importDefinitions, out lastFieldProcessed);
+				int lActive = ndx > -1 ? Convert.ToInt32(data[ndx]) : 0;
 				fac.Insert(db);
 				if (sbLog != null) LogMessage(ref sbLog, string.Format(L.__("NEW_FACILITY_CREATED_MSG"), fac.cFacilityName), string.Format(L.GetEN("NEW_FACILITY_CREATED_MSG"), fac.cFacilityName), nImportUID, percentComplete, session);
 				// lActive is applied only after the insert, through a separate Update. So a new
@@ -150,7 +152,7 @@ namespace bravator.Helpers
 				ndx = GetDataIndex("Facilities.lActive", importDefinitions, out lastFieldProcessed);
 				if (ndx > -1)
 				{
-					fac.lActive = Convert.ToInt32(data[ndx]);
+					fac.lActive = lActive;
 					fac.Update(db);
 					if (sbLog != null) LogMessage(ref sbLog, string.Format(L.__("FACILITY_UPDATED_MSG"), fac.cFacilityName), string.Format(L.GetEN("FACILITY_UPDATED_MSG"), fac.cFacilityName), nImportUID, percentComplete, session);
 				}
@@ -278,6 +280,8 @@ namespace bravator.Helpers
 			if (t.tAddTime.Ticks == 0)
 			{
 				t.nImportUID = nImportUID;
+				ndx = GetDataIndex("Types.lActive", importDefinitions, out lastFieldProcessed);
+				int lActive = ndx > -1 ? Convert.ToInt32(data[ndx]) : 0;
 				t.Insert(db);
 				if (sbLog != null) LogMessage(ref sbLog, string.Format(L.__("NEW_TYPE_CREATED_MSG"), cText), string.Format(L.GetEN("NEW_TYPE_CREATED_MSG"), cText), nImportUID, percentComplete, session);
 				// lActive is set by a second Update after the insert, and a blank value throws
@@ -285,7 +289,7 @@ namespace bravator.Helpers
 				ndx = GetDataIndex("Types.lActive", importDefinitions, out lastFieldProcessed);
 				if (ndx > -1)
 				{
-					t.lActive = Convert.ToInt32(data[ndx]);
+					t.lActive = lActive;
 					t.Update(db);
 					if (sbLog != null) LogMessage(ref sbLog, string.Format(L.__("TYPE_UPDATED_MSG"), cText), string.Format(L.GetEN("TYPE_UPDATED_MSG"), cText), nImportUID, percentComplete, session);
 				}

@@ -210,19 +210,21 @@ namespace bravator.Helpers
                 // The import id is stamped only on new records, so existing rows keep the id of
                 // the import that created them.
                 tp.nImportUID = nImportUID;
+                iDataIndex = GetDataIndex("TypesEx.lActive", importDefinitions, out lastFieldProcessed);
+                int lActive = iDataIndex > -1 ? Convert.ToInt32(data[iDataIndex]) : 0;
                 tp.Insert(db);
                 if (sbLog != null) LogMessage(ref sbLog, string.Format(L.__("NEW_TYPES_EX_CREATED_FOR_MSG"), db.udf_GET_AuditDisplay(t.nTypeUID)),
                                                           string.Format(L.GetEN("NEW_TYPES_EX_CREATED_FOR_MSG"), db.udf_GET_AuditDisplay(t.nTypeUID)),
                                                           nImportUID, percentComplete, session);
 
                 // lActive is set only after the insert, then saved by a second Update. A blank or
-                // non-numeric cell throws here, unlike the nullable fields. By then the insert has
-                // already been made.
+                // non-numeric cell throws, unlike the nullable fields. It is converted before the
+                // insert, so nothing is saved.
                 iDataIndex = GetDataIndex("TypesEx.lActive", importDefinitions, out lastFieldProcessed);
                 if (iDataIndex > -1)
                 {
                     // Any integer is accepted as is. The value is not limited to 0 or 1.
-                    tp.lActive = Convert.ToInt32(data[iDataIndex]);
+                    tp.lActive = lActive;
                     tp.Update(db);
                     if (sbLog != null) LogMessage(ref sbLog, string.Format(L.__("TYPES_EX_UPDATED_FOR_MSG"), db.udf_GET_AuditDisplay(t.nTypeUID)), 
                                                               string.Format(L.GetEN("TYPES_EX_UPDATED_FOR_MSG"), db.udf_GET_AuditDisplay(t.nTypeUID)), 

@@ -50,15 +50,17 @@ namespace bravator.Helpers {
             // handles a newly created service.
             if (asv.tAddTime.Ticks == 0) {
                 asv.nImportUID = nImportUID;
+                index = GetDataIndex("AssetServices.lActive", importDefinitions, out lastFieldProcessed);
+                int lActive = index > -1 ? Convert.ToInt32(data[index]) : 0;
                 asv.Insert(db);
 
                 if (sbLog != null) LogMessage(ref sbLog, String.Format(L.__("NEW_ASSET_SERVICE_CREATED_FOR_MSG"), cServiceStr, a.cID, a.cBarcode), String.Format(L.GetEN("NEW_ASSET_SERVICE_CREATED_FOR_MSG"), cServiceStr, a.cID, a.cBarcode), nImportUID, percentComplete, session, "");
 
                 index = GetDataIndex("AssetServices.lActive", importDefinitions, out lastFieldProcessed);
                 if (index > -1) {
-                    // Convert.ToInt32 throws on a non-numeric lActive value, so a bad cell aborts
-                    // this row after the insert has already run.
-                    asv.lActive = Convert.ToInt32(data[index]);
+                    // Convert.ToInt32 throws on a non-numeric lActive value. It is converted before
+                    // the insert, so a bad cell aborts this row before anything is saved.
+                    asv.lActive = lActive;
                     asv.Update(db);
 
                     if (sbLog != null) LogMessage(ref sbLog, String.Format(L.__("ASSET_SERVICE_UPDATED_MSG"), cServiceStr, a.cID, a.cBarcode),

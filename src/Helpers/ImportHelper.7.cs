@@ -474,6 +474,8 @@ namespace bravator.Helpers
 			if (cs.tAddTime.Ticks == 0)
 			{
 				cs.nImportUID = nImportUID;
+				index = ImportHelper.GetDataIndex("CallSheets.lActive", importDefinitions, out lastFieldProcessed);
+				int lActive = index > -1 ? Convert.ToInt32(data[index]) : 0;
 				cs.Insert(db);
 
 				// A null sbLog turns off logging for the row; the record is still saved.
@@ -487,8 +489,7 @@ namespace bravator.Helpers
 					// lActive is applied after the insert, as a second Update. So a new work order
 					// is always inserted active and then turned off if the cell is 0. Any other
 					// value leaves it active. A blank cell converts to 0 through Convert, and
-					// non-numeric text throws after the insert has already happened.
-					int lActive = Convert.ToInt32(data[index]);
+					// non-numeric text throws before the insert, so nothing is saved.
 					if (lActive == 0)
 					{
 						cs.lActive = 0;

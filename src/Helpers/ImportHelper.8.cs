@@ -332,6 +332,8 @@ namespace bravator.Helpers
                 // The import id is stamped only on creation. A record that already exists keeps
                 // the id of the import that first made it, even when this import updates it.
                 cse.nImportUID = nImportUID;
+                importFieldID = GetDataIndex("CallSheetEx.lActive", importDefinitions, out lastFieldProcessed);
+                int lActive = importFieldID > -1 ? Convert.ToInt32(data[importFieldID]) : 0;
                 cse.Insert(db);
                 // Each message is logged twice: once in the user's language and once in English.
                 // The English copy keeps stored logs readable whatever language ran the import. No
@@ -345,9 +347,9 @@ namespace bravator.Helpers
                 if (importFieldID > -1)
                 {
                     // Unlike the flag fields, lActive has no blank check. An empty or whitespace
-                    // cell throws FormatException here after the insert has already run, so the
-                    // record exists without the lActive value.
-                    cse.lActive = Convert.ToInt32(data[importFieldID]);
+                    // cell throws FormatException. It is converted before the insert, so nothing is
+                    // saved.
+                    cse.lActive = lActive;
                     cse.Update(db);
 
                     if (sbLog != null) LogMessage(ref sbLog, string.Format(L.__("WORK_ORDER_EX_UPDATED_FOR_MSG"), cs.cCallSheetNumber), string.Format(L.GetEN("WORK_ORDER_EX_UPDATED_FOR_MSG"), cs.cCallSheetNumber), nImportUID, percentComplete, session);

@@ -238,6 +238,8 @@ namespace bravator.Helpers
             if (p.tAddTime.Ticks == 0)
             {
                 p.nImportUID = nImportUID;
+                i = GetDataIndex("Parts.lActive", importDefinitions, out lastFieldProcessed);
+                int lActive = i > -1 ? Convert.ToInt32(data[i]) : 0;
                 p.Insert(db);
                 if (sbLog != null)
                     LogMessage(ref sbLog, string.Format(L.__("NEW_PART_CREATED_MSG"), p.cPartNumber), string.Format(L.GetEN("NEW_PART_CREATED_MSG"), p.cPartNumber), nImportUID, percentComplete, session);
@@ -247,7 +249,7 @@ namespace bravator.Helpers
                 i = GetDataIndex("Parts.lActive", importDefinitions, out lastFieldProcessed);
                 if (i > -1)
                 {
-                    p.lActive = Convert.ToInt32(data[i]);
+                    p.lActive = lActive;
                     p.Update(db);
                     if (sbLog != null)
                         LogMessage(ref sbLog, string.Format(L.__("PART_UPDATED_MSG"), p.cPartNumber), string.Format(L.GetEN("PART_UPDATED_MSG"), p.cPartNumber), nImportUID, percentComplete, session);
@@ -324,6 +326,8 @@ namespace bravator.Helpers
             if (csl.tAddTime.Ticks == 0)
             {
                 csl.nImportUID = nImportUID;
+                i = GetDataIndex("CallSheetPartsLink.lActive", importDefinitions, out lastFieldProcessed);
+                int lActive = i > -1 ? Convert.ToInt32(data[i]) : 0;
                 csl.Insert(db);
                 if (sbLog != null)
                     LogMessage(ref sbLog, string.Format(L.__("NEW_WORK_ORDER_PART_LINK_CREATED_MSG"), cs.nCallSheetUID, p.nPartUID), string.Format(L.GetEN("NEW_WORK_ORDER_PART_LINK_CREATED_MSG"), cs.nCallSheetUID, p.nPartUID), nImportUID, percentComplete, session);
@@ -331,7 +335,7 @@ namespace bravator.Helpers
                 i = GetDataIndex("CallSheetPartsLink.lActive", importDefinitions, out lastFieldProcessed);
                 if (i > -1)
                 {
-                    csl.lActive = Convert.ToInt32(data[i]);
+                    csl.lActive = lActive;
                     csl.Update(db);
                     if (sbLog != null)
                         LogMessage(ref sbLog, string.Format(L.__("WORK_ORDER_PART_LINK_UPDATED_MSG"), cs.nCallSheetUID, p.nPartUID), string.Format(L.GetEN("WORK_ORDER_PART_LINK_UPDATED_MSG"), cs.nCallSheetUID, p.nPartUID), nImportUID, percentComplete, session);
@@ -384,6 +388,8 @@ namespace bravator.Helpers
             if (tpl.tAddTime.Ticks == 0)
             {
                 tpl.nImportUID = nImportUID;
+                i = GetDataIndex("TypePartsLink.lActive", importDefinitions, out lastFieldProcessed);
+                int lActive = i > -1 ? Convert.ToInt32(data[i]) : 0;
                 tpl.Insert(db);
                 if (sbLog != null)
                     LogMessage(ref sbLog, string.Format(L.__("NEW_TYPE_PART_LINK_CREATED_MSG"), t.nTypeUID, p.nPartUID), string.Format(L.GetEN("NEW_TYPE_PART_LINK_CREATED_MSG"), t.nTypeUID, p.nPartUID), nImportUID, percentComplete, session);
@@ -391,7 +397,7 @@ namespace bravator.Helpers
                 i = GetDataIndex("TypePartsLink.lActive", importDefinitions, out lastFieldProcessed);
                 if (i > -1)
                 {
-                    tpl.lActive = Convert.ToInt32(data[i]);
+                    tpl.lActive = lActive;
                     tpl.Update(db);
                     if (sbLog != null)
                         LogMessage(ref sbLog, string.Format(L.__("TYPE_PART_LINK_UPDATED_MSG"), t.nTypeUID, p.nPartUID), string.Format(L.GetEN("TYPE_PART_LINK_UPDATED_MSG"), t.nTypeUID, p.nPartUID), nImportUID, percentComplete, session);
@@ -441,6 +447,8 @@ namespace bravator.Helpers
             if (af.tAddTime.Ticks == 0)
             {
                 af.nImportUID = nImportUID;
+                i = GetDataIndex("AssetFiles.lActive", importDefinitions, out lastFieldProcessed);
+                int lActive = i > -1 ? Convert.ToInt32(data[i]) : 0;
                 af.Insert(db);
                 if (sbLog != null)
                     LogMessage(ref sbLog, string.Format(L.__("NEW_ASSET_FILE_CREATED_MSG"), a.nAssetUID, f.nFileUID), string.Format(L.GetEN("NEW_ASSET_FILE_CREATED_MSG"), a.nAssetUID, f.nFileUID), nImportUID, percentComplete, session);
@@ -448,7 +456,7 @@ namespace bravator.Helpers
                 i = GetDataIndex("AssetFiles.lActive", importDefinitions, out lastFieldProcessed);
                 if (i > -1)
                 {
-                    af.lActive = Convert.ToInt32(data[i]);
+                    af.lActive = lActive;
                     af.Update(db);
                     if (sbLog != null)
                         LogMessage(ref sbLog, string.Format(L.__("ASSET_FILE_UPDATED_MSG"), a.nAssetUID, f.nFileUID), string.Format(L.GetEN("ASSET_FILE_UPDATED_MSG"), a.nAssetUID, f.nFileUID), nImportUID, percentComplete, session);
@@ -515,6 +523,8 @@ namespace bravator.Helpers
             if (csf.tAddTime.Ticks == 0)
             {
                 csf.nImportUID = nImportUID;
+                i = GetDataIndex("CallSheetFiles.lActive", importDefinitions, out lastFieldProcessed);
+                int lActive = i > -1 ? Convert.ToInt32(data[i]) : 0;
                 csf.Insert(db);
                 if (sbLog != null)
                     LogMessage(ref sbLog, string.Format(L.__("NEW_CALLSHEET_FILE_CREATED_MSG"), cs.nCallSheetUID, f.nFileUID), string.Format(L.GetEN("NEW_CALLSHEET_FILE_CREATED_MSG"), cs.nCallSheetUID, f.nFileUID), nImportUID, percentComplete, session);
@@ -522,7 +532,7 @@ namespace bravator.Helpers
                 i = GetDataIndex("CallSheetFiles.lActive", importDefinitions, out lastFieldProcessed);
                 if (i > -1)
                 {
-                    csf.lActive = Convert.ToInt32(data[i]);
+                    csf.lActive = lActive;
                     csf.Update(db);
                     if (sbLog != null)
                         LogMessage(ref sbLog, string.Format(L.__("CALLSHEET_FILE_UPDATED_MSG"), cs.nCallSheetUID, f.nFileUID), string.Format(L.GetEN("CALLSHEET_FILE_UPDATED_MSG"), cs.nCallSheetUID, f.nFileUID), nImportUID, percentComplete, session);

@@ -193,12 +193,14 @@ namespace bravator.Helpers
             if (ret.tAddTime.Ticks == 0)
             {
                 ret.nImportUID = nImportUID;
+                idx = GetDataIndex("AssetEx.lActive", importDefinitions, out lastFieldProcessed);
+                int lActive = idx > -1 ? Convert.ToInt32(data[idx]) : 0;
                 ret.Insert(db);
                 if (sbLog != null) LogMessage(ref sbLog, string.Format(L.__("NEW_ASSET_EX_CREATED_FOR_MSG"), a.cID, a.cBarcode), string.Format(L.GetEN("NEW_ASSET_EX_CREATED_FOR_MSG"), a.cID, a.cBarcode), nImportUID, percentComplete, session, "");
                 idx = GetDataIndex("AssetEx.lActive", importDefinitions, out lastFieldProcessed);
                 if (idx > -1)
                 {
-                    ret.lActive = Convert.ToInt32(data[idx]);
+                    ret.lActive = lActive;
                     ret.Update(db);
                     if (sbLog != null) LogMessage(ref sbLog, string.Format(L.__("ASSET_EX_UPDATED_FOR_MSG"), a.cID, a.cBarcode), string.Format(L.GetEN("ASSET_EX_UPDATED_FOR_MSG"), a.cID, a.cBarcode), nImportUID, percentComplete, session, "");
                 }
@@ -290,12 +292,14 @@ namespace bravator.Helpers
             if (ret.tAddTime.Ticks == 0)
             {
                 ret.nImportUID = nImportUID;
+                idx = GetDataIndex("Addresses.lActive", importDefinitions, out lastFieldProcessed);
+                int lActive = idx > -1 ? Convert.ToInt32(data[idx]) : 0;
                 ret.Insert(db);
                 if (sbLog != null) LogMessage(ref sbLog, string.Format(L.__("NEW_ADDRESS_CREATED_MSG"), ret.cAddress1), string.Format(L.GetEN("NEW_ADDRESS_CREATED_MSG"), ret.cAddress1), nImportUID, percentComplete, session, "");
                 idx = GetDataIndex("Addresses.lActive", importDefinitions, out lastFieldProcessed);
                 if (idx > -1)
                 {
-                    ret.lActive = Convert.ToInt32(data[idx]);
+                    ret.lActive = lActive;
                     ret.Update(db);
                     if (sbLog != null) LogMessage(ref sbLog, string.Format(L.__("ADDRESS_UPDATED_MSG"), ret.cAddress1), string.Format(L.GetEN("ADDRESS_UPDATED_MSG"), ret.cAddress1), nImportUID, percentComplete, session, "");
                 }
@@ -382,6 +386,8 @@ namespace bravator.Helpers
             if (ret.tAddTime.Ticks == 0)
             {
                 ret.nImportUID = nImportUID;
+                idx = GetDataIndex("AssetLog.lActive", importDefinitions, out lastFieldProcessed);
+                int lActive = idx > -1 ? Convert.ToInt32(data[idx]) : 0;
                 ret.Insert(db);
                 if (sbLog != null) LogMessage(ref sbLog, string.Format(L.__("NEW_ASSET_LOG_CREATED_FOR_MSG"), ret.cID, ret.cBarcode), string.Format(L.GetEN("NEW_ASSET_LOG_CREATED_FOR_MSG"), ret.cID, ret.cBarcode), nImportUID, percentComplete, session, "");
                 // lActive is applied only after Insert and then saved with a second Update, so a
@@ -390,7 +396,7 @@ namespace bravator.Helpers
                 idx = GetDataIndex("AssetLog.lActive", importDefinitions, out lastFieldProcessed);
                 if (idx > -1)
                 {
-                    ret.lActive = Convert.ToInt32(data[idx]);
+                    ret.lActive = lActive;
                     ret.Update(db);
                     if (sbLog != null) LogMessage(ref sbLog, string.Format(L.__("ASSET_LOG_UPDATED_FOR_MSG"), ret.cID, ret.cBarcode), string.Format(L.GetEN("ASSET_LOG_UPDATED_FOR_MSG"), ret.cID, ret.cBarcode), nImportUID, percentComplete, session, "");
                 }
