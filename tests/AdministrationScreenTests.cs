@@ -32,7 +32,9 @@ namespace Tests
             Assert.True((bool)browser.Post("/SecurityGroup/AssignMemberRoles", "User", AdminUID, "Roles", string.Join(",", before))["success"]);
             Assert.Equal(before.OrderBy(g => g), roles().OrderBy(g => g));
 
-            browser.Open("/SecurityGroup/Edit/" + group);
+            // Saved from its edit screen with its name unchanged.
+            var saved = browser.Post("/SecurityGroup/Edit/" + group, Form(browser.Open("/SecurityGroup/Edit/" + group)));
+            Assert.True((bool)saved["success"], saved.ToString());
             Assert.True((bool)browser.Post("/SecurityGroup/Delete/" + group)["success"]);
             Assert.DoesNotContain(group, browser.PostText("/SecurityGroup/ListSecurityGroups?User=" + AdminUID));
         }

@@ -376,6 +376,10 @@ namespace Tests
             Assert.Contains(">" + name + " again</a>", page);
             var field = JArray.Parse(browser.PostText("/Prompt/GetPromptFields", "id", id)).Single();
             Assert.Equal(new[] { column, "LEAD" }, new[] { (string)field["nPromptColumnUID"], (string)field["cVariable"] });
+            // A field list that cannot be read is refused, and the prompt keeps its field.
+            Assert.False((bool)browser.Post("/Prompt/Save", "selectedPromptType", "PRE_PROMPT", "promptFields", "[{\"cVariable\":",
+                "prompt", "{\"nPromptUID\":\"" + id + "\",\"cPromptName\":\"" + name + " again\",\"lActive\":-1}")["success"]);
+            Assert.Single(JArray.Parse(browser.PostText("/Prompt/GetPromptFields", "id", id)));
 
             Success(browser.Post("/Prompt/Delete/" + id));
             Assert.DoesNotContain(">" + name + " again</a>", browser.Open(screen));

@@ -49,6 +49,10 @@ namespace Tests
         {
             using var browser = SignIn(out string token);
             Assert.Equal(HttpStatusCode.Unauthorized, Call("GET", "Assets", null).status);
+            // The token of a sign-in that has signed off is refused too.
+            string ended;
+            using (SignIn(out ended)) { }
+            Assert.Equal(HttpStatusCode.Unauthorized, Call("GET", "Assets", ended).status);
 
             var barcode = "OD" + Guid.NewGuid().ToString("N").Substring(0, 10);
             var created = Call("POST", "Assets", token, "{\"cBarcode\":\"" + barcode + "\",\"nFacilityUID\":\"" + FacilityUID + "\",\"cDescription\":\"Gauge\"}");

@@ -64,11 +64,13 @@ namespace Tests
             var (definition, setup) = MakeDefinitionAndSetup(admin, "Watchdog " + Guid.NewGuid().ToString("N"), "wdg");
             var name = "Imported" + Guid.NewGuid().ToString("N").Substring(0, 20);
             var file = Path.Combine(Site.Root, ".run/import", name + ".wdg");
+            var redo = Path.ChangeExtension(file, ".redo000.txt");
             try
             {
                 // A member of the watchdog group signs in: the watchdog starts and checks the folder five minutes later.
                 using var member = SignIn();
-                System.IO.File.WriteAllText(file, name + "@example.com|not imported|" + name + "\n");
+                // The first record, a quoted field that holds the separator, lacks the last name: it is rejected into the redo file.
+                System.IO.File.WriteAllText(file, "\"x|" + name + "\"\n" + name + "@example.com|not imported|" + name + "\n");
                 var imported = false;
                 Wait(() =>
                 {
@@ -76,11 +78,14 @@ namespace Tests
                         return imported = db.Contacts.Any(c => c.cLastName == name && c.cEmail2 == name + "@example.com");
                 }, 400);
                 Assert.True(imported);
+                // The rejected record is written to the redo file as it was read: its field still quoted, one column.
+                Assert.Equal("\"x|" + name + "\"", System.IO.File.ReadLines(redo).First());
             }
             finally
             {
                 // An imported setup cannot be deleted (its Imports rows refer to it): made inactive, it leaves its order and extension free
                 System.IO.File.Delete(file);
+                System.IO.File.Delete(redo);
                 admin.Post("/Import/EditImportSetup/EditImportSetup/" + setup, "lActive", "0");
                 admin.Post("/SecurityGroup/RemoveMember", "user", AdminUID, "group", watchdogGroup);
             }

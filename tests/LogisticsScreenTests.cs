@@ -137,6 +137,16 @@ namespace Tests
             var second = browser.Post("/Returning/Process", "cReturnedTo", "Front desk");
             Assert.True((bool)second["success"], second.ToString());
             Assert.Equal("Closed", CallSheet.Retrieve(removed).cCallSheetStatus);
+            // A work order that fails validation (its service date lies ahead) does not keep the valid one after it from being returned.
+            browser.PostText("/Returning/CreateReturningWorkOrderStore");
+            Guid early = new Guid(NewWorkOrder(browser)), later = new Guid(NewWorkOrder(browser));
+            var ahead = CallSheet.Retrieve(early);
+            ahead.tMaintDate = DateTime.UtcNow.AddDays(3);
+            ahead.Update();
+            browser.PostText("/Returning/AddReturningWorkOrder", "nCallSheetUID", early.ToString());
+            browser.PostText("/Returning/AddReturningWorkOrder", "nCallSheetUID", later.ToString());
+            Assert.False((bool)browser.Post("/Returning/Process", "cReturnedTo", "Front desk")["success"]);
+            Assert.Equal(new object[] { 0, "Closed" }, new object[] { CallSheet.Retrieve(early).lClosed, CallSheet.Retrieve(later).cCallSheetStatus });
 
             // The print form: the shown work orders, the return's group (its count number) and the lab's address.
             var print = Fields(page, "print", "groupUID", (string)processed["countNumber"], "labAddress", "Main");

@@ -100,6 +100,21 @@ namespace Tests
             var query = "?id=Trace.rpt&parameters%5B0%5D.Key=%40cTraceDirection&parameters%5B0%5D.Value=Up";
             Assert.StartsWith("%PDF", browser.Get("/Report/ReportToPdf" + query));
             Assert.Contains("\"@cTraceDirection\",\"Up\"", browser.Get("/Report/ReportToExportExcel" + query));
+
+            // A report folder (with a report of its own) holding two subfolders gives a tree that reads, in both trees.
+            var folder = Path.Combine(Site.Root, ".run/reports", "Tree" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            System.IO.File.WriteAllText(Path.Combine(Directory.CreateDirectory(folder).FullName, "Tree.rpt"), "");
+            foreach (var sub in new[] { "One", "Two" })
+                System.IO.File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(folder, sub)).FullName, sub + ".rpt"), "");
+            try
+            {
+                foreach (var action in new[] { "/Report/GetReportList", "/Report/GetCustomerReportList" })
+                {
+                    var dir = JArray.Parse(browser.PostText(action))[0]["children"].Single(n => (string)n["text"] == Path.GetFileName(folder));
+                    Assert.Equal(new[] { "One", "Tree.rpt", "Two" }, dir["children"].Select(n => (string)n["text"]).OrderBy(t => t));
+                }
+            }
+            finally { Directory.Delete(folder, true); }
         }
     }
 }

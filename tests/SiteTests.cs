@@ -115,7 +115,8 @@ namespace Tests
             foreach (Cookie cookie in browser.cookies.GetCookies(new Uri(browser.Address)))
                 if (!cookie.Name.StartsWith("Fingerprint_"))
                     copy.cookies.Add(cookie);
-            copy.Get("/Home/Index");
+            // That request runs without the session's user: the menu does not link admin's security groups.
+            Assert.DoesNotContain("UserMembership/" + AdminUID, copy.Get("/Home/Index"));
 
             Assert.False((bool)browser.Post("/License/ValidateSession")["success"]);
             Assert.DoesNotContain("value=\"" + token + "\"", admin.Open("/License/LoggedInUsers"));
