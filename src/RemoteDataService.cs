@@ -43,7 +43,7 @@ namespace bravator
     private void ProcessingPipeline_ProcessedRequest(object sender, DataServiceProcessingPipelineEventArgs e)
     {
       var operationContext = e.OperationContext;
-      CymeToRemoteDataContext context = CurrentDataSource as CymeToRemoteDataContext;
+      CymeToRemoteDataContext context = CurrentDataSource;
 
       string iot = JsonConvert.SerializeObject(context.ValidationErrors);
       if (!operationContext.IsBatchRequest)

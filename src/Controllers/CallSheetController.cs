@@ -2139,8 +2139,7 @@ namespace bravator.Controllers
                     }
             }
 
-            var config2 = (object) config;
-            var ID = ConfigHelper.GetPropertyValueByName<string>(config2, "ID",
+            var ID = ConfigHelper.GetPropertyValueByName<string>(config, "ID",
                 "grid_" + Guid.Empty.ToString().Replace("-", string.Empty));
             var store = $"{ID}_store";
             //Define store...
@@ -2155,7 +2154,7 @@ namespace bravator.Controllers
             //Define columns...
             var styles = string.Empty;
             var handlers = string.Empty;
-            GridMethods.ParseStyle((int) ExtGridColumn.ColumnType.CheckBox, ref styles, ref handlers);
+            GridMethods.ParseStyle(ExtGridColumn.ColumnType.CheckBox, ref styles, ref handlers);
 
             var moduleGrid = new ExtGridPanel
             {
@@ -2181,7 +2180,7 @@ namespace bravator.Controllers
                             Hidden = false,
                             Header = L.__("Field"),
                             Tooltip = L.__("Field"),
-                            RenderStyle = (byte) ExtGridColumn.ColumnType.DefaultString,
+                            RenderStyle = ExtGridColumn.ColumnType.DefaultString,
                             Sortable = true
                         },
                         new ExtGridColumn
@@ -2192,7 +2191,7 @@ namespace bravator.Controllers
                             Hidden = false,
                             Header = L.__("COPY"),
                             Tooltip = L.__("COPY"),
-                            RenderStyle = (byte) ExtGridColumn.ColumnType.CheckBox,
+                            RenderStyle = ExtGridColumn.ColumnType.CheckBox,
                             Sortable = true,
                             Renderer = styles
                         },
@@ -2203,7 +2202,7 @@ namespace bravator.Controllers
                             Width = 0,
                             Hidden = true,
                             Header = "cField",
-                            RenderStyle = (byte) ExtGridColumn.ColumnType.DefaultString
+                            RenderStyle = ExtGridColumn.ColumnType.DefaultString
                         }
                     }
                 },

@@ -17,7 +17,7 @@ public class CompassImportController : AsyncController
     CallSheetResultImportModel sheetResultImportModel = new CallSheetResultImportModel();
     sheetResultImportModel.nCallSheetUID = nCallSheetUID;
     sheetResultImportModel.utcOffsetInHours = utcOffsetInHours;
-    return this.View((object) sheetResultImportModel);
+    return this.View(sheetResultImportModel);
   }
 
   [HttpPost]
@@ -25,9 +25,9 @@ public class CompassImportController : AsyncController
   public JsonResult CompassImport(FormCollection submitted)
   {
     CallSheetResultImportModel model = new CallSheetResultImportModel();
-    this.UpdateModel<CallSheetResultImportModel>(model, (IValueProvider) submitted);
+    this.UpdateModel<CallSheetResultImportModel>(model, submitted);
     if (!CompassImportController.IsPlainFileName(model.cFileName))
-      return this.Json((object) new
+      return this.Json(new
       {
         Success = false,
         message = L.__("INVALID_FILE_NAME_DETECTED")
@@ -35,21 +35,20 @@ public class CompassImportController : AsyncController
     HttpContext httpsession = System.Web.HttpContext.Current;
     NorbetraUser currentUser = NorbetraUser.CurrentUser;
     CompassHelper compassHelper = new CompassHelper(model.utcOffsetInHours);
-    System.Web.HttpContext.Current.Application[string.Format("{0}_helper", (object) model.nCallSheetUID)] = (object) compassHelper;
+    System.Web.HttpContext.Current.Application[string.Format("{0}_helper", model.nCallSheetUID)] = compassHelper;
     HttpApplicationState application = System.Web.HttpContext.Current.Application;
     System.Globalization.CultureInfo userCulture = bravator.Localization.LocalizationService.GetUserCulture();
-    System.Threading.Tasks.Task.Factory.StartNew((Action<object>) (obj =>
+    System.Threading.Tasks.Task.Factory.StartNew(obj =>
     {
       CompassImportThreadObject importObject = obj as CompassImportThreadObject;
-      System.Threading.Thread.CurrentPrincipal = (System.Security.Principal.IPrincipal) new PrincipalWrapper(importObject.user, userCulture, application);
-      CompassHelper helper = importObject.helper;
-      helper.Import(model.cFileName, model.nCallSheetUID, httpsession);
-    }), (object) new CompassImportThreadObject()
+      System.Threading.Thread.CurrentPrincipal = new PrincipalWrapper(importObject.user, userCulture, application);
+      importObject.helper.Import(model.cFileName, model.nCallSheetUID, httpsession);
+    }, new CompassImportThreadObject()
     {
       user = currentUser,
       helper = compassHelper
     });
-    return this.Json((object) new
+    return this.Json(new
     {
       Success = true,
       CallSheetReult = model.nCallSheetUID
@@ -82,28 +81,28 @@ public class CompassImportController : AsyncController
 
   public JsonResult GetCurrentImportState(Guid nCallSheetUID)
   {
-    object application = this.HttpContext.Application[string.Format("nCallSheetUID_{0}", (object) nCallSheetUID)];
+    object application = this.HttpContext.Application[string.Format("nCallSheetUID_{0}", nCallSheetUID)];
     if (application == null)
-      return (JsonResult) null;
+      return null;
     CallSheetResultImportState sheetResultImportState = application as CallSheetResultImportState;
     if (sheetResultImportState == null)
-      return (JsonResult) null;
+      return null;
     if (sheetResultImportState.Percentage == 100)
     {
-      this.HttpContext.Application.Remove(string.Format("nCallSheetUID_{0}", (object) nCallSheetUID));
-      this.HttpContext.Application.Remove(string.Format("{0}_helper", (object) nCallSheetUID));
+      this.HttpContext.Application.Remove(string.Format("nCallSheetUID_{0}", nCallSheetUID));
+      this.HttpContext.Application.Remove(string.Format("{0}_helper", nCallSheetUID));
     }
-    return this.Json((object) sheetResultImportState);
+    return this.Json(sheetResultImportState);
   }
 
   [HttpPost]
   [ValidateAntiForgeryToken]
   public JsonResult CancelImport(Guid nCallSheetUID)
   {
-    CompassHelper application = (CompassHelper) this.HttpContext.Application[string.Format("{0}_helper", (object) nCallSheetUID)];
+    CompassHelper application = (CompassHelper) this.HttpContext.Application[string.Format("{0}_helper", nCallSheetUID)];
     application?.CancelImport();
-    this.HttpContext.Application.Remove(string.Format("{0}_helper", (object) nCallSheetUID));
-    return this.Json((object) new SimpleAjaxResult(true, ""));
+    this.HttpContext.Application.Remove(string.Format("{0}_helper", nCallSheetUID));
+    return this.Json(new SimpleAjaxResult(true, ""));
   }
 
   [HttpPost]
@@ -111,18 +110,18 @@ public class CompassImportController : AsyncController
   public JsonResult VerifyCompassImportFile(string cFileName, Guid nCallSheetUID)
   {
     if (String.IsNullOrWhiteSpace(cFileName))
-      return this.Json((object) new {
+      return this.Json(new {
         success = false,
         message = L.__("INVALID_FILE_NAME_DETECTED")
       });
     if (!CompassImportController.IsPlainFileName(cFileName))
-      return this.Json((object) new {
+      return this.Json(new {
         success = false,
         message = L.__("INVALID_FILE_NAME_DETECTED")
       });
     string errorMessage;
     bool flag = CompassHelper.ValidateImportFile(cFileName, nCallSheetUID, out errorMessage);
-    return this.Json((object) new
+    return this.Json(new
     {
       success = flag,
       message = errorMessage

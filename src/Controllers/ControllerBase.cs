@@ -323,7 +323,7 @@ namespace bravator.Controllers
                     // error is removed.
                     if ( long.TryParse( valueResult.AttemptedValue, out time ) )
                     {
-                        propertyDescriptor.SetValue( model, Helper.ParseTicksUTC( (double)time ) );
+                        propertyDescriptor.SetValue( model, Helper.ParseTicksUTC( time ) );
                         if ( ModelState != null && ModelState[ key ] != null && ModelState[ key ].Errors != null && ModelState[ key ].Errors.Count > 0 )
                             for ( int i = 0; i < ModelState[ key ].Errors.Count; i++ )
                                 if ( ModelState[ key ].Errors[ i ].ErrorMessage.Contains( time.ToString() ) )

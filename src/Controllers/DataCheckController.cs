@@ -19,11 +19,11 @@ public class DataCheckController : ControllerBase
   public JsonResult GetDataChecks(string model)
   {
     if (model == null)
-      return this.Json((object) new object[0]);
+      return this.Json(new object[0]);
     if (model.ToLower() == "problem report")
       model = "ProblemReport";
-    List<Validation> list = Validation.GetList((System.Linq.Expressions.Expression<Func<Validation, bool>>) (x => x.lActive != 0 && x.lDeleted == 0), false).Where<Validation>((Func<Validation, bool>) (w => bravator.Helpers.Helper.GetModel(w.cFormName.ToLower()) == bravator.Helpers.Helper.GetModel(model.ToLower()))).ToList<Validation>();
-    return this.Json((object) list);
+    List<Validation> list = Validation.GetList(x => x.lActive != 0 && x.lDeleted == 0, false).Where<Validation>(w => bravator.Helpers.Helper.GetModel(w.cFormName.ToLower()) == bravator.Helpers.Helper.GetModel(model.ToLower())).ToList<Validation>();
+    return this.Json(list);
   }
 
   [AllowedModes(ModuleType.ALL)]
@@ -44,7 +44,7 @@ public class DataCheckController : ControllerBase
         flag = bravator.Helpers.MetMobile.IsMobileInstance();
         break;
     }
-    return this.Json((object) flag);
+    return this.Json(flag);
   }
 
   [AllowedModes(ModuleType.ALL)]
@@ -54,7 +54,7 @@ public class DataCheckController : ControllerBase
   public JsonResult GetAppVersion()
   {
     string str = Helper.AppVersion.Replace(".", ",") ?? "";
-    return this.Json((object) str);
+    return this.Json(str);
   }
 
   [AllowedModes(ModuleType.ALL)]
@@ -64,7 +64,7 @@ public class DataCheckController : ControllerBase
   public JsonResult GetModelSchema(string model)
   {
     object modelSchema = DataCheckHelper.GetModelSchema(model);
-    return modelSchema != null ? this.Json(modelSchema) : this.Json((object) new SimpleAjaxResult(false, L.__("FAILED_GENERATE_SCHEMA_MSG")));
+    return modelSchema != null ? this.Json(modelSchema) : this.Json(new SimpleAjaxResult(false, L.__("FAILED_GENERATE_SCHEMA_MSG")));
   }
 
   [AllowedModes(ModuleType.ALL)]
@@ -74,12 +74,12 @@ public class DataCheckController : ControllerBase
   public JsonResult GetTableColumns(string tableId)
   {
     List<string> tableColumns = DataCheckHelper.GetTableColumns(tableId);
-    return tableColumns != null ? this.Json((object) tableColumns) : this.Json((object) new SimpleAjaxResult(false, L.__("ERROR")));
+    return tableColumns != null ? this.Json(tableColumns) : this.Json(new SimpleAjaxResult(false, L.__("ERROR")));
   }
 
   [ConfigurationPermissionRequired]
   [AllowedModes(ModuleType.ALL)]
-  public JsonResult ValidateCode(Guid nValidationUID, string code, string model = null) => this.Json((object) DataCheckHelper.IsValid(nValidationUID, code, model));
+  public JsonResult ValidateCode(Guid nValidationUID, string code, string model = null) => this.Json(DataCheckHelper.IsValid(nValidationUID, code, model));
 
   [AllowedModes(ModuleType.ALL)]
   public void ExecuteRunnable(Guid id) => DataCheckHelper.ExecuteRunnable(id);
@@ -87,12 +87,12 @@ public class DataCheckController : ControllerBase
   [HttpPost]
   [AllowedModes(ModuleType.ALL)]
   [ValidateAntiForgeryToken]
-  public string ExecuteSQL(Guid nValidationUID, string cFunctionName, Guid uid) => bravator.Helpers.ObjectExtensions.ToJSON((object) DataCheckHelper.ExecuteSQL(nValidationUID, cFunctionName, uid));
+  public string ExecuteSQL(Guid nValidationUID, string cFunctionName, Guid uid) => bravator.Helpers.ObjectExtensions.ToJSON(DataCheckHelper.ExecuteSQL(nValidationUID, cFunctionName, uid));
 
   [HttpPost]
   [AllowedModes(ModuleType.ALL)]
   [ValidateAntiForgeryToken]
-  public string ExecuteSQLParams(Guid nValidationUID, string cFunctionName, Guid uid, string parameters) => bravator.Helpers.ObjectExtensions.ToJSON((object) DataCheckHelper.ExecuteSQLParams(nValidationUID, cFunctionName, uid, parameters));
+  public string ExecuteSQLParams(Guid nValidationUID, string cFunctionName, Guid uid, string parameters) => bravator.Helpers.ObjectExtensions.ToJSON(DataCheckHelper.ExecuteSQLParams(nValidationUID, cFunctionName, uid, parameters));
 
   [HttpPost]
   [AllowedModes(ModuleType.ALL)]

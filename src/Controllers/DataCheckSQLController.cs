@@ -12,15 +12,15 @@ namespace bravator.Controllers;
 [ConfigurationPermissionRequired]
 public class DataCheckSQLController : ControllerBase
 {
-  public ActionResult Index() => (ActionResult) this.RedirectToActionPermanent("List");
+  public ActionResult Index() => this.RedirectToActionPermanent("List");
 
-  public ActionResult Create(Guid? nDataCheckUID = null) => (ActionResult) this.RedirectToAction("Edit", new
+  public ActionResult Create(Guid? nDataCheckUID = null) => this.RedirectToAction("Edit", new
   {
     id = KnownGuids.GuidNewRecord,
     nDataCheckUID = nDataCheckUID
   });
 
-  public ActionResult Edit(Guid id, Guid? nDataCheckUID = null) => (ActionResult) this.View((object) (DataCheckSQL.Retrieve(id) ?? new DataCheckSQL(){ nDataCheckUID = nDataCheckUID }));
+  public ActionResult Edit(Guid id, Guid? nDataCheckUID = null) => this.View(DataCheckSQL.Retrieve(id) ?? new DataCheckSQL(){ nDataCheckUID = nDataCheckUID });
 
   [HttpPost]
   [ValidateInput(false)]
@@ -28,10 +28,10 @@ public class DataCheckSQLController : ControllerBase
   public ActionResult Edit(Guid id, FormCollection submitted)
   {
     DataCheckSQL data = DataCheckSQL.Retrieve(id) ?? new DataCheckSQL();
-    this.UpdateModel<DataCheckSQL>(data, (IValueProvider) submitted);
-    ((MetTrackModel) data).Validate(this.ModelState, (IValueProvider) null);
+    this.UpdateModel<DataCheckSQL>(data, submitted);
+    data.Validate(this.ModelState, null);
     if (!this.ModelState.IsValid)
-      return (ActionResult) this.Json((object) new ExtValidationError(this.ModelState));
+      return this.Json(new ExtValidationError(this.ModelState));
     try
     {
       if (GuidHandler.IsExistingRecord(id))
@@ -42,12 +42,12 @@ public class DataCheckSQLController : ControllerBase
     catch (Exception ex)
     {
       this.LogError(ex, "");
-      return (ActionResult) this.Json((object) new SimpleAjaxResult(false, L.__("AN_ERROR_SAVING_THE_DAT_MSG")));
+      return this.Json(new SimpleAjaxResult(false, L.__("AN_ERROR_SAVING_THE_DAT_MSG")));
     }
-    return (ActionResult) this.Json((object) new SimpleAjaxResult(true, data.nDataCheckSQLUID.ToString()));
+    return this.Json(new SimpleAjaxResult(true, data.nDataCheckSQLUID.ToString()));
   }
 
   [HttpPost]
   [ValidateAntiForgeryToken]
-  public ActionResult Delete(Guid id) => (ActionResult) this.Json((object) this.DeleteModel((MetTrackModel) DataCheckSQL.Retrieve(id), "RECORD_CANNOT_BE_DELETED_USE_BY_OTHER_RECORDS_MSG"));
+  public ActionResult Delete(Guid id) => this.Json(this.DeleteModel(DataCheckSQL.Retrieve(id), "RECORD_CANNOT_BE_DELETED_USE_BY_OTHER_RECORDS_MSG"));
 }

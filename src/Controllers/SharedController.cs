@@ -30,7 +30,7 @@ namespace bravator.Controllers
             {
                 return Json(new SimpleAjaxResult(false, L.__("AN_OCCURED_PLEASE_TRY_AGAIN_MSG")));
             }
-            var JSONIdArray = (string[])JsonConvert.DeserializeObject<string[]>(ControlJson);
+            var JSONIdArray = JsonConvert.DeserializeObject<string[]>(ControlJson);
 
             if (Screen == null)
                 return null;

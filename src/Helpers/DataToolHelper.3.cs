@@ -55,7 +55,7 @@ namespace bravator.Helpers
                 // The stamp, the audit reason and the log entry follow each Update so that every
                 // moved record carries the same systemUpdateTime and one log line.
                 SystemUpdate(db, "Accreditations", "nAccreditationUID", systemUpdateTime, Convert.ToString(a.nAccreditationUID));
-                AuditModel.UpdateReason((string)null, NorbetraUser.CurrentUser.nUserUID, "Accreditations", "MET/TEAM");
+                AuditModel.UpdateReason(null, NorbetraUser.CurrentUser.nUserUID, "Accreditations", "MET/TEAM");
                 // The log records the old id (uid) and the new id (winner). percentComplete is
                 // passed by value and is not changed here, so every entry from this call shows the
                 // same figure.
@@ -68,7 +68,7 @@ namespace bravator.Helpers
                 AssetObject.nCategoryUID = winner;
                 AssetObject.Update(db);
                 SystemUpdate(db, "Assets", "nAssetUID", systemUpdateTime, Convert.ToString(a.nAssetUID));
-                AuditModel.UpdateReason((string)null, NorbetraUser.CurrentUser.nUserUID, "Assets", "MET/TEAM");
+                AuditModel.UpdateReason(null, NorbetraUser.CurrentUser.nUserUID, "Assets", "MET/TEAM");
                 LogMessage(db, ref sb, nDataToolLogUID, "Assets", AssetObject.nAssetUID, uid, winner, percentComplete, session, MessageType.updated);
             }
             var callSheets = db.CallSheets.Where(rec => rec.nCategoryUID == uid).ToList();
@@ -78,7 +78,7 @@ namespace bravator.Helpers
                 CallSheetObject.nCategoryUID = winner;
                 CallSheetObject.Update(db);
                 SystemUpdate(db, "CallSheets", "nCallSheetUID", systemUpdateTime, Convert.ToString(c.nCallSheetUID));
-                AuditModel.UpdateReason((string)null, NorbetraUser.CurrentUser.nUserUID, "CallSheets", "MET/TEAM");
+                AuditModel.UpdateReason(null, NorbetraUser.CurrentUser.nUserUID, "CallSheets", "MET/TEAM");
                 LogMessage(db, ref sb, nDataToolLogUID, "CallSheets", CallSheetObject.nCallSheetUID, uid, winner, percentComplete, session, MessageType.updated);
             }
             var facilities = db.Facilities.Where(rec => rec.nCategoryUID == uid).ToList();
@@ -88,7 +88,7 @@ namespace bravator.Helpers
                 FacilityObject.nCategoryUID = winner;
                 FacilityObject.Update(db);
                 SystemUpdate(db, "Facilities", "nFacilityUID", systemUpdateTime, Convert.ToString(f.nFacilityUID));
-                AuditModel.UpdateReason((string)null, NorbetraUser.CurrentUser.nUserUID, "Facilities", "MET/TEAM");
+                AuditModel.UpdateReason(null, NorbetraUser.CurrentUser.nUserUID, "Facilities", "MET/TEAM");
                 LogMessage(db, ref sb, nDataToolLogUID, "Facilities", FacilityObject.nFacilityUID, uid, winner, percentComplete, session, MessageType.updated);
             }
             var labors = db.Labor.Where(rec => rec.nCategoryUID == uid).ToList();
@@ -98,7 +98,7 @@ namespace bravator.Helpers
                 LaborObject.nCategoryUID = winner;
                 LaborObject.Update(db);
                 SystemUpdate(db, "Labor", "nLaborUID", systemUpdateTime, Convert.ToString(l.nLaborUID));
-                AuditModel.UpdateReason((string)null, NorbetraUser.CurrentUser.nUserUID, "Labor", "MET/TEAM");
+                AuditModel.UpdateReason(null, NorbetraUser.CurrentUser.nUserUID, "Labor", "MET/TEAM");
                 LogMessage(db, ref sb, nDataToolLogUID, "Labor", LaborObject.nLaborUID, uid, winner, percentComplete, session, MessageType.updated);
             }
             var parts = db.Parts.Where(rec => rec.nCategoryUID == uid).ToList();
@@ -108,7 +108,7 @@ namespace bravator.Helpers
                 PartObject.nCategoryUID = winner;
                 PartObject.Update(db);
                 SystemUpdate(db, "Parts", "nPartUID", systemUpdateTime, Convert.ToString(p.nPartUID));
-                AuditModel.UpdateReason((string)null, NorbetraUser.CurrentUser.nUserUID, "Parts", "MET/TEAM");
+                AuditModel.UpdateReason(null, NorbetraUser.CurrentUser.nUserUID, "Parts", "MET/TEAM");
                 LogMessage(db, ref sb, nDataToolLogUID, "Parts", PartObject.nPartUID, uid, winner, percentComplete, session, MessageType.updated);
             }
             var procedures = db.Procedures.Where(rec => rec.nCategoryUID == uid).ToList();
@@ -118,7 +118,7 @@ namespace bravator.Helpers
                 ProcedureObject.nCategoryUID = winner;
                 ProcedureObject.Update(db);
                 SystemUpdate(db, "Procedures", "nProcedureUID", systemUpdateTime, Convert.ToString(p.nProcedureUID));
-                AuditModel.UpdateReason((string)null, NorbetraUser.CurrentUser.nUserUID, "Procedures", "MET/TEAM");
+                AuditModel.UpdateReason(null, NorbetraUser.CurrentUser.nUserUID, "Procedures", "MET/TEAM");
                 LogMessage(db, ref sb, nDataToolLogUID, "Procedures", ProcedureObject.nProcedureUID, uid, winner, percentComplete, session, MessageType.updated);
             }
             // Sub-categories that belong to the duplicate category are moved under the chosen
@@ -130,7 +130,7 @@ namespace bravator.Helpers
                 SubCategoryObject.nCategoryUID = winner;
                 SubCategoryObject.Update(db);
                 SystemUpdate(db, "SubCategory", "nSubCategoryUID", systemUpdateTime, Convert.ToString(s.nSubCategoryUID));
-                AuditModel.UpdateReason((string)null, NorbetraUser.CurrentUser.nUserUID, "SubCategory", "MET/TEAM");
+                AuditModel.UpdateReason(null, NorbetraUser.CurrentUser.nUserUID, "SubCategory", "MET/TEAM");
                 LogMessage(db, ref sb, nDataToolLogUID, "SubCategory", SubCategoryObject.nSubCategoryUID, uid, winner, percentComplete, session, MessageType.updated);
             }
             var types = db.Types.Where(rec => rec.nCategoryUID == uid).ToList();
@@ -140,7 +140,7 @@ namespace bravator.Helpers
                 DataObject.nCategoryUID = winner;
                 DataObject.Update(db);
                 SystemUpdate(db, "Types", "nTypeUID", systemUpdateTime, Convert.ToString(t.nTypeUID));
-                AuditModel.UpdateReason((string)null, NorbetraUser.CurrentUser.nUserUID, "Types", "MET/TEAM");
+                AuditModel.UpdateReason(null, NorbetraUser.CurrentUser.nUserUID, "Types", "MET/TEAM");
                 LogMessage(db, ref sb, nDataToolLogUID, "Types", DataObject.nTypeUID, uid, winner, percentComplete, session, MessageType.updated);
             }
             // The delete comes last, after every table that points at uid has been moved to
@@ -148,7 +148,7 @@ namespace bravator.Helpers
             var category = Category.Retrieve(uid, db);
             category.Delete(db);
             SystemUpdate(db, "Category", "nCategoryUID", systemUpdateTime, Convert.ToString(uid));
-            AuditModel.UpdateReason((string)null, NorbetraUser.CurrentUser.nUserUID, "Category", "MET/TEAM");
+            AuditModel.UpdateReason(null, NorbetraUser.CurrentUser.nUserUID, "Category", "MET/TEAM");
             // A deletion has no old-to-new pair, so GuidNewRecord fills both id slots and the
             // entry type is ldeleted.
             LogMessage(db, ref sb, nDataToolLogUID, "Category", category.nCategoryUID, GuidHelper.KnownGuids.GuidNewRecord, GuidHelper.KnownGuids.GuidNewRecord, percentComplete, session, MessageType.ldeleted);
@@ -173,7 +173,7 @@ namespace bravator.Helpers
                 AccreditationObject.nSubCategoryUID = winner;
                 AccreditationObject.Update(db);
                 SystemUpdate(db, "Accreditations", "nAccreditationUID", systemUpdateTime, Convert.ToString(a.nAccreditationUID));
-                AuditModel.UpdateReason((string)null, NorbetraUser.CurrentUser.nUserUID, "Accreditations", "MET/TEAM");
+                AuditModel.UpdateReason(null, NorbetraUser.CurrentUser.nUserUID, "Accreditations", "MET/TEAM");
                 LogMessage(db, ref sb, nDataToolLogUID, "Accreditations", AccreditationObject.nAccreditationUID, uid, winner, percentComplete, session, MessageType.updated);
             }
             var assets = db.Assets.Where(rec => rec.nSubCategoryUID == uid).ToList();
@@ -183,7 +183,7 @@ namespace bravator.Helpers
                 AssetObject.nSubCategoryUID = winner;
                 AssetObject.Update(db);
                 SystemUpdate(db, "Assets", "nAssetUID", systemUpdateTime, Convert.ToString(a.nAssetUID));
-                AuditModel.UpdateReason((string)null, NorbetraUser.CurrentUser.nUserUID, "Assets", "MET/TEAM");
+                AuditModel.UpdateReason(null, NorbetraUser.CurrentUser.nUserUID, "Assets", "MET/TEAM");
                 LogMessage(db, ref sb, nDataToolLogUID, "Assets", AssetObject.nAssetUID, uid, winner, percentComplete, session, MessageType.updated);
             }
             var callSheets = db.CallSheets.Where(rec => rec.nSubCategoryUID == uid).ToList();
@@ -193,7 +193,7 @@ namespace bravator.Helpers
                 CallSheetObject.nSubCategoryUID = winner;
                 CallSheetObject.Update(db);
                 SystemUpdate(db, "CallSheets", "nCallSheetUID", systemUpdateTime, Convert.ToString(c.nCallSheetUID));
-                AuditModel.UpdateReason((string)null, NorbetraUser.CurrentUser.nUserUID, "CallSheets", "MET/TEAM");
+                AuditModel.UpdateReason(null, NorbetraUser.CurrentUser.nUserUID, "CallSheets", "MET/TEAM");
                 LogMessage(db, ref sb, nDataToolLogUID, "CallSheets", CallSheetObject.nCallSheetUID, uid, winner, percentComplete, session, MessageType.updated);
             }
             var facilities = db.Facilities.Where(rec => rec.nSubCategoryUID == uid).ToList();
@@ -203,7 +203,7 @@ namespace bravator.Helpers
                 FacilityObject.nSubCategoryUID = winner;
                 FacilityObject.Update(db);
                 SystemUpdate(db, "Facilities", "nFacilityUID", systemUpdateTime, Convert.ToString(f.nFacilityUID));
-                AuditModel.UpdateReason((string)null, NorbetraUser.CurrentUser.nUserUID, "Facilities", "MET/TEAM");
+                AuditModel.UpdateReason(null, NorbetraUser.CurrentUser.nUserUID, "Facilities", "MET/TEAM");
                 LogMessage(db, ref sb, nDataToolLogUID, "Facilities", FacilityObject.nFacilityUID, uid, winner, percentComplete, session, MessageType.updated);
             }
             var labors = db.Labor.Where(rec => rec.nSubCategoryUID == uid).ToList();
@@ -213,7 +213,7 @@ namespace bravator.Helpers
                 LaborObject.nSubCategoryUID = winner;
                 LaborObject.Update(db);
                 SystemUpdate(db, "Labor", "nLaborUID", systemUpdateTime, Convert.ToString(l.nLaborUID));
-                AuditModel.UpdateReason((string)null, NorbetraUser.CurrentUser.nUserUID, "Labor", "MET/TEAM");
+                AuditModel.UpdateReason(null, NorbetraUser.CurrentUser.nUserUID, "Labor", "MET/TEAM");
                 LogMessage(db, ref sb, nDataToolLogUID, "Labor", LaborObject.nLaborUID, uid, winner, percentComplete, session, MessageType.updated);
             }
             // The entries to be moved are gathered into a list before the loop, as in the other
@@ -225,7 +225,7 @@ namespace bravator.Helpers
                 DataObject.nSubCategoryUID = winner;
                 DataObject.Update(db);
                 SystemUpdate(db, "Types", "nTypeUID", systemUpdateTime, Convert.ToString(t.nTypeUID));
-                AuditModel.UpdateReason((string)null, NorbetraUser.CurrentUser.nUserUID, "Types", "MET/TEAM");
+                AuditModel.UpdateReason(null, NorbetraUser.CurrentUser.nUserUID, "Types", "MET/TEAM");
                 LogMessage(db, ref sb, nDataToolLogUID, "Types", DataObject.nTypeUID, uid, winner, percentComplete, session, MessageType.updated);
             }
             // The sub-category is deleted only after all the tables above have been moved to
@@ -234,7 +234,7 @@ namespace bravator.Helpers
             subCategory.Delete(db);
 
             SystemUpdate(db, "SubCategory", "nSubCategoryUID", systemUpdateTime, Convert.ToString(uid));
-            AuditModel.UpdateReason((string)null, NorbetraUser.CurrentUser.nUserUID, "SubCategory", "MET/TEAM");
+            AuditModel.UpdateReason(null, NorbetraUser.CurrentUser.nUserUID, "SubCategory", "MET/TEAM");
             // This entry records the deletion, with GuidNewRecord in both id slots as for a
             // deleted category.
             LogMessage(db, ref sb, nDataToolLogUID, "SubCategory", subCategory.nSubCategoryUID, GuidHelper.KnownGuids.GuidNewRecord, GuidHelper.KnownGuids.GuidNewRecord, percentComplete, session, MessageType.ldeleted);

@@ -234,7 +234,7 @@ namespace bravator.Helpers
                         {
                             UpdateProgress(deleted, totalRecords, ref percent);
 
-                            LogMessage(db, ref sbLog, DataToolLogsUIDg, table, (long)deleted, KnownGuids.GuidNewRecord, KnownGuids.GuidNewRecord, percent, session, MessageType.deleted);
+                            LogMessage(db, ref sbLog, DataToolLogsUIDg, table, deleted, KnownGuids.GuidNewRecord, KnownGuids.GuidNewRecord, percent, session, MessageType.deleted);
                             rows = db.ExecuteCommand(query, string.Empty);
 
                             deleted += rows;

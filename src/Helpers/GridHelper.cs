@@ -294,7 +294,7 @@ namespace bravator.Helpers
                             Header = item.cDefaultLabel,
                             DataIndex = alias,
                             Sortable = true,
-                            RenderStyle = (int)(item.nStyle ?? 0),
+                            RenderStyle = item.nStyle ?? 0,
                             Width = item.nWidth,
                             Hidden = (item.nWidth <= 0 || item.lHidden.GetValueOrDefault() != 0),
                             Unaliased = item.cValue
@@ -1023,8 +1023,8 @@ namespace bravator.Helpers
                 {
                     unaliasedFields[0] = unaliasedFields[0].Replace("dbo.", string.Empty).Replace("[dbo].", string.Empty);
                     string[] splits = unaliasedFields[0].Split('.');
-                    string table = splits[0] as string;
-                    string column = splits[1] as string;
+                    string table = splits[0];
+                    string column = splits[1];
                     parsedFieldsList.Add(new TableColumn(table, column));
                 }
 
@@ -1036,18 +1036,18 @@ namespace bravator.Helpers
                 unaliasedFields[2] = unaliasedFields[2].Replace("dbo.", string.Empty).Replace("[dbo].", string.Empty);
 
                 string[] splits1 = unaliasedFields[0].Split('.');
-                string table1 = splits1[0] as string;
-                string column1 = splits1[1] as string;
+                string table1 = splits1[0];
+                string column1 = splits1[1];
                 parsedFieldsList.Add(new TableColumn(table1, column1));
 
                 string[] splits2 = unaliasedFields[1].Split('.');
-                string table2 = splits2[0] as string;
-                string column2 = splits2[1] as string;
+                string table2 = splits2[0];
+                string column2 = splits2[1];
                 parsedFieldsList.Add(new TableColumn(table2, column2));
 
                 string[] splits3 = unaliasedFields[2].Split('.');
-                string table3 = splits3[0] as string;
-                string column3 = splits3[1] as string;
+                string table3 = splits3[0];
+                string column3 = splits3[1];
                 parsedFieldsList.Add(new TableColumn(table3, column3));
             }
 

@@ -351,7 +351,7 @@ namespace bravator.Helpers
                     process = nameof(SetFile);
                     // The cast picks the overload that takes a template, with no template, for
                     // files not tied to one.
-                    file = ImportHelper.SetFile((Models.ManualTemplate)null, importDefinitions, data, db, nImportUID, percentComplete, filesDirectory, ref sbLogVerbose, session, impSetup, out missingTableField, out lastFieldProcessed, HttpContext.Current);
+                    file = ImportHelper.SetFile(null, importDefinitions, data, db, nImportUID, percentComplete, filesDirectory, ref sbLogVerbose, session, impSetup, out missingTableField, out lastFieldProcessed, HttpContext.Current);
                 }
                 // cFileType decides the link. "Asset" files attach to the asset and "Work Order"
                 // files attach to the work order, so a file gets at most one of the two.
@@ -498,7 +498,7 @@ namespace bravator.Helpers
             // With no row data there is nothing to import, so the function returns without
             // touching the database.
             if (data == null)
-                return (FacilityContactLink)null;
+                return null;
             FacilityContactLink facilityContactLink = ImportHelper.FindOrMakeFacilityContactLink(f, ct, db, nImportUID, ref sbLog, false);
             // A null link is fatal for this row. The exception reaches InsertLine's outer handler.
             if (facilityContactLink == null)

@@ -30,13 +30,13 @@ namespace bravator.Models
         {
             // The base checks run first. This passes a null value provider rather than formData,
             // so the form values never reach the base validation.
-            base.Validate(state, (IValueProvider)null);
+            base.Validate(state, null);
             // Only cCode is checked for duplicates. A record is a clash only if it has another
             // key, is active (lActive not 0) and is not deleted (lDeleted 0), so inactive or
             // deleted rows may share the code.
             if (Accreditation.IsDuplicateField(db, nAccreditationUID, "cCode", cCode))
             {
-                state.AddModelError("cCode", string.Format(L.__("ALREADY_EXISTS_IN_THE_SYSTEM_MSG"), (object)cCode));
+                state.AddModelError("cCode", string.Format(L.__("ALREADY_EXISTS_IN_THE_SYSTEM_MSG"), cCode));
             }
 
         }
@@ -49,12 +49,11 @@ namespace bravator.Models
             // fieldName is put straight into the Dynamic LINQ text, so it must be a real member
             // name of Accreditation, as "cCode" is. The value is passed as parameter @0 and never
             // placed in that text.
-            string predicate = string.Format("{0} = @0", (object)fieldName);
+            string predicate = string.Format("{0} = @0", fieldName);
             // The code is trimmed to an exact match; a null code is compared as an empty string,
             // so an active record with an empty code also counts as a duplicate.
-            bool flag = db.Accreditations.Where(predicate, fieldValue ?? string.Empty).Any<Accreditation>((Expression<Func<Accreditation, bool>>)(a =>
-                a.nAccreditationUID != accreditationUID && a.lActive != 0 && a.lDeleted == 0));
-            return flag;
+            return db.Accreditations.Where(predicate, fieldValue ?? string.Empty).Any(a =>
+                a.nAccreditationUID != accreditationUID && a.lActive != 0 && a.lDeleted == 0);
 
         }
     }

@@ -119,7 +119,7 @@ namespace bravator.Models {
 		{
 			get
 			{
-				return (Guid)this.nAuditLinkUID;
+				return this.nAuditLinkUID;
 			}
 		}
 

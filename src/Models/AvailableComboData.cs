@@ -109,7 +109,7 @@ namespace bravator.Models {
 		{
 			get
 			{
-				return (Guid)this.nAvailableComboDataUID;
+				return this.nAvailableComboDataUID;
 			}
 		}
 

@@ -369,7 +369,7 @@ namespace bravator.Models
             {
                 // Uses the caller's context, so the cached object stays tied to the db it was
                 // loaded from.
-                this.activeFacilityObject = Facility.Retrieve((Guid)ActiveFacility, db);
+                this.activeFacilityObject = Facility.Retrieve(ActiveFacility, db);
             }
 
             return this.activeFacilityObject;

@@ -153,7 +153,7 @@ namespace bravator.Models
                 // The predicate stays an expression tree, so LINQ to SQL translates it into the
                 // SQL WHERE clause. It must therefore use only members and methods that LINQ to
                 // SQL can translate, or the query throws at execution.
-                var obs = from ob in db.ProcedureEx.Where((System.Linq.Expressions.Expression<System.Func<ProcedureEx, bool>>)predicate)
+                var obs = from ob in db.ProcedureEx.Where(predicate)
                           select ob;
                 // ToList forces execution while the context is open; returning the deferred query
                 // would fail after the caller's context is disposed.
@@ -164,7 +164,7 @@ namespace bravator.Models
                 // Without includeInactive, rows are kept only when lDeleted is 0 and lActive is
                 // nonzero. For example, lActive = 2 with lDeleted = 0 is kept, while lActive = 1
                 // with lDeleted = 1 is dropped.
-                var obs = (from ob in db.ProcedureEx.Where((System.Linq.Expressions.Expression<System.Func<ProcedureEx, bool>>)predicate)
+                var obs = (from ob in db.ProcedureEx.Where(predicate)
                            where ob.lDeleted == 0 && ob.lActive != 0
                            select ob);
                 return obs.ToList();

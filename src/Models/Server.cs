@@ -196,7 +196,7 @@ namespace bravator.Models
         {
             if (includeInactive)
             {
-                IQueryable<Server> items = db.Servers.Where(predicate).Select((Expression<Func<Server, Server>>)(ob => ob));
+                IQueryable<Server> items = db.Servers.Where(predicate).Select(ob => ob);
 			    return items.ToList();
             }
             else
@@ -204,7 +204,7 @@ namespace bravator.Models
                 // Without includeInactive, a row must have lDeleted == 0 and any nonzero lActive.
                 // Both conditions are added to the caller's predicate.
                 IQueryable<Server> items = db.Servers.Where(predicate).Where(w => w.lDeleted == 0 && w.lActive != 0)
-                                .Select((Expression<Func<Server, Server>>)(ob => ob));
+                                .Select(ob => ob);
                 return items.ToList();
             }
             
