@@ -34,13 +34,13 @@ public class DataCheckController : ControllerBase
     bool flag = false;
     switch (appModuleType)
     {
-      case 0:
+      case (int) ModuleType.METTeam:
         flag = !bravator.Helpers.MetMobile.IsMobileInstance() && ApplicationMode.Current == ModuleType.METTeam;
         break;
-      case 4:
+      case (int) ModuleType.METTeamCustomerPortal:
         flag = ApplicationMode.Current == ModuleType.METTeamCustomerPortal;
         break;
-      case 3:
+      case (int) ModuleType.METTeamMobile:
         flag = bravator.Helpers.MetMobile.IsMobileInstance();
         break;
     }

@@ -677,7 +677,7 @@ namespace bravator.Helpers
                         javaTimeStamp = true;
                         colValue = t;
                     }
-                    if ((colName.StartsWith("t") || extGridColumn.RenderStyle == 8 || javaTimeStamp) &&
+                    if ((colName.StartsWith("t") || extGridColumn.RenderStyle == ExtGridColumn.ColumnType.DateTime || javaTimeStamp) &&
                         !string.IsNullOrEmpty(colValue.ToString()))
                     {
                         try

@@ -17,20 +17,20 @@ namespace bravator.Helpers
         {
             switch(nStyle)
             {
-                case 1:                     xtype = "gridcolumn";               break;
-                case 2:
+                case ExtGridColumn.ColumnType.DefaultString: xtype = "gridcolumn"; break;
+                case ExtGridColumn.ColumnType.IntegerNumber:
                     xtype = "numbercolumn";
                     break;
                 // Style 3 renders null or undefined as "?", 0 or '0' as an unchecked disabled
                 // checkbox, and any other value as a checked disabled checkbox.
-                case 3:
+                case ExtGridColumn.ColumnType.CheckBox:
                     renderer = @"function(val) { return ( val == undefined || val == null ) ? ""?"" : ( val == '0'|| val == 0 ) ? ""<input type='checkbox' disabled='true' />"" : ""<input type='checkbox' disabled='true' checked=checked />""; }";
                     xtype = "gridcolumn";
                     break;
                 // Style 8 first tries Date.parse on the text and falls back to treating it as
                 // numeric milliseconds. Unparseable values render as an empty string and null
                 // renders as null.
-                case 8:
+                case ExtGridColumn.ColumnType.DateTime:
                     renderer = @"function(val) { 
                         if(val == undefined || val == null)
                             return null;
@@ -50,7 +50,7 @@ namespace bravator.Helpers
                     break;
                 // Style 10 expects epoch milliseconds and appends a zero-padded 24-hour time. For
                 // example, 9 hours and 5 minutes renders as "09:05" after the date.
-                case 10:
+                case ExtGridColumn.ColumnType.Time:
                     renderer = 
 					@"function(val) {
                                         if(val == undefined || val == null)
@@ -70,7 +70,7 @@ namespace bravator.Helpers
                     break;
                 // Styles 11 and 13 pass renderer names rather than function source, so those
                 // renderers must exist in the browser when the grid is built.
-                case 11:
+                case ExtGridColumn.ColumnType.FloatNumber:
                     renderer = "Ext.grid.FloatRenderer";
                     xtype = "gridcolumn";
                     break;

@@ -133,7 +133,7 @@ namespace bravator.Helpers
                         var dataIndex = col.DataIndex;
                         // "TUR" is always typed as string, whatever its render style.
                         if (dataIndex.Equals("TUR")) gridColumns.Add(new { name = dataIndex, type = "string" });
-                        else gridColumns.Add(new { name = dataIndex, type = !(col.RenderStyle != 2 && col.RenderStyle != 11 && (!dataIndex.StartsWith("n") || dataIndex.EndsWith("_unit") || dataIndex.EndsWith("UID"))) ? "float" : "string" });
+                        else gridColumns.Add(new { name = dataIndex, type = !(col.RenderStyle != ExtGridColumn.ColumnType.IntegerNumber && col.RenderStyle != ExtGridColumn.ColumnType.FloatNumber && (!dataIndex.StartsWith("n") || dataIndex.EndsWith("_unit") || dataIndex.EndsWith("UID"))) ? "float" : "string" });
                     }
 
                     ExtGridPanel gridPanel = new ExtGridPanel

@@ -98,7 +98,7 @@ namespace bravator.Helpers
             if (idx > -1 && int.TryParse(data[idx], out integerValue))
                 manualTemplateRow.nRowType = Convert.ToInt32(data[idx]);
             else if (idx > -1 || manualTemplateRow.tAddTime.Ticks == 0)
-                manualTemplateRow.nRowType = 0;
+                manualTemplateRow.nRowType = (int)t_RowType.Blank;
             idx = GetDataIndex("ManualTemplateRows.nResolution", importDefinitions, out lastFieldProcessed);
             if (idx > -1 && int.TryParse(data[idx], out integerValue))
                 manualTemplateRow.nResolution = Convert.ToInt32(data[idx]);

@@ -268,7 +268,7 @@ namespace bravator.Helpers
             else
             {
                 ManualTemplateRow mtr = new ManualTemplateRow { nManualTemplateRowUID = KnownGuids.GuidNewRecord, nManualTemplateUID = mt.nManualTemplateUID, nOrdinal = nOrdinal
-                                                                , nImportUID = nImportUID, nRowType = 1, lUUTIsSource = 0
+                                                                , nImportUID = nImportUID, nRowType = (int)t_RowType.InsideLimit, lUUTIsSource = 0
                                                                };
                 if (saveToDb)
                 {
