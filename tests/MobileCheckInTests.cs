@@ -8,7 +8,7 @@ using static Tests.Fixtures;
 
 namespace Tests
 {
-    /// <summary>The mobile configuration (J82) on its screen, and the mobile check-in (J96) over the Remote calls the mobile client makes.</summary>
+    /// <summary>The mobile configuration on its screen, and the mobile check-in over the Remote calls the mobile client makes.</summary>
     public class MobileCheckInTests
     {
         readonly Browser mobile = new Browser { Token = "" };

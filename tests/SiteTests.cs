@@ -92,7 +92,7 @@ namespace Tests
         public void ClientErrorIsLoggedAndABroadcastIsShownOnce()
         {
             using var browser = SignIn();
-            var mark = "J93-" + Guid.NewGuid().ToString("N");
+            var mark = "LogError-" + Guid.NewGuid().ToString("N");
             browser.PostText("/Error/LogError", "Message", mark, "Url", "/Asset/Find");
             browser.Get("/Log/Flush");
             Assert.Contains(Directory.GetFiles(Path.Combine(Site.Root, "src", "Logs")), f => File.ReadAllText(f).Contains("Message=" + mark));

@@ -520,7 +520,7 @@ namespace bravator.Controllers
                 return Json(new SimpleAjaxResult(true, L.__("PASSWORD_SAVED"))); // Password saved.
             }
         }
-        //Story #107092: introduce new level of RBAC
+        // introduces a new level of RBAC
         public JsonResult VerifyEngineConfig()
         {
             var canConfigure = NorbetraUser.CurrentUser.CanConfigure &&

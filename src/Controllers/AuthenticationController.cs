@@ -75,7 +75,7 @@ namespace bravator.Controllers
                 {
                     MTLogger.Log("Decrypting credentials...");
 
-                    // MC-16613: Base64 Decode passed credentials parameter.
+                    // Base64-decode the passed credentials parameter.
                     auth = Encoding.UTF8.GetString(Convert.FromBase64String(auth));
 
                     var authCredentials = Encryption.Decrypt(auth, "metteamAuthentication");

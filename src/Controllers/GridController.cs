@@ -94,7 +94,7 @@ namespace bravator.Controllers
             return (Json(o));
         }
 
-        //DE7814 Print Report fails when results in excess of 65,535
+        // Print Report failed when results exceeded 65,535
         private int AddFile(byte[] file)
         {
             MTLogger.Log("AddFile");
@@ -169,7 +169,7 @@ namespace bravator.Controllers
             Response.ContentType = "text/csv";
 			Response.AddHeader("Content-Disposition", "attachment; filename=\"PrintReport.csv\"");
 
-            //DE12803 - Translated CSV Uploads/PrintReport - START
+            // Translated CSV uploads / PrintReport - START
             Response.ContentEncoding = System.Text.Encoding.Unicode;
             MTLogger.Log(string.Format("File length: {0}", file.Length), LogMessageVerbosity.Low);
 
@@ -180,7 +180,7 @@ namespace bravator.Controllers
             Response.BinaryWrite(System.Text.Encoding.Unicode.GetPreamble());
             MTLogger.Log("Writing file...");
             Response.BinaryWrite(file);
-            //DE12803 - Translated CSV Uploads/PrintReport - END
+            // Translated CSV uploads / PrintReport - END
 
             Response.End();
 
@@ -283,7 +283,7 @@ namespace bravator.Controllers
                         csvData = csvData.Remove(csvData.Length - 1, 1);
                     csvData.AppendLine();
 
-                    //FF-025-Update Date/Time CSV values to accommodate DST
+                    // Update Date/Time CSV values to accommodate DST
                     // Optionally adjust the displayed DateTime based on the Time Zone for the current user
                     TimeZoneInfo displayTimeZone = TimeZoneInfo.Utc;
                     try
@@ -361,7 +361,7 @@ namespace bravator.Controllers
 
 
 
-        //FF-007-Update GridRenderer - START
+        // GridRenderer - START
         [bravator.Helpers.AllowedModes(bravator.Helpers.ModuleType.ALL)]
         public string GetSystemTimeZoneIds()
         {
@@ -460,7 +460,7 @@ namespace bravator.Controllers
 
             return result;
         }
-        //FF-007-Update GridRenderer - END
+        // GridRenderer - END
 
         public PartialViewResult AjaxContextGrid(string context, List<DataFilter> filters, List<string> fieldList,
             bool showInactive = false, Guid? nCustomerUID = null)

@@ -220,7 +220,6 @@ namespace bravator.Controllers
                                         ++newCounter;
                                 }
 
-                                //M010035
                                 if (invoiceItem.nCallSheetUID != null)
                                 {
                                     using (var db2 = new CymeToDataContext())

@@ -156,7 +156,7 @@ namespace bravator.Helpers
                 else
                     strRawQuery = strRawQuery.Replace("glngUserUID", QuoteSql(NorbetraUser.CurrentUser.nUserUID.ToString()));
 
-                // SSGC 893: this is used for Manual Data Entry to get points assigned to one or more facilities.
+                // This is used for Manual Data Entry to get points assigned to one or more facilities.
                 if (strRawQuery.IndexOf("strFacilityList") >= 0)
                 {
                     var facilities = NorbetraUser.CurrentUser.GetAssignedFacilities().Select(f => f.nFacilityUID.ToString()).Distinct();
@@ -593,7 +593,7 @@ namespace bravator.Helpers
                 }
 
                 /*
-                 * SSGC-245 -  Bug: Job status (on view results Active / On Hold / etc) doesn't translate
+                 * Job status (on view results Active / On Hold / etc) did not translate
                  *              "Get As Values" was messing with the Keys, so the translation wasn't connecting
                  *              Using "GetAll" we don't need to worry about the formatting, which fixed the issue.
                  * 
@@ -878,7 +878,7 @@ namespace bravator.Helpers
                 //the Pass/Fail status is translated to the locale language.
                 newVal = LocaleHelper.GetLocaleKey(newVal);
 
-                //SSGC-1240 It's OK to submit null or empty string for pass fail status for:
+                // It's OK to submit null or empty string for pass fail status for:
                 //text, file and image point template row type
                 if (tableColumnValue.Column.ToLower() == "cpointpassfailstatus")
                 {

@@ -311,7 +311,7 @@ namespace bravator.Helpers
                 decimal locationId = m_NORBETRA_WEB_DB.Servers.Where(srv => srv.lActive != 0 && srv.lDeleted == 0).FirstOrDefault().nServerNumber;
                 MTLogger.Log(String.Format("GenerateCountNumber() - Server cLocationID: {0}", locationId));
 
-                // Per bug 3958, if the prefix is 'annual', we will add the current year and for that check/reset the system counter...
+                // If the prefix is 'annual', we will add the current year and for that check/reset the system counter...
                 if (string.Compare(prefix, "annual", true) == 0)
                 {
                     // For the "annual" prefix, the current UTC year becomes the prefix. The

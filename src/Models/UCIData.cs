@@ -403,8 +403,9 @@ namespace bravator.Models
         }
         
         /// <summary>
-        /// lActive, lDeleted, lApproved and lAdded keep their int default of 0 here. The control
-        /// fields are filled by UpdateControlFields inside Insert.
+        /// lActive is -1 from MetTrackModel's constructor, so the new row is active; lDeleted,
+        /// lApproved and lAdded keep their int default of 0 here. The control fields are filled by
+        /// UpdateControlFields inside Insert.
         /// </summary>
         public static Guid CreateFieldProperty(string Model, string Field, string Property, string Value)
         {           
