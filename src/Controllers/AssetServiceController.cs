@@ -80,7 +80,7 @@ namespace bravator.Controllers
 
 					  var id = am.Insert();
 					  if(GuidHandler.IsExistingRecord(id))
-							return Json(new j<bool, Guid>(true, id));
+							return Json(new SimpleAjaxResult<bool, Guid>(true, id));
 					  return Json(new SimpleAjaxResult(false, L.__("AN_OCCURED_PLEASE_TRY_AGAIN_MSG")));
 				 }
             catch (Exception ex)

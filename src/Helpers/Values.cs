@@ -94,21 +94,6 @@ namespace bravator.Helpers
     }
 
     /// <summary>
-    /// A JSON reply shaped like SimpleAjaxResult.
-    /// </summary>
-    public class j<T1, T2>
-    {
-        public j(T1 success, T2 message)
-        {
-            this.success = success;
-            this.message = message;
-        }
-
-        public T1 success { get; set; }
-        public T2 message { get; set; }
-    }
-
-    /// <summary>
     /// UTC offset in hours of the result import that is running.
     /// </summary>
     public class UtcOffset
