@@ -70,9 +70,9 @@ namespace bravator.Helpers
     /// <summary>
     /// A model/field pair that compares by value.
     /// </summary>
-    public class eq<T1, T2>
+    public class ModelFieldPair<T1, T2>
     {
-        public eq(T1 model, T2 field)
+        public ModelFieldPair(T1 model, T2 field)
         {
             cModel = model;
             cField = field;
@@ -83,7 +83,7 @@ namespace bravator.Helpers
 
         public override bool Equals(object obj)
         {
-            var other = obj as eq<T1, T2>;
+            var other = obj as ModelFieldPair<T1, T2>;
             return other != null && EqualityComparer<T1>.Default.Equals(cModel, other.cModel) && EqualityComparer<T2>.Default.Equals(cField, other.cField);
         }
 

@@ -443,7 +443,7 @@ namespace bravator.Models
                 // rows triggers only one cache load.
                 var modelFields = ec.UCIData
                     .Where(uci => uci.lDeleted == 0 && uci.lActive != 0)
-                    .Select(uci => new eq<string, string>(uci.cModel, uci.cField))
+                    .Select(uci => new ModelFieldPair<string, string>(uci.cModel, uci.cField))
                     .Distinct()
                     .ToList();
 
