@@ -14,10 +14,10 @@ public class CompassImportController : AsyncController
   [HttpGet]
   public ActionResult CompassImport(Guid nCallSheetUID, double utcOffsetInHours)
   {
-    CallSheetResultImportModel sheetResultImportModel = new CallSheetResultImportModel();
-    sheetResultImportModel.nCallSheetUID = nCallSheetUID;
-    sheetResultImportModel.utcOffsetInHours = utcOffsetInHours;
-    return this.View(sheetResultImportModel);
+    CallSheetResultImportModel model = new CallSheetResultImportModel();
+    model.nCallSheetUID = nCallSheetUID;
+    model.utcOffsetInHours = utcOffsetInHours;
+    return this.View(model);
   }
 
   [HttpPost]
@@ -61,16 +61,16 @@ public class CompassImportController : AsyncController
   {
     using (System.IO.StreamReader streamReader = new System.IO.StreamReader(iFile.InputStream, System.Text.Encoding.Default, true))
     {
-      string end = streamReader.ReadToEnd();
-      if (end.Length > 0)
+      string content = streamReader.ReadToEnd();
+      if (content.Length > 0)
       {
         string valueAppendPath = SystemDefaultHelper.GetValue("Import - Data Directory");
         if (!valueAppendPath.EndsWith("\\")) valueAppendPath += "\\";
         if (!System.IO.Directory.Exists(valueAppendPath))
           System.IO.Directory.CreateDirectory(valueAppendPath);
         System.IO.FileInfo fileInfo = new System.IO.FileInfo(iFile.FileName);
-        using (System.IO.StreamWriter streamWriter = new System.IO.StreamWriter(valueAppendPath + fileInfo.Name, false, streamReader.CurrentEncoding, end.Length))
-          streamWriter.Write(end);
+        using (System.IO.StreamWriter streamWriter = new System.IO.StreamWriter(valueAppendPath + fileInfo.Name, false, streamReader.CurrentEncoding, content.Length))
+          streamWriter.Write(content);
       }
       else
         throw new ApplicationException(L.__("DATA_FILE_IS_EMPTY"));
@@ -81,26 +81,26 @@ public class CompassImportController : AsyncController
 
   public JsonResult GetCurrentImportState(Guid nCallSheetUID)
   {
-    object application = this.HttpContext.Application[string.Format("nCallSheetUID_{0}", nCallSheetUID)];
-    if (application == null)
+    object state = this.HttpContext.Application[string.Format("nCallSheetUID_{0}", nCallSheetUID)];
+    if (state == null)
       return null;
-    CallSheetResultImportState sheetResultImportState = application as CallSheetResultImportState;
-    if (sheetResultImportState == null)
+    CallSheetResultImportState importState = state as CallSheetResultImportState;
+    if (importState == null)
       return null;
-    if (sheetResultImportState.Percentage == 100)
+    if (importState.Percentage == 100)
     {
       this.HttpContext.Application.Remove(string.Format("nCallSheetUID_{0}", nCallSheetUID));
       this.HttpContext.Application.Remove(string.Format("{0}_helper", nCallSheetUID));
     }
-    return this.Json(sheetResultImportState);
+    return this.Json(importState);
   }
 
   [HttpPost]
   [ValidateAntiForgeryToken]
   public JsonResult CancelImport(Guid nCallSheetUID)
   {
-    CompassHelper application = (CompassHelper) this.HttpContext.Application[string.Format("{0}_helper", nCallSheetUID)];
-    application?.CancelImport();
+    CompassHelper helper = (CompassHelper) this.HttpContext.Application[string.Format("{0}_helper", nCallSheetUID)];
+    helper?.CancelImport();
     this.HttpContext.Application.Remove(string.Format("{0}_helper", nCallSheetUID));
     return this.Json(new SimpleAjaxResult(true, ""));
   }
@@ -120,10 +120,10 @@ public class CompassImportController : AsyncController
         message = L.__("INVALID_FILE_NAME_DETECTED")
       });
     string errorMessage;
-    bool flag = CompassHelper.ValidateImportFile(cFileName, nCallSheetUID, out errorMessage);
+    bool isValid = CompassHelper.ValidateImportFile(cFileName, nCallSheetUID, out errorMessage);
     return this.Json(new
     {
-      success = flag,
+      success = isValid,
       message = errorMessage
     });
   }

@@ -31,20 +31,20 @@ public class DataCheckController : ControllerBase
   [ValidateAntiForgeryToken]
   public JsonResult GetAppModuleType(int appModuleType)
   {
-    bool flag = false;
+    bool matches = false;
     switch (appModuleType)
     {
       case (int) ModuleType.METTeam:
-        flag = !bravator.Helpers.MetMobile.IsMobileInstance() && ApplicationMode.Current == ModuleType.METTeam;
+        matches = !bravator.Helpers.MetMobile.IsMobileInstance() && ApplicationMode.Current == ModuleType.METTeam;
         break;
       case (int) ModuleType.METTeamCustomerPortal:
-        flag = ApplicationMode.Current == ModuleType.METTeamCustomerPortal;
+        matches = ApplicationMode.Current == ModuleType.METTeamCustomerPortal;
         break;
       case (int) ModuleType.METTeamMobile:
-        flag = bravator.Helpers.MetMobile.IsMobileInstance();
+        matches = bravator.Helpers.MetMobile.IsMobileInstance();
         break;
     }
-    return this.Json(flag);
+    return this.Json(matches);
   }
 
   [AllowedModes(ModuleType.ALL)]
@@ -53,8 +53,8 @@ public class DataCheckController : ControllerBase
   [ValidateAntiForgeryToken]
   public JsonResult GetAppVersion()
   {
-    string str = Helper.AppVersion.Replace(".", ",") ?? "";
-    return this.Json(str);
+    string version = Helper.AppVersion.Replace(".", ",") ?? "";
+    return this.Json(version);
   }
 
   [AllowedModes(ModuleType.ALL)]
