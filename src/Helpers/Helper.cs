@@ -257,9 +257,9 @@ namespace bravator.Helpers
         /// </summary>
         public static int GetFieldMaxLength(string table, string column)
         {
-            using (CymeToDataContext m_NORBETRA_WEB_DB = new CymeToDataContext())
+            using (CymeToDataContext db = new CymeToDataContext())
             {
-                GetTableColumnInfoResult columnInfo = m_NORBETRA_WEB_DB.GetTableColumnInfo(table).Where(w => (w.key ?? string.Empty) == (column ?? string.Empty)).FirstOrDefault();
+                GetTableColumnInfoResult columnInfo = db.GetTableColumnInfo(table).Where(w => (w.key ?? string.Empty) == (column ?? string.Empty)).FirstOrDefault();
                 if (columnInfo != null)
                     return columnInfo.prec ?? Int32.MaxValue;
             }
@@ -274,13 +274,13 @@ namespace bravator.Helpers
         {
             MTLogger.Log("NextWorkingDay");
             MTLogger.Log(string.Format("  Date: {0}", due));
-            using (CymeToDataContext m_NORBETRA_WEB_DB = new CymeToDataContext())
+            using (CymeToDataContext db = new CymeToDataContext())
             {
                 bool bNonWorkday = true;
                 while(bNonWorkday)
                 {
                     // Keep going back until we find an actual workday...
-                    bNonWorkday = m_NORBETRA_WEB_DB.Calendar.Where(rec => rec.lActive != 0 && rec.lDeleted == 0 && rec.tTaskDueDate.HasValue && rec.tTaskDueDate.Value.Date == due.Date && rec.lNonWorkday != 0).Count() > 0;
+                    bNonWorkday = db.Calendar.Where(rec => rec.lActive != 0 && rec.lDeleted == 0 && rec.tTaskDueDate.HasValue && rec.tTaskDueDate.Value.Date == due.Date && rec.lNonWorkday != 0).Count() > 0;
                     if (bNonWorkday)
                         due = due.AddDays(-1);
                 }
@@ -303,12 +303,12 @@ namespace bravator.Helpers
             if (string.IsNullOrEmpty(counterName))
                 throw new Exception(L.__("MUST_SPECIFY_A_COUNTER_NAME"));
 
-            using (CymeToDataContext m_NORBETRA_WEB_DB = new CymeToDataContext())
+            using (CymeToDataContext db = new CymeToDataContext())
             {
                  MTLogger.Log("GenerateCountNumber() - Getting server cLocationID...");
                 // Uses the first active server's number as the location key. With no active
                 // server, FirstOrDefault is null and this throws.
-                decimal locationId = m_NORBETRA_WEB_DB.Servers.Where(srv => srv.lActive != 0 && srv.lDeleted == 0).FirstOrDefault().nServerNumber;
+                decimal locationId = db.Servers.Where(srv => srv.lActive != 0 && srv.lDeleted == 0).FirstOrDefault().nServerNumber;
                 MTLogger.Log(String.Format("GenerateCountNumber() - Server cLocationID: {0}", locationId));
 
                 // If the prefix is 'annual', we will add the current year and for that check/reset the system counter...
@@ -320,7 +320,7 @@ namespace bravator.Helpers
                     prefix = DateTime.UtcNow.Year.ToString();
                     // Counter rows are matched on the upper-cased name, the same form that is
                     // logged below.
-                    var counter = m_NORBETRA_WEB_DB.SystemCounters.Where(sc => (sc.cLocationID ?? string.Empty) == locationId.ToString() && (sc.cTableName ?? string.Empty) == (counterName ?? string.Empty).ToUpper()).FirstOrDefault();
+                    var counter = db.SystemCounters.Where(sc => (sc.cLocationID ?? string.Empty) == locationId.ToString() && (sc.cTableName ?? string.Empty) == (counterName ?? string.Empty).ToUpper()).FirstOrDefault();
                     if (counter != null)
                     {
                         if(counter.tUpdateTime.Year < DateTime.UtcNow.Year)
@@ -338,7 +338,7 @@ namespace bravator.Helpers
                 string uid = String.Empty;
                 // The stored procedure returns the next value through the ref parameter and must
                 // return at least 9 characters for the Substring below.
-                m_NORBETRA_WEB_DB.spl_NextUID(counterName, locationId.ToString(), false, ref uid);
+                db.spl_NextUID(counterName, locationId.ToString(), false, ref uid);
                 MTLogger.Log("GenerateCountNumber() - spl_NextUID() returned " + uid);
 
                 //uid will have more digits than we need, whittle it down to the last 9
