@@ -63,7 +63,15 @@ namespace Tests
         public void ReceivingFindLinksTheChosenAssetIntoTheReceivingList()
         {
             using var browser = SignIn();
-            var asset = NewAsset(browser, "cDescription", "Gauge");
+            var type = new bravator.Models.Type { cModelNumber = "T-" + Guid.NewGuid().ToString("N").Substring(0, 8), mReceivingNotes = "<b>Handle with care</b>" };
+            using (var db = new CymeToDataContext())
+                type.Insert(db);
+            var asset = NewAsset(browser, "cDescription", "Gauge", "nTypeUID", type.nTypeUID.ToString());
+            // The type's receiving notes are shown as text.
+            var setting = (string)browser.Post("/SystemDefault/Create", "cProperty", "Receiving - Show Receiving Notes", "cValue", "1", "lActive", "-1")["message"];
+            var notes = (string)browser.Post("/Receiving/GetReceivingNoteMessage", "uids", asset.nAssetUID.ToString())["message"];
+            browser.Post("/SystemDefault/Delete/" + setting);
+            Assert.Contains("&lt;b&gt;Handle with care", notes);
             browser.Open("/Receiving/Find");
             var found = browser.Post("/Grid/LoadData", "Context", "FindReceivings", "start", "0", "limit", "100",
                 "Filter", new JArray(new JObject { ["Column"] = "ast.cBarcode", ["Operation"] = "CONTAINS", ["Value"] = asset.cBarcode }).ToString());

@@ -597,7 +597,7 @@ namespace bravator.Controllers
                             htmlMsg.Append(": <b>");
                             htmlMsg.Append(HttpUtility.HtmlEncode(assetNote.cBarcode));
                             htmlMsg.Append("</b><br/>");
-                            htmlMsg.Append(assetNote.mTyReceivingNotes);
+                            htmlMsg.Append(HttpUtility.HtmlEncode(assetNote.mTyReceivingNotes));
                             htmlMsg.Append("<br/><br/>");
                         }
                     }
