@@ -141,6 +141,7 @@ namespace Tests
             foreach (Match call in Regex.Matches(Regex.Match(page, "'/Returning/Process', \\[\\], function \\(res\\) \\{.*").Value, "call\\('(\\w+)'"))
                 browser.PostText("/Returning/" + call.Groups[1].Value);
             Assert.DoesNotContain(kept.ToString(), browser.Open("/Returning/Edit"));
+            Assert.Equal("0 records were processed.", (string)browser.Post("/Returning/Process", "cReturnedTo", "Front desk")["message"]);
             browser.PostText("/Returning/AddReturningWorkOrder", "nCallSheetUID", removed.ToString());
             var second = browser.Post("/Returning/Process", "cReturnedTo", "Front desk");
             Assert.True((bool)second["success"], second.ToString());

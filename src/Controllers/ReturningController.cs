@@ -89,7 +89,7 @@ namespace bravator.Controllers
             // The count number is generated before processing, so it is used up even if processing
             // fails.
             String countNumber = Helper.GenerateCountNumber("annual", string.Empty, "RETURNING", 10);
-            List<Guid> uniqueIDs = (List<Guid>)(Session["ReturningWorkOrders"]);
+            List<Guid> uniqueIDs = (List<Guid>)(Session["ReturningWorkOrders"]) ?? new List<Guid>();
             int results = ReturningModel.Process(uniqueIDs, countNumber, ModelState, cReturnedTo);
             // The cache is cleared whether or not processing succeeded, so a retry has to go
             // through Edit again.
