@@ -86,6 +86,7 @@ namespace Tests
             browser.Open("/UCI/List?table=Assets&column=cStatus");
             var uid = browser.Get("/UCI/AddNewAvailableComboData?value=" + Uri.EscapeDataString(value));
             Assert.Contains(value, browser.Get("/UCI/GetAvailableComboData"));
+            Assert.Contains(value, browser.Get("/AvailableComboData/ListData?filterColumn=cText&filterValue=" + Uri.EscapeDataString(value)));
             var chosen = Regex.Matches(browser.Get("/UCI/GetControlComboData?table=Assets&column=cStatus"), "[0-9a-f]{8}(-[0-9a-f]{4}){3}-[0-9a-f]{12}").Cast<Match>().Select(m => m.Value);
             var uids = chosen.Concat(new[] { uid }).SelectMany(u => new[] { "uids", u });
             browser.PostText("/UCI/SubmitComboDataChanges", new[] { "table", "Assets", "column", "cStatus", "updateAllCustomFacilityLists", "false" }.Concat(uids).ToArray());

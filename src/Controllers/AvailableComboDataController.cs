@@ -187,7 +187,8 @@ namespace bravator.Controllers
 				{
 					totalCount = query.Count(),
 					data = query.Paginate( recordStart, recordCount )
-				}
+				},
+				JsonRequestBehavior.AllowGet
 			);
 		}
 	}
