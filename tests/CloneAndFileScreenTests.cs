@@ -381,7 +381,12 @@ namespace Tests
                 "prompt", "{\"nPromptUID\":\"" + id + "\",\"cPromptName\":\"" + name + " again\",\"lActive\":-1}")["success"]);
             Assert.Single(JArray.Parse(browser.PostText("/Prompt/GetPromptFields", "id", id)));
 
+            // Its field last saved by another (here the test's own, unsigned) user: the delete records the deleting user.
+            var other = bravator.Models.PromptField.Retrieve(new Guid((string)field["nPromptFieldUID"]));
+            using (var db = new bravator.Models.CymeToDataContext())
+                other.Update(db);
             Success(browser.Post("/Prompt/Delete/" + id));
+            Assert.Equal(new Guid(AdminUID), bravator.Models.PromptField.Retrieve(other.nPromptFieldUID).nUpdateUserUID);
             Assert.DoesNotContain(">" + name + " again</a>", browser.Open(screen));
         }
 

@@ -300,6 +300,7 @@ namespace bravator.Controllers
 
 				foreach (PromptField fld in fldTables)
 				{
+					fld.UpdateControlFields(db, MetTrackModel.StampType.UpdateStamp);
 					fld.Delete(db);
 					AuditModel.UpdateReason(null, NorbetraUser.CurrentUser.nUserUID, "PromptFields");
 				}
