@@ -263,6 +263,7 @@ namespace bravator.Controllers
         }
 
         [HttpPost]
+        [ConfigurationPermissionRequired]
         [ValidateAntiForgeryToken]
         public ActionResult Delete(Guid id)
         {
