@@ -103,6 +103,8 @@ namespace bravator.Controllers
         }
 
         [HttpPost]
+        [ConfigurationPermissionRequired]
+        [ValidateAntiForgeryToken]
         public JsonResult AssignMemberRoles(Guid User, string Roles)
         {
             using (var dc = new CymeToDataContext())
@@ -207,6 +209,7 @@ namespace bravator.Controllers
         }
 
         [HttpPost]
+        [ConfigurationPermissionRequired]
         [ValidateAntiForgeryToken]
         public JsonResult Create(FormCollection submitted)
         {
