@@ -20,7 +20,7 @@ namespace Tests
         [Fact]
         public void SecurityGroupIsMadeGivenToAMemberByItsRolesAndDeleted()
         {
-            using var browser = SignIn();
+            using var browser = SignIn(out var token);
             Func<string[]> roles = () => browser.Post("/SecurityGroup/ListSecurityGroups?User=" + AdminUID)["data"]
                 .Where(g => (int)g["checked"] != 0).Select(g => (string)g["nSecurityGroupUID"]).ToArray();
             browser.Open("/SecurityGroup/Create");
@@ -31,6 +31,24 @@ namespace Tests
             Assert.Contains(group, roles());
             Assert.True((bool)browser.Post("/SecurityGroup/AssignMemberRoles", "User", AdminUID, "Roles", string.Join(",", before))["success"]);
             Assert.Equal(before.OrderBy(g => g), roles().OrderBy(g => g));
+
+            // A member of this group alone (no configuration right), signed in, may not delete it, give roles, make a group or set a field required.
+            var name = "member" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var user = (string)DataServiceTests.Call("POST", "Users", token, "{\"cUsername\":\"" + name + "\",\"cFirstName\":\"Mel\",\"cLastName\":\"Member\"," +
+                "\"cInitials\":\"MM\",\"cPassword\":\"-\"}", browser.cookies).json["d"]["nUserUID"];
+            DataServiceTests.Call("MERGE", "Users(guid'" + user + "')", token, "{\"cPassword\":\"" + bravator.Helpers.Encryption.HashPassword("secret", new Guid(user)) + "\"}", browser.cookies);
+            browser.Open("/FacilityUserLink/Create?nFacilityUID=" + FacilityUID);
+            browser.PostText("/FacilityUserLink/Create?nFacilityUID=" + FacilityUID, "nFacilityUID", FacilityUID, "nUserUID", user, "lDefault", "-1", "lActive", "-1");
+            Assert.True((bool)browser.Post("/SecurityGroup/AssignMember", "user", user, "group", group)["success"]);
+            using (var member = new Browser())
+            {
+                member.Open("/Authentication/LogOn");
+                Assert.True((bool)member.LogOn(name, "secret")["success"]);
+                member.Open("/Home/Index");
+                foreach (var post in new[] { new[] { "/SecurityGroup/Delete/" + group }, new[] { "/SecurityGroup/AssignMemberRoles", "User", user, "Roles", Administrator },
+                    new[] { "/SecurityGroup/Create", "cGroupName", name, "lActive", "-1" }, new[] { "/SecurityGroup/SetIsRequired", "table", "Assets", "field", name, "required", "true" } })
+                    Assert.Contains("<title>Unauthorized</title>", member.PostText(post[0], post.Skip(1).ToArray()));
+            }
 
             // Saved from its edit screen with its name unchanged.
             var saved = browser.Post("/SecurityGroup/Edit/" + group, Form(browser.Open("/SecurityGroup/Edit/" + group)));

@@ -164,6 +164,7 @@ namespace bravator.Controllers
 
 
         [HttpPost]
+        [ConfigurationPermissionRequired]
         [ValidateAntiForgeryToken]
         public JsonResult SetIsRequired(string table, string field, bool required)
         {
