@@ -65,6 +65,9 @@ namespace Tests
             browser.Open("/SecurityGroup/EditControlSecurity?Screen=" + screen + "&Control=cField");
             Assert.True((bool)browser.Post("/SecurityGroup/SaveControlSecurity", "screen", screen, "control", "cField", "enabledGroups", Administrator, "visibleGroups", "-1")["success"]);
             Assert.Contains("class=\"Enabled\" value=\"" + Administrator + "\" checked", browser.Open("/SecurityGroup/EditControlSecurity?Screen=" + screen + "&Control=cField"));
+            // A GET of the save (a followed link) is refused and changes nothing.
+            Assert.ThrowsAny<Exception>(() => browser.Get("/SecurityGroup/SaveControlSecurity?screen=" + screen + "&control=cField&enabledGroups=-1&visibleGroups=-1"));
+            Assert.Contains("class=\"Enabled\" value=\"" + Administrator + "\" checked", browser.Open("/SecurityGroup/EditControlSecurity?Screen=" + screen + "&Control=cField"));
             Assert.Equal("Cannot set control security. This control has not been explicitly named", (string)browser.Post(
                 "/SecurityGroup/SaveControlSecurity", "screen", "X", "control", "ext-comp-1001", "enabledGroups", Administrator, "visibleGroups", "-1")["error"]);
         }

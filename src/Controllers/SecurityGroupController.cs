@@ -24,7 +24,9 @@ namespace bravator.Controllers
             return View(user);
         }
 
+        [HttpPost]
         [ConfigurationPermissionRequired]
+        [ValidateAntiForgeryToken]
         public ActionResult AssignControlGroup(string Screen, string Control, Guid SecurityGroup)
         {
             var param = UCIData.GetFieldProperty(Screen, Control, "Enabled", "1");
@@ -38,7 +40,9 @@ namespace bravator.Controllers
             return Json(new SimpleAjaxResult(true, string.Empty));
 
         }
+        [HttpPost]
         [ConfigurationPermissionRequired]
+        [ValidateAntiForgeryToken]
         public ActionResult RemoveControlGroup(string Screen, string Control, Guid SecurityGroup)
         {
 
@@ -145,7 +149,9 @@ namespace bravator.Controllers
             return View(wizardData);
         }
 
+        [HttpPost]
         [ConfigurationPermissionRequired]
+        [ValidateAntiForgeryToken]
         public ActionResult SaveControlSecurity(string screen, string control, string enabledGroups, string visibleGroups)
         {
             if (control.StartsWith("ext-comp", StringComparison.CurrentCultureIgnoreCase))
