@@ -78,6 +78,10 @@ namespace Tests
             var circle = browser.Post("/Asset/CheckForCircularReferences?nAssetUID=" + parent, "nTargetUID", child);
             Assert.NotEqual(JTokenType.Null, circle["asset"].Type);
             Assert.Equal(JTokenType.Null, browser.Post("/Asset/CheckForCircularReferences?nAssetUID=" + child, "nTargetUID", parent)["asset"].Type);
+            // A child whose barcode has a quote (inches) is shown by it.
+            var barcode = "12\" " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            NewAsset(browser, "cDescription", "Rule", "nParentUID", parent, "cBarcode", barcode);
+            Assert.Contains(barcode, JArray.Parse(browser.Get("/Asset/GetRelationshipTree/" + parent)).Single()["children"].Select(c => (string)c["text"]));
         }
 
         [Fact]

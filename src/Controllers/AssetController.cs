@@ -83,7 +83,7 @@ namespace bravator.Controllers
 			System.Text.StringBuilder sb = new System.Text.StringBuilder();
 			sb.Append("{");
 			sb.Append("\"text\": \"");
-			sb.Append(root.cBarcode);
+			sb.Append(System.Web.HttpUtility.JavaScriptStringEncode(root.cBarcode));
 			sb.Append("\",");
 			sb.Append("\"id\": \"node");
 			sb.Append(root.nAssetUID);
