@@ -24,7 +24,9 @@ namespace bravator.Controllers
             return View(user);
         }
 
+        [HttpPost]
         [ConfigurationPermissionRequired]
+        [ValidateAntiForgeryToken]
         public ActionResult AssignControlGroup(string Screen, string Control, Guid SecurityGroup)
         {
             var param = UCIData.GetFieldProperty(Screen, Control, "Enabled", "1");
@@ -38,7 +40,9 @@ namespace bravator.Controllers
             return Json(new SimpleAjaxResult(true, string.Empty));
 
         }
+        [HttpPost]
         [ConfigurationPermissionRequired]
+        [ValidateAntiForgeryToken]
         public ActionResult RemoveControlGroup(string Screen, string Control, Guid SecurityGroup)
         {
 
@@ -103,6 +107,8 @@ namespace bravator.Controllers
         }
 
         [HttpPost]
+        [ConfigurationPermissionRequired]
+        [ValidateAntiForgeryToken]
         public JsonResult AssignMemberRoles(Guid User, string Roles)
         {
             using (var dc = new CymeToDataContext())
@@ -143,7 +149,9 @@ namespace bravator.Controllers
             return View(wizardData);
         }
 
+        [HttpPost]
         [ConfigurationPermissionRequired]
+        [ValidateAntiForgeryToken]
         public ActionResult SaveControlSecurity(string screen, string control, string enabledGroups, string visibleGroups)
         {
             if (control.StartsWith("ext-comp", StringComparison.CurrentCultureIgnoreCase))
@@ -162,6 +170,7 @@ namespace bravator.Controllers
 
 
         [HttpPost]
+        [ConfigurationPermissionRequired]
         [ValidateAntiForgeryToken]
         public JsonResult SetIsRequired(string table, string field, bool required)
         {
@@ -207,6 +216,7 @@ namespace bravator.Controllers
         }
 
         [HttpPost]
+        [ConfigurationPermissionRequired]
         [ValidateAntiForgeryToken]
         public JsonResult Create(FormCollection submitted)
         {
@@ -263,6 +273,7 @@ namespace bravator.Controllers
         }
 
         [HttpPost]
+        [ConfigurationPermissionRequired]
         [ValidateAntiForgeryToken]
         public ActionResult Delete(Guid id)
         {
