@@ -157,6 +157,8 @@ namespace Tests
             Assert.False((bool)wrong["success"]);
             Assert.Equal("The user name or password is not valid.", (string)wrong["message"]);
             Assert.Equal(wrong.ToString(), browser.LogOn("nobody", "admin").ToString());
+            // Nor is the stored hash (db/data.sql's) a password.
+            Assert.Equal(wrong.ToString(), browser.Post("/Authentication/LogOn", "UserName", "admin", "Password", "5E093D37F6021D1E1B1BF5E879B745B11A427775").ToString());
         }
     }
 }

@@ -464,6 +464,10 @@ namespace bravator.Controllers
                     var legacy_password = string.Empty;
                     var legacy_password_2 = string.Empty;
                     var legacy_password_3 = string.Empty;
+                    // The stored hash stands for the password only where this program handed it on: to the Windows
+                    // user on the log-on page (GetWindowsUserDetails) or to a Saml2 session below.
+                    var passwordHandedOn = AuthenticationHelper.IsWindowsOrSaml2AuthEnabled() && string.Equals(
+                        Request.ServerVariables["AUTH_USER"]?.Split('\\').Last(), selectedUser.cUsername, StringComparison.OrdinalIgnoreCase);
 
                     // Saml2 authentication mode: the identity provider authenticates the user, so the
                     // password can't be validated here. We need to bypass the password validation here for
@@ -476,6 +480,7 @@ namespace bravator.Controllers
                             "LogOn (Validate): Bypassing MET/TEAM User account password validation for SAML2 session");
 
                         model.Password = selectedUser.cPassword;
+                        passwordHandedOn = true;
                     }
 
                     // attempt to login first by only decrypting the password
@@ -506,7 +511,7 @@ namespace bravator.Controllers
                         }
                     }
 
-                    if (selectedUser.cPassword == model?.Password ||
+                    if ((passwordHandedOn && selectedUser.cPassword == model?.Password) ||
                         selectedUser.cPassword == legacy_password ||
                         legacy_password_3 == selectedUser.cPassword)
                     {
@@ -1024,6 +1029,9 @@ namespace bravator.Controllers
 
                 if (AuthenticationHelper.IsWindowsOrSaml2AuthEnabled())
                 {
+                    // The stored hash stands for the password only where this program handed it on, as in LogOn.
+                    var passwordHandedOn = string.Equals(Request.ServerVariables["AUTH_USER"]?.Split('\\').Last(),
+                        selectedUser.cUsername, StringComparison.OrdinalIgnoreCase);
                     // Saml2 authentication mode: the identity provider (IdP) authenticates the user, so the
                     // password can't be validated here. We need to bypass the password validation here for
                     // Saml2-mode sessions.
@@ -1035,6 +1043,7 @@ namespace bravator.Controllers
                             "DoPortalLogin: Bypassing password validation for SAML2 session");
 
                         model.Password = selectedUser.cPassword;
+                        passwordHandedOn = true;
                     }
 
                     string cryptedPassword = string.Empty;
@@ -1047,7 +1056,7 @@ namespace bravator.Controllers
                     // Windows authentication and Saml2 authentication are mutually exclusive. In the Windows authentication case, we
                     // do not have the password. Therefore, we can't validate it here. We need to bypass the password validation here for
                     // Windows authentication-mode sessions...
-                    if (selectedUser.cPassword == model.Password ||
+                    if ((passwordHandedOn && selectedUser.cPassword == model.Password) ||
                         selectedUser.cPassword == cryptedPassword)
                     {
                         NorbetraUser user = new NorbetraUser(selectedUser);
