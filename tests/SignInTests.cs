@@ -159,6 +159,8 @@ namespace Tests
             Assert.Equal(wrong.ToString(), browser.LogOn("nobody", "admin").ToString());
             // Nor is the stored hash (db/data.sql's) a password.
             Assert.Equal(wrong.ToString(), browser.Post("/Authentication/LogOn", "UserName", "admin", "Password", "5E093D37F6021D1E1B1BF5E879B745B11A427775").ToString());
+            // Nor is admin's password confirmed to one not signed in.
+            Assert.False((bool)browser.Post("/Auditing/ValidatePassword", "password", browser.Encrypt("admin"), "nUserUID", Fixtures.AdminUID)["success"]);
         }
     }
 }

@@ -128,7 +128,7 @@ namespace bravator.Controllers
         [HttpPost, AllowedModes(ModuleType.ALL), ValidateAntiForgeryToken()]
         public  JsonResult ValidatePassword(string password, Guid? nUserUID = null)
         {
-            if (!String.IsNullOrWhiteSpace(password))
+            if (!String.IsNullOrWhiteSpace(password) && (nUserUID == null || nUserUID == NorbetraUser.CurrentUser.nUserUID || NorbetraUser.CurrentUser.IsAdministrator))
             {
                 var authController = new AuthenticationController();
                 var user = bravator.Models.User.Retrieve(nUserUID ?? NorbetraUser.CurrentUser.nUserUID);
