@@ -796,7 +796,9 @@ namespace bravator.Models {
             HttpRequest request = HttpContext.Current.Request;
             var UserId = request.Headers["userid"];
             Guid gUserId;
-            if (Guid.TryParse(UserId, out gUserId)) {
+            // Only the user whose sign-in the token belongs to.
+            if (Guid.TryParse(UserId, out gUserId) && Enum.GetValues(typeof(ModuleType)).Cast<ModuleType>().Any(t =>
+                Licensing.IsLicenseReserved(t, request.Headers["token"]) && Licensing.GetLicenseUsageData(t, request.Headers["token"]).UserUID == gUserId)) {
                 User u = Models.User.Retrieve(gUserId);
                 
                 HttpContext.Current.Session["user"] = new NorbetraUser(u);
