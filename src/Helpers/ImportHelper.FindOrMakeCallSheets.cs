@@ -473,8 +473,8 @@ namespace bravator.Helpers
                 // and nothing was inserted.
                 isNewCallSheet = true;
                 // A new call sheet is an already closed calibration with zero costs and empty note
-                // fields. It gets a freshly generated number rather than cCallSheetNumber, so a
-                // later import with the same number will not find it by that number.
+                // fields. It takes cCallSheetNumber when one is given, so a later import with the
+                // same number finds it; otherwise it gets a freshly generated number.
                 retval = new CallSheet
                 {
                     nCallSheetUID = GuidHelper.KnownGuids.GuidNewRecord,
@@ -484,7 +484,7 @@ namespace bravator.Helpers
                     nImportUID = nImportUID,
                     cCallSheetType = "Calibration",
                     cCallSheetStatus = "Closed",
-                    cCallSheetNumber = CallSheet.GenerateCallSheetNumber(),
+                    cCallSheetNumber = string.IsNullOrWhiteSpace(cCallSheetNumber) ? CallSheet.GenerateCallSheetNumber() : cCallSheetNumber,
                     lActive = -1,
                     lExpedite = 0,
                     lISOCert = 0,
