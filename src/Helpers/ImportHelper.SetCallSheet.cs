@@ -55,7 +55,7 @@ namespace bravator.Helpers
 
 			// Only one of date_time and cCallSheetNumber is set here. The other stays null, so the
 			// lookup matches on the number or on the maintenance date, never on both.
-			CallSheet cs = ImportHelper.FindOrMakeCallSheet(a, date_time, cCallSheetNumber, db, nImportUID, ref sbLog, out bCallSheetCreated);
+			CallSheet cs = ImportHelper.FindOrMakeCallSheet(a, date_time, cCallSheetNumber, db, nImportUID, ref sbLog, out bCallSheetCreated, false);
 
 			if (cs == null)
 				throw new ApplicationException(L.__("WORK_ORDER_NOT_DEFINED_ERROR_MSG", context));
