@@ -33,7 +33,7 @@ namespace bravator.Helpers
 
             // FindOrMakePart matches on the raw cell, so whitespace or case differences can still
             // yield a distinct part.
-            Part p = FindOrMakePart(data[i], db, nImportUID, ref sbLog);
+            Part p = FindOrMakePart(data[i], db, nImportUID, ref sbLog, false);
             if (p == null)
                 throw new ApplicationException(L.__("PART_NOT_DEFINED_ERROR_MSG", context));
 
@@ -292,7 +292,7 @@ namespace bravator.Helpers
             // stays empty unless a column lookup runs.
             if (data == null) return null;
 
-            CallSheetPartsLink csl = FindOrMakeCallSheetPartsLink(cs.nCallSheetUID, p.nPartUID, db, nImportUID, ref sbLog);
+            CallSheetPartsLink csl = FindOrMakeCallSheetPartsLink(cs.nCallSheetUID, p.nPartUID, db, nImportUID, ref sbLog, false);
             if (csl == null)
                 throw new ApplicationException(L.__("PART_NOT_DEFINED_ERROR_MSG", context));
 
@@ -376,7 +376,7 @@ namespace bravator.Helpers
 
             if (data == null) return null;
 
-            TypePartsLink tpl = FindOrMakeTypePartsLink(t.nTypeUID, p.nPartUID, db, nImportUID, ref sbLog);
+            TypePartsLink tpl = FindOrMakeTypePartsLink(t.nTypeUID, p.nPartUID, db, nImportUID, ref sbLog, false);
             if (tpl == null)
                 throw new ApplicationException(L.__("PART_NOT_DEFINED_ERROR_MSG", context));
 
@@ -437,7 +437,7 @@ namespace bravator.Helpers
 
             if (data == null) return null;
 
-            AssetFile af = FindOrMakeAssetFile(a.nAssetUID, f.nFileUID, db, nImportUID, ref sbLog);
+            AssetFile af = FindOrMakeAssetFile(a.nAssetUID, f.nFileUID, db, nImportUID, ref sbLog, false);
 
             // Private
             int i = GetDataIndex("AssetFiles.lPrivate", importDefinitions, out lastFieldProcessed);
@@ -498,7 +498,7 @@ namespace bravator.Helpers
 
             // Like SetAssetFile, this has no null guard on the returned link. The row context is
             // also not taken, so errors here are not localized.
-            CallSheetFile csf = FindOrMakeCallSheetFile(cs.nCallSheetUID, f.nFileUID, db, nImportUID, ref sbLog);
+            CallSheetFile csf = FindOrMakeCallSheetFile(cs.nCallSheetUID, f.nFileUID, db, nImportUID, ref sbLog, false);
 
             // Private
             int i = GetDataIndex("CallSheetFiles.lPrivate", importDefinitions, out lastFieldProcessed);
