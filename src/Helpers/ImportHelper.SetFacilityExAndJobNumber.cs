@@ -207,7 +207,7 @@ namespace bravator.Helpers
             if (data == null) return null;
             // Looks up or makes the link for this facility and user pair. A null result stops the
             // row with an exception.
-            FacilityUserLink fuLink = FindOrMakeFacilityUserLink(f, nUserUID, db, nImportUID, ref sbLog, true);
+            FacilityUserLink fuLink = FindOrMakeFacilityUserLink(f, nUserUID, db, nImportUID, ref sbLog, false);
             if (fuLink == null) throw new ApplicationException(L.__("FACILITY_USER_LINK_NOT_DEFINED_ERROR_MSG", context));
             int dataIdx = GetDataIndex("FacilityUserLink.lDefault", importDefinitions, out lastFieldProcessed);
             // lDefault is set before the insert-or-update choice, so a new link carries it on
