@@ -545,8 +545,8 @@ namespace bravator.Helpers
 
             ToolAssignment p = null;
 
-            // Without a loan date no lookup is done, so p stays null and the create branch is
-            // taken.
+            // Without a loan date no lookup is done and nothing is made (tLoanDate is required),
+            // so null is returned.
             if (dtLoanDate.HasValue)
             {
                 p = db.ToolAssignments.Where(x => x.nAssetUID == nAssetUID
@@ -554,11 +554,10 @@ namespace bravator.Helpers
                     && x.lActive != 0
                     && x.tLoanDate == dtLoanDate).FirstOrDefault();
             }
+            else return null;
             if (p == null)
             {
-                // dtLoanDate.Value throws InvalidOperationException when there is no loan date, so
-                // callers must always pass one. The lookup matches on nAssetUID, so this
-                // initializer sets it on the new row.
+                // The lookup matches on nAssetUID, so this initializer sets it on the new row.
                 p = new ToolAssignment()
                 {
                     nToolAssignmentUID = GuidHelper.KnownGuids.GuidNewRecord,

@@ -352,8 +352,8 @@ namespace bravator.Helpers
             if (data == null) return null;
 
 
-            // An unparsable date gives null here, and that null is passed to the lookup as the
-            // key.
+            // A blank date gives null here; the lookup then finds and makes nothing, and the row
+            // stops below.
             DateTime? time = GetDateTime(data[i], impSetup);
             ToolAssignment ta = FindOrMakeToolAssignment(a.nAssetUID, time, db, nImportUID, ref sbLog, false);
             if (ta == null) throw new ApplicationException(L.__("TOOL_ASSIGNMENT_NOT_DEFINED_ERROR_MSG", context));
