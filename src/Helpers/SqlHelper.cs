@@ -440,7 +440,7 @@ namespace bravator.Helpers {
             }
             int nPos = oSql.IndexOf("SELECT", StringComparison.InvariantCultureIgnoreCase);
             nPos = nPos < 0 ? 0 : nPos + 6;
-            string cSelect = oSql.Substring(nPos, oSql.IndexOf("where", StringComparison.InvariantCultureIgnoreCase));
+            string cSelect = oSql.Substring(nPos, oSql.IndexOf("FROM", StringComparison.InvariantCultureIgnoreCase) - nPos);
             string cUIDColumn = string.Empty;
             string[] oSelectColumns = cSelect.Split(',');
             for (int j = 0; j < oSelectColumns.Length; j++) {
