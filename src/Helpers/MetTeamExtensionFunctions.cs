@@ -1876,10 +1876,10 @@ namespace bravator.Helpers
 			ped.Point.nUUT = null;
 			ped.Point.nUUTUnitUID = GuidHelper.KnownGuids.GuidUnitsBlank;
 			ped.Point.nUUTFormatUID = GuidHelper.KnownGuids.GuidFormatsBlank;
-			// The status and reference are cleared only when nRowType is 0, Checkbox or
-			// ReportLabel. Other non-numeric rows keep the status set earlier, such as textbox
-			// text or a boolean result.
-			if ( !( row.nRowType != default( int ) && row.nRowType != (int)t_RowType.Checkbox ) || row.nRowType == (int)t_RowType.ReportLabel )
+			// The status and reference are cleared only when nRowType is 0 or ReportLabel. Other
+			// non-numeric rows keep the status set earlier, such as textbox text, a checkbox's
+			// Checked or Unchecked, or a boolean result.
+			if ( row.nRowType == default( int ) || row.nRowType == (int)t_RowType.ReportLabel )
 			{
 				ped.Point.cPointPassFailStatus = string.Empty;
 				ped.Point.nReference = null;

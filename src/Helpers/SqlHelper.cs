@@ -561,11 +561,11 @@ namespace bravator.Helpers {
                 sb.Append("] ");
                 switch (col.RenderStyle) {
                     case (ExtGridColumn.ColumnType.DefaultString): sb.Append(" NVARCHAR(MAX) "); break;
-                    case (ExtGridColumn.ColumnType.FloatNumber): sb.Append(" INTEGER "); break;
+                    case (ExtGridColumn.ColumnType.FloatNumber): sb.Append(" FLOAT "); break;
                     case (ExtGridColumn.ColumnType.IntegerNumber): sb.Append(" INTEGER "); break;
                     case (ExtGridColumn.ColumnType.DateTime): sb.Append(" DATETIME "); break;
                     case (ExtGridColumn.ColumnType.VisualStatus): sb.Append(" DATETIME "); break;
-                    case (ExtGridColumn.ColumnType.AccountBalance): sb.Append(" DECIMAL(18,0) "); break;
+                    case (ExtGridColumn.ColumnType.AccountBalance): sb.Append(" DECIMAL(18,2) "); break;
                     case (ExtGridColumn.ColumnType.SoftDueDate): sb.Append(" DATETIME "); break;
                     default: sb.Append(" NVARCHAR(MAX) "); break;
                 }
@@ -575,6 +575,8 @@ namespace bravator.Helpers {
             sb.Append(" ) ");
             sb.Append(" INSERT INTO #Data ");
             sb.Append(oSql);
+            // rows are numbered in the sort order, so that each page holds the sorted rows
+            if (sortIndex != null && !oSql.ToLower().Contains("order by")) { sb.Append(" ORDER BY "); sb.Append(sortIndex.Value); sb.Append(sortDir == "ASC" ? "" : " DESC"); }
             sb.Append(Environment.NewLine);
             sb.Append("SELECT ");
 
@@ -611,9 +613,9 @@ namespace bravator.Helpers {
             // build query
             StringBuilder sb = new StringBuilder();
             sb.Append("WITH TableInfo AS (");
-            int nfrom = oSQL.IndexOf("FROM") + 5;
-            int nSelect = oSQL.IndexOf("SELECT") + 7;
-            int nOrderBy = oSQL.IndexOf("ORDER BY");
+            int nfrom = oSQL.IndexOf("FROM", StringComparison.InvariantCultureIgnoreCase) + 5;
+            int nSelect = oSQL.IndexOf("SELECT", StringComparison.InvariantCultureIgnoreCase) + 7;
+            int nOrderBy = oSQL.IndexOf("ORDER BY", StringComparison.InvariantCultureIgnoreCase);
             string cSortString = string.Empty;
             if (nOrderBy >= 0) {
                 cSortString = oSQL.Substring(nOrderBy);
