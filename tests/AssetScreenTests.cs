@@ -40,6 +40,10 @@ namespace Tests
             Assert.True((bool)saved["success"], saved.ToString());
             var page = browser.Open("/Asset/Edit/" + id);
             Assert.Equal(new[] { "Pressure gauge", "SN-8", "2026-03-04T00:00:00" }, new[] { "cDescription", "cSerialNumber", "tInServiceDate" }.Select(f => Field(page, f)));
+            // A create whose extended number field holds letters (the screen posts its extended inputs as ExtendedData) is answered as failed.
+            var failed = browser.Post("/Asset/Create", "cBarcode", "A" + Guid.NewGuid().ToString("N").Substring(0, 12), "nFacilityUID", FacilityUID,
+                "nParentUID", "", "AssetServicesToClone", "", "AssetFilesToClone", "", "ExtendedData", new JObject { ["nField1"] = "ten" }.ToString());
+            Assert.False((bool)failed["success"], failed.ToString());
         }
 
         [Fact]

@@ -240,9 +240,10 @@ namespace bravator.Controllers
 				}
 				else return Json(new SimpleAjaxResult(false, L.__("AN_OCCURED_PLEASE_TRY_AGAIN_MSG")));
 			}
-			catch
+			catch (Exception ex)
 			{
-				return View();
+				LogError(ex, "");
+				return Json(new SimpleAjaxResult(false, L.__("AN_OCCURED_PLEASE_TRY_AGAIN_MSG")));
 			}
 		}
 
