@@ -146,8 +146,11 @@ namespace Tests
             Assert.True((bool)created["success"], created.ToString());
             var procedure = (string)created["message"];
             var type = CreateType(browser, "M-" + Guid.NewGuid().ToString("N").Substring(0, 8));
-            Assert.True((bool)browser.Post("/TypeProcedureDefault/Edit/00000000-0000-0000-0000-000000000000",
-                Form(browser.Open("/TypeProcedureDefault/Create?nTypeUID=" + type), "nProcedureUID", procedure, "cInterval", "6"))["success"]);
+            var tpd = browser.Post("/TypeProcedureDefault/Edit/00000000-0000-0000-0000-000000000000",
+                Form(browser.Open("/TypeProcedureDefault/Create?nTypeUID=" + type), "nProcedureUID", procedure, "cInterval", "6"));
+            Assert.True((bool)tpd["success"], tpd.ToString());
+            // Neither the default nor its procedure has a template: there is no procedure directive.
+            Assert.False((bool)browser.Post("/TypeProcedureDefault/IsProcDir", "nTypeProcedureDefaultUID", (string)tpd["message"])["m"]);
 
             var clone = browser.Post("/Procedure/Clone/" + procedure + "?utcOffset=0", Form(browser.Open("/Procedure/Clone/" + procedure + "?utcOffset=0"), "cProcedureName", "Volts copy"));
             Assert.True((bool)clone["success"], clone.ToString());
@@ -221,6 +224,26 @@ namespace Tests
             Success(created);
             Assert.Contains("nFacilityUID=" + FacilityUID + "\">Shipping</a></td><td>" + street, browser.Open("/Facility/Edit/" + FacilityUID));
             Assert.Contains("value=\"" + street + "\"", browser.Open("/Address/Edit/" + (string)created["message"]));
+
+            // A type of the address types' list is posted as the list shows it and stored as the list's key.
+            browser.Open("/UCI/List");
+            var types = Regex.Matches(browser.Get("/UCI/GetControlComboData?table=Addresses&column=cType"), "<nUID>([^<]+)").Cast<Match>().Select(m => m.Groups[1].Value)
+                .Append(browser.Get("/UCI/AddNewAvailableComboData?value=MAILING_ADDRESS")).SelectMany(u => new[] { "uids", u });
+            browser.PostText("/UCI/SubmitComboDataChanges", new[] { "table", "Addresses", "column", "cType", "updateAllCustomFacilityLists", "false" }.Concat(types).ToArray());
+            var mailing = Name("PO Box");
+            browser.Open("/Address/Edit/00000000-0000-0000-0000-000000000000?nFacilityUID=" + FacilityUID);
+            Success(browser.Post("/Address/Edit/00000000-0000-0000-0000-000000000000?nFacilityUID=" + FacilityUID, "nFacilityUID", FacilityUID, "cType", "Mailing address",
+                "cAddress1", mailing, "cCity", "Everett", "lActive", "-1"));
+            Assert.Contains("\">MAILING_ADDRESS</a></td><td>" + mailing, browser.Open("/Facility/Edit/" + FacilityUID));
+
+            // A line longer than its 100 characters is refused with the field's error, not saved cut short.
+            var longLine = Name("Unit 4") + ", Harbour Industrial Estate, Second Floor, Attention of the Receiving and Calibration Department";
+            browser.Open("/Address/Edit/00000000-0000-0000-0000-000000000000?nFacilityUID=" + FacilityUID);
+            var refused = browser.Post("/Address/Edit/00000000-0000-0000-0000-000000000000?nFacilityUID=" + FacilityUID, "nFacilityUID", FacilityUID, "cType", "Shipping",
+                "cAddress1", longLine, "cCity", "Everett", "lActive", "-1");
+            Assert.False((bool)refused["success"], refused.ToString());
+            Assert.Equal("cAddress1", (string)refused["errors"][0]["id"]);
+            Assert.DoesNotContain(longLine.Substring(0, 100), browser.Open("/Facility/Edit/" + FacilityUID));
         }
 
         [Fact]

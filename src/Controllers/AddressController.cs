@@ -132,12 +132,22 @@ namespace bravator.Controllers
             {
                 var newAddress = new Address();
                 UpdateModel(newAddress, submitted);
+                using (var db = new CymeToDataContext())
+                {
+                    newAddress.cType = LocaleHelper.GetDropdownKey(db, "Addresses", "cType", newAddress.cType) ?? newAddress.cType;    //... map the code, if we have one, else leave alone.
+                }
+
+                newAddress.Validate(ModelState);
+
+                if (!ModelState.IsValid) return Json(new ExtValidationError(ModelState));
 
                 var addnId = newAddress.Insert();
 
                 AuditModel.UpdateReason("null", NorbetraUser.CurrentUser.nUserUID, "Addresses", "MET/TEAM");
 
-                return Json(new SimpleAjaxResult(true, addnId.ToEnString()));
+                if (addnId.IsExistingRecord()) return Json(new SimpleAjaxResult(true, addnId.ToEnString()));
+
+                return Json(new SimpleAjaxResult(false, L.__("AN_OCCURED_PLEASE_TRY_AGAIN_MSG"))); // Sorry, an error occurred. Please try again.
             }
             // else it's not a new record
                         

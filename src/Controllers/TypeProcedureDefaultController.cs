@@ -227,11 +227,13 @@ namespace bravator.Controllers
         {
             Models.TypeProcedureDefault typeProcDef = Models.TypeProcedureDefault.Retrieve(nTypeProcedureDefaultUID);
             Guid templateUID;
-            // When the default has no template, the procedure's own template is used. That
-            // template must have a value, or .Value throws.
+            // When the default has no template, the procedure's own template is used. When that has
+            // none either, there is no template and so no procedure directive.
             if (string.IsNullOrEmpty((typeProcDef.nAttTemplateUID == null) ? null : (typeProcDef.nAttTemplateUID).ToString()))
             {
                 Models.Procedure proc = Models.Procedure.Retrieve(typeProcDef.nProcedureUID);
+                if (proc.nAttTemplateUID == null)
+                    return Json(new { m = false });
                 templateUID = proc.nAttTemplateUID.Value;
             }
             else
