@@ -97,6 +97,18 @@ namespace Tests
             Assert.True((bool)received["success"], received.ToString());
             Assert.StartsWith("'NOPE' (Serial Number) - ", (string)received["message"]);
             Assert.Contains(">" + asset.cBarcode + "</a>", browser.Open("/Receiving/Edit"));
+
+            // A header with an empty column before the chosen one: the chosen column's values are matched.
+            var other = NewAsset(browser, "cSerialNumber", "S" + Guid.NewGuid().ToString("N").Substring(0, 10));
+            browser.Open("/Receiving/Bulk");
+            File.WriteAllText(file, "Barcode;;Serial\n" + other.cBarcode + ";;" + other.cSerialNumber + "\n");
+            parsed = JObject.Parse((string)JObject.Parse(browser.Upload("/Receiving/ParseBulkImportFile", "iFile", file))["message"]);
+            File.Delete(file);
+            fields = parsed["Lines"].SelectMany(l => new[] { "lines", (string)l }).Concat(new[] {
+                "SkipHeaderRows", "1", "Separator", ";", "ColumnToUse", "Serial", "DatabaseFieldToMatch", "Serial Number" });
+            received = browser.Post("/Receiving/Bulk", fields.ToArray());
+            Assert.True((bool)received["success"], received.ToString());
+            Assert.Contains(">" + other.cBarcode + "</a>", browser.Open("/Receiving/Edit"));
         }
 
         [Fact]

@@ -101,7 +101,7 @@ namespace bravator.Controllers
             if (lines == null || lines.Count == 0) return Json(new SimpleAjaxResult(false, L.__("INVALID_SOURCE_FILE_MSG")));
 
             // Detect column to use
-            string[] headerColumns = lines[0].Split(new char[] { separator }, StringSplitOptions.RemoveEmptyEntries);
+            string[] headerColumns = lines[0].Split(new char[] { separator }, StringSplitOptions.None);
             int columnIndex = 0;
             foreach (var column in headerColumns)
             {
