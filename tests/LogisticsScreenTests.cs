@@ -57,6 +57,15 @@ namespace Tests
             Assert.Equal("Pressure gauge", ShipmentItem.Retrieve(item.nShipmentItemUID).cNomenclature);
             Assert.True((bool)browser.Post("/ShipmentItem/Delete/" + item.nShipmentItemUID)["success"]);
             Assert.Empty(browser.Post("/Shipment/GetGridData/" + item.nShipmentUID)["records"]);
+
+            // The create page opens the edit screen of a new item of the shipment, and its form posted to Create saves the item.
+            var create = browser.Open("/ShipmentItem/Create?nShipmentUID=" + item.nShipmentUID);
+            Assert.Contains("href=\"/Shipment/Edit/" + item.nShipmentUID + "\"", create);
+            Assert.DoesNotContain("<form id=\"remove\">", create);
+            var created = browser.Post("/ShipmentItem/Create", Form(create, "cNomenclature", "Thermometer", "nQuantity", "2"));
+            Assert.True((bool)created["success"], created.ToString());
+            var added = ShipmentItem.Retrieve(new Guid((string)created["message"]));
+            Assert.Equal(new object[] { "Thermometer", 2, item.nShipmentUID }, new object[] { added.cNomenclature, added.nQuantity, added.nShipmentUID });
         }
 
         [Fact]

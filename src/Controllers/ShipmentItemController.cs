@@ -20,16 +20,16 @@ namespace bravator.Controllers
 		{
 			return RedirectToActionPermanent("List");
 		}
-		public ActionResult Create()
+		public ActionResult Create(Guid nShipmentUID)
 		{
-			return RedirectToActionPermanent("Edit");
+			return RedirectToActionPermanent("Edit", new { id = Guid.Empty, nShipmentUID });
 		}
 
 		[HttpPost]
 		[ValidateAntiForgeryToken]
 		public ActionResult Create(FormCollection submitted)
 		{
-			return RedirectToActionPermanent("Edit", submitted);
+			return Edit(Guid.Empty, submitted);
 		}
 
 		public ActionResult Edit(Guid id, Guid nShipmentUID)
