@@ -57,6 +57,15 @@ namespace Tests
             Assert.Equal("Pressure gauge", ShipmentItem.Retrieve(item.nShipmentItemUID).cNomenclature);
             Assert.True((bool)browser.Post("/ShipmentItem/Delete/" + item.nShipmentItemUID)["success"]);
             Assert.Empty(browser.Post("/Shipment/GetGridData/" + item.nShipmentUID)["records"]);
+
+            // The create page opens the edit screen of a new item of the shipment, and its form posted to Create saves the item.
+            var create = browser.Open("/ShipmentItem/Create?nShipmentUID=" + item.nShipmentUID);
+            Assert.Contains("href=\"/Shipment/Edit/" + item.nShipmentUID + "\"", create);
+            Assert.DoesNotContain("<form id=\"remove\">", create);
+            var created = browser.Post("/ShipmentItem/Create", Form(create, "cNomenclature", "Thermometer", "nQuantity", "2"));
+            Assert.True((bool)created["success"], created.ToString());
+            var added = ShipmentItem.Retrieve(new Guid((string)created["message"]));
+            Assert.Equal(new object[] { "Thermometer", 2, item.nShipmentUID }, new object[] { added.cNomenclature, added.nQuantity, added.nShipmentUID });
         }
 
         [Fact]
@@ -97,6 +106,18 @@ namespace Tests
             Assert.True((bool)received["success"], received.ToString());
             Assert.StartsWith("'NOPE' (Serial Number) - ", (string)received["message"]);
             Assert.Contains(">" + asset.cBarcode + "</a>", browser.Open("/Receiving/Edit"));
+
+            // A header with an empty column before the chosen one: the chosen column's values are matched.
+            var other = NewAsset(browser, "cSerialNumber", "S" + Guid.NewGuid().ToString("N").Substring(0, 10));
+            browser.Open("/Receiving/Bulk");
+            File.WriteAllText(file, "Barcode;;Serial\n" + other.cBarcode + ";;" + other.cSerialNumber + "\n");
+            parsed = JObject.Parse((string)JObject.Parse(browser.Upload("/Receiving/ParseBulkImportFile", "iFile", file))["message"]);
+            File.Delete(file);
+            fields = parsed["Lines"].SelectMany(l => new[] { "lines", (string)l }).Concat(new[] {
+                "SkipHeaderRows", "1", "Separator", ";", "ColumnToUse", "Serial", "DatabaseFieldToMatch", "Serial Number" });
+            received = browser.Post("/Receiving/Bulk", fields.ToArray());
+            Assert.True((bool)received["success"], received.ToString());
+            Assert.Contains(">" + other.cBarcode + "</a>", browser.Open("/Receiving/Edit"));
         }
 
         [Fact]
